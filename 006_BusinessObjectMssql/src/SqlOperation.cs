@@ -1,0 +1,10 @@
+namespace BusinessObjectMssql
+{
+    public class SqlOperation:BusinessObjectMssql
+    {
+        public SqlOperation()
+        { 
+
+        }
+    }
+}
