@@ -19,7 +19,7 @@ namespace BusinessObjectAccess
 		{
 			// Events go into a separate database file per year, so the file is chosen from the
 			// current year when the object is created.
-			string FilePath = clHAMSConnection.HamsDBPath + "HAMS_" + System.DateTime.Now.Year.ToString() + ".mdb";
+			string FilePath = clHAMSConnection.HamsPath + "HAMS_" + System.DateTime.Now.Year.ToString() + ".mdb";
 			// If this year's file does not exist, ConnStr stays empty. Every method checks for
 			// that and returns without touching a database.
 			if (System.IO.File.Exists(FilePath))

@@ -64,7 +64,7 @@ namespace CommLibrary
 
         public static string doBytesToBinString(byte[] inByte)
         {
-            string sOut = BitConverter.ToString(inByte);
+            string sOut = string.Join("", Array.ConvertAll(inByte, b => Convert.ToString(b, 2).PadLeft(8, '0')));
 
             if (sOut.Length % 8 != 0)
             {

@@ -41,6 +41,12 @@ namespace CommLibrary
         public static DebugTag pDebugAuth = DebugTag.None;
 
 
+        // The SDK's communication messages.
+        public static void doOutConsole(string sConsole)
+        {
+            doOutConsole(sConsole, DebugTag.Comm);
+        }
+
         public static void doOutConsole(string sConsole, DebugTag mydtag)
         {
             bool bout = false;

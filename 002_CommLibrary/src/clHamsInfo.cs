@@ -15,6 +15,8 @@ namespace CommLibrary
         public static string strOPRole = "";
         public static bool bIsMulti = false;
         public static string strAuto = "";
+        // TimeGroup.ModuleType of the HAC-990 web API terminals' time groups.
+        public static string sTimeModuleAPI = "API";
         public static byte[] cAgentCode = new byte[3];
         
         

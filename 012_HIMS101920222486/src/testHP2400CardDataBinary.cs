@@ -1,9 +1,7 @@
 using System;
 using System.Data;
 using System.Collections.Generic;
-using devDept.SDK.Communication;
-using devDept.SDK.Device;
-using devDept.SDK.Language;
+using XProtocol;
 using System.Text;
 namespace HIMS101920222486
 {
@@ -84,7 +82,7 @@ namespace HIMS101920222486
                 // characters takes the xCard path.
                 if (sStr.Length > 11)
                 {
-                    testxNormalCard xCard = new testxNormalCard();
+                    xNormalCard xCard = new xNormalCard();
                     xCard.CardID = sStr; //身份证号等 IC卡不能用纯建立xNormal
                     if (bValue.Length >= xCard.bCardID7.Length)
                     {

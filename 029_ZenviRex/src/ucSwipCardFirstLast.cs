@@ -287,7 +287,7 @@ namespace ZenviRex
 
             Operation opat = new Operation();
 
-            string sPath = clHAMSConnection.HamsDBPath;
+            string sPath = clHAMSConnection.HamsPath;
             // The swipe database is chosen by the year of the start date, e.g. "2024/03/01" opens
             // HAMS_2024.mdb, so a range crossing a year boundary reads only the first year's file.
             string sPathAttend = sPath + "HAMS_" + sdstart.Substring(0, 4) + ".mdb";

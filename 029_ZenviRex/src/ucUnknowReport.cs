@@ -237,7 +237,7 @@ namespace ZenviRex
             }
 
             string strDate = this.txtStartDate.Text;
-            string dbFile = clHAMSConnection.HamsDBPath + "HAMS_" + strDate.Substring(0, 4) + ".mdb";
+            string dbFile = clHAMSConnection.HamsPath + "HAMS_" + strDate.Substring(0, 4) + ".mdb";
             Operation op = new Operation();
             try
             {
@@ -362,7 +362,7 @@ namespace ZenviRex
             if (arrSql.Count > 0)
             {
                 Operation op = new Operation();
-                string dbFile = clHAMSConnection.HamsDBPath + "HAMS_" + txtStartDate.Text.Substring(0, 4) + ".mdb";
+                string dbFile = clHAMSConnection.HamsPath + "HAMS_" + txtStartDate.Text.Substring(0, 4) + ".mdb";
 
                 op.ConnStr = string.Format(clHAMSConnection.HAMSFileString, dbFile);
                 try

@@ -1,0 +1,29 @@
+using System.IO;
+using CommLibrary;
+using Xunit;
+
+namespace Tests
+{
+    public class CommLibraryTests
+    {
+        [Fact]
+        public void XmlINI_saves_a_key_and_reads_it_back_and_gives_the_default_for_a_missing_one()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "xmlini_" + System.Guid.NewGuid().ToString("N") + ".xml");
+            XmlINI ini = new XmlINI();
+            ini.SaveFileKey(file, "DataBaseType", "ACCESS");
+            ini.SaveFileKey(file, "DataBaseType", "MSSQL");
+            Assert.Equal("MSSQL", ini.GetKey(file, "DataBaseType", ""));
+            Assert.Equal("none", ini.GetKey(file, "ConnStrCust", "none"));
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void ClChkSQL_refuses_a_statement_keyword_in_a_query_and_passes_a_plain_select()
+        {
+            string msg = "";
+            Assert.True(ClChkSQL.CheckQuerySQL("select * from Emp where Emp_Id='1'", ref msg));
+            Assert.False(ClChkSQL.CheckQuerySQL("select * from Emp; delete from Emp", ref msg));
+        }
+    }
+}
