@@ -24,8 +24,17 @@ namespace MultiLanguage
 
         public void TranslateForm()
         {
-            this.Text = HDLanguageResource.GetControlText(GetType().Name, Name, Text);
-            HDLanguageResource.TranslateControls(GetType().Name, Controls);
+            Translate(this);
+        }
+
+        // Loads the class's texts of the language file and applies them to the control's tree.
+        internal static void Translate(Control ctl)
+        {
+            string className = ctl.GetType().Name;
+            HDLanguageResource.XmlHashtable = HDLanguageResource.ReadResource(HDLanguageResource.AppName, className);
+            if (ctl is Form)
+                ctl.Text = HDLanguageResource.GetControlText(className, ctl.Name, ctl.Text);
+            HDLanguageResource.TranslateControls(className, ctl.Controls);
         }
 
         protected override void OnLoad(EventArgs e)

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace MultiLanguage
 {
     /// <summary>
-    /// Base of the translated user controls; the same lookups as HDLanguageForm.
+    /// Base of the translated user controls; the lookups of HDLanguageForm.
     /// </summary>
     public class HDLanguageUserControl : UserControl
     {
@@ -23,7 +23,7 @@ namespace MultiLanguage
 
         public void TranslateForm()
         {
-            HDLanguageResource.TranslateControls(GetType().Name, Controls);
+            HDLanguageForm.Translate(this);
         }
 
         protected override void OnLoad(EventArgs e)

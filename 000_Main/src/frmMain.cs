@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq.Expressions;
+using System.Reflection;
+using System.Windows.Forms;
+using CommLibrary;
+
+namespace HAMS
+{
+    /// <summary>
+    /// The main program's form: a menu whose items open the parts' screens, user controls docked
+    /// in the panel and forms as dialogs. Texts come from the language file under the keys
+    /// GetText("HAMS", "frmMain", "", key); where it has none, the key shows.
+    /// </summary>
+    public class frmMain : MultiLanguage.HDLanguageForm
+    {
+        /// <summary>
+        /// One menu item: its menu, its key, what it asks for first (a prompt key, or null) and how
+        /// it creates its screen from that answer.
+        /// </summary>
+        public class Screen
+        {
+            public string Menu, Key, Ask;
+            public Func<string, Control> Create;
+        }
+
+        public static readonly List<Screen> Screens = new List<Screen>();
+
+        static void Add(string menu, string key, Func<string, Control> create, string ask = null)
+        {
+            Screens.Add(new Screen { Menu = menu, Key = key, Create = create, Ask = ask });
+        }
+
+        static frmMain()
+        {
+            // 016: door authority of an authority group, per device family.
+            Add("tsmAuthority", "tsmComboAuthDoorHAC990", k => new WCLAccessAuthority.HAC990.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
+            Add("tsmAuthority", "tsmComboAuthDoorRAC960", k => new WCLAccessAuthority.RAC960.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
+            Add("tsmAuthority", "tsmComboAuthDoorRAC2000", k => new WCLAccessAuthority.RAC2000.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
+            Add("tsmAuthority", "tsmComboAuthDoorRAC2000PK", k => new WCLAccessAuthority.RAC2000PK.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
+        }
+
+        private readonly MenuStrip msMain = new MenuStrip();
+        private readonly Panel pnlMain = new Panel();
+
+        public frmMain()
+        {
+            Name = "frmMain";
+            Text = Caption("frmMain");
+            ClientSize = new Size(1024, 700);
+            pnlMain.Dock = DockStyle.Fill;
+            Controls.Add(pnlMain);
+            Controls.Add(msMain);
+            MainMenuStrip = msMain;
+            foreach (Screen s in Screens)
+            {
+                ToolStripMenuItem menu = null;
+                foreach (ToolStripMenuItem m in msMain.Items)
+                    if (m.Name == s.Menu) menu = m;
+                if (menu == null)
+                {
+                    menu = new ToolStripMenuItem(Caption(s.Menu)) { Name = s.Menu };
+                    msMain.Items.Add(menu);
+                }
+                Screen screen = s;
+                menu.DropDownItems.Add(new ToolStripMenuItem(Caption(s.Key), null, (o, e) => Open(screen)) { Name = s.Key });
+            }
+        }
+
+        static string Caption(string key)
+        {
+            string text = CommMsg.GetText("HAMS", "frmMain", "", key);
+            return text == string.Empty ? key : text;
+        }
+
+        void Open(Screen s)
+        {
+            string answer = null;
+            if (s.Ask != null)
+            {
+                using (clInputBoxDialog dlg = new clInputBoxDialog(Caption(s.Key), Caption(s.Ask)))
+                {
+                    if (dlg.ShowDialog(this) != DialogResult.OK) return;
+                    answer = dlg.InputText;
+                }
+            }
+            Control screen = s.Create(answer);
+            if (screen is Form)
+            {
+                using (Form f = (Form)screen)
+                    f.ShowDialog(this);
+                return;
+            }
+            foreach (Control old in pnlMain.Controls)
+                old.Dispose();
+            pnlMain.Controls.Clear();
+            screen.Dock = DockStyle.Fill;
+            pnlMain.Controls.Add(screen);
+            // A screen closes on its own close event where it has one.
+            foreach (string closeEvent in new[] { "UserControlCloseClick", "finishjobok" })
+            {
+                EventInfo ev = screen.GetType().GetEvent(closeEvent);
+                if (ev == null) continue;
+                Action close = () => { pnlMain.Controls.Remove(screen); screen.Dispose(); };
+                ParameterExpression[] args = Array.ConvertAll(ev.EventHandlerType.GetMethod("Invoke").GetParameters(), p => Expression.Parameter(p.ParameterType));
+                ev.AddEventHandler(screen, Expression.Lambda(ev.EventHandlerType, Expression.Invoke(Expression.Constant(close)), args).Compile());
+            }
+        }
+    }
+}
