@@ -183,7 +183,6 @@ namespace BusinessObjectAccess
 				}
 			}
 			strDept = strDept + ")";
-			strDept = strDept + ")";
 			strDepId = strDepId + ")";
 			CommMsg.strUserId = strDepId;
 			CommMsg.strUser = strDept;

@@ -1,0 +1,143 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using BusinessObjectAccess;
+using CommLibrary;
+using ConnectionData;
+using PersistentAccess;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The data layer (001, 008, 010) on the empty databases the build makes from the schema,
+    /// copied to a temp folder that clHAMSConnection points at.
+    /// </summary>
+    public class DataLayerTests : IDisposable
+    {
+        private readonly Dictionary<FieldInfo, object> saved;
+        private readonly string dir;
+
+        public DataLayerTests()
+        {
+            saved = typeof(clHAMSConnection).GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static)
+                .ToDictionary(f => f, f => f.GetValue(null));
+            dir = Path.Combine(Path.GetTempPath(), "hams_" + Guid.NewGuid().ToString("N")) + "/";
+            Directory.CreateDirectory(dir);
+            foreach (string f in new[] { "HAMS.mdb", "HAMS_.mdb" })
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, f), dir + f);
+            clHAMSConnection.HamsPath = dir;
+            clHAMSConnection.DbPass = "";
+        }
+
+        public void Dispose()
+        {
+            foreach (var kv in saved) kv.Key.SetValue(null, kv.Value);
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void Dept_record_inserts_selects_updates_and_deletes_a_row()
+        {
+            Dept d = new Dept { Code = "0000000002", Parentcode = "0000000001", Name = "Sales" };
+            Assert.Equal(1, d.DoInsert());
+
+            Dept one = new Dept { Code = "0000000002" };
+            Assert.Equal(1, one.DoSelectOne());
+            Assert.Equal("Sales", one.Name);
+
+            one.Name = "Support";
+            Assert.Equal(1, one.DoUpdate());
+            Dept list = new Dept();
+            list.WhereList.Add("parentCode = '0000000001'");
+            DataSet ds = list.DoSelect();
+            Assert.Equal("Support", ds.Tables[0].Rows[0]["name"]);
+
+            Assert.Equal(1, one.DoDelete());
+            Assert.Equal(0, new Dept { Code = "0000000002" }.DoSelectOne());
+        }
+
+        [Fact]
+        public void Operation_runs_a_query_a_non_query_a_scalar_and_a_transaction()
+        {
+            Operation op = new Operation();
+            Assert.Equal("0000000001", op.NewGen10("Emp_Id", "Emp"));
+            Assert.Equal(1, op.ExecuteNoQuery("insert into Emp (Emp_Id, Emp_CName, IsDelete) values (?, ?, '1')",
+                Operation.NewParameter("@Emp_Id", "0000000007"), Operation.NewParameter("@Emp_CName", "Lee")));
+            Assert.Equal("0000000008", op.NewGen10("Emp_Id", "Emp"));
+
+            DataSet ds = op.ExecuteQuery("select Emp_CName from Emp where Emp_Id = ?", Operation.NewParameter("@Emp_Id", "0000000007"));
+            Assert.Equal("Lee", ds.Tables[0].Rows[0][0]);
+
+            int n = op.ExecuteNoQuery(new List<string>
+            {
+                "insert into Emp (Emp_Id, Emp_CName) values ('0000000008', 'Kim')",
+                "update Emp set IsDelete = '0' where Emp_Id = '0000000008'"
+            }, true);
+            Assert.Equal(2, n);
+            Assert.Equal(2, Convert.ToInt32(op.ExecuteScalar("select count(*) from Emp")));
+
+            op.SystemLog("D1", "C1", "Add", "card added", "admin");
+            Assert.Equal("admin", op.ExecuteScalar("select userName from SystemLog where card_id = 'C1'"));
+        }
+
+        [Fact]
+        public void AccessDB_runs_Query_ExecuteSql_and_GetSingle()
+        {
+            Assert.Equal(1, AccessDB.ExecuteSql("insert into Card (card_id, Card_Type, IsDelete) values ('A001', '1', '1')"));
+            Assert.Equal(1, AccessDB.ExecuteSql("update Card set Card_Status = '1' where card_id = 'a001'"));
+            Assert.Equal("1", AccessDB.GetSingle("select Card_Status from Card where card_id = 'A001'"));
+            Assert.Null(AccessDB.GetSingle("select Card_Status from Card where card_id = 'none'"));
+            DataSet ds = AccessDB.Query("select card_id, len(card_id) as n from Card");
+            Assert.Single(ds.Tables[0].Rows);
+            Assert.Equal(4, ds.Tables[0].Rows[0]["n"]);
+        }
+
+        [Fact]
+        public void A_missing_yearly_database_is_made_from_its_template()
+        {
+            string err = "";
+            Assert.False(File.Exists(dir + "HAMS_2031.mdb"));
+            int rows = AccessDB.ExecuteSql_Monitor("insert into PubEvent (eventDate, eventCard) values ('2031/01/02', '123')", ref err, "2031");
+            Assert.Equal(1, rows);
+            Assert.True(File.Exists(dir + "HAMS_2031.mdb"));
+            Operation op = new Operation { ConnStr = string.Format(clHAMSConnection.HAMSYearString, "2031") };
+            Assert.Equal("123", op.ExecuteScalar("select eventCard from PubEvent"));
+            Assert.Equal(0, Convert.ToInt32(new Operation { ConnStr = clHAMSConnection.HAMSMainYearString }.ExecuteScalar("select count(*) from PubEvent")));
+        }
+
+        [Fact]
+        public void Bad_SQL_comes_back_as_each_helper_says()
+        {
+            Exception e = Assert.ThrowsAny<Exception>(() => AccessDB.ExecuteSql("insert into NoSuchTable (a) values ('1')"));
+            Assert.Contains("NoSuchTable", e.Message);
+            Assert.Null(AccessDB.GetSingle("select a from NoSuchTable"));
+            string err = "";
+            Assert.Equal(-2, AccessDB.ExecuteSql_Monitor("insert into NoSuchTable (a) values ('1')", ref err, "2031"));
+            Assert.NotEqual("", err);
+            using (DBAccessor db = new DBAccessor(clHAMSConnection.HAMSString))
+                Assert.Equal(-1, db.ExecuteNonQuery("insert into NoSuchTable (a) values ('1')", CommandType.Text, null));
+        }
+
+        [Fact]
+        public void GetUserDeptRight_builds_a_department_filter_that_runs()
+        {
+            Operation op = new Operation();
+            op.ExecuteNoQuery("insert into Users (UserID, UserName, UserAccount) values ('U1', 'boss', 'boss')");
+            op.ExecuteNoQuery("insert into UserDeptRight (UserId, DeptID) values ('U1', 'D7')");
+            op.ExecuteNoQuery("insert into Dept (code, name) values ('D7', 'Plant')");
+            string admin = CommMsg.strAdmin;
+            CommMsg.strAdmin = "boss";
+            string filter = forAccessSql.GetUserDeptRight();
+            CommMsg.strAdmin = admin;
+            DataSet ds = new DataSet();
+            using (DBAccessor db = new DBAccessor(clHAMSConnection.HAMSString))
+                db.ExecuteQuery("select name from Dept where " + filter, CommandType.Text, null, ref ds);
+            Assert.Equal("Plant", ds.Tables[0].Rows[0][0]);
+        }
+    }
+}
