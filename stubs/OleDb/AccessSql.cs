@@ -33,6 +33,15 @@ namespace System.Data.OleDb
         /// </summary>
         public static string Translate(string sql, out int placeholders)
         {
+            return Translate(sql, out placeholders, null);
+        }
+
+        /// <summary>
+        /// As above; a table in another database file ("[MS Access;DATABASE=file;].[table]" or
+        /// "[file].table") is named through the schema name that attach gives that file.
+        /// </summary>
+        public static string Translate(string sql, out int placeholders, Func<string, string> attach)
+        {
             placeholders = 0;
             List<Tok> t = Tokenize(sql ?? string.Empty);
             List<Tok> sig = t.FindAll(x => x.Kind != K.Space);
@@ -42,7 +51,7 @@ namespace System.Data.OleDb
             Stack<string> calls = new Stack<string>();
             string closedCall = null;
             int depth = 0;
-            string limit = null;
+            string limit = null, into = null;
             for (int i = 0; i < t.Count; i++)
             {
                 Tok k = t[i];
@@ -58,12 +67,23 @@ namespace System.Data.OleDb
                         if (n >= 0 && t[n].Text == "(" && Renamed.ContainsKey(text)) text = Renamed[text];
                         else if (Is(k, "distinctrow")) text = "distinct";
                         else if (Is(k, "counter") && Is(sig[0], "create")) text = "integer primary key autoincrement";
+                        else if (Is(k, "into") && depth == 0 && Is(sig[0], "select") && n >= 0 && t[n].Kind != K.Op)
+                        {
+                            // SELECT ... INTO t FROM ... makes a new table t, which SQLite writes CREATE TABLE t AS SELECT.
+                            into = t[n].Text;
+                            i = n;
+                            continue;
+                        }
                         else if (Is(k, "top") && depth == 0 && p >= 0 && (Is(t[p], "select") || Is(t[p], "distinct")) && n >= 0 && t[n].Kind == K.Num)
                         {
                             limit = t[n].Text;
                             i = n;
                             continue;
                         }
+                        break;
+                    case K.Bracket:
+                        string file = n >= 0 && t[n].Text == "." ? OtherDatabase(k.Text) : null;
+                        if (file != null && attach != null) text = attach(file);
                         break;
                     case K.Op:
                         if (text == "(")
@@ -88,6 +108,7 @@ namespace System.Data.OleDb
                 sb.Append(text);
             }
             string s = sb.ToString();
+            if (into != null) s = "create table " + into + " as " + s.TrimStart();
             if (limit != null)
             {
                 s = s.TrimEnd();
@@ -95,6 +116,16 @@ namespace System.Data.OleDb
                 s += " limit " + limit;
             }
             return s;
+        }
+
+        /// <summary>The file that a bracketed database name gives, or null for a plain name.</summary>
+        private static string OtherDatabase(string bracket)
+        {
+            string b = bracket.Trim('[', ']');
+            int d = b.IndexOf("DATABASE=", StringComparison.OrdinalIgnoreCase);
+            if (d >= 0) return b.Substring(d + 9).Split(';')[0].Trim();
+            if (b.Contains("/") || b.Contains("\\") || b.EndsWith(".mdb", StringComparison.OrdinalIgnoreCase)) return b.Trim();
+            return null;
         }
 
         private static bool Is(Tok k, string word) { return k.Kind == K.Name && string.Equals(k.Text, word, StringComparison.OrdinalIgnoreCase); }

@@ -29,6 +29,27 @@ namespace System.Data.OleDb
 
         internal SqliteConnection Inner { get { return _inner; } }
 
+        private readonly Dictionary<string, string> _attached = new Dictionary<string, string>();
+
+        /// <summary>The schema name under which another database file is attached to this connection.</summary>
+        internal string Attach(string file)
+        {
+            string path = FilePath(file), name;
+            if (_attached.TryGetValue(path, out name)) return name;
+            if (path == DataSource) return "main";
+            if (!File.Exists(path)) throw new OleDbException("Could not find file '" + path + "'.", null);
+            name = "db" + (_attached.Count + 1);
+            using (SqliteCommand cmd = _inner.CreateCommand())
+            {
+                cmd.CommandText = "attach database ? as " + name;
+                cmd.Parameters.Add(new SqliteParameter { Value = path });
+                try { cmd.ExecuteNonQuery(); }
+                catch (SqliteException e) { throw new OleDbException(e.Message, e); }
+            }
+            _attached[path] = name;
+            return name;
+        }
+
         public override string ConnectionString
         {
             get { return _connectionString; }
@@ -99,6 +120,7 @@ namespace System.Data.OleDb
                 OpenTransaction.Dispose();
                 OpenTransaction = null;
             }
+            _attached.Clear();
             if (_inner != null)
             {
                 _inner.Close();
