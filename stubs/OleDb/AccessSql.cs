@@ -1,7 +1,7 @@
 // Part of the stand-in for System.Data.OleDb (Access through Jet/ACE OLE DB, not here): rewrites
 // the Access SQL the code sends where SQLite reads it otherwise, maps Access column types to .NET
 // types, and registers the Access functions the code calls (CLng, CStr, Len, Mid, Left, Right,
-// IsNull) with SQLite. IIf, RTrim and the bracketed names and joins SQLite reads as they are.
+// IsNull, Switch) with SQLite. IIf, RTrim and the bracketed names and joins SQLite reads as they are.
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
@@ -316,7 +316,7 @@ namespace System.Data.OleDb
         {
             if (_done) return;
             _done = true;
-            foreach (Type f in new[] { typeof(Len), typeof(Mid), typeof(Left), typeof(Right), typeof(IsNullFn), typeof(CLng), typeof(CStr) })
+            foreach (Type f in new[] { typeof(Len), typeof(Mid), typeof(Left), typeof(Right), typeof(IsNullFn), typeof(CLng), typeof(CStr), typeof(Switch) })
                 SqliteFunction.RegisterFunction(f);
         }
 
@@ -389,6 +389,18 @@ namespace System.Data.OleDb
                 double d;
                 if (!double.TryParse(Text(a[0]).Trim(), NumberStyles.Any, CultureInfo.InvariantCulture, out d)) return DBNull.Value;
                 return (long)Math.Round(d, MidpointRounding.ToEven);
+            }
+        }
+
+        /// <summary>Switch(test1, value1, test2, value2, ...): the value of the first true test, else Null.</summary>
+        [SqliteFunction(Name = "switch", Arguments = -1, FuncType = FunctionType.Scalar)]
+        private sealed class Switch : SqliteFunction
+        {
+            public override object Invoke(object[] a)
+            {
+                for (int i = 0; i + 1 < a.Length; i += 2)
+                    if (!Null(a[i]) && Convert.ToDouble(a[i], CultureInfo.InvariantCulture) != 0) return a[i + 1];
+                return DBNull.Value;
             }
         }
 
