@@ -34,7 +34,13 @@ namespace System.Data.OleDb
             while (r.Read())
             {
                 object[] values = new object[n];
-                for (int i = 0; i < n; i++) values[i] = r.GetValue(i);
+                for (int i = 0; i < n; i++)
+                {
+                    // A date the code wrote as text ("2024/01/05") is not one SQLite's reader
+                    // parses; it is read as text here and parsed below.
+                    try { values[i] = r.GetValue(i); }
+                    catch (FormatException) { values[i] = r.GetString(i); }
+                }
                 _rows.Add(values);
             }
             _recordsAffected = r.RecordsAffected;
