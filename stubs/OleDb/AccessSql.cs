@@ -33,14 +33,15 @@ namespace System.Data.OleDb
         /// </summary>
         public static string Translate(string sql, out int placeholders)
         {
-            return Translate(sql, out placeholders, null);
+            return Translate(sql, out placeholders, null, null);
         }
 
         /// <summary>
         /// As above; a table in another database file ("[MS Access;DATABASE=file;].[table]" or
-        /// "[file].table") is named through the schema name that attach gives that file.
+        /// "[file].table") is named through the schema name that attach gives that file; "+"
+        /// between two columns that isText names joins text, as Access does.
         /// </summary>
-        public static string Translate(string sql, out int placeholders, Func<string, string> attach)
+        public static string Translate(string sql, out int placeholders, Func<string, string> attach, Func<string, bool> isText)
         {
             placeholders = 0;
             List<Tok> t = Tokenize(sql ?? string.Empty);
@@ -100,7 +101,8 @@ namespace System.Data.OleDb
                         else if (text == "+" && p >= 0 && n >= 0 && (t[p].Kind != K.Op || t[p].Text == ")")
                                  && (t[p].Kind == K.Str || t[n].Kind == K.Str
                                      || (t[p].Text == ")" && closedCall != null && TextFunctions.Contains(closedCall))
-                                     || (t[n].Kind == K.Name && TextFunctions.Contains(t[n].Text))))
+                                     || (t[n].Kind == K.Name && TextFunctions.Contains(t[n].Text))
+                                     || (isText != null && IsTextColumn(t, p, isText) && IsTextColumn(t, ColumnAfter(t, n), isText))))
                             text = "||";
                         break;
                 }
@@ -126,6 +128,18 @@ namespace System.Data.OleDb
             if (d >= 0) return b.Substring(d + 9).Split(';')[0].Trim();
             if (b.Contains("/") || b.Contains("\\") || b.EndsWith(".mdb", StringComparison.OrdinalIgnoreCase)) return b.Trim();
             return null;
+        }
+
+        private static bool IsTextColumn(List<Tok> t, int i, Func<string, bool> isText)
+        {
+            return i >= 0 && (t[i].Kind == K.Name || t[i].Kind == K.Bracket) && isText(t[i].Text.Trim('[', ']'));
+        }
+
+        /// <summary>The column token of "col" or "alias.col" that starts at i.</summary>
+        private static int ColumnAfter(List<Tok> t, int i)
+        {
+            int dot = Next(t, i);
+            return dot >= 0 && t[dot].Text == "." ? Next(t, dot) : i;
         }
 
         private static bool Is(Tok k, string word) { return k.Kind == K.Name && string.Equals(k.Text, word, StringComparison.OrdinalIgnoreCase); }
@@ -223,7 +237,7 @@ namespace System.Data.OleDb
                 case "BYTE": case "TINYINT": return OleDbType.UnsignedTinyInt;
                 case "BIGINT": return OleDbType.BigInt;
                 case "DATETIME": case "DATE": case "TIME": return OleDbType.Date;
-                case "DOUBLE": case "FLOAT": case "REAL": return OleDbType.Double;
+                case "DOUBLE": case "FLOAT": case "REAL": case "NUMBER": return OleDbType.Double;
                 case "SINGLE": return OleDbType.Single;
                 case "CURRENCY": case "MONEY": return OleDbType.Currency;
                 case "DECIMAL": case "NUMERIC": return OleDbType.Numeric;

@@ -86,7 +86,7 @@ namespace System.Data.OleDb
             string sql = _commandText;
             if (CommandType == CommandType.TableDirect) sql = "select * from [" + sql + "]";
             int placeholders;
-            string translated = AccessSql.Translate(sql, out placeholders, _connection.Attach);
+            string translated = AccessSql.Translate(sql, out placeholders, _connection.Attach, _connection.IsTextColumn);
             if (translated == null) return whenNoStatement;
             if (placeholders > _parameters.Count)
                 throw new OleDbException("No value given for one or more required parameters.", null);

@@ -30,6 +30,21 @@ namespace System.Data.OleDb
         internal SqliteConnection Inner { get { return _inner; } }
 
         private readonly Dictionary<string, string> _attached = new Dictionary<string, string>();
+        private HashSet<string> _textColumns;
+
+        /// <summary>Whether a column of this name is text in every table of the file that has one.</summary>
+        internal bool IsTextColumn(string name)
+        {
+            if (_textColumns == null)
+            {
+                HashSet<string> text = new HashSet<string>(StringComparer.OrdinalIgnoreCase), other = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+                foreach (DataRow r in GetOleDbSchemaTable(OleDbSchemaGuid.Columns, null).Rows)
+                    ((int)r["DATA_TYPE"] == (int)OleDbType.WChar ? text : other).Add((string)r["COLUMN_NAME"]);
+                text.ExceptWith(other);
+                _textColumns = text;
+            }
+            return _textColumns.Contains(name);
+        }
 
         /// <summary>The schema name under which another database file is attached to this connection.</summary>
         internal string Attach(string file)
@@ -121,6 +136,7 @@ namespace System.Data.OleDb
                 OpenTransaction = null;
             }
             _attached.Clear();
+            _textColumns = null;
             if (_inner != null)
             {
                 _inner.Close();
@@ -222,9 +238,12 @@ namespace System.Data.OleDb
                             if (want(3) != null && !string.Equals(want(3), name, StringComparison.OrdinalIgnoreCase)) continue;
                             string decl = r.GetValue(2).ToString();
                             int size = AccessTypes.DeclaredSize(decl);
+                            // Jet reports text and memo columns alike as WChar (130).
+                            OleDbType type = AccessTypes.OleDbTypeOf(decl);
+                            if (type == OleDbType.VarWChar || type == OleDbType.LongVarWChar) type = OleDbType.WChar;
                             dt.Rows.Add(null, null, t[0], name, Convert.ToInt64(r.GetValue(0)) + 1,
                                 r.IsDBNull(4) ? null : r.GetValue(4).ToString(), Convert.ToInt64(r.GetValue(3)) == 0,
-                                (int)AccessTypes.OleDbTypeOf(decl), size > 0 ? (object)(long)size : DBNull.Value);
+                                (int)type, size > 0 ? (object)(long)size : DBNull.Value);
                         }
                 }
             }
