@@ -62,6 +62,16 @@ namespace Tests
         }
 
         [Fact]
+        public void An_update_whose_key_names_stand_twice_changes_the_row_it_names()
+        {
+            AttendAbsentDetail a = new AttendAbsentDetail { parentAutoID = 3, Emp_Id = "E1", Absent_Code = "A", AbsentDate = "2030/05/02", AbsentStartTime = "08:00", AbsentEndTime = "12:00" };
+            Assert.Equal(1, a.DoInsert());
+            a.AbsentEndTime = "17:00";
+            Assert.Equal(1, a.DoUpdate());
+            Assert.Equal("17:00", new AttendAbsentDetail().DoSelect().Tables[0].Rows[0]["AbsentEndTime"]);
+        }
+
+        [Fact]
         public void Operation_runs_a_query_a_non_query_a_scalar_and_a_transaction()
         {
             Operation op = new Operation();

@@ -1,12 +1,13 @@
 -- Schema of HAMS_EXPORT.mdb, the empty export database that 019 copies to
--- HAMS_AttendReportInOut.mdb and fills with the visitors and their swipes (VisitPubEvent).
+-- HAMS_AttendReportInOut.mdb and fills with the visitors and their swipes (VisitPubEvent, whose
+-- rowAutoID keeps the numbers of the yearly files it is copied from, so it is no key here).
 -- Every table and column that the program's SQL reads or writes, in Access types (TEXT(n),
 -- INTEGER, DOUBLE, DATETIME, the COUNTER key as INTEGER PRIMARY KEY AUTOINCREMENT); text
 -- compares without regard to case, as in Access. The build makes HAMS_EXPORT.mdb from it with sqlite3
 -- (Parts.csproj, MakeAccessDatabases); the Access stand-in (stubs/OleDb) opens it.
 
 CREATE TABLE [VisitPubEvent] (
-  [rowAutoID] INTEGER PRIMARY KEY AUTOINCREMENT,
+  [rowAutoID] INTEGER,
   [eventType] TEXT(50) COLLATE NOCASE,
   [eventDate] TEXT(10) COLLATE NOCASE,
   [eventTime] TEXT(10) COLLATE NOCASE,

@@ -28,8 +28,8 @@ namespace System.Data.OleDb
             { { "isnull", "acc_isnull" }, { "left", "acc_left" }, { "right", "acc_right" } };
 
         /// <summary>
-        /// The SQLite text of one Access statement and its count of positional parameters ("?" and
-        /// "@name" alike), or null for a statement with no SQLite meaning (ALTER DATABASE PASSWORD).
+        /// The SQLite text of one Access statement, its parameters numbered @p1, @p2, ... with their
+        /// count, or null for a statement with no SQLite meaning (ALTER DATABASE PASSWORD).
         /// </summary>
         public static string Translate(string sql, out int placeholders)
         {
@@ -53,6 +53,7 @@ namespace System.Data.OleDb
             string closedCall = null;
             int depth = 0;
             string limit = null, into = null;
+            Dictionary<string, int> named = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
             for (int i = 0; i < t.Count; i++)
             {
                 Tok k = t[i];
@@ -61,8 +62,15 @@ namespace System.Data.OleDb
                 switch (k.Kind)
                 {
                     case K.Param:
-                        placeholders++;
-                        text = "?";
+                        // As in Jet, "?" is a new parameter each time and "@name" one parameter per
+                        // name however often it stands; values bind in order of first appearance.
+                        int number;
+                        if (text == "?" || !named.TryGetValue(text, out number))
+                        {
+                            number = ++placeholders;
+                            if (text != "?") named[text] = number;
+                        }
+                        text = "@p" + number;
                         break;
                     case K.Name:
                         if (n >= 0 && t[n].Text == "(" && Renamed.ContainsKey(text)) text = Renamed[text];

@@ -1,6 +1,6 @@
 // Stand-in for the framework's System.Data.OleDb command and data adapter (Access through Jet/ACE
 // OLE DB, not here): the Access SQL is translated (AccessSql) and run on SQLite through
-// Mono.Data.Sqlite; parameters bind by position as in OLE DB.
+// Mono.Data.Sqlite; parameters bind by position as in Jet.
 using System.Collections.Generic;
 using System.Data.Common;
 using Mono.Data.Sqlite;
@@ -96,7 +96,7 @@ namespace System.Data.OleDb
                 cmd.CommandTimeout = CommandTimeout;
                 if (_transaction != null && _transaction.Inner != null) cmd.Transaction = _transaction.Inner;
                 for (int i = 0; i < placeholders; i++)
-                    cmd.Parameters.Add(new SqliteParameter { Value = _parameters[i].BoundValue() });
+                    cmd.Parameters.Add(new SqliteParameter("@p" + (i + 1), _parameters[i].BoundValue()));
                 try
                 {
                     return work(cmd);
