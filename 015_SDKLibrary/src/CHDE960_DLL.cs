@@ -145,7 +145,7 @@ namespace SDKLibrary.CommunicateTools
                 int wTime2 = buf[wPtr + 1];
                 int wTime3 = buf[wPtr + 2];
                 int wTime4 = buf[wPtr + 3];
-                DateTime wDateTime = CRAC2400DLL.GetTimeFrom4Bytes(wTime1, wTime2, wTime3, wTime4);
+                DateTime wDateTime = CRAC2400DLL.GetTimeFrom4Bytes((byte)wTime1, (byte)wTime2, (byte)wTime3, (byte)wTime4);
                 wOfs += 4;
 
                 // The card byte count is clamped to what is left in the record. Example: wTotalLen

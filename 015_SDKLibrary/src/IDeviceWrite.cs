@@ -1,8 +1,6 @@
 using System.Data;
 using CommLibrary;
-using WCLHidDevice;
 using System.Windows.Forms;
-using HdLanguageV4.Util.Global;
 using SDKLibrary.CommunicateTools;
 
 /// <summary>

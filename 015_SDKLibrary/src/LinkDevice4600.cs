@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using SDKLibrary.CommunicateTools;
 using CommLibrary;
-using HDLanguageV4;
 
 namespace SDKLibrary
 {

@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using CommLibrary;
 using SDKLibrary.CommunicateTools;
-using SDKLibrary.SDKMessagePacket;
 
 namespace SDKLibrary
 {
@@ -73,7 +72,7 @@ namespace SDKLibrary
         /// data length (2 bytes), then the data. For example, Data_Len 10 gives a 17-byte frame.
         /// Data_Len above 249 does not fit the 256-byte buffer and makes ConstrainedCopy throw.
         /// </summary>
-        public int DeviceWriteTable(SDKLibrary.TDeviceRWTable DeviceWTable, ref int ErrorCode)
+        public int DeviceWriteTable(TDeviceRWTable DeviceWTable, ref int ErrorCode)
         {
             
             int result = 0;

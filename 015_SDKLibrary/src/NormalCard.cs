@@ -150,6 +150,14 @@ namespace SDKLibrary
         public byte[] F52; //人臉   1032 Bytes
         public byte[] FA1; //指靜脈 1032 Bytes
         public byte[] FA2; //人臉   1032 Bytes
+        public byte[] FA3; //進場相片
+        public string FA4; //人臉相片 (HAC-990 FacePic)
+        public string EmpNo; //員工編號
+        public string sEMail;
+        public string sCard_Type; //卡別
+        public int iFaceMatching; //人臉比對方式
+        public DateTime dtStartDate; //有效期限(起)
+        public DateTime dtEndDate; //有效期限(迄)
 
         private string _cardname; //卡片名稱
         public string CardName
@@ -187,7 +195,7 @@ namespace SDKLibrary
 
             string subName = "                ";
             bool bUsingTChinese = false;
-            if (clDaltavexConfig.bdlUsernameByOS & clDaltavexInfo.pLanguage == "ZH-CHS")
+            if (clHamsConfig.bdlUsernameByOS & clHamsInfo.pLanguage == "ZH-CHS")
             {
                 bUsingTChinese = true;
             }

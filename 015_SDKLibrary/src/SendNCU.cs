@@ -40,6 +40,11 @@ namespace SDKLibrary
 
         public event callbackDecode OnCallbackDecode;
 
+        /// <summary>
+        /// 解碼 NCU 輪詢資料時的卡號長度 (設備參數 EEalarmtime 第 3 byte, 預設 10)
+        /// </summary>
+        public int iParamCardLen = 10;
+
         public bool IsDecodeCheckOK
         {
             get { return this._isDecodeCheckOK; }

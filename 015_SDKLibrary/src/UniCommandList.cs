@@ -155,6 +155,102 @@ namespace SDKLibrary {
             GET_FLRPARAM = 0x2603,
             /// <summary>電梯觸發繼電器(暫時停用)</summary>
             FLOOR_CTRL = 0x2604,
+
+            // 呼叫端使用的其他名稱 (同一指令碼)
+            CMD_CHG_LOGIN = CHG_ACPW,
+            CMD_LOGOUT = LOGOUT,
+            CMD_GET_INFO = GET_INFO,
+            CMD_READ_INFOR = GET_INFO,
+            CMD_SET_INFO_2001 = GET_INFO,
+            EM_PH2001_FUNCTION_COMMUNICATION_SETTING = GET_INFO,
+            CMD_SET_DATETIME = SET_DATETIME,
+            CMD_SET_DATETIME_2002 = SET_DATETIME,
+            CMD_GET_DATETIME = GET_DATETIME,
+            CMD_GET_DATETIME_2003 = GET_DATETIME,
+            CMD_READ_DATETIME = GET_DATETIME,
+            C_SET_TIMECAL = SET_TIMECAL,
+            C_GET_TIMECAL = GET_TIMECAL,
+            CMD_SET_UIFORMAT_2006 = SET_UIFORMAT,
+            CMD_WRITE_UIFORMAT = SET_UIFORMAT,
+            cmdSET_UIFORMAT2006 = SET_UIFORMAT,
+            C_SET_APPTYPE = SET_UIFORMAT,
+            /// <summary>寫回 2007 讀出的資料 (SET 在其 GET 之前一號)</summary>
+            SET_2007 = SET_UIFORMAT,
+            CMD_GET_UIFORMAT_2007 = GET_UIFORMAT,
+            CMD_READ_UIFORMAT = GET_UIFORMAT,
+            cmdGET_UIFORMAT2007 = GET_UIFORMAT,
+            C_GET_APPTYPE = GET_UIFORMAT,
+            GET_2007 = GET_UIFORMAT,
+            cmdSET_UIRECOVERY2008 = DO_INITIAL,
+            /// <summary>勾選 ck_2008_01/02/04 的初始化項目</summary>
+            SC_ExportResponse = DO_INITIAL,
+            Uni200F = TRANSP_COMM,
+            CMD_SET_RELAY_2100 = SET_RELAY,
+            CMD_GET_RELAY_2101 = GET_RELAY,
+            CMD_SET_DOORIO_2103 = SET_DOORIO,
+            CMD_SET_IO_2103 = SET_DOORIO,
+            CMD_WRITE_DOORIO = SET_DOORIO,
+            C_SET_DOORIO = SET_DOORIO,
+            /// <summary>寫回 2104 讀出的資料</summary>
+            SET_2104 = SET_DOORIO,
+            CMD_GET_DOORIO_2104 = GET_DOORIO,
+            CMD_GET_IO_2104 = GET_DOORIO,
+            CMD_READ_DOORIO = GET_DOORIO,
+            C_GET_DOORIO = GET_DOORIO,
+            GET_2104 = GET_DOORIO,
+            GET_DOORIO2104 = GET_DOORIO,
+            EM_PH2105_DOOR_SENSOR_STATUS = GET_DOORSEN,
+            GET_DOORSEN2105 = GET_DOORSEN,
+            CMD_SET_MCODE_2106 = SET_MCODE,
+            CMD_WRITE_MCODE = SET_MCODE,
+            /// <summary>寫回 2107 讀出的資料</summary>
+            SET_DOOR2107 = SET_MCODE,
+            CMD_GET_MCODE_2107 = GET_MCODE,
+            CMD_READ_MCODE = GET_MCODE,
+            GET_DOOR2107 = GET_MCODE,
+            GET_MCODE2107 = GET_MCODE,
+            Uni2109 = SET_WGDECOD,
+            Uni210A = GET_WGDECOD,
+            CMD_SET_MIFARE_CL_210C = SET_MIFARE,
+            CMD_WRITE_MF = SET_MIFARE,
+            CMD_GET_MIFARE_CL_210D = GET_MIFARE,
+            CMD_READ_MF = GET_MIFARE,
+            CMD_ACITON_RELOAD_2110 = ANTI_INIT,
+            /// <summary>RAC510 清除反潛(btnInitAnti)</summary>
+            CMD_SET_FDELETE = ANTI_INIT,
+            CMD_GET_TOTAL = GET_TOTAL,
+            CMD_GET_TOTAL_2200 = GET_TOTAL,
+            CMD_GET_TOTOLLOG = GET_TOTAL,
+            CMD_READ_RECORDINFO = GET_TOTAL,
+            eGET_TOTAL = GET_TOTAL,
+            /// <summary>以卡號讀回卡片資料(含指紋索引), 由 doREADCARD2203 解讀</summary>
+            CMD_GETONE_FP_INDEX = READCARD,
+            SET_SCHEDULE = ADDWEEK,
+            SET_EXCEPTIONAL_DAY = ADDHOLIDAY,
+            /// <summary>事件註冊查詢</summary>
+            SC_EventQuery = GET_EVENTREG,
+            CMD_SET_BELL_2500 = ADDSIRENTABLE,
+            C_READ_SIREN_TABLE = READSIRENTABLE,
+            EM_PH2502_TIME_ZONE_SETTINGS = READSIRENTABLE,
+            C_READ_DAYSAVE_TABLE = GETDAYSAVE,
+            C_READ_SHIFT_TABLE = READSHIFTTABLE,
+            CMD_SET_SHIFTCODE_2508 = SET_TAPARAM,
+            C_SET_TAPARAM_Ontime = SET_TAPARAM,
+            C_GET_TAPARAM = GET_TAPARAM,
+            EM_PH2509_TIME_ATTENDANCE_PARAMETERS = GET_TAPARAM,
+            CMD_SET_ELEVATOR_CTRL = SET_FLOOCTRL,
+            /// <summary>寫回 uni2601 讀出的電梯控制</summary>
+            eSET_ELEVINFO = SET_FLOOCTRL,
+
+            // 呼叫端使用、清單上原本沒有的指令碼
+            /// <summary>讀回交易記錄(輪詢, 參數為上一筆索引)</summary>
+            cmdUni2076_Records = 0x2076,
+            /// <summary>新增/修改補班日表 (4 byte 表頭 + 20 筆 5 byte)</summary>
+            SET_SUBSTITUTIVE_DAY = 0x220C,
+            /// <summary>設定班次(鍵值, 時間, 顯示字串, 班次代碼)</summary>
+            CMD_SET_SHIFT_250A = 0x250A,
+            /// <summary>讀回班次設定</summary>
+            EM_PH250C_SHIFT_SETTINGS = 0x250C,
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Threading;
 
-using CommunicateTools;
 
 namespace SDKLibrary.CommunicateTools
 {

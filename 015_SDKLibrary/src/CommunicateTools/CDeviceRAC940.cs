@@ -1,5 +1,4 @@
 using System;
-using HDLanguageV4;
 using CommLibrary;
 
 

@@ -2,8 +2,6 @@ using System;
 using System.Text;
 using System.Data;
 
-using HDLanguage;
-using CommLibrary.CommunicateTools;
 
 
 namespace SDKLibrary.CommunicateTools

@@ -13,6 +13,11 @@ namespace SDKLibrary.CommunicateTools
         public const Byte COMMAND_STX_3 = 0x91;
         public const Byte COMMAND_STX_4 = 0x07;
         private const Byte COMMAND_STATUS = 0;
+        /// <summary>回應封包的表頭名稱 (02 19 91 07)</summary>
+        public const Byte DRAROMEX_HEAD = COMMAND_STX_1;
+        public const Byte MODULE_ID = COMMAND_STX_2;
+        public const Byte MODULE_CODE = COMMAND_STX_3;
+        public const Byte CHANNEL_ADDR = COMMAND_STX_4;
 
         /// <summary>
         /// 基本命令長度

@@ -350,7 +350,6 @@ namespace SDKLibrary.CommunicateTools
             offset = (offset < 0) ? 0 : offset;
         }
 
-        public delegate void Received3196(object sender, byte[] inData);
 
         public event Received3196 OnReceived3196;
 

@@ -1,5 +1,4 @@
 using CommLibrary;
-using CommLibraryV4;
 using System;
 using System.Collections.Generic;
 using System.Text;

@@ -95,7 +95,7 @@ namespace SDKLibrary.RAC900Tools
             if (inBuffer == null || inBuffer.Length < 24) return;
             mEvent = inBuffer[3];
             // The time bytes are at offsets 5 to 7 and 9 to 11, skipping byte 8.
-            mTime = CRAC900Device.GetTimeFrom6Bytes(inBuffer[5], inBuffer[6], inBuffer[7],
+            mTime = FenrimexTools.CFenrimexDevice.GetTimeFrom6Bytes(inBuffer[5], inBuffer[6], inBuffer[7],
                 inBuffer[9], inBuffer[10], inBuffer[11]);
             mShift = inBuffer[15];
             if (mEvent == 0x03)
