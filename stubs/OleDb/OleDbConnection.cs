@@ -379,10 +379,42 @@ namespace System.Data.OleDb
     {
         public static readonly OleDbFactory Instance = new OleDbFactory();
         private OleDbFactory() { }
+
+        /// <summary>
+        /// Mono reads machine.config's "System.Data.OleDb" entry after the program's own config, so
+        /// an App.config entry cannot replace it; when Parts is loaded, the provider table's row
+        /// for the name is pointed at this factory instead.
+        /// </summary>
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void Register()
+        {
+            try
+            {
+                DbProviderFactories.GetFactoryClasses();
+                DataTable table = typeof(DbProviderFactories).GetField("_providerTable",
+                    System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)?.GetValue(null) as DataTable;
+                if (table == null) return;
+                DataColumn type = table.Columns["AssemblyQualifiedName"];
+                bool readOnly = type.ReadOnly;
+                type.ReadOnly = false;
+                foreach (DataRow r in table.Rows)
+                    if ((string)r["InvariantName"] == "System.Data.OleDb")
+                        r[type] = typeof(OleDbFactory).AssemblyQualifiedName;
+                type.ReadOnly = readOnly;
+            }
+            catch (Exception) { }
+        }
         public override DbConnection CreateConnection() { return new OleDbConnection(); }
         public override DbCommand CreateCommand() { return new OleDbCommand(); }
         public override DbDataAdapter CreateDataAdapter() { return new OleDbDataAdapter(); }
         public override DbParameter CreateParameter() { return new OleDbParameter(); }
         public override DbConnectionStringBuilder CreateConnectionStringBuilder() { return new OleDbConnectionStringBuilder(); }
     }
+}
+
+namespace System.Runtime.CompilerServices
+{
+    /// <summary>Lets the compiler run OleDbFactory.Register when Parts is loaded (C# 9 module initializer).</summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    internal sealed class ModuleInitializerAttribute : Attribute { }
 }
