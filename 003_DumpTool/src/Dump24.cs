@@ -250,7 +250,7 @@ namespace DumpTool
                             case "GARBETIX3":
                                 // Dates are compared as fixed-width yyyyMMdd strings, which sort
                                 // in date order. Both ends of the range are inclusive.
-                                if (CardDatetime.ToString("yyyyMMdd").CompareTo(clSystemInfo.dtBINExportFilterStart) >= 0 & CardDatetime.ToString("yyyyMMdd").CompareTo(clSystemInfo.dtBINExportFilterEnd) <= 0)
+                                if (CardDatetime.ToString("yyyyMMdd").CompareTo(clSystemInfo.dtBINExportFilterStart.ToString("yyyyMMdd")) >= 0 & CardDatetime.ToString("yyyyMMdd").CompareTo(clSystemInfo.dtBINExportFilterEnd.ToString("yyyyMMdd")) <= 0)
                                 {
                                     strGarbetix3Head = Garbetix3DeviceType + DataSplit + Garbetix3DeviceId + DataSplit + _nodeid.ToString() + DataSplit;
                                     strGarbetix3Head = strGarbetix3Head + sDataFunctionCode + DataSplit + CardDatetime.ToString("yyyyMMddHHmmss") + DataSplit + sCardID + DataSplit + sDeviceExtType + DataSplit + sAddressExtID + DataSplit + sDeviceShift + DataSplit + sDeviceCode + DataSplit + sDeviceExtID + DataSplit + "0";
@@ -261,7 +261,7 @@ namespace DumpTool
                                 // The device ID is taken from system settings, replacing any value
                                 // passed to DownloadSwipGarbetix3.
                                 Garbetix3DeviceId = clSystemInfo.sDeviceID;
-                                if (CardDatetime.ToString("yyyyMMdd").CompareTo(clSystemInfo.dtBINExportFilterStart) >= 0 & CardDatetime.ToString("yyyyMMdd").CompareTo(clSystemInfo.dtBINExportFilterEnd) <= 0)
+                                if (CardDatetime.ToString("yyyyMMdd").CompareTo(clSystemInfo.dtBINExportFilterStart.ToString("yyyyMMdd")) >= 0 & CardDatetime.ToString("yyyyMMdd").CompareTo(clSystemInfo.dtBINExportFilterEnd.ToString("yyyyMMdd")) <= 0)
                                 {
                                     if (clSystemInfo.sGarbetixWebDeviceType.IndexOf("HTA-860") >= 0)
                                     {

@@ -383,7 +383,7 @@ namespace DumpTool
                         {
                             case "GARBETIX3":
                                 {
-                                    if (dt.ToString("yyyyMMdd").CompareTo(clSystemInfo.dtBINExportFilterStart.ToString("yyyy-MM-dd")) >= 0 && dt.ToString("yyyyMMdd").CompareTo(clSystemInfo.dtBINExportFilterEnd.ToString("yyyy-MM-dd")) <= 0)
+                                    if (dt.ToString("yyyyMMdd").CompareTo(clSystemInfo.dtBINExportFilterStart.ToString("yyyyMMdd")) >= 0 && dt.ToString("yyyyMMdd").CompareTo(clSystemInfo.dtBINExportFilterEnd.ToString("yyyyMMdd")) <= 0)
                                     {
                                         enitorline = "hta860" + split + Garbetix3DeviceId + split + _nodeid.ToString() + split;
                                         enitorline += dt.ToString("yyyyMMddHHmmss") + split + CardString + split + s_inout + split + s_XXX + split + s_entan + split + s_event + split + s_floor + split + "0";
@@ -396,7 +396,7 @@ namespace DumpTool
                                     // For this layout the device id always comes from the global
                                     // settings, replacing any value set earlier.
                                     Garbetix3DeviceId = clSystemInfo.sDeviceID;//这里写HTA-858ID
-                                    if (dt.ToString("yyyyMMdd").CompareTo(clSystemInfo.dtBINExportFilterStart.ToString("yyyy-MM-dd")) >= 0 && dt.ToString("yyyyMMdd").CompareTo(clSystemInfo.dtBINExportFilterEnd.ToString("yyyy-MM-dd")) <= 0)
+                                    if (dt.ToString("yyyyMMdd").CompareTo(clSystemInfo.dtBINExportFilterStart.ToString("yyyyMMdd")) >= 0 && dt.ToString("yyyyMMdd").CompareTo(clSystemInfo.dtBINExportFilterEnd.ToString("yyyyMMdd")) <= 0)
                                     {
                                         if (clSystemInfo.sGarbetixWebDeviceType.IndexOf("HTA-860") >= 0 || clSystemInfo.sGarbetixWebDeviceType.IndexOf("HTA-850") >= 0)
                                         {

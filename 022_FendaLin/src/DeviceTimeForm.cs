@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using EvbeVex;
 using SDKLibrary;
-using SDKLibrary.UniCommandList;
+using static SDKLibrary.UniCommandList;
 using CommLibrary;
 using MultiLanguage;
 using ClassLibraryGroup;

@@ -8,7 +8,6 @@ using ClassLibraryGroup;
 using CommLibrary;
 using BelleBex;
 using EvbeVex;
-using EvbeVex.HAC4200;
 using BusinessObjectAccess;
 using SDKLibrary;
 using System.Text.RegularExpressions;

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using System.Threading;
 using CommLibrary;
 using SDKLibrary;
+using TRAC2000ELDLL = SDKLibrary.THDACS;
 using BusinessObjectAccess;
 using EvbeVex;
 using System.Runtime.InteropServices;

@@ -7,6 +7,7 @@ using MultiLanguage;
 using System.Net;
 using SDKLibrary;
 using SDKLibrary.CommunicateTools;
+using TRAC2000DLL = SDKLibrary.THDACS;
 using System.Linq;
 using System.Text;
 using System.Data.SqlClient;

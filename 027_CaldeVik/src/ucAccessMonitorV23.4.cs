@@ -11,6 +11,8 @@ using System.Net.NetworkInformation;
 using ConnectionDataV4;
 using SDKLibrary;
 using SDKLibrary.CommunicateTools;
+using TRAC2000DLL = SDKLibrary.THDACS;
+using TRAC2000ELDLL = SDKLibrary.THDACS;
 using WCLPatrol;
 using MultiLanguage;
 using BusinessObjectAccessV4;

@@ -3,6 +3,7 @@ using System.Net.Sockets;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
+using TRAC2000DLL = SDKLibrary.THDACS;
 
 namespace IxleLix
 {

@@ -2,7 +2,7 @@ using System;
 using System.Net.Sockets;
 using System.Collections;
 using System.IO;
-using CSharpRAC2000;
+using RAC2000DLL = SDKLibrary.THDACS;
 using System.Windows.Forms;
 using System.Xml;
 using System.Data;
