@@ -489,7 +489,7 @@ namespace SydeLia
 
             tempTable.WriteXml(clHAMSConnection.HamsPath + "RptCol_" + this.Name + "Columns.xml");
 
-            frmAttReportColumnSelect f = new frmAttReportColumnSelect();
+            frmReportColumnSelect f = new frmReportColumnSelect();
             f.sReportName = this.Name;
             f.ShowDialog();
 

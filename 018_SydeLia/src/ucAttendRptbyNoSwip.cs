@@ -421,7 +421,7 @@ namespace SydeLia
             dtColSort.WriteXml(clHAMSConnection.HamsPath + "RptCol_" + this.Name + "Columns.xml");
             // The picker is given the report name so it works on the same RptCol_<Name>Columns.xml
             // file written just above. The layout is reapplied after it closes.
-            frmAttReportColumnSelect frmCol = new frmAttReportColumnSelect();
+            frmReportColumnSelect frmCol = new frmReportColumnSelect();
             frmCol.sReportName = this.Name;
 
             frmCol.ShowDialog();

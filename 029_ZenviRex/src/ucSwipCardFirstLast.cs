@@ -10,7 +10,6 @@ using System.Data;
 using System.Data.OleDb;
 using System.Data.SqlClient;
 using System.Drawing;
-using Microsoft.Reporting.WinForms;
 using System.Linq;
 
 namespace ZenviRex
@@ -585,9 +584,9 @@ namespace ZenviRex
 
            // The column list file is written only when it does not exist yet, so later changes to
            // the grid columns do not reach an existing file.
-           if(!File.Exists(clHAMSConnection.HamsPath + "RptCol_" + this.Name + ".xml"))
+           if(!File.Exists(clHAMSConnection.HamsPath + "RptCol_" + this.Name + "Columns.xml"))
             {
-                dt.WriteXml(clHAMSConnection.HamsPath + "RptCol_" + this.Name + ".xml");
+                dt.WriteXml(clHAMSConnection.HamsPath + "RptCol_" + this.Name + "Columns.xml");
             }
             
 
