@@ -386,7 +386,7 @@ namespace SydeLia
 
             //取存檔格式設定
             string wkFileType = "";
-            wkFileType = xini.GetKey("SydeLia_ucAttendRptbyLate_FileType", "TXT");
+            wkFileType = xini.GetKey("SydeLia_ucAttendReport_FileType", "TXT");
             if (wkFileType == "TXT")
             {
                 ckbTxt.Checked = true;
@@ -398,7 +398,7 @@ namespace SydeLia
                 ckbExcel.Checked = true;
             }
 
-            txtSaveFile.Text = xini.GetKey("SydeLia_ucAttendRptbyLate_FileName", "C:\\EXPORT.TXT");
+            txtSaveFile.Text = xini.GetKey("SydeLia_ucAttendReport_FileName", "C:\\EXPORT.TXT");
         }
         #endregion
 

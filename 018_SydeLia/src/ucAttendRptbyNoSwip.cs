@@ -371,7 +371,7 @@ namespace SydeLia
             string ft = "";
             // If no format key is stored, TXT is the default. Any value other than "TXT" selects
             // Excel.
-            ft = xini.GetKey("SydeLia_ucAttendRptbyLate_FileType", "TXT");
+            ft = xini.GetKey("SydeLia_ucAttendReport_FileType", "TXT");
             if (ft == "TXT")
             {
                 ckbTxt.Checked = true; ckbExcel.Checked = false;
@@ -380,7 +380,7 @@ namespace SydeLia
             {
                 ckbTxt.Checked = false; ckbExcel.Checked = true;
             }
-            txtSaveFile.Text = xini.GetKey("SydeLia_ucAttendRptbyLate_FileName", "C:\\EXPORT.TXT");
+            txtSaveFile.Text = xini.GetKey("SydeLia_ucAttendReport_FileName", "C:\\EXPORT.TXT");
             doreloadColDefine();
         }
 

@@ -500,8 +500,8 @@ namespace ZenviRex
                 else
                 {
                     //將選擇結果記錄 
-                    xini.SaveKey("SydeLia_ucAttendRptInOut_FileName", saveFile.FileName);
-                    xini.SaveKey("SydeLia_ucAttendRptInOut_FileType", "XLS");
+                    xini.SaveKey("SydeLia_ucAttendRptDuty_FileName", saveFile.FileName);
+                    xini.SaveKey("SydeLia_ucAttendRptDuty_FileType", "XLS");
                     MessageBox.Show(CommMsg.GetTextSTRINGS("STR_DORLEVIAPatrol_016"));
                 }
             }

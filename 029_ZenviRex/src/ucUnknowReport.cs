@@ -174,8 +174,8 @@ namespace ZenviRex
                     MessageBox.Show(strMsg);
                 else
                 {
-                    xini.SaveKey("SydeLia_ucAttendRptInOut_FileName", saveFile.FileName);
-                    xini.SaveKey("SydeLia_ucAttendRptInOut_FileType", "XLS");
+                    xini.SaveKey("SydeLia_ucAttendRptDuty_FileName", saveFile.FileName);
+                    xini.SaveKey("SydeLia_ucAttendRptDuty_FileType", "XLS");
                     MessageBox.Show(CommMsg.GetTextSTRINGS("STR_WCLPatrol_016"));
                 }
             }
