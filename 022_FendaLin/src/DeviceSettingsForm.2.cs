@@ -2,14 +2,11 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using System.Linq;
-using ClassLibraryGroup.Pub;
-using ClassLibraryGroup.CommNew;
 
 using BusinessObjectAccess;
 using ClassLibraryGroup.TreeNodes;
 
 using ClassLibraryGroup.Forms;
-using ClassLibraryGroup.Entities;
 
 using CommLibrary;
 

@@ -1,5 +1,4 @@
 using ClassLibraryGroup.Forms;
-using ClassLibraryGroup.General;
 using System.ComponentModel;
 using System.Windows.Forms;
 using FendaLin.Properties;

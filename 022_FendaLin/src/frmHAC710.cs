@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using BusinessObjectAccess;
 using HAC990APIClient;
 using LANTAZALanguage;
-using ClassLibraryGroup.Utility;
 
 namespace FendaLin
 {

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 
 using ClassLibraryGroup;
-using ClassLibraryGroup.DraromexDT.T24;
 using ClassLibraryGroup.TreeNodes;
 
 namespace WCLDevice24

@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using ClassLibraryGroupV4;
 using MultiLanguage;
 
 namespace LanmeLor

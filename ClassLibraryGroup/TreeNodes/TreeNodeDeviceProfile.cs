@@ -1,0 +1,32 @@
+using System.Windows.Forms;
+using ClassLibraryGroup.DeviceProfiles;
+
+namespace ClassLibraryGroup.TreeNodes
+{
+    /// <summary>
+    /// 設備樹節點: a device-tree node that carries its device. The text is the device name, the
+    /// node name and tag its DeployDevice_Id.
+    /// </summary>
+    public class TreeNodeDeviceProfile : TreeNode
+    {
+        private DeviceProfile _DeviceProfile;
+
+        public TreeNodeDeviceProfile(DeviceProfile inDeviceProfile)
+        {
+            DeviceProfile = inDeviceProfile;
+        }
+
+        public DeviceProfile DeviceProfile
+        {
+            get { return _DeviceProfile; }
+            set
+            {
+                _DeviceProfile = value;
+                if (value == null) return;
+                Text = value.Deploydevicename;
+                Name = value.Objid;
+                Tag = value.Objid;
+            }
+        }
+    }
+}
