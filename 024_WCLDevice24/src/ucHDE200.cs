@@ -8,7 +8,6 @@ using CommLibrary;
 using SDKLibrary;
 using ClassLibraryGroup;
 using ClassLibraryGroup.HundureUC;
-using ClassLibraryGroup.Owner.DataAccess;
 using SDKLibrary.CommunicateTools;
 using UniDeviceControlInterface;
 

@@ -4,8 +4,7 @@ using ClassLibraryGroup.DeviceProfiles;
 namespace ClassLibraryGroup.TreeNodes
 {
     /// <summary>
-    /// 設備樹節點: a device-tree node that carries its device. The text is the device name, the
-    /// node name and tag its DeployDevice_Id.
+    /// 設備樹節點: a device-tree node that carries its device; its text is the device name.
     /// </summary>
     public class TreeNodeDeviceProfile : TreeNode
     {
@@ -22,10 +21,7 @@ namespace ClassLibraryGroup.TreeNodes
             set
             {
                 _DeviceProfile = value;
-                if (value == null) return;
-                Text = value.Deploydevicename;
-                Name = value.Objid;
-                Tag = value.Objid;
+                if (value != null) Text = value.Deploydevicename;
             }
         }
     }
