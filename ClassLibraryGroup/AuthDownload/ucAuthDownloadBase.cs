@@ -28,7 +28,9 @@ namespace ClassLibraryGroup.AuthDownload
         protected ucAuthDownloadBase()
         {
             InitializeComponent();
-            tsbDownLoad.Text = CommMsg.GetText("LorsaTiaV4", "ucRAC2000DownLoad", "", "tsbDownLoad");
+            // the download button's text of the download controls' language entries, else its name
+            string sText = CommMsg.GetText("LorsaTiaV4", "ucRAC2000DownLoad", "", "tsbDownLoad");
+            tsbDownLoad.Text = string.IsNullOrEmpty(sText) ? tsbDownLoad.Name : sText;
             LoadDevices();
         }
 
