@@ -34,6 +34,11 @@ namespace HAMS
 
         static frmMain()
         {
+            // 018, 029: attendance and swipe reports.
+            Add("tsmReport", "tsmAttendRptLate", k => new SydeLia.ucAttendRptbyLate());
+            Add("tsmReport", "tsmAttendRptNotSwip", k => new SydeLia.ucAttendRptbyNoSwip());
+            Add("tsmReport", "swipCardFirstLastToolStripMenuItem", k => new ZenviRex.ucSwipCardFirstLast());
+            Add("tsmReport", "tsmUnknowReport", k => new ZenviRex.ucUnknowReport(Caption("tsmUnknowReport")));
             // 016: door authority of an authority group, per device family.
             Add("tsmAuthority", "tsmComboAuthDoorHAC990", k => new WCLAccessAuthority.HAC990.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
             Add("tsmAuthority", "tsmComboAuthDoorRAC960", k => new WCLAccessAuthority.RAC960.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
