@@ -789,9 +789,8 @@ namespace SDKLibrary.CommunicateTools
                 _ret = doOpenChannel(myDevice.Address, myDevice.AddressExt, ref _hDeviceChannelNow);
                 if (_ret == 0)
                 {
-                    // A channel opened here is stored in myDevice.CommHandle, but myDevice is a
-                    // copy here if it is a value type, and the channel is closed before returning
-                    // anyway.
+                    // A channel opened here is stored in myDevice.CommHandle and closed (and the
+                    // handle cleared) before returning.
                     myDevice.CommHandle = _hDeviceChannelNow;
                     _bChannelHanderExisted = true;
                 }
@@ -820,7 +819,7 @@ namespace SDKLibrary.CommunicateTools
             //日常使用时，一次性通道用完则关闭
             if (_bChannelHanderExisted)
             {
-                doCloseChannel(_hDeviceChannelNow);
+                doCloseChannel(ref myDevice);
             }
             return _ret;
         }

@@ -1,0 +1,170 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using DeviceStandIn;
+using EvbeVex;
+using SDKLibrary;
+using SDKLibrary.CommunicateTools;
+using Xunit;
+
+namespace Tests
+{
+    // The SDK's device calls against the TCP device stand-in (stubs/Device) and the HDACS.dll
+    // stand-in (stubs/HDACS, libHDACS.so through Parts.dll.config).
+    public class DeviceStandInTests
+    {
+        static readonly DateTime When = new DateTime(2026, 12, 13, 15, 30, 45);
+
+        static clDeviceCommunicationInfo Row(int port)
+        {
+            clDeviceCommunicationInfo info = new clDeviceCommunicationInfo();
+            info.Address = "127.0.0.1";
+            info.AddressExt = port.ToString();
+            info.Nodeid = 1;
+            return info;
+        }
+
+        [Fact]
+        public void GCU_channel_reads_the_agent_code_then_sets_and_reads_back_the_date_time_with_it()
+        {
+            using (Device device = new Device(new byte[] { 0x12, 0x34, 0x56 }))
+            {
+                int port = device.Start(0)[0];
+                byte[] code = new byte[3];
+                int len = 0;
+                Assert.Equal(0, CRAC2400DLL.GetAgentCode("127.0.0.1", port, 1, code, ref len, 3000));
+                Assert.Equal(new byte[] { 0x12, 0x34, 0x56 }, code);
+
+                uint handle = 0;
+                Assert.Equal(0, CRAC2400DLL.OpenChannel("127.0.0.1", port, ref handle));
+                DateTime read = DateTime.MinValue;
+                Assert.Equal(0, CRAC2400DLL.SetDateTime(1, When, handle, 3000, code));
+                Assert.Equal(0, CRAC2400DLL.GetDateTime(1, ref read, handle, 3000, code));
+                Assert.Equal(When, read);
+                CRAC2400DLL.CloseChannel(handle);
+            }
+        }
+
+        [Fact]
+        public void Universal_card_added_is_counted_and_read_back_and_gone_after_delete()
+        {
+            using (Device device = new Device())
+            {
+                clDeviceCommunicationInfo info = Row(device.Start(0)[0]);
+                LinkDeviceCommand link = new LinkDeviceCommand();
+                NormalCard card = new NormalCard();
+                card.CardID = "12345678";
+                card.Password = "";
+                card.CardName = "Tom";
+                byte[] reply = new byte[256];
+                int len = 0, err = 0;
+                byte[] add = new clUniDeviceCommand().doCMD_ADDCARD_2201(card, 300);
+                Assert.Equal(0, link.doUniCommnad(info, UniCommandList.Cmd.ADDCARD, add, add.Length, reply, ref len, ref err));
+
+                clUniRAC510 rac = new clUniRAC510();
+                Func<int> total = () =>
+                {
+                    byte[] data = null;
+                    int cards = -1, swips = -1, e = 0;
+                    Assert.True(new clUniDeviceCommand().doGET_TOTAL2200(info, ref data, ref e));
+                    Assert.True(rac.doGET_TOTAL2200(data, ref cards, ref swips, ref e));
+                    return cards;
+                };
+                Assert.Equal(1, total());
+
+                byte[] key = new byte[16];
+                Array.Copy(card.bCardID7, key, card.bCardID7.Length);
+                Assert.Equal(0, link.doUniCommnad(info, UniCommandList.Cmd.CMD_GETONE_FP_INDEX, key, 16, reply, ref len, ref err));
+                clUniCardAccess[] list = null;
+                Assert.True(rac.doREADCARD2203(reply.Take(len).ToArray(), ref list, ref err));
+                Assert.Equal("12345678", list.Single().Cardno);
+
+                byte[] del = rac.doCMD_DELCARD_2202(card, 300);
+                Assert.Equal(0, link.doUniCommnad(info, UniCommandList.Cmd.DELCARD, del, del.Length, reply, ref len, ref err));
+                Assert.Equal(0, total());
+            }
+        }
+
+        [Fact]
+        public void Universal_date_time_set_is_read_back()
+        {
+            using (Device device = new Device())
+            {
+                clDeviceCommunicationInfo info = Row(device.Start(0)[0]);
+                clUniDeviceCommand uni = new clUniDeviceCommand();
+                int err = 0;
+                DateTime read = DateTime.MinValue;
+                Assert.True(uni.doSET_DATETIME2002(info, When, ref err));
+                Assert.True(uni.doGET_DATETIME2003(info, ref read, ref err));
+                Assert.Equal(When, read);
+            }
+        }
+
+        [Fact]
+        public void GCU_poll_hands_over_the_queued_swipe_once_then_reports_no_record()
+        {
+            // status 0001, time 2021-03-15 10:30:45 in 4 bytes, interval 0 (Wiegand), code 0012ABCD
+            byte[] swipe = { 0x01, 0x00, 0xAD, 0xA7, 0xDE, 0x54, 0x00, 0x00, 0x12, 0xAB, 0xCD };
+            using (Device device = new Device(null, new[] { swipe }))
+            {
+                int port = device.Start(0)[0];
+                uint handle = 0;
+                Assert.Equal(0, CRAC2400DLL.OpenChannel("127.0.0.1", port, ref handle));
+                byte[] rows = new byte[72 * 4];
+                int count = 0;
+                Assert.Equal(0, CRAC2400DLL.PollingEx(1, 0, rows, ref count, handle, 3000, 0, 1));
+                Assert.Equal(1, count);
+                Assert.Equal("0012ABCD", Encoding.ASCII.GetString(rows, 0, 8));
+                Assert.Equal("2021/03/15 10:30:45", Encoding.ASCII.GetString(rows, 12, 19));
+                Assert.Equal("1", Encoding.ASCII.GetString(rows, 52, 1));
+                Assert.Equal(ADraromexBase.FAULT_WITHOUT_POLLING_RECORD, CRAC2400DLL.PollingEx(1, 0, rows, ref count, handle, 3000, 0, 1));
+                CRAC2400DLL.CloseChannel(handle);
+            }
+        }
+
+        [Fact]
+        public void NCU_date_time_set_is_read_back()
+        {
+            using (Device device = new Device())
+            {
+                int[] ports = device.Start(0, 0);
+                CDeviceNCU ncu = new CDeviceNCU("127.0.0.1", ports[0], ports[1]);
+                int err = 0;
+                DateTime read = DateTime.MinValue;
+                Assert.True(ncu.DoSetDateTime(When, ref err));
+                Assert.True(ncu.DoGetDateTime(ref read, ref err));
+                Assert.Equal(When, read);
+            }
+        }
+
+        [Fact]
+        public void Native_HDE200N_date_time_and_table_round_trip_through_the_HDACS_library()
+        {
+            uint handle = 0;
+            Assert.Equal(0, CHDE200N_DLL.OpenChannel("127.0.0.1", 3195, ref handle));
+            DateTime read = DateTime.MinValue;
+            Assert.Equal(0, CHDE200N_DLL.SetDateTime(1, When, handle, 3000));
+            Assert.Equal(0, CHDE200N_DLL.GetDateTime(1, ref read, handle, 3000));
+            Assert.Equal(When, read);
+            Assert.Equal(0, CHDE200N_DLL.SetTable(1, 0x20, new byte[] { 7, 8, 9 }, 3, handle, 3000));
+            byte[] table = new byte[3];
+            int len = 3;
+            Assert.Equal(0, CHDE200N_DLL.GetTable(1, 0x20, table, ref len, handle, 3000));
+            Assert.Equal(new byte[] { 7, 8, 9 }, table);
+            CHDE200N_DLL.CloseChannel(handle);
+        }
+
+        [Fact]
+        public void A_refused_connection_gives_the_open_channel_fault()
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            DateTime read = DateTime.MinValue;
+            Assert.Equal(ADraromexBase.FAULT_OPEN_CHANNEL, CGCU_DLL.GetDateTime("127.0.0.1", port, 1, ref read, 3000));
+        }
+    }
+}
