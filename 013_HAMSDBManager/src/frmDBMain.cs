@@ -266,7 +266,7 @@ namespace HAMSDBManager
                     {
                         // A failure on one table is ignored, and the loop moves on to the next
                         // table.
-                        dgvData.DataSource = op.ExecuteQuery(strSQL).Tables[0];
+                        op.ExecuteNoQuery(strSQL);
                     }
                     catch
                     {
