@@ -450,7 +450,7 @@ namespace HAMSDBManager
             SetText("==========開始檢查是否有新增" + strTableName + "==========");
         
 
-            dtCompareColumn = new DataTable();
+            dtCompareEventCode = new DataTable();
 
 
 
