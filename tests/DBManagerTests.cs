@@ -1,22 +1,180 @@
+using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using HAMSDBManager;
+using PersistentAccess;
 using Xunit;
 
 namespace Tests
 {
-    public class DBManagerTests
+    /// <summary>
+    /// The database manager (013 frmDBMain) on databases the tests make, reached through the Access
+    /// stand-in. Verify and Upgrade run on the form's worker thread and end in a message box, which the
+    /// test reads (its caption) and closes.
+    /// </summary>
+    public class DBManagerTests : IDisposable
     {
+        readonly System.Collections.Generic.List<string> made = new System.Collections.Generic.List<string>();
+
+        public void Dispose()
+        {
+            foreach (string file in made) File.Delete(file);
+        }
+
+        const string Std = "create table EventCode (EventCode_Id TEXT(10), Product_Id TEXT(10), EventCode_Name TEXT(50))";
+
         static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
+        static void Click(object o, string handler)
+        {
+            o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>The list box's rows that the user picks, the others left unselected.</summary>
+        static void Pick(frmDBMain f, string list, int row)
+        {
+            ListBox lb = Field<ListBox>(f, list);
+            lb.ClearSelected();
+            lb.SetSelected(row, true);
+        }
+
+        string NewDb(params string[] sql)
+        {
+            string file = Path.Combine(Path.GetTempPath(), "dbm_" + Guid.NewGuid().ToString("N") + ".mdb");
+            File.WriteAllBytes(file, new byte[0]);
+            made.Add(file);
+            using (DBAccessor db = new DBAccessor("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + file))
+                foreach (string s in sql) db.ExecuteNonQuery(s, System.Data.CommandType.Text, null);
+            return file;
+        }
+
+        /// <summary>SelectDB: the local and the standard database, as frmDBLocation sets them.</summary>
+        static void SelectDB(string local, string standard)
+        {
+            using (frmDBLocation l = new frmDBLocation())
+            {
+                Field<TextBox>(l, "txtLocalDB").Text = local;
+                Field<TextBox>(l, "txtStanderDB").Text = standard;
+                Click(l, "btnCompare_Click");
+            }
+        }
+
+        /// <summary>Starts Verify or Upgrade, closes the message box it ends with and gives its caption (null when none).</summary>
+        static string RunJob(frmDBMain f, string handler)
+        {
+            Click(f, handler);
+            Thread t = Field<Thread>(f, "othread");
+            Form box = null;
+            for (int i = 0; i < 600 && box == null && t.IsAlive; i++)
+            {
+                Thread.Sleep(100);
+                box = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "MessageBoxForm");
+            }
+            string caption = box == null ? null : box.Text;
+            if (box != null) box.Invoke((Action)box.Close);
+            Assert.True(t.Join(30000));
+            return caption;
+        }
+
+        static string[] Mess(frmDBMain f)
+        {
+            return Field<ListBox>(f, "lbMess").Items.Cast<object>().Select(x => x.ToString()).ToArray();
+        }
+
+        [Fact]
+        public void Verify_finds_the_table_the_column_and_the_event_code_row_missing_from_the_local_database()
+        {
+            string std = NewDb("create table Door (Door_Id TEXT(10), DoorName TEXT(50))", "create table Holiday (Holiday_Id TEXT(10))", Std,
+                "insert into EventCode values ('1', 'HMS', 'Door open')", "insert into EventCode values ('2', 'HMS', 'Door closed')");
+            string local = NewDb("create table Door (Door_Id TEXT(10))", Std, "insert into EventCode values ('1', 'HMS', 'Door open')");
+            SelectDB(local, std);
+            using (frmDBMain f = new frmDBMain())
+            {
+                Assert.Equal("提示", RunJob(f, "tsbVerify_Click"));
+                string[] mess = Mess(f);
+                Assert.Contains("[Table:Holiday]", mess);
+                Assert.Contains("[Table:Door   Column: DoorName]", mess);
+                Assert.Contains("EventCode_Id: [2] Product_Id: [HMS] Name: [Door closed]", mess);
+                Assert.DoesNotContain(mess, m => m.Contains("Holiday   Column"));
+            }
+        }
+
+        [Fact]
+        public void Upgrade_copies_in_what_Verify_found_missing_so_a_second_Verify_finds_it_up_to_date()
+        {
+            string std = NewDb("create table Door (Door_Id TEXT(10), DoorName TEXT(50), DoorSerial INTEGER)", "create table Holiday (Holiday_Id TEXT(10))", Std,
+                "insert into Holiday values ('H1')", "insert into EventCode values ('2', 'HMS', 'Door closed')");
+            string local = NewDb("create table Door (Door_Id TEXT(10))", "insert into Door values ('D1')", Std);
+            SelectDB(local, std);
+            using (frmDBMain f = new frmDBMain())
+            {
+                Assert.Equal("提示", RunJob(f, "tsbVerify_Click"));
+                Assert.Equal("更新完成", RunJob(f, "tsbUpgrade_Click"));
+                Assert.Equal("資料庫檢查完成", RunJob(f, "tsbVerify_Click"));
+            }
+            using (DBAccessor db = new DBAccessor("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + local))
+            {
+                // The new table comes without rows; the local rows of an old table stay.
+                Assert.Equal(0, Convert.ToInt32(db.ExecuteScalar("select count(*) from Holiday", System.Data.CommandType.Text, null)));
+                Assert.Equal("D1", db.ExecuteScalar("select Door_Id from Door where DoorName is null", System.Data.CommandType.Text, null));
+                Assert.Equal("Door closed", db.ExecuteScalar("select EventCode_Name from EventCode where EventCode_Id = '2'", System.Data.CommandType.Text, null));
+            }
+        }
+
+        [Fact]
+        public void Generator_tabs_turn_a_table_of_the_selected_MDB_into_csharp()
+        {
+            string db = NewDb("create table Door (Door_Id TEXT(10), DoorName TEXT(50), DoorSerial INTEGER)");
+            using (frmSQLDBSetup s = new frmSQLDBSetup())
+            {
+                Field<TextBox>(s, "txtDB").Text = db;
+                Click(s, "btnOK_Click");
+            }
+            using (frmDBMain f = new frmDBMain())
+            {
+                Field<ToolStripTextBox>(f, "tsPreFix").Text = "txt";
+                // Entering the SQL tab loads the table list (the tab event needs a shown form).
+                Field<TabControl>(f, "tbMain").SelectedIndex = 3;
+                Click(f, "tbMain_SelectedIndexChanged");
+                ListBox tables = Field<ListBox>(f, "lbTables");
+                Assert.Equal(new object[] { "Door" }, tables.Items.Cast<object>().ToArray());
+                tables.SelectedIndex = 0;
+
+                ListBox insert = Field<ListBox>(f, "lsbInsertField");
+                clMDBFunction.doChangeListBox(insert, true);
+                Click(f, "button1_Click");
+                string code = Field<TextBox>(f, "txtSQLInsertTarget").Text;
+                Assert.Contains("INSERT INTO [Door]([Door_Id],[DoorName],[DoorSerial])\r\nVALUES\r\n(@Door_Id,@DoorName,@DoorSerial)\";", code);
+                Assert.Contains("sSQLcmd[1] = new OleDbParameter(\"DoorName\", OleDbType.WChar, 50);\r\nsSQLcmd[1].Value = txtDoorName;", code);
+                Assert.Contains("sSQLcmd[2] = new OleDbParameter(\"DoorSerial\", OleDbType.Integer );", code);
+                Assert.EndsWith("int iResult = dbHelper.ExecuteNonQuery(dbHelper.Connstr, strInsertSQL, sSQLcmd);", code);
+
+                Pick(f, "lsbSelectDisplay", 1);
+                Pick(f, "lsbSelectCond", 0);
+                Click(f, "button2_Click");
+                Assert.Contains("SELECT [DoorName] \r\n FROM Door \r\n WHERE [Door_Id]=@Door_Id\r\n\";", Field<TextBox>(f, "txtSQLSelectTarget").Text);
+
+                Pick(f, "lsbUpdateField", 1);
+                Pick(f, "lsbUpdateCond", 0);
+                Click(f, "button3_Click");
+                Assert.Contains("UPDATE [Door] \r\n SET  [DoorName]=@DoorName\r\n WHERE \r\n [Door_Id]=@Door_Id \";", Field<TextBox>(f, "txtSQLUpdateTarget").Text);
+
+                Pick(f, "lsbDeleteCond", 0);
+                Click(f, "button6_Click");
+                Assert.Contains("DELETE FROM [Door]\r\n\r\nWHERE\r\n[Door_Id]=@Door_Id\r\n\";", Field<TextBox>(f, "txtSQLDeleteTarget").Text);
+            }
+        }
+
         [Fact]
         public void Other_tab_decodes_a_RAC340_dump_file_to_an_out_csv()
         {
-            string file = Path.Combine(Path.GetTempPath(), "rac340_" + System.Guid.NewGuid().ToString("N") + ".txt");
+            string file = Path.Combine(Path.GetTempPath(), "rac340_" + Guid.NewGuid().ToString("N") + ".txt");
             // 7 leading characters, then the hex: 10 bytes of card id, 4 bytes of packed time (year byte first), flag byte.
             File.WriteAllLines(file, new[] {
                 "0000000 30 30 31 32 33 34 35 36 37 38 51 D2 32 85 3A",

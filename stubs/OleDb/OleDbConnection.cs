@@ -283,7 +283,11 @@ namespace System.Data.OleDb
         internal static string FilePath(string ds)
         {
             if (string.IsNullOrEmpty(ds)) return ds;
-            string p = ds.Trim().Replace('\\', '/');
+            string p = ds.Trim();
+            // As in the framework's OleDb, a leading |DataDirectory| is the AppDomain's "DataDirectory", else the program's folder.
+            if (p.StartsWith("|DataDirectory|", StringComparison.OrdinalIgnoreCase))
+                p = ((AppDomain.CurrentDomain.GetData("DataDirectory") as string) ?? AppDomain.CurrentDomain.BaseDirectory) + "/" + p.Substring(15);
+            p = p.Replace('\\', '/');
             while (p.Contains("//")) p = p.Replace("//", "/");
             return p;
         }
