@@ -24,7 +24,7 @@ namespace Tests
             foreach (string file in made) File.Delete(file);
         }
 
-        const string Std = "create table EventCode (EventCode_Id TEXT(10), Product_Id TEXT(10), EventCode_Name TEXT(50))";
+        const string EventCodeTable = "create table EventCode (EventCode_Id TEXT(10), Product_Id TEXT(10), EventCode_Name TEXT(50))";
 
         static T Field<T>(object o, string name)
         {
@@ -90,9 +90,9 @@ namespace Tests
         [Fact]
         public void Verify_finds_the_table_the_column_and_the_event_code_row_missing_from_the_local_database()
         {
-            string std = NewDb("create table Door (Door_Id TEXT(10), DoorName TEXT(50))", "create table Holiday (Holiday_Id TEXT(10))", Std,
+            string std = NewDb("create table Door (Door_Id TEXT(10), DoorName TEXT(50))", "create table Holiday (Holiday_Id TEXT(10))", EventCodeTable,
                 "insert into EventCode values ('1', 'HMS', 'Door open')", "insert into EventCode values ('2', 'HMS', 'Door closed')");
-            string local = NewDb("create table Door (Door_Id TEXT(10))", Std, "insert into EventCode values ('1', 'HMS', 'Door open')");
+            string local = NewDb("create table Door (Door_Id TEXT(10))", EventCodeTable, "insert into EventCode values ('1', 'HMS', 'Door open')");
             SelectDB(local, std);
             using (frmDBMain f = new frmDBMain())
             {
@@ -108,9 +108,9 @@ namespace Tests
         [Fact]
         public void Upgrade_copies_in_what_Verify_found_missing_so_a_second_Verify_finds_it_up_to_date()
         {
-            string std = NewDb("create table Door (Door_Id TEXT(10), DoorName TEXT(50), DoorSerial INTEGER)", "create table Holiday (Holiday_Id TEXT(10))", Std,
+            string std = NewDb("create table Door (Door_Id TEXT(10), DoorName TEXT(50), DoorSerial INTEGER)", "create table Holiday (Holiday_Id TEXT(10))", EventCodeTable,
                 "insert into Holiday values ('H1')", "insert into EventCode values ('2', 'HMS', 'Door closed')");
-            string local = NewDb("create table Door (Door_Id TEXT(10))", "insert into Door values ('D1')", Std);
+            string local = NewDb("create table Door (Door_Id TEXT(10))", "insert into Door values ('D1')", EventCodeTable);
             SelectDB(local, std);
             using (frmDBMain f = new frmDBMain())
             {
