@@ -24,6 +24,8 @@ namespace MultiLanguage
 
         public void TranslateForm()
         {
+            // GetControlText looks in XmlHashtable first: this form's texts of the current app.
+            HDLanguageResource.XmlHashtable = HDLanguageResource.ReadResource(HDLanguageResource.AppName, GetType().Name);
             this.Text = HDLanguageResource.GetControlText(GetType().Name, Name, Text);
             HDLanguageResource.TranslateControls(GetType().Name, Controls);
         }

@@ -1189,7 +1189,7 @@ namespace MultiLanguage
                 if(CmdType == 2)
                 {
                     Down = true;
-                    i = 0;
+                    i = -1;
                 }
 
                 i = Down ? i + 1 : i - 1;

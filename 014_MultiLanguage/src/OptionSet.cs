@@ -1,5 +1,4 @@
 using CommLibrary;
-using HDLanguageV4;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,0 +1,114 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using MultiLanguage;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// 014's language editor (HDMS203302) on a .hdres file the test writes.
+    /// </summary>
+    public class LanguageEditorTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "hdres_" + Guid.NewGuid().ToString("N"));
+        private readonly string file;
+        private HDMS203302 editor;
+
+        public LanguageEditorTests()
+        {
+            Directory.CreateDirectory(dir);
+            // The program's folder of installed languages (empty: no language is installed).
+            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Language"));
+            file = Path.Combine(dir, "es.hdres");
+            File.WriteAllText(file, @"<?xml version=""1.0"" encoding=""utf-8""?>
+<HUN-LANGUAGE>
+  <VersionInfo><Version>1.0</Version></VersionInfo>
+  <LanguageInfo><Language>es</Language><Description>es</Description><Reference>es</Reference></LanguageInfo>
+  <APP Name=""HAMS"">
+    <StringResource>
+      <String ID=""STR_001"" Value=""Save file"" Version=""1.0"" Translate=""1"" />
+      <String ID=""STR_002"" Value=""Save all"" Version=""1.0"" Translate=""1"" />
+      <String ID=""STR_003"" Value=""Close"" Version=""1.0"" Translate=""1"" />
+    </StringResource>
+    <Class Name=""frmMain""><Text><Control ID=""btnOK"" Type=""Button"" Value=""OK"" Version=""1.0"" Translate=""1"" /></Text></Class>
+  </APP>
+</HUN-LANGUAGE>");
+            editor = new HDMS203302(file);
+            editor.Show();
+        }
+
+        public void Dispose()
+        {
+            editor.Close();
+            editor.Dispose();
+            Directory.Delete(dir, true);
+        }
+
+        private T Field<T>(string name)
+        {
+            return (T)typeof(HDMS203302).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor);
+        }
+
+        private string CurrentValue(int row)
+        {
+            return ((System.Data.DataRowView)Field<BindingSource>("bsRes")[row])["CurrentResValue"].ToString();
+        }
+
+        /// <summary>Runs act, answering each message box it opens.</summary>
+        private static void AnswerMessageBoxes(Action act)
+        {
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                        f.Close();
+                };
+                timer.Start();
+                act();
+            }
+        }
+
+        private string SavedString(string id, string attribute)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.Load(file);
+            return ((XmlElement)doc.SelectSingleNode("HUN-LANGUAGE/APP[@Name='HAMS']/StringResource/String[@ID='" + id + "']")).GetAttribute(attribute);
+        }
+
+        [Fact]
+        public void An_edited_string_is_saved_into_the_file_and_the_others_stay()
+        {
+            // The grid writes an edit into its bound row; Mono's grid does not (see README), so
+            // the row is edited as the grid would.
+            BindingSource bs = Field<BindingSource>("bsRes");
+            Assert.Equal(4, bs.Count);
+            System.Data.DataRowView row = (System.Data.DataRowView)bs[0];
+            row["CurrentResValue"] = "Guardar archivo";
+            row.EndEdit();
+
+            AnswerMessageBoxes(() => Field<ToolStripMenuItem>("tsmiSave").PerformClick());
+
+            Assert.Equal("Guardar archivo", SavedString("STR_001", "Value"));
+            Assert.Equal("Save all", SavedString("STR_002", "Value"));
+        }
+
+        [Fact]
+        public void Find_moves_to_the_next_match_and_replace_all_changes_every_match_from_the_first_row()
+        {
+            BindingSource bs = Field<BindingSource>("bsRes");
+            bs.Position = 0;
+            editor.DoFindReplace(0, "Close", "", false, true, false, 0);
+            Assert.Equal(2, bs.Position);
+
+            editor.DoFindReplace(2, "Save", "Guardar", false, true, false, 0);
+            Assert.Equal("Guardar file", CurrentValue(0));
+            Assert.Equal("Guardar all", CurrentValue(1));
+            Assert.Equal("Close", CurrentValue(2));
+        }
+    }
+}
