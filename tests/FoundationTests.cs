@@ -1,0 +1,122 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using MultiLanguage;
+using VelviLin;
+using XProtocol;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// 032 XProtocol, 005 MultiLanguage, 030 VelviLin.
+    /// </summary>
+    public class FoundationTests
+    {
+        [Fact]
+        public void HP2400CardDataBinary_packs_a_card_line_into_its_record()
+        {
+            // Widths: card 8 (ASCII), password 3, message 2, dates on, door 1, level 1.
+            HP2400CardDataBinary bin = new HP2400CardDataBinary { SystemParam = new byte[] { 0, 0, 8, 3, 2, 1, 1, 1, 0 } };
+            byte[] rec = bin.GetBinary("1,12345678,1234,5,20240315,20251231,3,1,2");
+            Assert.Equal(new byte[] { 1, (byte)'1', (byte)'2', (byte)'3', (byte)'4', (byte)'5', (byte)'6', (byte)'7', (byte)'8',
+                4, 0x12, 0x34, 1, 5, 0x30, 0x6F, 0x33, 0x9F, 3, (2 << 2) + 1 }, rec);
+        }
+
+        [Fact]
+        public void HP2400TimeHoliday_packs_time_sections_and_holidays_into_their_tables()
+        {
+            HP2400TimeHoliday th = new HP2400TimeHoliday();
+            byte[] sec = th.BinaryTimeSec(new List<string> { "1,0830,1730" });
+            Assert.Equal(8192, sec.Length);
+            Assert.Equal(new byte[] { 0xFF, 0x08, 0x30, 0x17, 0x30, 0xFF }, new ArraySegment<byte>(sec, 31, 6));
+
+            byte[] hol = th.BinaryHoliday(new List<string> { "1,2,12,25,1" });
+            Assert.Equal(600, hol.Length);
+            Assert.Equal(new byte[] { 0xFF, 0x12, 0x25, 1, 0xFF }, new ArraySegment<byte>(hol, 305, 5));
+        }
+
+        private class frmSample : HDLanguageForm
+        {
+            public Button btnOK = new Button { Name = "btnOK", Text = "OK" };
+            public Label lblName = new Label { Name = "lblName", Text = "Name" };
+            public CheckBox chkAll = new CheckBox { Name = "chkAll", Text = "All" };
+
+            public frmSample()
+            {
+                Name = "frmSample";
+                Text = "Sample";
+                GroupBox gb = new GroupBox { Name = "gbMain" };
+                gb.Controls.Add(chkAll);
+                Controls.AddRange(new Control[] { btnOK, lblName, gb });
+            }
+        }
+
+        [Fact]
+        public void HDLanguageResource_reads_a_text_and_translates_a_form_from_the_language_file()
+        {
+            string langDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Language", "es");
+            Directory.CreateDirectory(langDir);
+            File.WriteAllText(Path.Combine(langDir, HDLanguageResource._languageFile), @"<?xml version=""1.0"" encoding=""utf-8""?>
+<HUN-LANGUAGE>
+  <APP Name=""Tests"">
+    <StringResource><String ID=""STR_Hello"" Value=""Hola"" Version=""1.0"" Translate=""1"" /></StringResource>
+    <Class Name=""frmSample""><Text>
+      <Control ID=""frmSample"" Type=""Form"" Value=""Muestra"" Version=""1.0"" Translate=""1"" />
+      <Control ID=""btnOK"" Type=""Button"" Value=""Aceptar"" Version=""1.0"" Translate=""1"" />
+      <Control ID=""chkAll"" Type=""CheckBox"" Value=""Todos"" Version=""1.0"" Translate=""1"" />
+    </Text></Class>
+  </APP>
+</HUN-LANGUAGE>");
+            try
+            {
+                HDLanguageResource._xmllang = null;
+                HDLanguageResource.Language = "es";
+                HDLanguageResource.AppName = "Tests";
+                Assert.Equal("Hola", HDLanguageResource.GetString("STR_Hello", "Hello"));
+                Assert.Equal("Bye", HDLanguageResource.GetString("STR_Bye", "Bye"));
+
+                using (frmSample f = new frmSample())
+                {
+                    f.TranslateForm();
+                    Assert.Equal("Muestra", f.Text);
+                    Assert.Equal("Aceptar", f.btnOK.Text);
+                    Assert.Equal("Todos", f.chkAll.Text);
+                    Assert.Equal("Name", f.lblName.Text);
+                }
+            }
+            finally
+            {
+                HDLanguageResource.AppName = "HDLanguage";
+                Directory.Delete(langDir, true);
+            }
+        }
+
+        [Fact]
+        public void clSysLog_appends_an_entry_to_the_day_log_and_reads_the_day_back()
+        {
+            string today = DateTime.Now.ToString("yyyyMMdd");
+            string user = "user" + Guid.NewGuid().ToString("N");
+            // The log folder is under the program's (here the test runner's) folder.
+            string file = Path.Combine(Application.StartupPath, "SystemLog", today + ".log");
+            bool existed = File.Exists(file);
+            int before = clSysLog.doGetSysLog(today).Count;
+            try
+            {
+                clSysLog.doSaveSysLog("INFO", user, "Login", "OK", "System");
+
+                ArrayList log = clSysLog.doGetSysLog(today);
+                Assert.Equal(before + 1, log.Count);
+                Assert.EndsWith("],[INFO],[" + user + "],[Login],[OK],[System]", (string)log[log.Count - 1]);
+            }
+            finally
+            {
+                if (!existed)
+                    File.Delete(file);
+            }
+            Assert.Empty(clSysLog.doGetSysLog("19000101"));
+        }
+    }
+}
