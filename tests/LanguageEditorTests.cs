@@ -81,19 +81,20 @@ namespace Tests
         }
 
         [Fact]
-        public void An_edited_string_is_saved_into_the_file_and_the_others_stay()
+        public void An_edited_string_is_saved_into_the_file_with_its_version_raised()
         {
-            // The grid writes an edit into its bound row; Mono's grid does not (see README), so
-            // the row is edited as the grid would.
-            BindingSource bs = Field<BindingSource>("bsRes");
-            Assert.Equal(4, bs.Count);
-            System.Data.DataRowView row = (System.Data.DataRowView)bs[0];
-            row["CurrentResValue"] = "Guardar archivo";
-            row.EndEdit();
+            // The user edits the current value in the grid.
+            DataGridView dgv = Field<DataGridView>("dgvResource");
+            Assert.Equal(4, dgv.Rows.Count);
+            dgv.CurrentCell = dgv.Rows[0].Cells["CurrentResValue"];
+            dgv.BeginEdit(false);
+            dgv.EditingControl.Text = "Guardar archivo";
+            dgv.EndEdit();
 
             AnswerMessageBoxes(() => Field<ToolStripMenuItem>("tsmiSave").PerformClick());
 
             Assert.Equal("Guardar archivo", SavedString("STR_001", "Value"));
+            Assert.Equal(2m, Convert.ToDecimal(SavedString("STR_001", "Version"), System.Globalization.CultureInfo.InvariantCulture));
             Assert.Equal("Save all", SavedString("STR_002", "Value"));
         }
 

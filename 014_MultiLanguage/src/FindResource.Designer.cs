@@ -104,17 +104,17 @@ namespace MultiLanguage
             // 
             // rbUp
             // 
-            this.rbUp.AutoSize = true;
             this.rbUp.Location = new System.Drawing.Point(10, 20);
             this.rbUp.Name = "rbUp";
+            this.rbUp.Size = new System.Drawing.Size(60, 20);
             this.rbUp.Text = "向上";
             // 
             // rbDown
             // 
-            this.rbDown.AutoSize = true;
             this.rbDown.Checked = true;
             this.rbDown.Location = new System.Drawing.Point(75, 20);
             this.rbDown.Name = "rbDown";
+            this.rbDown.Size = new System.Drawing.Size(60, 20);
             this.rbDown.Text = "向下";
             // 
             // btnFindNext

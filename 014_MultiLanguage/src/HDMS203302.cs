@@ -248,6 +248,9 @@ namespace MultiLanguage
                 BuildTree(_dstNewDataset);
                 _dstNewDataset.Tables["Resource"].DefaultView.Sort = "AppID,Class_Id,ctlID";
                 bsRes.DataSource =_dstNewDataset.Tables["Resource"].DefaultView;
+                // Mono's grid binds its columns only when its own DataSource is set: bind again.
+                dgvResource.DataSource = null;
+                dgvResource.DataSource = bsRes;
                 this.SetEditStatus(true);
 
                 // AfterSelect normally applies the filter. The direct call keeps the filter
