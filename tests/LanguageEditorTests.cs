@@ -113,3 +113,62 @@ namespace Tests
         }
     }
 }
+
+namespace Tests
+{
+    /// <summary>
+    /// Options' database update (014 clChangeMDBResource) on a copy of the empty HAMS.mdb, with a
+    /// language file beside it that clHAMSConnection points at.
+    /// </summary>
+    public class LanguageDatabaseUpdateTests : IDisposable
+    {
+        private readonly System.Collections.Generic.Dictionary<FieldInfo, object> saved;
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "hamslang_" + Guid.NewGuid().ToString("N")) + "/";
+
+        public LanguageDatabaseUpdateTests()
+        {
+            saved = typeof(CommLibrary.clHAMSConnection).GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static)
+                .ToDictionary(f => f, f => f.GetValue(null));
+            Directory.CreateDirectory(dir + "Language/es");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HAMS.mdb"), dir + "HAMS.mdb");
+            CommLibrary.clHAMSConnection.HamsPath = dir;
+            CommLibrary.clHAMSConnection.DbPass = "";
+            File.WriteAllText(dir + "Language/LanguageSet.xml", "<HUN-LANGUAGESET><ActiveLanguage>es</ActiveLanguage></HUN-LANGUAGESET>");
+            File.WriteAllText(dir + "Language/es/HDLanguage.hdres", @"<?xml version=""1.0"" encoding=""utf-8""?>
+<HUN-LANGUAGE>
+  <APP Name=""Access"">
+    <Class Name=""AttendStatus""><Text><Control ID=""01"" Type=""Text"" Value=""Llegada tarde al trabajo hoy"" Version=""1.0"" Translate=""1"" /></Text></Class>
+  </APP>
+  <APP Name=""STRINGS"">
+    <StringResource><String ID=""STR_NewEventCode"" Value=""{RAC.0101,2001,1,Puerta abierta}"" Version=""1.0"" Translate=""1"" /></StringResource>
+  </APP>
+</HUN-LANGUAGE>");
+        }
+
+        public void Dispose()
+        {
+            foreach (var kv in saved) kv.Key.SetValue(null, kv.Value);
+            CommLibrary.CommMsg.xmlhamslang = null;
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void Update_renames_rows_from_the_language_file_and_applies_the_new_event_codes()
+        {
+            ConnectionData.AccessDB.ExecuteSql("insert into AttendStatus (statusCode, statusName) values ('01', 'Late')");
+            ConnectionData.AccessDB.ExecuteSql("insert into AttendStatus (statusCode, statusName) values ('02', 'Absent')");
+            ConnectionData.AccessDB.ExecuteSql("insert into EventCode (Product_Id, EventCode_Id, EventCode_Name) values ('BFT', '0101', 'Door')");
+
+            clChangeMDBResource.doUpdate();
+
+            System.Data.DataTable status = ConnectionData.AccessDB.Query("select statusCode, statusName from AttendStatus order by statusCode").Tables[0];
+            // A translation is cut to the column's 20 characters; a row without one keeps its name.
+            Assert.Equal("Llegada tarde al tra", status.Rows[0]["statusName"]);
+            Assert.Equal("Absent", status.Rows[1]["statusName"]);
+            // BFT codes are dropped and the mapped code that is missing is added.
+            System.Data.DataTable events = ConnectionData.AccessDB.Query("select Product_Id, EventCode_Id, EventCode_Name, NewEventCode_Id from EventCode").Tables[0];
+            Assert.Equal(1, events.Rows.Count);
+            Assert.Equal(new object[] { "RAC", "0101", "Puerta abierta", "2001" }, events.Rows[0].ItemArray);
+        }
+    }
+}
