@@ -1,0 +1,174 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using MultiLanguage;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// 014's language editor (HDMS203302) on a .hdres file the test writes.
+    /// </summary>
+    public class LanguageEditorTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "hdres_" + Guid.NewGuid().ToString("N"));
+        private readonly string file;
+        private HDMS203302 editor;
+
+        public LanguageEditorTests()
+        {
+            Directory.CreateDirectory(dir);
+            // The program's folder of installed languages (empty: no language is installed).
+            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Language"));
+            file = Path.Combine(dir, "es.hdres");
+            File.WriteAllText(file, @"<?xml version=""1.0"" encoding=""utf-8""?>
+<HUN-LANGUAGE>
+  <VersionInfo><Version>1.0</Version></VersionInfo>
+  <LanguageInfo><Language>es</Language><Description>es</Description><Reference>es</Reference></LanguageInfo>
+  <APP Name=""HAMS"">
+    <StringResource>
+      <String ID=""STR_001"" Value=""Save file"" Version=""1.0"" Translate=""1"" />
+      <String ID=""STR_002"" Value=""Save all"" Version=""1.0"" Translate=""1"" />
+      <String ID=""STR_003"" Value=""Close"" Version=""1.0"" Translate=""1"" />
+    </StringResource>
+    <Class Name=""frmMain""><Text><Control ID=""btnOK"" Type=""Button"" Value=""OK"" Version=""1.0"" Translate=""1"" /></Text></Class>
+  </APP>
+</HUN-LANGUAGE>");
+            editor = new HDMS203302(file);
+            editor.Show();
+        }
+
+        public void Dispose()
+        {
+            editor.Close();
+            editor.Dispose();
+            Directory.Delete(dir, true);
+        }
+
+        private T Field<T>(string name)
+        {
+            return (T)typeof(HDMS203302).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor);
+        }
+
+        private string CurrentValue(int row)
+        {
+            return ((System.Data.DataRowView)Field<BindingSource>("bsRes")[row])["CurrentResValue"].ToString();
+        }
+
+        /// <summary>Runs act, answering each message box it opens.</summary>
+        private static void AnswerMessageBoxes(Action act)
+        {
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                        f.Close();
+                };
+                timer.Start();
+                act();
+            }
+        }
+
+        private string SavedString(string id, string attribute)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.Load(file);
+            return ((XmlElement)doc.SelectSingleNode("HUN-LANGUAGE/APP[@Name='HAMS']/StringResource/String[@ID='" + id + "']")).GetAttribute(attribute);
+        }
+
+        [Fact]
+        public void An_edited_string_is_saved_into_the_file_with_its_version_raised()
+        {
+            // The user edits the current value in the grid.
+            DataGridView dgv = Field<DataGridView>("dgvResource");
+            Assert.Equal(4, dgv.Rows.Count);
+            dgv.CurrentCell = dgv.Rows[0].Cells["CurrentResValue"];
+            dgv.BeginEdit(false);
+            dgv.EditingControl.Text = "Guardar archivo";
+            dgv.EndEdit();
+
+            AnswerMessageBoxes(() => Field<ToolStripMenuItem>("tsmiSave").PerformClick());
+
+            Assert.Equal("Guardar archivo", SavedString("STR_001", "Value"));
+            Assert.Equal(2m, Convert.ToDecimal(SavedString("STR_001", "Version"), System.Globalization.CultureInfo.InvariantCulture));
+            Assert.Equal("Save all", SavedString("STR_002", "Value"));
+        }
+
+        [Fact]
+        public void Find_moves_to_the_next_match_and_replace_all_changes_every_match_from_the_first_row()
+        {
+            BindingSource bs = Field<BindingSource>("bsRes");
+            bs.Position = 0;
+            editor.DoFindReplace(0, "Close", "", false, true, false, 0);
+            Assert.Equal(2, bs.Position);
+
+            editor.DoFindReplace(2, "Save", "Guardar", false, true, false, 0);
+            Assert.Equal("Guardar file", CurrentValue(0));
+            Assert.Equal("Guardar all", CurrentValue(1));
+            Assert.Equal("Close", CurrentValue(2));
+        }
+    }
+}
+
+namespace Tests
+{
+    /// <summary>
+    /// Options' database update (014 clChangeMDBResource) on a copy of the empty HAMS.mdb, with a
+    /// language file beside it that clHAMSConnection points at.
+    /// </summary>
+    public class LanguageDatabaseUpdateTests : IDisposable
+    {
+        private readonly System.Collections.Generic.Dictionary<FieldInfo, object> saved;
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "hamslang_" + Guid.NewGuid().ToString("N")) + "/";
+
+        public LanguageDatabaseUpdateTests()
+        {
+            saved = typeof(CommLibrary.clHAMSConnection).GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static)
+                .ToDictionary(f => f, f => f.GetValue(null));
+            Directory.CreateDirectory(dir + "Language/es");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HAMS.mdb"), dir + "HAMS.mdb");
+            CommLibrary.clHAMSConnection.HamsPath = dir;
+            CommLibrary.clHAMSConnection.DbPass = "";
+            File.WriteAllText(dir + "Language/LanguageSet.xml", "<HUN-LANGUAGESET><ActiveLanguage>es</ActiveLanguage></HUN-LANGUAGESET>");
+            File.WriteAllText(dir + "Language/es/HDLanguage.hdres", @"<?xml version=""1.0"" encoding=""utf-8""?>
+<HUN-LANGUAGE>
+  <APP Name=""Access"">
+    <Class Name=""AttendStatus""><Text><Control ID=""01"" Type=""Text"" Value=""Llegada tarde al trabajo hoy"" Version=""1.0"" Translate=""1"" /></Text></Class>
+  </APP>
+  <APP Name=""STRINGS"">
+    <StringResource><String ID=""STR_NewEventCode"" Value=""{RAC.0101,2001,1,Puerta abierta}"" Version=""1.0"" Translate=""1"" /></StringResource>
+  </APP>
+</HUN-LANGUAGE>");
+        }
+
+        public void Dispose()
+        {
+            foreach (var kv in saved) kv.Key.SetValue(null, kv.Value);
+            CommLibrary.CommMsg.xmlhamslang = null;
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void Update_renames_rows_from_the_language_file_and_applies_the_new_event_codes()
+        {
+            ConnectionData.AccessDB.ExecuteSql("insert into AttendStatus (statusCode, statusName) values ('01', 'Late')");
+            ConnectionData.AccessDB.ExecuteSql("insert into AttendStatus (statusCode, statusName) values ('02', 'Absent')");
+            ConnectionData.AccessDB.ExecuteSql("insert into EventCode (Product_Id, EventCode_Id, EventCode_Name) values ('BFT', '0101', 'Door')");
+
+            clChangeMDBResource.doUpdate();
+
+            System.Data.DataTable status = ConnectionData.AccessDB.Query("select statusCode, statusName from AttendStatus order by statusCode").Tables[0];
+            // A translation is cut to the column's 20 characters; a row without one keeps its name.
+            Assert.Equal("Llegada tarde al tra", status.Rows[0]["statusName"]);
+            Assert.Equal("Absent", status.Rows[1]["statusName"]);
+            // BFT codes are dropped and the mapped code that is missing is added.
+            System.Data.DataTable events = ConnectionData.AccessDB.Query("select Product_Id, EventCode_Id, EventCode_Name, NewEventCode_Id from EventCode").Tables[0];
+            Assert.Equal(1, events.Rows.Count);
+            Assert.Equal(new object[] { "RAC", "0101", "Puerta abierta", "2001" }, events.Rows[0].ItemArray);
+        }
+    }
+}
