@@ -191,5 +191,35 @@ namespace Tests
             Assert.Equal(new[] { "1001", "1003" }, diff.Where(c => !c.DeleteOnly).Select(c => c.CardID).OrderBy(c => c).ToArray());
             Assert.Equal(5, diff.Single(c => c.CardID == "1001").timeIndex);
         }
+
+        [Fact]
+        public void Elevator_authority_numbers_each_boards_relays_on_from_the_boards_before()
+        {
+            Row("0000000001", "HDE-200", "Lift", 1);
+            Row("0000000002", "MCU0008", "Board 1", 1, "0000000001");
+            Row("0000000003", "MCU0016", "Board 2", 2, "0000000001");
+            Operation op = new Operation();
+            op.ExecuteNoQuery("UPDATE DeployDevice SET DeployDevice_No=3 WHERE DeployDevice_Id='0000000002'");
+            op.ExecuteNoQuery("UPDATE DeployDevice SET DeployDevice_No=4 WHERE DeployDevice_Id='0000000003'");
+            Grant("E1", "2001", "-", "1", "");
+            op.ExecuteNoQuery("INSERT INTO ElevatorAuth (EMP_ID,DeployDevice_Id,RelayNo,TimeGroup,IsAuth,Holiday_Id) VALUES ('E1','0000000002','2','3','1','0')");
+            op.ExecuteNoQuery("INSERT INTO ElevatorAuth (EMP_ID,DeployDevice_Id,RelayNo,TimeGroup,IsAuth,Holiday_Id) VALUES ('E1','0000000003','1','3','1','0')");
+
+            var cards = new clGetELDeviceAuthInfo().doGetDeviceAuth("0000000001", true);
+            var card = Assert.Single(cards);
+            Assert.Equal("2001", card.CardID);
+            Assert.Equal(3, card.timeIndex);
+            // relay 2 of the 8-relay board, relay 1 of the next board = relay 9
+            Assert.Equal(new byte[] { 0x02, 0x01, 0, 0, 0, 0, 0, 0 }, card.ElvAuth);
+        }
+
+        [Fact]
+        public void Working_box_closes_itself_after_its_time()
+        {
+            var sw = System.Diagnostics.Stopwatch.StartNew();
+            using (var f = new ClassLibraryGroup.Forms.frmWorking("busy", 300))
+                Assert.Equal(DialogResult.OK, f.ShowDialog());
+            Assert.InRange(sw.ElapsedMilliseconds, 250, 10000);
+        }
     }
 }
