@@ -7,9 +7,12 @@ using System.Windows.Forms;
 using BusinessObjectAccess;
 using ClassLibraryGroup;
 using ClassLibraryGroup.AuthDownload;
+using ClassLibraryGroup.AuthDownload.RAC340;
 using ClassLibraryGroup.DeviceProfiles;
 using ClassLibraryGroup.TreeNodes;
 using CommLibrary;
+using EvbeVex;
+using SDKLibrary;
 using Xunit;
 
 namespace Tests
@@ -211,6 +214,43 @@ namespace Tests
             Assert.Equal(3, card.timeIndex);
             // relay 2 of the 8-relay board, relay 1 of the next board = relay 9
             Assert.Equal(new byte[] { 0x02, 0x01, 0, 0, 0, 0, 0, 0 }, card.ElvAuth);
+        }
+
+        private static int CardsOnDevice(int port)
+        {
+            clDeviceCommunicationInfo info = new clDeviceCommunicationInfo { Address = "127.0.0.1", AddressExt = port.ToString(), Nodeid = 1 };
+            byte[] data = null;
+            int cards = -1, swips = -1, e = 0;
+            Assert.True(new clUniDeviceCommand().doGET_TOTAL2200(info, ref data, ref e));
+            Assert.True(new clUniRAC510().doGET_TOTAL2200(data, ref cards, ref swips, ref e));
+            return cards;
+        }
+
+        [Fact]
+        public void Download_sends_the_granted_cards_to_the_device_then_deletes_the_one_no_longer_granted()
+        {
+            using (DeviceStandIn.Device device = new DeviceStandIn.Device())
+            {
+                int port = device.Start(0)[0];
+                Row("0000000001", "HAC-510PE", "Door", 1);
+                Operation op = new Operation();
+                op.ExecuteNoQuery("UPDATE DeployDevice SET IP_Port='" + port + "' WHERE DeployDevice_Id='0000000001'");
+                Grant("E1", "1001", "0000000001", "1", "0,-1,-1,-1,-1,-1,-1,-1");
+                Grant("E2", "1002", "0000000001", "1", "0,-1,-1,-1,-1,-1,-1,-1");
+
+                uc340AuthDownload uc = new uc340AuthDownload();
+                uc.doDirectDL(false, false);
+                uc.DoDownload();
+                Assert.Equal(2, CardsOnDevice(port));
+                Assert.Equal(2L, Convert.ToInt64(op.ExecuteScalar("SELECT COUNT(*) FROM AuthDevice WHERE DeployDevice_Id='0000000001' AND DLFlag='OK'")));
+
+                op.ExecuteNoQuery("DELETE FROM AuthGroupDUMerge WHERE Emp_Id='E2'");
+                uc.doDirectDL(true, false);
+                uc.DoDownload();
+                Assert.Equal(1, CardsOnDevice(port));
+                Assert.Equal("1001", op.ExecuteScalar("SELECT Card_Id FROM AuthDevice WHERE DeployDevice_Id='0000000001'").ToString());
+                Assert.Equal(1L, Convert.ToInt64(op.ExecuteScalar("SELECT COUNT(*) FROM AuthDevice")));
+            }
         }
 
         [Fact]

@@ -10,6 +10,8 @@ namespace ClassLibraryGroup.AuthDownload.RAC340
     public class uc340AuthDownload : ucAuthDownloadBase
     {
         private uc340DownloadProgressBySDK sdk = new uc340DownloadProgressBySDK();
+        private string _Address = string.Empty;
+        private string _AddressExt = string.Empty;
 
         protected override string DeviceTypeWhere
         {
@@ -22,9 +24,11 @@ namespace ClassLibraryGroup.AuthDownload.RAC340
             LoadDevices();
         }
 
-        private static clDeviceCommunicationInfo Info(uint inHandle, int iNode)
+        private clDeviceCommunicationInfo Info(uint inHandle, int iNode)
         {
             clDeviceCommunicationInfo info = new clDeviceCommunicationInfo();
+            info.Address = _Address;
+            info.AddressExt = _AddressExt;
             info.CommHandle = inHandle;
             info.Nodeid = iNode;
             return info;
@@ -32,6 +36,8 @@ namespace ClassLibraryGroup.AuthDownload.RAC340
 
         protected override int OpenDevice(string sAddress, int iPort, ref uint ioHandle)
         {
+            _Address = sAddress;
+            _AddressExt = iPort.ToString();
             return CRAC340DLL.OpenChannel(sAddress, iPort, ref ioHandle);
         }
 
