@@ -7,9 +7,12 @@ using System.Windows.Forms;
 using BusinessObjectAccess;
 using ClassLibraryGroup;
 using ClassLibraryGroup.AuthDownload;
+using ClassLibraryGroup.AuthDownload.RAC340;
 using ClassLibraryGroup.DeviceProfiles;
 using ClassLibraryGroup.TreeNodes;
 using CommLibrary;
+using EvbeVex;
+using SDKLibrary;
 using Xunit;
 
 namespace Tests
@@ -190,6 +193,73 @@ namespace Tests
             Assert.Equal(new[] { "1002" }, diff.Where(c => c.DeleteOnly).Select(c => c.CardID).ToArray());
             Assert.Equal(new[] { "1001", "1003" }, diff.Where(c => !c.DeleteOnly).Select(c => c.CardID).OrderBy(c => c).ToArray());
             Assert.Equal(5, diff.Single(c => c.CardID == "1001").timeIndex);
+        }
+
+        [Fact]
+        public void Elevator_authority_numbers_each_boards_relays_on_from_the_boards_before()
+        {
+            Row("0000000001", "HDE-200", "Lift", 1);
+            Row("0000000002", "MCU0008", "Board 1", 1, "0000000001");
+            Row("0000000003", "MCU0016", "Board 2", 2, "0000000001");
+            Operation op = new Operation();
+            op.ExecuteNoQuery("UPDATE DeployDevice SET DeployDevice_No=3 WHERE DeployDevice_Id='0000000002'");
+            op.ExecuteNoQuery("UPDATE DeployDevice SET DeployDevice_No=4 WHERE DeployDevice_Id='0000000003'");
+            Grant("E1", "2001", "-", "1", "");
+            op.ExecuteNoQuery("INSERT INTO ElevatorAuth (EMP_ID,DeployDevice_Id,RelayNo,TimeGroup,IsAuth,Holiday_Id) VALUES ('E1','0000000002','2','3','1','0')");
+            op.ExecuteNoQuery("INSERT INTO ElevatorAuth (EMP_ID,DeployDevice_Id,RelayNo,TimeGroup,IsAuth,Holiday_Id) VALUES ('E1','0000000003','1','3','1','0')");
+
+            var cards = new clGetELDeviceAuthInfo().doGetDeviceAuth("0000000001", true);
+            var card = Assert.Single(cards);
+            Assert.Equal("2001", card.CardID);
+            Assert.Equal(3, card.timeIndex);
+            // relay 2 of the 8-relay board, relay 1 of the next board = relay 9
+            Assert.Equal(new byte[] { 0x02, 0x01, 0, 0, 0, 0, 0, 0 }, card.ElvAuth);
+        }
+
+        private static int CardsOnDevice(int port)
+        {
+            clDeviceCommunicationInfo info = new clDeviceCommunicationInfo { Address = "127.0.0.1", AddressExt = port.ToString(), Nodeid = 1 };
+            byte[] data = null;
+            int cards = -1, swips = -1, e = 0;
+            Assert.True(new clUniDeviceCommand().doGET_TOTAL2200(info, ref data, ref e));
+            Assert.True(new clUniRAC510().doGET_TOTAL2200(data, ref cards, ref swips, ref e));
+            return cards;
+        }
+
+        [Fact]
+        public void Download_sends_the_granted_cards_to_the_device_then_deletes_the_one_no_longer_granted()
+        {
+            using (DeviceStandIn.Device device = new DeviceStandIn.Device())
+            {
+                int port = device.Start(0)[0];
+                Row("0000000001", "HAC-510PE", "Door", 1);
+                Operation op = new Operation();
+                op.ExecuteNoQuery("UPDATE DeployDevice SET IP_Port='" + port + "' WHERE DeployDevice_Id='0000000001'");
+                Grant("E1", "1001", "0000000001", "1", "0,-1,-1,-1,-1,-1,-1,-1");
+                Grant("E2", "1002", "0000000001", "1", "0,-1,-1,-1,-1,-1,-1,-1");
+
+                uc340AuthDownload uc = new uc340AuthDownload();
+                uc.doDirectDL(false, false);
+                uc.DoDownload();
+                Assert.Equal(2, CardsOnDevice(port));
+                Assert.Equal(2L, Convert.ToInt64(op.ExecuteScalar("SELECT COUNT(*) FROM AuthDevice WHERE DeployDevice_Id='0000000001' AND DLFlag='OK'")));
+
+                op.ExecuteNoQuery("DELETE FROM AuthGroupDUMerge WHERE Emp_Id='E2'");
+                uc.doDirectDL(true, false);
+                uc.DoDownload();
+                Assert.Equal(1, CardsOnDevice(port));
+                Assert.Equal("1001", op.ExecuteScalar("SELECT Card_Id FROM AuthDevice WHERE DeployDevice_Id='0000000001'").ToString());
+                Assert.Equal(1L, Convert.ToInt64(op.ExecuteScalar("SELECT COUNT(*) FROM AuthDevice")));
+            }
+        }
+
+        [Fact]
+        public void Working_box_closes_itself_after_its_time()
+        {
+            var sw = System.Diagnostics.Stopwatch.StartNew();
+            using (var f = new ClassLibraryGroup.Forms.frmWorking("busy", 300))
+                Assert.Equal(DialogResult.OK, f.ShowDialog());
+            Assert.InRange(sw.ElapsedMilliseconds, 250, 10000);
         }
     }
 }
