@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using CommLibrary;
 using MultiLanguage;
@@ -22,15 +23,13 @@ namespace ZenviRex
             tsbPrint.Text = CommMsg.GetTextSTRINGS("STR_ucAttendRptInOut_001");//列印
 
             dgvReport.AutoGenerateColumns = false;
+            List<DataGridViewColumn> cols = new List<DataGridViewColumn>();
             foreach (DataGridViewColumn c in dgvSource.Columns)
-            {
                 if (c.Visible)
-                {
-                    DataGridViewColumn col = (DataGridViewColumn)c.Clone();
-                    col.DisplayIndex = -1;
-                    dgvReport.Columns.Add(col);
-                }
-            }
+                    cols.Add(c);
+            cols.Sort((a, b) => a.DisplayIndex.CompareTo(b.DisplayIndex));
+            foreach (DataGridViewColumn c in cols)
+                dgvReport.Columns.Add(new DataGridViewTextBoxColumn { Name = c.Name, HeaderText = c.HeaderText, DataPropertyName = c.DataPropertyName, Width = c.Width });
             dgvReport.DataMember = dgvSource.DataMember;
             dgvReport.DataSource = dgvSource.DataSource;
         }
