@@ -31,7 +31,7 @@ namespace CommLibrary
             ShowInTaskbar = false;
 
             dgvColumns = new DataGridView { Left = 10, Top = 10, Width = 250, Height = 360, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false, AutoGenerateColumns = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false };
-            dgvColumns.Columns.Add(new DataGridViewCheckBoxColumn { Name = "itemcheck", DataPropertyName = "itemcheck", TrueValue = "1", FalseValue = "0", Width = 40, HeaderText = "" });
+            dgvColumns.Columns.Add(new DataGridViewCheckBoxColumn { Name = "show", DataPropertyName = "show", Width = 40, HeaderText = "" });
             dgvColumns.Columns.Add(new DataGridViewTextBoxColumn { Name = "itemname", DataPropertyName = "itemname", ReadOnly = true, Width = 200, HeaderText = "" });
             btnUp = new Button { Text = "▲", Left = 270, Top = 10, Width = 80 };
             btnDown = new Button { Text = "▼", Left = 270, Top = 45, Width = 80 };
@@ -62,6 +62,10 @@ namespace CommLibrary
             foreach (DataRow dr in rows)
                 dtSorted.ImportRow(dr);
             dtColumns = dtSorted;
+            // The check box edits a yes/no copy of itemcheck ("1"/"0").
+            dtColumns.Columns.Add("show", typeof(bool));
+            foreach (DataRow dr in dtColumns.Rows)
+                dr["show"] = dr["itemcheck"].ToString() == "1";
             dgvColumns.DataSource = dtColumns;
         }
 
@@ -98,9 +102,14 @@ namespace CommLibrary
                 sortNos.Add(SortNo(dr));
             sortNos.Sort();
             for (int i = 0; i < dtColumns.Rows.Count; i++)
+            {
                 dtColumns.Rows[i]["sortno"] = sortNos[i].ToString();
-            dtColumns.TableName = "XmlData";
-            dtColumns.WriteXml(ColumnFile);
+                dtColumns.Rows[i]["itemcheck"] = (bool)dtColumns.Rows[i]["show"] ? "1" : "0";
+            }
+            DataTable dtSave = dtColumns.Copy();
+            dtSave.Columns.Remove("show");
+            dtSave.TableName = "XmlData";
+            dtSave.WriteXml(ColumnFile);
             DialogResult = DialogResult.OK;
         }
     }
