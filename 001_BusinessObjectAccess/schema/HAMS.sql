@@ -121,7 +121,8 @@ CREATE TABLE [AttendReport] (
   [DutyOffTime2] TEXT(5) COLLATE NOCASE,
   [ClassStartTime2] TEXT(5) COLLATE NOCASE,
   [ClassEndTime2] TEXT(5) COLLATE NOCASE,
-  [AbNormalHours] DOUBLE
+  [AbNormalHours] DOUBLE,
+  [FlexMins] INTEGER
 );
 
 CREATE TABLE [AttendReportModify] (
