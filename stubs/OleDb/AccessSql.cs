@@ -98,12 +98,16 @@ namespace System.Data.OleDb
                         if (text == "(")
                         {
                             depth++;
-                            calls.Push(p >= 0 && t[p].Kind == K.Name ? t[p].Text : null);
+                            // Access takes "UNION (SELECT ...)"; SQLite takes the select without them.
+                            bool unionPart = p >= 0 && (Is(t[p], "union") || Is(t[p], "all")) && n >= 0 && Is(t[n], "select");
+                            calls.Push(unionPart ? "union" : p >= 0 && t[p].Kind == K.Name ? t[p].Text : null);
+                            if (unionPart) text = " ";
                         }
                         else if (text == ")")
                         {
                             depth--;
                             closedCall = calls.Count > 0 ? calls.Pop() : null;
+                            if (closedCall == "union") text = " ";
                         }
                         else if (text == "&") text = "||";
                         else if (text == "+" && p >= 0 && n >= 0 && (t[p].Kind != K.Op || t[p].Text == ")")
