@@ -86,7 +86,7 @@ namespace Tests
             calc.doGenAttend(op.ExecuteQueryDataTable("SELECT * FROM AttendStatus"), device,
                 op.ExecuteQueryDataTable("SELECT * FROM classtable"), op.ExecuteQueryDataTable("SELECT * FROM classtype"),
                 op.ExecuteQueryDataTable("SELECT * FROM AttendVacation"));
-            Report = op.ExecuteQueryDataTable("SELECT AttendDate, DutyOnTime, DutyOffTime, Status_am, Status_all, LateMins FROM AttendReport WHERE Emp_Id='RPT01' ORDER BY AttendDate");
+            Report = op.ExecuteQueryDataTable("SELECT AttendDate, DutyOnTime, DutyOffTime, Status_am, Status_all, LateMins, DutyHours FROM AttendReport WHERE Emp_Id='RPT01' ORDER BY AttendDate");
         }
 
         /// <summary>Runs the work, closing the message boxes it shows; gives their texts.</summary>
@@ -169,7 +169,7 @@ namespace Tests
         {
             Assert.Equal(3, data.Report.Rows.Count);
             DataRow late = Day("2031/03/03"), onTime = Day("2031/03/04"), missing = Day("2031/03/05");
-            Assert.Equal(new object[] { "08:12", "17:05", "01", "00", 12 }, new object[] { late["DutyOnTime"], late["DutyOffTime"], late["Status_am"], late["Status_all"], Convert.ToInt32(late["LateMins"]) });
+            Assert.Equal(new object[] { "08:12", "17:05", "01", "00", 12, 8.0 }, new object[] { late["DutyOnTime"], late["DutyOffTime"], late["Status_am"], late["Status_all"], Convert.ToInt32(late["LateMins"]), Convert.ToDouble(late["DutyHours"]) });
             Assert.Equal(new object[] { "07:55", "17:02", "00", "00", 0 }, new object[] { onTime["DutyOnTime"], onTime["DutyOffTime"], onTime["Status_am"], onTime["Status_all"], Convert.ToInt32(onTime["LateMins"]) });
             Assert.Equal(new object[] { "07:50", "", "00", "05" }, new object[] { missing["DutyOnTime"], missing["DutyOffTime"].ToString(), missing["Status_am"], missing["Status_all"] });
         }

@@ -2072,7 +2072,7 @@ namespace SydeLia
 
                     // The lunch break minutes are taken off only when the counted time spans the
                     // whole lunch window.
-                    if (dtEnd > clattinfo.Dtclass1midoff.AddMinutes(-1) && dtBegin < clattinfo.Dtclass1midon) //跨過中午時段就去掉中午的休息时间
+                    if (dtEnd.AddMinutes(1) > clattinfo.Dtclass1midoff && dtBegin < clattinfo.Dtclass1midon) //跨過中午時段就去掉中午的休息时间
                     {
                         ldMins -= ldMinsMidReset;
                     }
