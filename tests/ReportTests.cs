@@ -184,7 +184,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Late_report_search_sums_the_late_minutes_by_day_and_exports_the_rows_as_text()
+        public void Late_report_search_sums_the_late_minutes_by_day_and_exports_the_rows_as_text_and_spreadsheet()
         {
             SydeLia.ucAttendRptbyLate uc = new SydeLia.ucAttendRptbyLate();
             uc.RMMessageResource = new DayNames();
@@ -204,6 +204,14 @@ namespace Tests
                 File.Delete(file);
                 Assert.Equal(2, lines.Length);
                 Assert.Equal("Sales,R001,Amy,12,0,0,12,1", lines[1]);
+
+                // The spreadsheet heads its columns with the grid's headers too.
+                Field<CheckBox>(uc, "ckbExcel").Checked = true;
+                Field<TextBox>(uc, "txtSaveFile").Text = Path.ChangeExtension(file, ".xls");
+                Assert.Single(Run(uc, "btnExport_Click"));
+                string xls = File.ReadAllText(Path.ChangeExtension(file, ".xls"));
+                File.Delete(Path.ChangeExtension(file, ".xls"));
+                Assert.Contains(">03Mon<", xls);
             }
         }
 

@@ -26,7 +26,7 @@ namespace CommLibrary
                 {
                     if (xml)
                         sb.AppendLine("<Worksheet ss:Name=\"" + SecurityElement.Escape(dt.TableName) + "\"><Table>");
-                    AppendRow(sb, xml, dt.Columns.Count, i => dt.Columns[i].ColumnName);
+                    AppendRow(sb, xml, dt.Columns.Count, i => dt.Columns[i].Caption);
                     foreach (DataRow row in dt.Rows)
                         AppendRow(sb, xml, dt.Columns.Count, i => row[i].ToString());
                     if (!xml)
