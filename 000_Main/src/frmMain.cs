@@ -44,6 +44,8 @@ namespace HAMS
             Add("tsmAuthority", "tsmComboAuthDoorRAC960", k => new WCLAccessAuthority.RAC960.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
             Add("tsmAuthority", "tsmComboAuthDoorRAC2000", k => new WCLAccessAuthority.RAC2000.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
             Add("tsmAuthority", "tsmComboAuthDoorRAC2000PK", k => new WCLAccessAuthority.RAC2000PK.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
+            // 027: the live access monitor (unattended when the program starts with an AUTO argument).
+            Add("tsmMonitor", "tsmAccessMonitor", k => new CaldeVik.ucAccessMonitorV23(clHamsInfo.strAuto.Length > 0));
         }
 
         private readonly MenuStrip msMain = new MenuStrip();
@@ -71,6 +73,9 @@ namespace HAMS
                 Screen screen = s;
                 menu.DropDownItems.Add(new ToolStripMenuItem(Caption(s.Key), null, (o, e) => Open(screen)) { Name = s.Key });
             }
+            // Unattended mode (clHamsInfo.strAuto): the monitor opens at once and runs its scheduled jobs.
+            if (clHamsInfo.strAuto.Length > 0)
+                Open(Screens.Find(x => x.Key == "tsmAccessMonitor"));
         }
 
         static string Caption(string key)

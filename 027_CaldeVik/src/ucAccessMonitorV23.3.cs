@@ -4,13 +4,9 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using System.Threading;
-using BusinessModel;
-using BusinessObject;
 using CommLibrary;
 using SDKLibrary;
 using SDKLibrary.CommunicateTools;
-using GlobalUtilities;
-using ucSlectDialog;
 using MultiLanguage;
 
 namespace CaldeVik

@@ -8,14 +8,13 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 using System.Net.NetworkInformation;
-using ConnectionDataV4;
 using SDKLibrary;
 using SDKLibrary.CommunicateTools;
 using TRAC2000DLL = SDKLibrary.THDACS;
 using TRAC2000ELDLL = SDKLibrary.THDACS;
+using NEventStruct = SDKLibrary.EventStruct;
 using WCLPatrol;
 using MultiLanguage;
-using BusinessObjectAccessV4;
 #endregion
 
 namespace CaldeVik
@@ -165,7 +164,7 @@ namespace CaldeVik
                     }
                     else if (strDeviceType.IndexOf("RAC-2400N-") >= 0)
                     {
-                        Dowork_PollingNCU("", address, "3196", 1, "RAC2400N");
+                        Dowork_PollingNCU("", address, "3196", 1, "RAC2400N", 0);
 
                     }
                     else if (CHDE200_DLL.IsAllowDevice(strDeviceType))

@@ -10,7 +10,9 @@ using MultiLanguage;
 using CommLibrary;
 using HAMSCommData;
 
+#if SYVIDEX
 using SyviDex;
+#endif
 using EvbeVex;
 using BusinessObjectAccess;
 

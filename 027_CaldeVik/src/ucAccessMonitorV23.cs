@@ -15,7 +15,9 @@ using SDKLibrary.CommunicateTools;
 using ConnectionData;
 using WCLPatrol;
 using System.Globalization;
+#if SYVIDEX
 using SyviDex;
+#endif
 using EvbeVex;
 
 namespace CaldeVik
@@ -70,7 +72,9 @@ namespace CaldeVik
         int flag = 0;
         readonly int dgvRowsHeight = 25;
 
+#if SYVIDEX
         SyviDex.frmDirectDownload frmDL;
+#endif
         ToolStripControlHost tschActiveSyncTime;
 
         string ErrorMsg = "";
@@ -286,6 +290,7 @@ namespace CaldeVik
             {
                 bAutoFlag = true;
             }
+            loadMail();
 
             LoadDumpDevice();
 
@@ -313,6 +318,8 @@ namespace CaldeVik
                 }
                 catch { }
             }
+            // Unattended mode: the scheduled jobs of clHamsInfo.strAuto run at once.
+            if (bAutoFlag) _ = RunSchJob();
         }
 
         #region bind library
