@@ -7,6 +7,7 @@ using System.Threading;
 using SDKLibrary;
 using SDKLibrary.CommunicateTools;
 using System.IO;
+using HAC101Info = LorsaTia.Rac2000Info;
 
 namespace LanmeLor
 {

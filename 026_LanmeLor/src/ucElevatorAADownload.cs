@@ -9,6 +9,7 @@ using System.Threading;
 using CommLibrary;
 using SDKLibrary;
 using TRAC2000ELDLL = SDKLibrary.THDACS;
+using HAC101Info = LorsaTia.Rac2000Info;
 using BusinessObjectAccess;
 using EvbeVex;
 using System.Runtime.InteropServices;

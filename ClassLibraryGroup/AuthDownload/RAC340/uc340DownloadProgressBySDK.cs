@@ -44,6 +44,17 @@ namespace ClassLibraryGroup.AuthDownload.RAC340
         }
 
         /// <summary>
+        /// Adds or replaces a batch of cards: in one 2201 command, or card by card where they
+        /// carry floors (elevator cards, whose 2201 form holds one card).
+        /// </summary>
+        public bool doAddOneCardUni(clDeviceCommunicationInfo deviceinfo, NormalCard[] inCards)
+        {
+            if (System.Array.Exists(inCards, c => c.ElvAuth != null))
+                return System.Array.TrueForAll(inCards, c => doAddOneCardUni(deviceinfo, c));
+            return doCommand(deviceinfo, UniCommandList.Cmd.ADDCARD, new clUniDeviceCommand().doCMD_ADDCARD_2201(inCards, MAX_FRAME));
+        }
+
+        /// <summary>
         /// Sends one schedule record (week, holiday or make-up day table) of iLength bytes over the
         /// given channel; 0 when the device took it, else the error code.
         /// </summary>
