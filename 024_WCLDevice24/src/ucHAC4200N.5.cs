@@ -1,7 +1,7 @@
 namespace WCLDevice24
 {
     using ClassLibraryGroup;
-    using ClassLibraryGroup.HundureUC;
+    using ClassLibraryGroup.DraromexUC;
     using ClassLibraryGroup.TreeNodes;
     using CommLibrary;
     using TorleRelV4;

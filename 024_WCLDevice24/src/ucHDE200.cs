@@ -7,7 +7,7 @@ using ClassLibraryGroup.DeviceProfiles;
 using CommLibrary;
 using SDKLibrary;
 using ClassLibraryGroup;
-using ClassLibraryGroup.HundureUC;
+using ClassLibraryGroup.DraromexUC;
 using SDKLibrary.CommunicateTools;
 using UniDeviceControlInterface;
 

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Text;
 using MultiLanguage;
+using ClassLibraryGroup.DraromexUC;
 
 namespace WCLDevice24
 {

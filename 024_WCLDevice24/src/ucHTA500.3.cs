@@ -6,6 +6,7 @@ using MultiLanguage;
 using SDKLibrary;
 using SDKLibrary.CommunicateTools;
 using EvbeVex;
+using ClassLibraryGroup.DraromexUC;
 
 namespace WCLDevice24
 {

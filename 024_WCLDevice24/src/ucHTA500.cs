@@ -13,6 +13,7 @@ using EvbeVex;
 using WCLDeviceIF;
 using ClassLibraryGroup;
 using ClassLibraryGroup.TreeNodes;
+using ClassLibraryGroup.DraromexUC;
 using BusinessObjectAccess;
 using TorleRel;
 using HDLanguage;
