@@ -82,11 +82,6 @@ namespace ClassLibraryGroup.DraromexUC
         {
             this.Validate();
         }
-
-        protected void ShowAppMsg(string sMsg)
-        {
-            if (appshowmsg != null) appshowmsg(sMsg);
-        }
     }
 
     /// <summary>

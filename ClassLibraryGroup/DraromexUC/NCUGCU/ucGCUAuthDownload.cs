@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using ClassLibraryGroup.AuthDownload;
 using SDKLibrary;
 using SDKLibrary.CommunicateTools;
@@ -10,7 +9,7 @@ namespace ClassLibraryGroup.DraromexUC.NCUGCU
     /// <summary>
     /// 權限下載 GCU (RAC-2400, HAC-4200N/2100: the HAMS-24 family): the granted cards
     /// (clGetDeviceAuthInfo) through CGCU_DLL. The card record's fields and widths come from the
-    /// controller's system parameters, read when the device is opened (HP2400CardDataBinary's
+    /// controller's system parameters, read before its first card (HP2400CardDataBinary's
     /// layout); each card goes as a one-item MultiAddCard (item count, record).
     /// </summary>
     public class ucGCUAuthDownload : ucAuthDownloadBase
@@ -24,6 +23,8 @@ namespace ClassLibraryGroup.DraromexUC.NCUGCU
 
         protected override int OpenDevice(string sAddress, int iPort, ref uint ioHandle)
         {
+            // a new device: its system parameters are read at its first card
+            _CardBin.SystemParam = null;
             return CGCU_DLL.OpenChannel(sAddress, iPort, ref ioHandle);
         }
 
@@ -59,19 +60,12 @@ namespace ClassLibraryGroup.DraromexUC.NCUGCU
             return CGCU_DLL.MultiAddCard(iNode, data, data.Length, inHandle, TIMEOUT);
         }
 
-        protected override NormalCard[] GetCards(DataRow drDevice, bool bAll)
-        {
-            // a new device: its system parameters are read again
-            _CardBin.SystemParam = null;
-            return base.GetCards(drDevice, bAll);
-        }
-
         /// <summary>
         /// The card as HP2400CardDataBinary's text line: status, card, PIN, message, start and end
         /// date (yyyyMMdd, empty = not limited), user byte (the time group), elevator (two
         /// fields), then one empty field per feature byte.
         /// </summary>
-        public static string CardLine(NormalCard inCard, int iFeatures)
+        private static string CardLine(NormalCard inCard, int iFeatures)
         {
             string sLine = inCard.status.ToString() + "," + inCard.CardID + "," + (inCard.Password ?? "") + ",," +
                 ValidDate(inCard.dtStartDate) + "," + ValidDate(inCard.dtEndDate) + "," + inCard.timeIndex.ToString() + ",,";

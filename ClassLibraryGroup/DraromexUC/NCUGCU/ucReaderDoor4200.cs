@@ -22,7 +22,6 @@ namespace ClassLibraryGroup.DraromexUC.NCUGCU
 
         public ucReaderDoor4200()
         {
-            this.Name = "ucReaderDoor4200";
             // the lists bind before the control is on a form
             this.BindingContext = new BindingContext();
             btnRefresh.Click += new EventHandler(btnRefresh_Click);
