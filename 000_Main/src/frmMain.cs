@@ -44,6 +44,13 @@ namespace HAMS
             Add("tsmAuthority", "tsmComboAuthDoorRAC960", k => new WCLAccessAuthority.RAC960.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
             Add("tsmAuthority", "tsmComboAuthDoorRAC2000", k => new WCLAccessAuthority.RAC2000.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
             Add("tsmAuthority", "tsmComboAuthDoorRAC2000PK", k => new WCLAccessAuthority.RAC2000PK.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
+            // 026: elevator control: controllers and floors, authority groups, downloads.
+            Add("tsmElevator", "tsmHAC101ElevatorDeviceSetUp", k => new LanmeLor.ucHAC101ElevatorDeviceSetUp());
+            Add("tsmElevator", "tsmAddFloorNo", k => new LanmeLor.frmAddFloorNo("new", "", ""));
+            Add("tsmElevator", "tsbElevatorGroup", k => new LanmeLor.frmElevatorGroupSetUp());
+            Add("tsmElevator", "tsmComboAuthDoorElevator", k => new LanmeLor.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
+            Add("tsmElevator", "tsmElevatorDownloadHDE100", k => new LanmeLor.ucElevatorAADownload());
+            Add("tsmElevator", "tsmElevatorDownloadHAC101", k => new LanmeLor.ucElevatorAADownload("'HAC-101PE','HAC-101PM','HDE-120'"));
         }
 
         private readonly MenuStrip msMain = new MenuStrip();

@@ -192,11 +192,11 @@ namespace LanmeLor
             byte[] data = new byte[10];
             int rtn = -1;
             uint devHandle = 0;
-            rtn = lnkComm.doOpenChannel(this.clDeviceInfo.Address, this.clDeviceInfo.AddressExt, out devHandle);
+            rtn = lnkComm.doOpenChannel(this.clDeviceInfo.Address, this.clDeviceInfo.AddressExt, ref devHandle);
             this.clDeviceInfo.CommHandle = devHandle;
 
             //GET_SYSPARM
-            rtn = lnkComm.doUniCommnad(this.clDeviceInfo, UniCommandList.Cmd.GET_2007, data, 1, frame, out frameLen, out iRC);
+            rtn = lnkComm.doUniCommnad(this.clDeviceInfo, UniCommandList.Cmd.GET_2007, data, 1, frame, ref frameLen, ref iRC);
             // On a failed read the channel is closed and the error code shown; no controls are
             // changed.
             if (rtn == 0)
@@ -208,7 +208,7 @@ namespace LanmeLor
                 // Byte 0 of the cached image is cleared before parsing. The same image is sent
                 // back unchanged by the Set button.
                 _eeBell[0] = 0;
-                obj.doGET_UIFORMAT2007(_eeBell, out iRC);
+                obj.doGET_UIFORMAT2007(_eeBell, ref iRC);
 
                 #region control value binding
                 // If a key is missing or a value fails to convert, the remaining controls keep
@@ -299,13 +299,13 @@ namespace LanmeLor
             byte[] data = new byte[128];
             int rtn = -1;
             uint devHandle = 0;
-            rtn = lnkComm.doOpenChannel(this.clDeviceInfo.Address, this.clDeviceInfo.AddressExt, out devHandle);
+            rtn = lnkComm.doOpenChannel(this.clDeviceInfo.Address, this.clDeviceInfo.AddressExt, ref devHandle);
             this.clDeviceInfo.CommHandle = devHandle;
 
             //SET_SYSPARM
             Array.Resize(ref data, _eeBell.Length);
             Array.Copy(_eeBell, 0, data, 0, _eeBell.Length);
-            rtn = lnkComm.doUniCommnad(clDeviceInfo, UniCommandList.Cmd.SET_2007, data, data.Length, frame, out frameLen, out iRC);
+            rtn = lnkComm.doUniCommnad(clDeviceInfo, UniCommandList.Cmd.SET_2007, data, data.Length, frame, ref frameLen, ref iRC);
             // Both checks use the non-short-circuit |. A nonzero status byte at frame[1] counts as
             // a rejected write even when the link call succeeded.
             if (rtn != 0 | frame[1] != 0)
@@ -395,20 +395,20 @@ namespace LanmeLor
             byte[] data = new byte[10];
             int rtn = -1;
             uint devHandle = 0;
-            rtn = lnkComm.doOpenChannel(this.clDeviceInfo.Address, this.clDeviceInfo.AddressExt, out devHandle);
+            rtn = lnkComm.doOpenChannel(this.clDeviceInfo.Address, this.clDeviceInfo.AddressExt, ref devHandle);
             this.clDeviceInfo.CommHandle = devHandle;
             // The finally closes the channel on every path, including the early returns.
             try
             {
                 //Step 1,Get The 2104 Data(Door Relay,AlarmTime And Door Type)
-                 rtn = lnkComm.doUniCommnad(clDeviceInfo, UniCommandList.Cmd.GET_2104, data, 1, frame, out frameLen, out iRC);
+                 rtn = lnkComm.doUniCommnad(clDeviceInfo, UniCommandList.Cmd.GET_2104, data, 1, frame, ref frameLen, ref iRC);
                 if (rtn == 0)
                 {
                     Array.Resize(ref _eeShift, frameLen);
                     // The full 2104 reply is cached, including its leading bytes, for the later
                     // Set.
                     Array.Copy(frame, 0, _eeShift, 0, frameLen);
-                    obj.doGET_DOORIO2104(frame, out iRC);
+                    obj.doGET_DOORIO2104(frame, ref iRC);
                     // The unit stores the relay time in tenths, e.g. 50 shows as 5.0.
                     uni2104_02_1.Value = Convert.ToDecimal(obj.stUniDoorIO[0].iDoorRelay) / 10;
                     // 65535 selects index 1 and 0 selects index 0. Any other value selects index 2
@@ -431,7 +431,7 @@ namespace LanmeLor
                 }
 
                 //Step 2,Get The 2107 Data(All Timesetting Group)
-                rtn = lnkComm.doUniCommnad(clDeviceInfo, UniCommandList.Cmd.GET_DOOR2107, data, 1, frame, out frameLen, out iRC);
+                rtn = lnkComm.doUniCommnad(clDeviceInfo, UniCommandList.Cmd.GET_DOOR2107, data, 1, frame, ref frameLen, ref iRC);
                 if (rtn == 0)
                 {
                     Array.Resize(ref _eeData, frameLen);
@@ -439,7 +439,7 @@ namespace LanmeLor
                     // The first two reply bytes are dropped before parsing, as in the Set step.
                     byte[] temp = new byte[_eeData.Length - 2];
                     Array.Copy(_eeData, 2, temp, 0, _eeData.Length - 2);
-                    obj.doGET_MCODE2107(temp, temp.Length, out iRC);
+                    obj.doGET_MCODE2107(temp, temp.Length, ref iRC);
                     // The four-digit hex value has its byte pairs swapped before parsing, e.g.
                     // "0A00" becomes "000A" and gives index 10. The index counts the leading
                     // "None" entry.
@@ -547,13 +547,13 @@ namespace LanmeLor
                 this.setDeviceComm();
                 byte[] data;
                 int rtn = -1;
-                rtn = lnkComm.doOpenChannel(this.clDeviceInfo.Address, this.clDeviceInfo.AddressExt, out devHandle);
+                rtn = lnkComm.doOpenChannel(this.clDeviceInfo.Address, this.clDeviceInfo.AddressExt, ref devHandle);
                 this.clDeviceInfo.CommHandle = devHandle;
 
                 //Step 1,Set The 2104 Data(Door Relay And AlarmTime)
                 data = new byte[_eeShift.Length - 3];
                 Array.Copy(_eeShift, 2, data, 0, _eeShift.Length - 3);
-                rtn = lnkComm.doUniCommnad(clDeviceInfo, UniCommandList.Cmd.SET_2104, data, data.Length, frame, out frameLen, out iRC);
+                rtn = lnkComm.doUniCommnad(clDeviceInfo, UniCommandList.Cmd.SET_2104, data, data.Length, frame, ref frameLen, ref iRC);
                 if (rtn != 0 | frame[1] != 0)
                 {
                     lnkComm.doCloseChannel(devHandle);
@@ -563,7 +563,7 @@ namespace LanmeLor
                 //Step 2,Set The 2107 Data(All Timesetting Group)
                 data = new byte[_eeData.Length - 2];
                 Array.Copy(_eeData, 2, data, 0, _eeData.Length - 2);
-                rtn = lnkComm.doUniCommnad(clDeviceInfo, UniCommandList.Cmd.SET_DOOR2107, data, data.Length, frame, out frameLen, out iRC);
+                rtn = lnkComm.doUniCommnad(clDeviceInfo, UniCommandList.Cmd.SET_DOOR2107, data, data.Length, frame, ref frameLen, ref iRC);
                 // Step 2 runs only if step 1 was accepted, so a failure can leave the unit with
                 // new 2104 data and old 2107 data.
                 if (rtn != 0 | frame[1] != 0)
@@ -598,14 +598,14 @@ namespace LanmeLor
             byte[] data = new byte[10];
             int rtn = -1;
             uint devHandle = 0;
-            rtn = lnkComm.doOpenChannel(this.clDeviceInfo.Address, this.clDeviceInfo.AddressExt, out devHandle);
+            rtn = lnkComm.doOpenChannel(this.clDeviceInfo.Address, this.clDeviceInfo.AddressExt, ref devHandle);
             this.clDeviceInfo.CommHandle = devHandle;
 
             //Step 1,Get The 2105 Status
-            rtn = lnkComm.doUniCommnad(clDeviceInfo, UniCommandList.Cmd.GET_DOORSEN2105, data, 1, frame, out frameLen, out iRC);
+            rtn = lnkComm.doUniCommnad(clDeviceInfo, UniCommandList.Cmd.GET_DOORSEN2105, data, 1, frame, ref frameLen, ref iRC);
             if (rtn == 0)
             {
-                obj.doGET_DOORSEN2105(frame, out iRC);
+                obj.doGET_DOORSEN2105(frame, ref iRC);
                 string strOnline = CommMsg.GetUniqueText("APP_Forms_Class_UI_Text_Control_RAC003");
                 string strOffline = CommMsg.GetUniqueText("APP_Forms_Class_UI_Text_Control_RAC004");
                 string strSecure = CommMsg.GetUniqueText("APP_Access_Class_AttendStatus_Text_Control_00");

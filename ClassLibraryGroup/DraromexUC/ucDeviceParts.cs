@@ -11,6 +11,14 @@ namespace ClassLibraryGroup.DraromexUC
         private RadioButton rbHID = new RadioButton();
         private string _Devicetype_id = null;
         private bool _IsChanged = false;
+        /// <summary>The address of each connection: COM port and baud rate, IP address and port.</summary>
+        public ComboBox comboBox1 = new ComboBox();
+        public ComboBox comboBox2 = new ComboBox();
+        public TextBox textBox1 = new TextBox();
+        public TextBox textBox2 = new TextBox();
+
+        public RadioButton rdbIP { get { return rbTCP; } }
+        public RadioButton rdbCom { get { return rbCOM; } }
 
         public ucConnType()
         {
@@ -22,6 +30,13 @@ namespace ClassLibraryGroup.DraromexUC
                 rb.CheckedChanged += delegate { _IsChanged = true; };
                 Controls.Add(rb);
             }
+            textBox1.Name = "textBox1"; textBox1.SetBounds(136, 8, 120, 24);
+            textBox2.Name = "textBox2"; textBox2.SetBounds(264, 8, 60, 24);
+            comboBox1.Name = "comboBox1"; comboBox1.SetBounds(136, 36, 120, 24);
+            comboBox2.Name = "comboBox2"; comboBox2.SetBounds(264, 36, 80, 24);
+            for (int i = 1; i <= 16; i++) comboBox1.Items.Add("COM" + i);
+            comboBox2.Items.AddRange(new object[] { "9600", "19200", "38400", "57600", "115200" });
+            Controls.AddRange(new Control[] { textBox1, textBox2, comboBox1, comboBox2 });
         }
 
         public bool BShowHID
