@@ -4,7 +4,6 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using System.Collections;
-using Microsoft.Win32.TaskScheduler;
 
 namespace PelreVik
 {

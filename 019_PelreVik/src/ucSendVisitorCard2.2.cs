@@ -1,6 +1,5 @@
 using BusinessObjectAccess;
 using ClassLibraryGroup;
-using HDLanguage;
 using MultiLanguage;
 using System;
 using System.Collections;
