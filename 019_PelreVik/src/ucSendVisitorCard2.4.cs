@@ -13,7 +13,6 @@ using ConnectionData;
 using BusinessObjectAccess;
 // 引用二维码 
 using Gma.QrCodeNet.Encoding; 
-using Gma.QrCodeNet.Encoding.Windows.Render;
 
 namespace PelreVik
 {
