@@ -196,7 +196,7 @@ namespace PelreVik
             strSql = String.Format("select a.Emp_CName,a.name,a.emp_id from " +
                             " (select dept.name,Emp_CName,emp_id,code from emp left join dept on emp.dep_ID=dept.code " +
                             "where emp.IsDelete='1') a  " +
-                            " where dept.name <>'EVSdraromex' and a.Emp_CName like '%{0}%' and " + ConnectionData.AccessDB.strUser, SqlText(stbName.Text));
+                            " where a.name <>'EVSdraromex' and a.Emp_CName like '%{0}%' and " + ConnectionData.AccessDB.strUser, SqlText(stbName.Text));
             ds = ConnectionData.AccessDB.Query(strSql);
             dgvEmp.DataSource = ds.Tables[0];
         }

@@ -372,7 +372,7 @@ namespace PelreVik
             UseStatus(true);
 
             //打开人员列表
-            strSql = string.Format("select a.Emp_CName,a.name,a.emp_id from  (select dept.name,Emp_CName,emp_id,code from emp left join dept on emp.dep_ID=dept.code where emp.IsDelete='1') a   where dept.name <>'EVShundure' and  a.Emp_CName like '%{0}%' and " + ConnectionData.AccessDB.strUser, stbName.Text.Replace("'", "''"));
+            strSql = string.Format("select a.Emp_CName,a.name,a.emp_id from  (select dept.name,Emp_CName,emp_id,code from emp left join dept on emp.dep_ID=dept.code where emp.IsDelete='1') a   where a.name <>'EVSdraromex' and  a.Emp_CName like '%{0}%' and " + ConnectionData.AccessDB.strUser, stbName.Text.Replace("'", "''"));
             ds = ConnectionData.AccessDB.Query(strSql);
             dgvEmp.DataSource = ds.Tables[0];
             #endregion
