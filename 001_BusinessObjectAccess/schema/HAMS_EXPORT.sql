@@ -31,5 +31,8 @@ CREATE TABLE [VisitPubEvent] (
   [TransMark] TEXT(1) COLLATE NOCASE,
   [eventShift] TEXT(5) COLLATE NOCASE,
   [Card_Type] TEXT(1) COLLATE NOCASE,
-  [logpic] TEXT(255) COLLATE NOCASE
+  [logpic] TEXT(255) COLLATE NOCASE,
+  [pkey] TEXT(255) COLLATE NOCASE,
+  [Visitor_Id] TEXT(255) COLLATE NOCASE,
+  [NewEventCode_Name] TEXT(255) COLLATE NOCASE
 );
