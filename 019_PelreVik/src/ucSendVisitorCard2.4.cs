@@ -364,7 +364,7 @@ namespace PelreVik
         /// </summary>
         void reload_Report()//查詢結果
         {
-            string destPath = clHAMSConnection.HamsPath + "HAMS_AttendReportInOut.MDB";
+            string destPath = clHAMSConnection.HamsPath + "HAMS_AttendReportInOut.mdb";
             // Overwriting from the template on every run keeps earlier results from building up in
             // the working file.
             File.Copy(clHAMSConnection.HamsPath + "HAMS_EXPORT.mdb", destPath, true);

@@ -2,6 +2,7 @@ namespace PelreVik
 {
     // Written in place of the lost designer: the controls that ucSendVisitorCard2's code uses, the
     // handlers it has wired to them, plain layout. Texts not set by the code show the control's name.
+    // The check-box columns are named as the code looks them up (chkBoxDoor, chkBoxElv1).
     partial class ucSendVisitorCard2
     {
         private void InitializeComponent()
@@ -683,7 +684,7 @@ namespace PelreVik
             this.PKeyDoor.DataPropertyName = "Pkey";
             this.PKeyDoor.HeaderText = "Pkey";
             this.PKeyDoor.ReadOnly = true;
-            this.chkboxDoor.Name = "chkboxDoor";
+            this.chkboxDoor.Name = "chkBoxDoor";
             this.chkboxDoor.DataPropertyName = "chkbox";
             this.chkboxDoor.HeaderText = "chkbox";
             this.chkboxDoor.TrueValue = "1";
@@ -707,7 +708,7 @@ namespace PelreVik
             this.PKeyElv1.DataPropertyName = "pkey";
             this.PKeyElv1.HeaderText = "pkey";
             this.PKeyElv1.ReadOnly = true;
-            this.chkboxElv1.Name = "chkboxElv1";
+            this.chkboxElv1.Name = "chkBoxElv1";
             this.chkboxElv1.DataPropertyName = "chkbox";
             this.chkboxElv1.HeaderText = "chkbox";
             this.chkboxElv1.TrueValue = "1";
