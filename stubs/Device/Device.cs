@@ -33,8 +33,9 @@ namespace DeviceStandIn
             { 0x210F, 0x210E }, { 0x2207, 0x2205 }, { 0x220A, 0x2208 }, { 0x220B, 0x220B }, { 0x2301, 0x2300 },
             { 0x2303, 0x2302 }, { 0x2401, 0x2400 }, { 0x2404, 0x2402 }, { 0x2502, 0x2500 }, { 0x2504, 0x2503 },
             { 0x2507, 0x2505 }, { 0x2509, 0x2508 }, { 0x2601, 0x2600 }, { 0x2603, 0x2602 } };
-        // GCU read table or function -> the one that sets it (21/22 date-time, RAC-340 13/12).
-        static readonly Dictionary<int, int> TableGets = new Dictionary<int, int> { { 22, 21 }, { 12, 13 } };
+        // GCU read table or function -> the one that sets it (system parameters 1/2, date-time 21/22,
+        // RAC-340 13/12).
+        static readonly Dictionary<int, int> TableGets = new Dictionary<int, int> { { 1, 2 }, { 22, 21 }, { 12, 13 } };
         const int ZeroLength = 16;
 
         readonly byte[] agent;
