@@ -39,6 +39,10 @@ namespace HAMS
             Add("tsmReport", "tsmAttendRptNotSwip", k => new SydeLia.ucAttendRptbyNoSwip());
             Add("tsmReport", "swipCardFirstLastToolStripMenuItem", k => new ZenviRex.ucSwipCardFirstLast());
             Add("tsmReport", "tsmUnknowReport", k => new ZenviRex.ucUnknowReport(Caption("tsmUnknowReport")));
+            // 019: visitor and temporary cards, visitor parameters.
+            Add("tsmCard", "tsmSendVisitorCard", k => new PelreVik.ucSendVisitorCard2());
+            Add("tsmCard", "tsmSendTempCard", k => new PelreVik.ucSendTempCard());
+            Add("tsmCard", "tsmVisitorParameter", k => new PelreVik.frmParameter());
             // 016: door authority of an authority group, per device family.
             Add("tsmAuthority", "tsmComboAuthDoorHAC990", k => new WCLAccessAuthority.HAC990.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
             Add("tsmAuthority", "tsmComboAuthDoorRAC960", k => new WCLAccessAuthority.RAC960.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
