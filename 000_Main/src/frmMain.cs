@@ -34,6 +34,8 @@ namespace HAMS
 
         static frmMain()
         {
+            // 023: RAC-2000 device set-up.
+            Add("tsmDevice", "tsmRAC2000", k => new GalviVio.ucRAC2000());
             // 018, 029: attendance and swipe reports.
             Add("tsmReport", "tsmAttendRptLate", k => new SydeLia.ucAttendRptbyLate());
             Add("tsmReport", "tsmAttendRptNotSwip", k => new SydeLia.ucAttendRptbyNoSwip());

@@ -374,15 +374,15 @@ namespace SDKLibrary
             {
                 // wiegand
                 int ibitLen = 26;
-                // Every record is added under the key "26", and the table is not cleared before
-                // adding.
+                // Record n is added under the key 26+n; the table is cleared first.
+                DicWiegand.Clear();
                 for (int i = 0; i < 480; i += 10)
                 {
                     byte[] bTmp = new byte[10];
                     Array.Copy(bSource, i, bTmp, 0, 10);
                     // Each record is stored as comma-separated hex bytes, the form
                     // doImplodeWiegand reads back.
-                    DicWiegand.Add(ibitLen.ToString(), CommMsg.Bytes2HexStr(bTmp).Replace(" ", ","));
+                    DicWiegand.Add((ibitLen + i / 10).ToString(), CommMsg.Bytes2HexStr(bTmp).Replace(" ", ","));
                 }
             }
         }

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using SDKLibrary;
-using WCLDeviceIF;
 using ClassLibraryGroup;
 using System.Data.Odbc;
 using BusinessObjectAccess;

@@ -310,11 +310,11 @@ namespace GalviVio
 									break;
 								case 8:
 									{
-										// Bytes 96 to 105 of the block hold the door detect times,
+										// Bytes 96 to 108 of the block hold the door detect times,
 										// the option bits, the error counts, the sensor byte,
-										// anti-passback, the interlock and the duplicate-card
-										// seconds.
-										Array.Copy ( readValue, 96, data1, 0, 10 );
+										// anti-passback, the duplicate-card seconds and the
+										// two-door lock.
+										Array.Copy ( readValue, 96, data1, 0, 13 );
 										if ( rtn == 0 )
 										{
 
@@ -449,9 +449,7 @@ namespace GalviVio
 											cmbAnti.SelectedIndex = Int32.Parse(data1[temp + 2].ToString());
 											{
 
-												// Byte 12 (temp + 6) lies past the 10 bytes copied
-												// into data1. It always reads as 0, so the two-door
-												// lock box is always unticked.
+												// Byte 12 (temp + 6) is the two-door lock.
 												if (Int32.Parse(data1[temp + 6].ToString()) > 0)
 													this.chbTwoDoorLock.Checked = true;
 												else

@@ -851,7 +851,7 @@ namespace GalviVio
                     int inum = 0;
                     for (int j = 0; j < tspCmbDeviceType_Id.Items.Count; j++)
                     {
-                        if (tspCmbDeviceType_Id.Items[j].ToString() == tspCmbDeviceType_Id.Text)
+                        if (tspCmbDeviceType_Id.ComboBox.GetItemText(tspCmbDeviceType_Id.Items[j]) == tspCmbDeviceType_Id.Text)
                         {
                             inum = 1;
                         }

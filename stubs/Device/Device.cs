@@ -2,7 +2,9 @@
 // commands) reach over TCP (default ports 4660, 3195, 3196). It listens on loopback, reads the
 // command frames the SDK writes and answers each with a reply of the shape the SDK's decoders
 // check. It keeps what set commands send and answers get commands with it (zeros until then),
-// keeps the cards that Universal 2201/2202 add and delete for 2200/2203, and hands out the event
+// keeps the cards that Universal 2201/2202 add and delete for 2200/2203, keeps a RAC-2000 EEPROM
+// (GCU function 12 writes address low, high, length, data; 11 sets address and length, and the
+// read of 11 answers those bytes), and hands out the event
 // records queued at start to polls (GCU 10/1F, Universal 2204, NCU 05). Nothing else.
 //
 //   GCU/AGC   19 PK NODE A2 A1 A0 CMD ~LEN LEN [lo hi] DATA CRCL CRCH 03
@@ -39,6 +41,8 @@ namespace DeviceStandIn
 
         readonly byte[] agent;
         readonly Dictionary<string, byte[]> values = new Dictionary<string, byte[]>();
+        readonly byte[] ee = new byte[0x10000];   // RAC-2000 EEPROM: GCU function 11 points and reads, 12 writes
+        int eeAt, eeLen = 256;
         readonly List<byte[]> cards = new List<byte[]>();   // 16-byte card number, item count, items
         readonly Queue<byte[]> events = new Queue<byte[]>();
         readonly List<TcpListener> listeners = new List<TcpListener>();
@@ -177,6 +181,8 @@ namespace DeviceStandIn
             byte[] answer = { 0 };
             if (cmd >= 0x20 && cmd <= 0x26 && data.Length > 0)
                 answer = Universal(cmd << 8 | data[0], data.Skip(1).ToArray());
+            else if (cmd == 0x00 && data.Length > 0 && data[0] == 11)
+                answer = ee.Skip(eeAt).Take(eeLen).ToArray();
             else if (cmd == 0x00 && data.Length > 0)
                 answer = Get("T" + (TableGets.ContainsKey(data[0]) ? TableGets[data[0]] : data[0]));
             else if ((cmd == 0x01 || cmd == 0x02) && data.Length > 0)
@@ -184,6 +190,8 @@ namespace DeviceStandIn
                 int func = data[0];
                 byte[] payload = data.Skip(1).ToArray();
                 if (func == 0x42) answer = agent.ToArray();
+                else if (func == 11 && payload.Length == 3) { eeAt = payload[0] | payload[1] << 8; eeLen = payload[2] == 0 ? 256 : payload[2]; }
+                else if (func == 12 && payload.Length > 3) Array.Copy(payload, 3, ee, payload[0] | payload[1] << 8, payload.Length - 3);
                 else if (payload.Length > 0) values["T" + func] = payload;
                 else answer = Get("T" + (TableGets.ContainsKey(func) ? TableGets[func] : func));
             }
