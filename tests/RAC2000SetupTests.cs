@@ -192,5 +192,41 @@ namespace Tests
                 Assert.Equal("12345", op.ExecuteScalar("select MasterCard from DeployDeviceConfig where DeployDevice_Id = ?", Operation.NewParameter("@id", id)));
             }
         }
+        [Fact]
+        public void Download_writes_the_parameters_into_the_controller_EEPROM_through_the_RAC2000_DLL()
+        {
+            using (Form host = new Form())
+            {
+                ucRAC2000 uc = Open(host);
+                AddController(uc, "4660");
+                Field<CheckBox>(uc, "chbTwoDoorLock").Checked = true;
+                Click(uc, "tsbDataDownLoad_Click");
+                uint h = 0;
+                Assert.Equal(0, THDACS.OpenChannel("127.0.0.1", 4660, ref h));
+                byte[] ee = new byte[256];
+                int len = 0;
+                Assert.Equal(0, THDACS.GetEEData(1, ee, ref len, 0, 256, h, 3000));
+                THDACS.CloseChannel(h);
+                Assert.Equal(new byte[] { 0x31, 0x31, 0x31, 0x31, 0xFF }, ee.Skip(8).Take(5).ToArray());
+                Assert.Equal(new byte[] { 0x03, 0xE8 }, ee.Skip(88).Take(2).ToArray());
+                Assert.Equal(1, ee[108]);
+            }
+        }
+
+        [Fact]
+        public void Set_time_writes_the_PC_time_shifted_by_the_controller_hours_and_shows_the_time_read_back()
+        {
+            using (Device device = new Device())
+            using (Form host = new Form())
+            {
+                int port = device.Start(0)[0];
+                ucRAC2000 uc = Open(host);
+                string id = AddController(uc, port.ToString());
+                op.ExecuteNoQuery("update DeployDevice set EETimeZone = '-2' where DeployDevice_Id = ?", Operation.NewParameter("@id", id));
+                Click(uc, "btnPcDateTime_Click");
+                DateTime shown = DateTime.ParseExact(Field<Label>(uc, "lebTime").Text, "yyyy/MM/dd HH:mm:ss", null);
+                Assert.InRange((DateTime.Now.AddHours(-2) - shown).TotalSeconds, -1, 60);
+            }
+        }
     }
 }
