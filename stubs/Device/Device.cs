@@ -4,8 +4,8 @@
 // check. It keeps what set commands send and answers get commands with it (zeros until then),
 // keeps the cards that Universal 2201/2202 add and delete for 2200/2203, keeps a RAC-2000 EEPROM
 // (GCU function 12 writes address low, high, length, data; 11 sets address and length, and the
-// read of 11 answers those bytes; the read of function 1, its date-time, answers the function byte
-// first), and hands out the event
+// read of 11 answers those bytes; once function 1, its date-time, has been set, the read of 1
+// answers it with the function byte first), and hands out the event
 // records queued at start to polls (GCU 10/1F, Universal 2204, NCU 05). Nothing else.
 //
 //   GCU/AGC   19 PK NODE A2 A1 A0 CMD ~LEN LEN [lo hi] DATA CRCL CRCH 03
@@ -185,7 +185,7 @@ namespace DeviceStandIn
                 answer = Universal(cmd << 8 | data[0], data.Skip(1).ToArray());
             else if (cmd == 0x00 && data.Length > 0 && data[0] == 11)
                 answer = ee.Skip(eeAt).Take(eeLen).ToArray();
-            else if (cmd == 0x00 && data.Length > 0 && data[0] == 1)   // RAC-2000 date-time: the function byte first, as its readers strip it
+            else if (cmd == 0x00 && data.Length > 0 && data[0] == 1 && values.ContainsKey("T1"))   // RAC-2000 date-time (set by 1): the function byte first, as its readers strip it
                 answer = new byte[] { 1 }.Concat(Get("T1", 7)).ToArray();
             else if (cmd == 0x00 && data.Length > 0)
                 answer = Get("T" + (TableGets.ContainsKey(data[0]) ? TableGets[data[0]] : data[0]));
