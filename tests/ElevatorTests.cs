@@ -23,7 +23,7 @@ namespace Tests
     {
         private readonly Dictionary<FieldInfo, object> saved;
         private readonly string dir;
-        private readonly Operation op = new Operation();
+        private readonly Operation op;
 
         public ElevatorTests()
         {
@@ -34,6 +34,7 @@ namespace Tests
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HAMS.mdb"), dir + "HAMS.mdb");
             clHAMSConnection.HamsPath = dir;
             clHAMSConnection.DbPass = "";
+            op = new Operation();
         }
 
         public void Dispose()
