@@ -16,8 +16,6 @@ namespace HAMS
             CommLibrary.clHamsConfig.doLoadConfig();
             HDLanguageResource.doLoadLangXml();
             CommLibrary.CommMsg.xmlhamslang = HDLanguageResource._xmllang;
-            // The department filters of the screens (AccessDB.strUser, strUserId) for the account.
-            ConnectionData.AccessDB.GetUserDeptRight();
             Application.Run(new frmMain());
         }
     }

@@ -57,6 +57,8 @@ namespace HAMS
 
         public frmMain()
         {
+            // The department filters of the screens (AccessDB.strUser, strUserId) for the account.
+            ConnectionData.AccessDB.GetUserDeptRight();
             Name = "frmMain";
             Text = Caption("frmMain");
             ClientSize = new Size(1024, 700);
