@@ -41,6 +41,8 @@ namespace HAMS
             Add("tsmReport", "tsmAttendRptNotSwip", k => new SydeLia.ucAttendRptbyNoSwip());
             Add("tsmReport", "swipCardFirstLastToolStripMenuItem", k => new ZenviRex.ucSwipCardFirstLast());
             Add("tsmReport", "tsmUnknowReport", k => new ZenviRex.ucUnknowReport(Caption("tsmUnknowReport")));
+            // 028: parking report.
+            Add("tsmReport", "tsmRPTCarData", k => new IxleLix.ucRPTCarData());
             // 019: visitor and temporary cards, visitor parameters.
             Add("tsmCard", "tsmSendVisitorCard", k => new PelreVik.ucSendVisitorCard2());
             Add("tsmCard", "tsmSendTempCard", k => new PelreVik.ucSendTempCard());
