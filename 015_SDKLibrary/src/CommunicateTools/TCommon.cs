@@ -4,14 +4,14 @@ using System.Runtime.InteropServices;
 namespace SDKLibrary.CommunicateTools
 {
     /// <summary>
-    /// Record helpers of the polled buffers: a fixed-layout record read out of a byte buffer, and
-    /// the ASCII text fields of a record (one character per byte, so 0xFF reads as 'ÿ').
+    /// Helpers shared by the downloaders and monitors that read fixed-layout records out of a
+    /// device buffer (026 Rac2000ELDownload, 027 ucAccessMonitorV23).
     /// </summary>
     public static class TCommon
     {
         /// <summary>
-        /// The struct of the given type read from bytes at offset; null when the buffer holds
-        /// fewer bytes than the struct from there.
+        /// Reads one struct of the given type from bytes, starting at offset; null when the
+        /// buffer does not hold a whole struct there.
         /// </summary>
         public static object BytesToStuct(byte[] bytes, Type type, int offset)
         {
@@ -30,6 +30,9 @@ namespace SDKLibrary.CommunicateTools
             }
         }
 
+        /// <summary>
+        /// An ASCII text field of a record, one character per byte (so 0xFF reads as 'ÿ').
+        /// </summary>
         public static string ByteArrayToString(byte[] bytes)
         {
             if (bytes == null) return string.Empty;
@@ -39,8 +42,8 @@ namespace SDKLibrary.CommunicateTools
         }
 
         /// <summary>
-        /// The event code field of a RAC-2000G record: the text up to its first NUL (the field
-        /// is not cleared behind a shorter code).
+        /// The event code field of a RAC-2000G record: the text up to its first NUL (the field is
+        /// not cleared behind a shorter code).
         /// </summary>
         public static string ByteArrayToStringFor2000G(byte[] bytes)
         {
