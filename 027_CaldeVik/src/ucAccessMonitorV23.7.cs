@@ -358,7 +358,9 @@ namespace CaldeVik
                 MemoryStream ms = new MemoryStream(bytePhoto);
 
                 System.Drawing.Image img = System.Drawing.Image.FromStream(ms);
-                img.Save(sPath + "\\" + sFileName);
+                // Saved through a FileStream: under Mono the native GDI+ save does not take the
+                // backslash path that MONO_IOMAP maps for the managed file calls.
+                using (FileStream fs = File.Create(sPath + "\\" + sFileName)) img.Save(fs, img.RawFormat);
                 sString = sFileName;
             }
             catch (Exception ex)

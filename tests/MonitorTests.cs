@@ -1,0 +1,254 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using BusinessObjectAccess;
+using CaldeVik;
+using CommLibrary;
+using ConnectionData;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// 027's live access monitor (ucAccessMonitorV23) on a copy of the empty databases, polling the
+    /// device stand-in and the HAC-990 API stand-in.
+    /// </summary>
+    public class MonitorTests : IDisposable
+    {
+        private readonly Dictionary<FieldInfo, object> saved;
+        private readonly string dir;
+        private readonly string exportFile;
+        private readonly Operation op;
+
+        public MonitorTests()
+        {
+            saved = typeof(clHAMSConnection).GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static)
+                .ToDictionary(f => f, f => f.GetValue(null));
+            exportFile = clHamsConfig.ScheduleExportFile;
+            dir = Path.Combine(Path.GetTempPath(), "mon_" + Guid.NewGuid().ToString("N")) + "/";
+            Directory.CreateDirectory(dir);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HAMS.mdb"), dir + "HAMS.mdb");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HAMS_.mdb"), dir + "HAMS_.mdb");
+            clHAMSConnection.HamsPath = dir;
+            clHAMSConnection.DbPass = "";
+            op = new Operation();
+            // the card holder, her door and the two event codes of the GCU swipes
+            op.ExecuteNoQuery("INSERT INTO dept (code,name,parentCode,IsDelete) VALUES ('D01','Sales','D00','1')");
+            op.ExecuteNoQuery("INSERT INTO emp (Emp_Id,Emp_No,Emp_CName,dep_id,Emp_Photo,IsDelete) VALUES ('E01','001','Alice','D01','','1')");
+            op.ExecuteNoQuery("INSERT INTO card (card_id,Card_Type,Card_Status,IsDelete) VALUES ('12ABCDEF','1','1','1')");
+            op.ExecuteNoQuery("INSERT INTO Card_Emp (Card_Id,Emp_Id,IsDelete) VALUES ('12ABCDEF','E01','1')");
+            op.ExecuteNoQuery("INSERT INTO door (door_id,DoorName,DoorID) VALUES ('DR1','Front door','DR1')");
+            EventCode("HMS", "0001", "0001", "Normal", "0");
+            EventCode("HMS", "0002", "0002", "Refused", "0");
+        }
+
+        public void Dispose()
+        {
+            clHamsInfo.strAuto = "";
+            clHamsConfig.ScheduleExportFile = exportFile;
+            foreach (var kv in saved) kv.Key.SetValue(null, kv.Value);
+            Directory.Delete(dir, true);
+        }
+
+        private void EventCode(string product, string code, string newCode, string name, string type)
+        {
+            op.ExecuteNoQuery("INSERT INTO EventCode (Product_Id,EventCode_Id,EventCode_Name,EventCode_Level,NewEventCode_Id,NewEventCode_Name,NewEventCode_Type,COMPANYID) " +
+                "VALUES ('" + product + "','" + code + "','" + name + "','1','" + newCode + "','" + name + "','" + type + "','AD')");
+        }
+
+        /// <summary>An online controller at 127.0.0.1 and its reader 1 at the front door.</summary>
+        private void Controller(string type, int port, string param1 = "")
+        {
+            op.ExecuteNoQuery("INSERT INTO DeployDevice (DeployDevice_Id,DeployDeviceName,DeviceType_Id,DeployDevice_No,DeployDevice_IP,IP_Port,DeployConnType,IsDelete,DeviceOnLine,R0INOUT,R1INOUT,Param1,Dep_DeployDevice_Id) " +
+                "VALUES ('C01','Gate','" + type + "',1,'127.0.0.1','" + port + "','0','1','1','0','1','" + param1 + "','')");
+            op.ExecuteNoQuery("INSERT INTO DeployDevice (DeployDevice_Id,DeployDeviceName,DeviceType_Id,DeployDevice_No,Door_ID,IsDelete,Dep_DeployDevice_Id) " +
+                "VALUES ('R01','Reader 1','" + type + "',1,'DR1','1','C01')");
+        }
+
+        /// <summary>A GCU card swipe record (RAC-940/960 poll 1F layout): length, flags (4-byte card, reader 1), event, time, shift, hex card.</summary>
+        private static byte[] Swipe(byte evt, DateTime t)
+        {
+            int y = t.Year - 2000;
+            return new byte[] { 12, 0x40, evt,
+                (byte)(t.Second | (t.Minute & 3) << 6), (byte)((t.Minute >> 2) | (t.Hour & 0xF) << 4),
+                (byte)((t.Hour >> 4) | t.Day << 1 | (t.Month & 3) << 6), (byte)((t.Month >> 2) | y << 2),
+                0x01, 0x88, 0x12, 0xAB, 0xCD, 0xEF };
+        }
+
+        private static T Field<T>(ucAccessMonitorV23 mon, string name)
+        {
+            return (T)typeof(ucAccessMonitorV23).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(mon);
+        }
+
+        private static void Click(ucAccessMonitorV23 mon, string item)
+        {
+            Field<ToolStripMenuItem>(mon, item).PerformClick();
+        }
+
+        private static void WaitFor(Func<bool> done, int seconds = 20)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!done() && DateTime.Now < end) Thread.Sleep(100);
+            Assert.True(done());
+        }
+
+        private static DataTable Events(int year)
+        {
+            if (!File.Exists(clHAMSConnection.HamsPath + "HAMS_" + year + ".mdb")) return new DataTable();
+            return new Operation { ConnStr = string.Format(clHAMSConnection.HAMSYearString, year) }.ExecuteQuery("SELECT * FROM PubEvent").Tables[0];
+        }
+
+        /// <summary>Receive All, until the yearly PubEvent holds n rows, then Stop All.</summary>
+        private static void Poll(ucAccessMonitorV23 mon, int year, int n)
+        {
+            Click(mon, "tsmReceiveAll");
+            System.Threading.Tasks.Task polling = Field<System.Threading.Tasks.Task>(mon, "tdTask");
+            try { WaitFor(() => Events(year).Rows.Count >= n); }
+            finally
+            {
+                Click(mon, "tsmStopAll");
+                WaitFor(() => polling.IsCompleted);
+            }
+        }
+
+        [Fact]
+        public void Polled_swipe_from_the_device_is_decoded_shown_and_saved_to_the_yearly_PubEvent()
+        {
+            DateTime at = new DateTime(DateTime.Now.Year - 1, 3, 15, 10, 30, 45);
+            using (DeviceStandIn.Device device = new DeviceStandIn.Device(null, new[] { Swipe(0x01, at) }))
+            {
+                Controller("RAC-960PE", device.Start(0)[0]);
+                using (ucAccessMonitorV23 mon = new ucAccessMonitorV23(false))
+                {
+                    Poll(mon, at.Year, 1);
+                    DataRow saved = Events(at.Year).Rows[0];
+                    Assert.Equal(new[] { at.ToString("yyyy/MM/dd"), "10:30:45", "12ABCDEF", "E01", "Alice", "Sales", "Front door", "Gate", "0001", "0" },
+                        new[] { "eventDate", "eventTime", "eventCard", "personID", "personName", "deptName", "doorName", "deviceL1Name", "readerNo", "InOut" }.Select(c => saved[c].ToString()));
+                    DataTable shown = (DataTable)Field<DataGridViewPlus>(mon, "dfvEventRecord").DataSource;
+                    Assert.Equal(1, shown.Rows.Count);
+                    Assert.Equal(new[] { "Front door", "Alice", "12ABCDEF", "Normal" }, new[] { "address", "personName", "Card", "Event" }.Select(c => shown.Rows[0][c].ToString()));
+                }
+            }
+        }
+
+        [Fact]
+        public void Event_code_disabled_in_the_event_list_is_neither_shown_nor_saved()
+        {
+            DateTime at = new DateTime(DateTime.Now.Year - 1, 3, 15, 10, 30, 45);
+            using (DeviceStandIn.Device device = new DeviceStandIn.Device(null, new[] { Swipe(0x02, at), Swipe(0x01, at.AddMinutes(1)) }))
+            {
+                Controller("RAC-960PE", device.Start(0)[0]);
+                using (ucAccessMonitorV23 mon = new ucAccessMonitorV23(false))
+                {
+                    // untick "0002" in the event list, as the user does
+                    DataGridView list = Field<DataGridView>(mon, "EventList_DGV");
+                    DataGridViewRow row = list.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[2].Value.ToString() == "0002");
+                    row.Cells[1].Value = false;
+                    typeof(ucAccessMonitorV23).GetMethod("EventList_DGV_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(mon, new object[] { list, new DataGridViewCellEventArgs(1, row.Index) });
+
+                    Poll(mon, at.Year, 1);
+                    Thread.Sleep(500);
+                    Assert.Equal(new[] { "01" }, Events(at.Year).Rows.Cast<DataRow>().Select(r => r["eventCode"].ToString()));
+                    DataTable shown = (DataTable)Field<DataGridViewPlus>(mon, "dfvEventRecord").DataSource;
+                    Assert.Equal(new[] { "Normal" }, shown.Rows.Cast<DataRow>().Select(r => r["Event"].ToString()));
+                }
+            }
+        }
+
+        [Fact]
+        public void Alarm_event_marked_for_mail_sends_mail_to_the_users_with_an_address()
+        {
+            DateTime at = new DateTime(DateTime.Now.Year - 1, 3, 15, 10, 30, 45);
+            op.ExecuteNoQuery("INSERT INTO EventCode (Product_Id,EventCode_Id,EventCode_Name,EventCode_Level,NewEventCode_Id,NewEventCode_Name,NewEventCode_Type,COMPANYID,IsMail) " +
+                "VALUES ('HMS','0014','Illegal card','1','0014','Illegal card','2','AD','1')");
+            op.ExecuteNoQuery("INSERT INTO Users (MailAddr) VALUES ('guard@example.com')");
+            // the monitor reads the SMTP port with Convert.ToInt16: the sink takes a free port below 32768
+            SmtpSink.SmtpSink sink = null;
+            for (int port = 2525; sink == null; port++)
+            {
+                sink = new SmtpSink.SmtpSink(port);
+                try { sink.Start(); }
+                catch (System.Net.Sockets.SocketException) { sink.Dispose(); sink = null; }
+            }
+            using (sink)
+            using (DeviceStandIn.Device device = new DeviceStandIn.Device(null, new[] { Swipe(0x14, at) }))
+            {
+                foreach (var p in new Dictionary<string, string> { { "SmtpServer", "127.0.0.1" }, { "SmtpPort", sink.Port.ToString() }, { "LoginID", "monitor" },
+                    { "LoginPass", "pw" }, { "MailAddr", "monitor@example.com" }, { "MailFrom", "monitor@example.com" }, { "Subject", "Alarm" } })
+                    op.ExecuteNoQuery("INSERT INTO Parameter (paramGroup,ParamCode,ParamValue) VALUES ('17','" + p.Key + "','" + p.Value + "')");
+                Controller("RAC-960PE", device.Start(0)[0]);
+                using (ucAccessMonitorV23 mon = new ucAccessMonitorV23(false))
+                {
+                    Poll(mon, at.Year, 1);
+                    WaitFor(() => sink.Messages.Count > 0);
+                    Assert.Equal(new[] { "guard@example.com" }, sink.Messages[0].To);
+                    Assert.Contains("Subject: Alarm", sink.Messages[0].Data);
+                    DataTable alarms = (DataTable)Field<DataGridView>(mon, "dgvAlarmEvent").DataSource;
+                    Assert.Equal("Illegal card", alarms.Rows[0]["Event"].ToString());
+                }
+            }
+        }
+
+        [Fact]
+        public void Unattended_mode_runs_the_scheduled_export_of_its_AUTO_argument()
+        {
+            string today = DateTime.Now.ToString("yyyy/MM/dd");
+            string err = "";
+            AccessDB.ExecuteSql_Monitor("INSERT INTO PubEvent (eventType,eventDate,eventTime,eventCode,eventCard,personID,deviceL1ID,readerNo,InOut) VALUES ('1','" + today + "','08:01:02','0001','12ABCDEF','E01','C01','1','0')", ref err, DateTime.Now.Year.ToString());
+            op.ExecuteNoQuery("INSERT INTO ScheduleAuto (ScheduleAuto_Id,AutoStartTime,ActionType,W1,W2,W3,W4,W5,W6,W7) VALUES ('S01','00:00','1','1','1','1','1','1','1','1')");
+            op.ExecuteNoQuery("INSERT INTO ScheduleAuto (ScheduleAuto_Id,AutoStartTime,ActionType,W1,W2,W3,W4,W5,W6,W7) VALUES ('S03','00:00','3','1','1','1','1','1','1','1')");
+            clHamsConfig.ScheduleExportFile = dir + "EXPORT.TXT";
+            clHamsInfo.strAuto = "AUTO1";
+
+            using (ucAccessMonitorV23 mon = new ucAccessMonitorV23(true))
+                WaitFor(() => File.Exists(dir + "EXPORT.TXT"));
+
+            Assert.Equal(today + ",08:01:02,12ABCDEF,E01,,C01,1,0001,0", File.ReadAllText(dir + "EXPORT.TXT").Trim());
+            Assert.EndsWith("-->Export 1", op.ExecuteScalar("SELECT LastRunResult FROM ScheduleAuto WHERE ScheduleAuto_Id='S01'").ToString());
+            // AUTO1 runs the export jobs only: the backup job stays unrun
+            Assert.Equal("", op.ExecuteScalar("SELECT LastRunResult FROM ScheduleAuto WHERE ScheduleAuto_Id='S03'").ToString());
+        }
+
+        [Fact]
+        public void HAC990_events_from_the_API_are_saved_with_their_photo()
+        {
+            string photo;
+            using (Bitmap bmp = new Bitmap(4, 4))
+            using (MemoryStream ms = new MemoryStream())
+            {
+                bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                photo = Convert.ToBase64String(ms.ToArray());
+            }
+            DateTime at = DateTime.Now.AddHours(-1);
+            string data = "{\"events\":[{\"event_time\":\"" + at.ToString("yyyy-MM-dd HH:mm:ss") + "\",\"door_id\":0,\"reader_id\":\"01\",\"card_id\":\"12ABCDEF\",\"event_code\":\"0101\",\"logPic\":\"" + photo + "\"}]}";
+            File.WriteAllText(dir + "hac990.json", data);
+            EventCode("UNI", "0101", "0001", "Normal", "0");
+            Controller("HAC-990PE", 5500, "{\"userID\":\"admin\",\"pwd\":\"admin\"}");
+            // the monitor always calls port 5500 (GetOrInitalHAC990Async); other test runs on this host may hold it a while
+            HAC990Api.ApiServer server = null;
+            for (DateTime end = DateTime.Now.AddSeconds(90); server == null; Thread.Sleep(500))
+            {
+                server = new HAC990Api.ApiServer(5500, "admin", "admin", dir + "hac990.json");
+                try { server.Start(); }
+                catch (System.Net.Sockets.SocketException) when (DateTime.Now < end) { server.Dispose(); server = null; }
+            }
+            using (server)
+            {
+                using (ucAccessMonitorV23 mon = new ucAccessMonitorV23(false))
+                    Poll(mon, at.Year, 1);
+            }
+            DataRow saved = Events(at.Year).Rows[0];
+            Assert.Equal(new[] { "12ABCDEF", "Alice", "Front door", at.ToString("HH:mm:ss") }, new[] { "eventCard", "personName", "doorName", "eventTime" }.Select(c => saved[c].ToString()));
+            string pic = saved["logpic"].ToString();
+            Assert.StartsWith("C01_" + at.ToString("yyyyMMdd_HHmmss") + "_12ABCDEF", pic);
+            Assert.True(File.Exists(Path.Combine(Directory.GetCurrentDirectory(), "RecImage", "HAC990", at.ToString("yyyyMMdd"), pic)));
+        }
+    }
+}
