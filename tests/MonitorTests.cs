@@ -233,7 +233,7 @@ namespace Tests
             Controller("HAC-990PE", 5500, "{\"userID\":\"admin\",\"pwd\":\"admin\"}");
             // the monitor always calls port 5500 (GetOrInitalHAC990Async); other test runs on this host may hold it a while
             HAC990Api.ApiServer server = null;
-            for (DateTime end = DateTime.Now.AddSeconds(90); server == null; Thread.Sleep(500))
+            for (DateTime end = DateTime.Now.AddSeconds(240); server == null; Thread.Sleep(500))
             {
                 server = new HAC990Api.ApiServer(5500, "admin", "admin", dir + "hac990.json");
                 try { server.Start(); }

@@ -291,6 +291,7 @@ namespace CaldeVik
                 bAutoFlag = true;
             }
             loadMail();
+            reloadPatrolMonitor();
 
             LoadDumpDevice();
 
