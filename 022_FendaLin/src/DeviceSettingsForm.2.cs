@@ -2,14 +2,11 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using System.Linq;
-using ClassLibraryGroup.Pub;
-using ClassLibraryGroup.CommNew;
 
 using BusinessObjectAccess;
 using ClassLibraryGroup.TreeNodes;
 
 using ClassLibraryGroup.Forms;
-using ClassLibraryGroup.Entities;
 
 using CommLibrary;
 
@@ -447,7 +444,7 @@ namespace FendaLin
                 if (objAdmin == null) objAdmin = new sCmd_admin();
                 // The login boxes are used only when the stored user id or password is empty, so
                 // credentials already held in objAdmin take priority.
-                if (objAdmin.userID == string.Empty || objAdmin.pwd == string.Empty)
+                if (string.IsNullOrEmpty(objAdmin.userID) || string.IsNullOrEmpty(objAdmin.pwd))
                 {
                     objAdmin.userID = txtLoginID.Text;
                     objAdmin.pwd = txtLoginPW.Text;

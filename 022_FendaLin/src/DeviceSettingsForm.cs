@@ -19,6 +19,7 @@ using HAC990APIClient.eventcodes;
 using Newtonsoft.Json;
 using System.Net.NetworkInformation;
 
+namespace FendaLin {
 public partial class DeviceSettingsForm : ClassLibraryGroup.Forms.frmTemplate
 {
     /// <summary>
@@ -36,10 +37,10 @@ public partial class DeviceSettingsForm : ClassLibraryGroup.Forms.frmTemplate
         objAttend.AutoRecoverShift = autoRecoverShiftBox.SelectedIndex;
         objAttend.FaceMatching = cbFaceMatch.SelectedIndex;
         // The attendance options are stored as JSON in MBLParam for this device row.
-        string sSQL = " update  DeployDevice  set  MBLParam=:0  where DeployDevice_Id=:1 ";
-        SQLParameters[] p = new SQLParameters[] {
-                 new SQLParameters( ":0" , System.Data.OleDb.OleDbType.VarChar , Newtonsoft.Json.JsonConvert.SerializeObject(objAttend) ) ,
-                 new SQLParameters( ":1" , System.Data.OleDb.OleDbType.VarChar , _DeviceProfile.DeviceProfile.Objid.ToString() )
+        string sSQL = " update  DeployDevice  set  MBLParam=?  where DeployDevice_Id=? ";
+        System.Data.OleDb.OleDbParameter[] p = new System.Data.OleDb.OleDbParameter[] {
+                 new System.Data.OleDb.OleDbParameter( ":0" , System.Data.OleDb.OleDbType.VarChar ) { Value = Newtonsoft.Json.JsonConvert.SerializeObject(objAttend) } ,
+                 new System.Data.OleDb.OleDbParameter( ":1" , System.Data.OleDb.OleDbType.VarChar ) { Value = _DeviceProfile.DeviceProfile.Objid.ToString() }
         };
         dbOperation.ExecuteNoQuery(sSQL, p);
         // The current shift and bell pages are saved into objShift and objBell before they are
@@ -199,9 +200,9 @@ public partial class DeviceSettingsForm : ClassLibraryGroup.Forms.frmTemplate
     }
     private void doloadInOut()
     {
-        var obmark = " select EEData,EEBell,EEAnti,EEShift,EEMessage,EEContinue,EEPinTime,EEAlarmTime,Param1,R0INOUT,R1INOUT from DeployDevice  where DeployDevice_Id=:0 ";
-        SQLParameters[] p = new SQLParameters[] {
-                 new SQLParameters( ":0" , System.Data.OleDb.OleDbType.VarChar , _DeviceProfile.DeviceProfile.Objid.ToString() )
+        var obmark = " select EEData,EEBell,EEAnti,EEShift,EEMessage,EEContinue,EEPinTime,EEAlarmTime,Param1,R0INOUT,R1INOUT from DeployDevice  where DeployDevice_Id=? ";
+        System.Data.OleDb.OleDbParameter[] p = new System.Data.OleDb.OleDbParameter[] {
+                 new System.Data.OleDb.OleDbParameter( ":0" , System.Data.OleDb.OleDbType.VarChar ) { Value = _DeviceProfile.DeviceProfile.Objid.ToString() }
         };
         DataSet dsbaud = dbOperation.ExecuteQuery(obmark, p);
         try
@@ -517,4 +518,5 @@ public partial class DeviceSettingsForm : ClassLibraryGroup.Forms.frmTemplate
         }
         base.Dispose(disposing);
     }
+}
 }

@@ -13,7 +13,6 @@ namespace FendaLin
     using ClassLibraryGroup.Forms;
     using EvbeVex;
     using WCLAPIDevice;
-    using WCLAPIDevice.General.Structure.HAC990;
     using HAC990APIClient;
     using HAC990APIClient.systeminfo;
     using Newtonsoft.Json;

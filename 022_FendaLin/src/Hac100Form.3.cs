@@ -11,12 +11,8 @@ using HAC990APIClient;
 using ClassLibraryGroup.DeviceProfiles;
 using MultiLanguage;
 using SDKLibrary;
-using SDKLibrary.UniCommandList;
+using static SDKLibrary.UniCommandList;
 using EvbeVex;
-using EvbeVex._2100_DEVICE_INFO;
-using EvbeVex._8400_SYS_STATUS;
-using EvbeVex._8900_READ_SHIFT;
-using EvbeVex.HAC990API;
 using Newtonsoft.Json;
 
 

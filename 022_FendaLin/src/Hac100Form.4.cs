@@ -4,7 +4,6 @@ using System.Data;
 using SDKLibrary;
 using ClassLibraryGroup;
 using CommLibrary;
-using BusinessObject;
 using EvbeVex;
 using BusinessObjectAccess;
 using ClassLibraryGroup.Forms;
@@ -42,7 +41,7 @@ namespace FendaLin
 
             // The returned result is not checked. Later commands run on whatever channel number
             // comes back.
-            uiResult = lnkComm.doOpenChannel(clDeviceInfo.Address, clDeviceInfo.AddressExt, out uiChNo);
+            uiResult = lnkComm.doOpenChannel(clDeviceInfo.Address, clDeviceInfo.AddressExt, ref uiChNo);
             clDeviceInfo.CommHandle = uiChNo;
 
             //----------- Add Bell -----------//
@@ -71,7 +70,7 @@ namespace FendaLin
                         + item.Value.iW5.ToString("X2") + item.Value.iW6.ToString("X2") + item.Value.iW7.ToString("X2");
 
                     tmpCmd = CommMsg.HexStrToBytes(_HexString);
-                    iStatus = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_SET_BELL_2500, tmpCmd, tmpCmd.Length, _eeCommand, out iRead, out _eeLen);
+                    iStatus = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_SET_BELL_2500, tmpCmd, tmpCmd.Length, _eeCommand, ref iRead, ref _eeLen);
                     // The non-short-circuit "|" means both checks are always evaluated. A non-zero
                     // transport status or a non-zero second reply byte aborts the whole upload, so
                     // the bells after it are not sent.
@@ -146,7 +145,7 @@ namespace FendaLin
                     // dropped here.
                     _HexString = _HexString.Substring(0, 38) + item.Value.sShiftCode.PadLeft(2, '0');
                     tmpCmd = CommMsg.HexStrToBytes(_HexString);
-                    iStatus = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_SET_SHIFT_250A, tmpCmd, tmpCmd.Length, _eeCommand, out iRead, out _eeLen);
+                    iStatus = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_SET_SHIFT_250A, tmpCmd, tmpCmd.Length, _eeCommand, ref iRead, ref _eeLen);
                     if (iStatus != 0 | _eeCommand[1] != 0)
                     {
                         lnkComm.doCloseChannel(uiChNo);
@@ -164,7 +163,7 @@ namespace FendaLin
             Array.Resize<Byte>(ref tmpCmd, _eeAnti.Length - 2);
             Array.Copy(_eeAnti, 1, tmpCmd, 0, _eeAnti.Length - 2);
             //---------- CMD_SET_SHIFTCODE_2508 -----------//
-            iStatus = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_SET_SHIFTCODE_2508, tmpCmd, tmpCmd.Length, _eeCommand, out iRead, out _eeLen);
+            iStatus = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_SET_SHIFTCODE_2508, tmpCmd, tmpCmd.Length, _eeCommand, ref iRead, ref _eeLen);
             if (iStatus != 0 | _eeCommand[1] != 0)
             {
                 lnkComm.doCloseChannel(uiChNo);
@@ -210,13 +209,13 @@ namespace FendaLin
             Byte[] _eeSend = new byte[10];
             int uiResult = -1;
             uint uiChNo = 0;
-            uiResult = lnkComm.doOpenChannel(clDeviceInfo.Address, clDeviceInfo.AddressExt, out uiChNo);
+            uiResult = lnkComm.doOpenChannel(clDeviceInfo.Address, clDeviceInfo.AddressExt, ref uiChNo);
             clDeviceInfo.CommHandle = uiChNo;
 
             try
             {
                 //---------- CMD_GET_DOORIO_2104 -----------//
-                int iTotalDoor = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_GET_DOORIO_2104, _eeSend, 1, _eeCommand, out _eeLen, out iStatus);
+                int iTotalDoor = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_GET_DOORIO_2104, _eeSend, 1, _eeCommand, ref _eeLen, ref iStatus);
                 // Here the return value is the status and iStatus is the out parameter, the
                 // reverse of the bell and shift upload.
                 if (iTotalDoor == 0)
@@ -226,7 +225,7 @@ namespace FendaLin
                     Array.Resize<Byte>(ref _eeShift, _eeLen);
                     Array.Copy(_eeCommand, 0, _eeShift, 0, _eeLen);
 
-                    RacDevice.doGET_DOORIO2104(_eeCommand, out iStatus);
+                    RacDevice.doGET_DOORIO2104(_eeCommand, ref iStatus);
 
                     groupDoorAction.Focus();
 
@@ -265,7 +264,7 @@ namespace FendaLin
                 }
 
                 //---------- CMD_GET_RELAY_2101 -----------//
-                iTotalDoor = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_GET_RELAY_2101, _eeSend, 1, _eeCommand, out _eeLen, out iStatus);
+                iTotalDoor = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_GET_RELAY_2101, _eeSend, 1, _eeCommand, ref _eeLen, ref iStatus);
                 if (iTotalDoor == 0)
                 {
                     // The relay reply is kept in _eeDaySave and sent back unchanged by 2100 in
@@ -273,7 +272,7 @@ namespace FendaLin
                     Array.Resize<Byte>(ref _eeDaySave, _eeLen);
                     Array.Copy(_eeCommand, 0, _eeDaySave, 0, _eeLen);
 
-                    RacDevice.doGET_RELAY2101(_eeCommand, out iStatus);
+                    RacDevice.doGET_RELAY2101(_eeCommand, ref iStatus);
 
                     groupDoorAction.Focus();
 
@@ -287,7 +286,7 @@ namespace FendaLin
                 }
 
                 //---------- CMD_GET_MCODE_2107 -----------//
-                iTotalDoor = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_GET_MCODE_2107, _eeSend, 1, _eeCommand, out _eeLen, out iStatus);
+                iTotalDoor = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_GET_MCODE_2107, _eeSend, 1, _eeCommand, ref _eeLen, ref iStatus);
                 if (iTotalDoor == 0)
                 {
                     // The full reply is kept in _eeData. Both parsing here and the 2106 write
@@ -298,7 +297,7 @@ namespace FendaLin
                     Byte[] _eeDoorPro = new byte[_eeData.Length - 2];
                     Array.Copy(_eeData, 2, _eeDoorPro, 0, _eeData.Length - 2);
 
-                    RacDevice.doGET_MCODE2107(_eeDoorPro, _eeDoorPro.Length, out iStatus);
+                    RacDevice.doGET_MCODE2107(_eeDoorPro, _eeDoorPro.Length, ref iStatus);
 
                     // Property values are little-endian 16-bit hex. For example, "0300" is swapped
                     // to "0003", which is index 3.
@@ -504,13 +503,13 @@ namespace FendaLin
             Byte[] _eeSend = new byte[10];
             int uiResult = -1;
             uint uiChNo = 0;
-            uiResult = lnkComm.doOpenChannel(clDeviceInfo.Address, clDeviceInfo.AddressExt, out uiChNo);
+            uiResult = lnkComm.doOpenChannel(clDeviceInfo.Address, clDeviceInfo.AddressExt, ref uiChNo);
             clDeviceInfo.CommHandle = uiChNo;
             // _eeShift comes from the last door read. It is sent without its first two bytes and
             // its last byte, so its length must be at least 3, or an exception is thrown.
             Array.Resize<Byte>(ref _eeSend, _eeShift.Length - 3);
             Array.Copy(_eeShift, 2, _eeSend, 0, _eeShift.Length - 3);
-            int iTotalDoor = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_SET_DOORIO_2103, _eeSend, _eeSend.Length, _eeCommand, out _eeLen, out iStatus);
+            int iTotalDoor = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_SET_DOORIO_2103, _eeSend, _eeSend.Length, _eeCommand, ref _eeLen, ref iStatus);
             if (iTotalDoor != 0 | _eeCommand[1] != 0)
             {
                 lnkComm.doCloseChannel(uiChNo);
@@ -521,7 +520,7 @@ namespace FendaLin
             //---------- CMD_SET_RELAY_2100 -----------//
             Array.Resize<Byte>(ref _eeSend, _eeDaySave.Length);
             Array.Copy(_eeDaySave, 0, _eeSend, 0, _eeDaySave.Length);
-            iTotalDoor = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_SET_RELAY_2100, _eeSend, _eeSend.Length, _eeCommand, out _eeLen, out iStatus);
+            iTotalDoor = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_SET_RELAY_2100, _eeSend, _eeSend.Length, _eeCommand, ref _eeLen, ref iStatus);
             if (iTotalDoor != 0 | _eeCommand[1] != 0)
             {
                 lnkComm.doCloseChannel(uiChNo);
@@ -532,7 +531,7 @@ namespace FendaLin
             //---------- CMD_SET_MCODE_2106 -----------//
             Array.Resize<Byte>(ref _eeSend, _eeData.Length - 2);
             Array.Copy(_eeData, 2, _eeSend, 0, _eeData.Length - 2);
-            iTotalDoor = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_SET_MCODE_2106, _eeSend, _eeSend.Length, _eeCommand, out _eeLen, out iStatus);
+            iTotalDoor = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_SET_MCODE_2106, _eeSend, _eeSend.Length, _eeCommand, ref _eeLen, ref iStatus);
             if (iTotalDoor != 0 | _eeCommand[1] != 0)
             {
                 lnkComm.doCloseChannel(uiChNo);
@@ -565,7 +564,7 @@ namespace FendaLin
             int uiResult = -1;
             uint uiChNo = 0;
 
-            uiResult = lnkComm.doOpenChannel(clDeviceInfo.Address, clDeviceInfo.AddressExt, out uiChNo);
+            uiResult = lnkComm.doOpenChannel(clDeviceInfo.Address, clDeviceInfo.AddressExt, ref uiChNo);
             clDeviceInfo.CommHandle = uiChNo;
 
             // Only the first 7 bytes of the encoded date and time are sent.
@@ -574,7 +573,7 @@ namespace FendaLin
             // This assigns Nodeid to itself, so it has no effect.
             clDeviceInfo.Nodeid = clDeviceInfo.Nodeid;
 
-            int uiCommand = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_SET_DATETIME_2002, _eeData, 7, _eeCommand, out iStatus, out _eeLen);
+            int uiCommand = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_SET_DATETIME_2002, _eeData, 7, _eeCommand, ref iStatus, ref _eeLen);
 
             string strMsg = "";
             DateTime ReadDateTimeValue = new DateTime();
@@ -585,8 +584,8 @@ namespace FendaLin
 
                 // The clock is read back after setting so the message shows what the device now
                 // holds. The read's own result is not checked.
-                uiCommand = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_GET_DATETIME_2003, _eeData, 1, _eeCommand, out iStatus, out _eeLen);
-                RacDevice.doGET_DATETIME2003(_eeCommand, out ReadDateTimeValue, out _eeLen);
+                uiCommand = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_GET_DATETIME_2003, _eeData, 1, _eeCommand, ref iStatus, ref _eeLen);
+                RacDevice.doGET_DATETIME2003(_eeCommand, ref ReadDateTimeValue, ref _eeLen);
                 // The month and day are zero-padded to two digits. For example, 3 becomes "03",
                 // giving "2024/03/07 14:05:09".
                 string _Result = "0" + ReadDateTimeValue.Month.ToString();
@@ -634,15 +633,15 @@ namespace FendaLin
             int uiResult = -1;
             uint uiChNo = 0;
 
-            uiResult = lnkComm.doOpenChannel(clDeviceInfo.Address, clDeviceInfo.AddressExt, out uiChNo);
+            uiResult = lnkComm.doOpenChannel(clDeviceInfo.Address, clDeviceInfo.AddressExt, ref uiChNo);
             clDeviceInfo.CommHandle = uiChNo;
 
-            int iTotalDoor = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_GET_DATETIME_2003, _eeData, 1, _eeCommand, out iStatus, out _eeLen);
+            int iTotalDoor = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_GET_DATETIME_2003, _eeData, 1, _eeCommand, ref iStatus, ref _eeLen);
             if (iTotalDoor == 0)
             {
                 DateTime ReadDateTimeValue = new DateTime();
 
-                RacDevice.doGET_DATETIME2003(_eeCommand, out ReadDateTimeValue, out _eeLen);
+                RacDevice.doGET_DATETIME2003(_eeCommand, ref ReadDateTimeValue, ref _eeLen);
                 string _Result = "0" + ReadDateTimeValue.Month.ToString();
                 _Result = _Result.Substring(_Result.Length - 2, 2);
                 string _Result2 = "0" + ReadDateTimeValue.Day.ToString();
@@ -677,16 +676,16 @@ namespace FendaLin
             int uiResult = -1;
             uint uiChNo = 0;
 
-            uiResult = lnkComm.doOpenChannel(clDeviceInfo.Address, clDeviceInfo.AddressExt, out uiChNo);
+            uiResult = lnkComm.doOpenChannel(clDeviceInfo.Address, clDeviceInfo.AddressExt, ref uiChNo);
             clDeviceInfo.CommHandle = uiChNo;
 
             // The reply carries the firmware version number and serial. The failure branch reuses
             // the get-time error text.
-            int iTotalDoor = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_GET_TOTAL_2200, _eeData, 1, _eeCommand, out iStatus, out _eeLen);
+            int iTotalDoor = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_GET_TOTAL_2200, _eeData, 1, _eeCommand, ref iStatus, ref _eeLen);
             if (iTotalDoor == 0)
             {
                 int _VerNo = 0, _VerSN = 0;
-                objUni.doGET_TOTAL2200(_eeCommand, out _VerNo, out _VerSN, out _eeLen);
+                objUni.doGET_TOTAL2200(_eeCommand, ref _VerNo, ref _VerSN, ref _eeLen);
                 string _CommandString = CommMsg.GetUniqueText("APP_Forms_Class_UI_Text_Control_RACVersion2");
                 CommMsg.Myinformation(string.Format(_CommandString, _VerNo.ToString(), _VerSN.ToString()));
             }

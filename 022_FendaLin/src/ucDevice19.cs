@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
 using MultiLanguage;
-using WCLAPIDevice.UI;
-using DeviceIP;
 namespace FendaLin
 {
     public class ucDevice19 : HDLanguageUserControl

@@ -1,0 +1,4319 @@
+namespace FendaLin
+{
+    public partial class Hac100Form
+    {
+        // The layout of frmHAC710 (the older designer of this screen), its controls under the
+        // names Hac100Form's code uses; the daylight-saving group (uni2504), which this code does
+        // not read, is left out.
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Hac100Form));
+            imageList1 = new System.Windows.Forms.ImageList(components);
+            toolStrip1 = new System.Windows.Forms.ToolStrip();
+            toolStripLabel1 = new System.Windows.Forms.ToolStripLabel();
+            tabTimeParam = new System.Windows.Forms.TabPage();
+            groupTimeAttendanceParameters = new System.Windows.Forms.GroupBox();
+            uni2509_0005 = new System.Windows.Forms.ComboBox();
+            lbl2509_0005 = new System.Windows.Forms.Label();
+            AntiPassbackSecondCombo = new System.Windows.Forms.ComboBox();
+            RecordIllegal_Lab = new System.Windows.Forms.Label();
+            AntiPassbackFirstCombo = new System.Windows.Forms.ComboBox();
+            RelieveCode_Lab = new System.Windows.Forms.Label();
+            groupAlarmTime = new System.Windows.Forms.GroupBox();
+            pbell8 = new System.Windows.Forms.Panel();
+            cbbell87 = new System.Windows.Forms.CheckBox();
+            cbbell86 = new System.Windows.Forms.CheckBox();
+            cbbell85 = new System.Windows.Forms.CheckBox();
+            cbbell84 = new System.Windows.Forms.CheckBox();
+            cbbell83 = new System.Windows.Forms.CheckBox();
+            cbbell82 = new System.Windows.Forms.CheckBox();
+            cbbell81 = new System.Windows.Forms.CheckBox();
+            nBell8 = new System.Windows.Forms.NumericUpDown();
+            mBell8 = new System.Windows.Forms.MaskedTextBox();
+            cbBell8 = new System.Windows.Forms.CheckBox();
+            pbell7 = new System.Windows.Forms.Panel();
+            cbbell77 = new System.Windows.Forms.CheckBox();
+            cbbell76 = new System.Windows.Forms.CheckBox();
+            cbbell75 = new System.Windows.Forms.CheckBox();
+            cbbell74 = new System.Windows.Forms.CheckBox();
+            cbbell73 = new System.Windows.Forms.CheckBox();
+            cbbell72 = new System.Windows.Forms.CheckBox();
+            cbbell71 = new System.Windows.Forms.CheckBox();
+            nBell7 = new System.Windows.Forms.NumericUpDown();
+            mBell7 = new System.Windows.Forms.MaskedTextBox();
+            cbBell7 = new System.Windows.Forms.CheckBox();
+            pbell6 = new System.Windows.Forms.Panel();
+            cbbell67 = new System.Windows.Forms.CheckBox();
+            cbbell66 = new System.Windows.Forms.CheckBox();
+            cbbell65 = new System.Windows.Forms.CheckBox();
+            cbbell64 = new System.Windows.Forms.CheckBox();
+            cbbell63 = new System.Windows.Forms.CheckBox();
+            cbbell62 = new System.Windows.Forms.CheckBox();
+            cbbell61 = new System.Windows.Forms.CheckBox();
+            nBell6 = new System.Windows.Forms.NumericUpDown();
+            mBell6 = new System.Windows.Forms.MaskedTextBox();
+            cbBell6 = new System.Windows.Forms.CheckBox();
+            pbell5 = new System.Windows.Forms.Panel();
+            cbbell57 = new System.Windows.Forms.CheckBox();
+            cbbell56 = new System.Windows.Forms.CheckBox();
+            cbbell55 = new System.Windows.Forms.CheckBox();
+            cbbell54 = new System.Windows.Forms.CheckBox();
+            cbbell53 = new System.Windows.Forms.CheckBox();
+            cbbell52 = new System.Windows.Forms.CheckBox();
+            cbbell51 = new System.Windows.Forms.CheckBox();
+            nBell5 = new System.Windows.Forms.NumericUpDown();
+            mBell5 = new System.Windows.Forms.MaskedTextBox();
+            cbBell5 = new System.Windows.Forms.CheckBox();
+            btnBell_4 = new System.Windows.Forms.Button();
+            btnBell_3 = new System.Windows.Forms.Button();
+            btnBell_2 = new System.Windows.Forms.Button();
+            btnBell_1 = new System.Windows.Forms.Button();
+            pbell4 = new System.Windows.Forms.Panel();
+            cbbell47 = new System.Windows.Forms.CheckBox();
+            cbbell46 = new System.Windows.Forms.CheckBox();
+            cbbell45 = new System.Windows.Forms.CheckBox();
+            cbbell44 = new System.Windows.Forms.CheckBox();
+            cbbell43 = new System.Windows.Forms.CheckBox();
+            cbbell42 = new System.Windows.Forms.CheckBox();
+            cbbell41 = new System.Windows.Forms.CheckBox();
+            nBell4 = new System.Windows.Forms.NumericUpDown();
+            mBell4 = new System.Windows.Forms.MaskedTextBox();
+            cbBell4 = new System.Windows.Forms.CheckBox();
+            pbell3 = new System.Windows.Forms.Panel();
+            cbbell37 = new System.Windows.Forms.CheckBox();
+            cbbell36 = new System.Windows.Forms.CheckBox();
+            cbbell35 = new System.Windows.Forms.CheckBox();
+            cbbell34 = new System.Windows.Forms.CheckBox();
+            cbbell33 = new System.Windows.Forms.CheckBox();
+            cbbell32 = new System.Windows.Forms.CheckBox();
+            cbbell31 = new System.Windows.Forms.CheckBox();
+            nBell3 = new System.Windows.Forms.NumericUpDown();
+            mBell3 = new System.Windows.Forms.MaskedTextBox();
+            cbBell3 = new System.Windows.Forms.CheckBox();
+            pbell2 = new System.Windows.Forms.Panel();
+            cbbell27 = new System.Windows.Forms.CheckBox();
+            cbbell26 = new System.Windows.Forms.CheckBox();
+            cbbell25 = new System.Windows.Forms.CheckBox();
+            cbbell24 = new System.Windows.Forms.CheckBox();
+            cbbell23 = new System.Windows.Forms.CheckBox();
+            cbbell22 = new System.Windows.Forms.CheckBox();
+            cbbell21 = new System.Windows.Forms.CheckBox();
+            nBell2 = new System.Windows.Forms.NumericUpDown();
+            mBell2 = new System.Windows.Forms.MaskedTextBox();
+            cbBell2 = new System.Windows.Forms.CheckBox();
+            lbweek6 = new System.Windows.Forms.Label();
+            lbweek5 = new System.Windows.Forms.Label();
+            lbweek4 = new System.Windows.Forms.Label();
+            lbweek3 = new System.Windows.Forms.Label();
+            lbweek2 = new System.Windows.Forms.Label();
+            lbweek1 = new System.Windows.Forms.Label();
+            lbweek7 = new System.Windows.Forms.Label();
+            pbell1 = new System.Windows.Forms.Panel();
+            cbbell17 = new System.Windows.Forms.CheckBox();
+            cbbell16 = new System.Windows.Forms.CheckBox();
+            cbbell15 = new System.Windows.Forms.CheckBox();
+            cbbell14 = new System.Windows.Forms.CheckBox();
+            cbbell13 = new System.Windows.Forms.CheckBox();
+            cbbell12 = new System.Windows.Forms.CheckBox();
+            cbbell11 = new System.Windows.Forms.CheckBox();
+            nBell1 = new System.Windows.Forms.NumericUpDown();
+            mBell1 = new System.Windows.Forms.MaskedTextBox();
+            label9 = new System.Windows.Forms.Label();
+            label10 = new System.Windows.Forms.Label();
+            cbBell1 = new System.Windows.Forms.CheckBox();
+            groupDuty = new System.Windows.Forms.GroupBox();
+            ndShift8 = new System.Windows.Forms.NumericUpDown();
+            ndShift7 = new System.Windows.Forms.NumericUpDown();
+            ndShift6 = new System.Windows.Forms.NumericUpDown();
+            ndShift5 = new System.Windows.Forms.NumericUpDown();
+            ndShift4 = new System.Windows.Forms.NumericUpDown();
+            ndShift3 = new System.Windows.Forms.NumericUpDown();
+            ndShift2 = new System.Windows.Forms.NumericUpDown();
+            lblShiftCode = new System.Windows.Forms.Label();
+            ndShift1 = new System.Windows.Forms.NumericUpDown();
+            btnShift_4 = new System.Windows.Forms.Button();
+            btnShift_3 = new System.Windows.Forms.Button();
+            btnShift_2 = new System.Windows.Forms.Button();
+            btnShift_1 = new System.Windows.Forms.Button();
+            cbShift7 = new System.Windows.Forms.CheckBox();
+            cbShift8 = new System.Windows.Forms.CheckBox();
+            pshift8 = new System.Windows.Forms.Panel();
+            txtShift8 = new System.Windows.Forms.TextBox();
+            mShift8 = new System.Windows.Forms.MaskedTextBox();
+            cbShift6 = new System.Windows.Forms.CheckBox();
+            pshift7 = new System.Windows.Forms.Panel();
+            txtShift7 = new System.Windows.Forms.TextBox();
+            mShift7 = new System.Windows.Forms.MaskedTextBox();
+            cbShift5 = new System.Windows.Forms.CheckBox();
+            pshift6 = new System.Windows.Forms.Panel();
+            mShift6 = new System.Windows.Forms.MaskedTextBox();
+            txtShift6 = new System.Windows.Forms.TextBox();
+            pshift5 = new System.Windows.Forms.Panel();
+            mShift5 = new System.Windows.Forms.MaskedTextBox();
+            txtShift5 = new System.Windows.Forms.TextBox();
+            label12 = new System.Windows.Forms.Label();
+            label11 = new System.Windows.Forms.Label();
+            cbShift2 = new System.Windows.Forms.CheckBox();
+            pshift4 = new System.Windows.Forms.Panel();
+            mShift4 = new System.Windows.Forms.MaskedTextBox();
+            txtShift4 = new System.Windows.Forms.TextBox();
+            pshift3 = new System.Windows.Forms.Panel();
+            mShift3 = new System.Windows.Forms.MaskedTextBox();
+            txtShift3 = new System.Windows.Forms.TextBox();
+            pshift2 = new System.Windows.Forms.Panel();
+            mShift2 = new System.Windows.Forms.MaskedTextBox();
+            txtShift2 = new System.Windows.Forms.TextBox();
+            pshift1 = new System.Windows.Forms.Panel();
+            mShift1 = new System.Windows.Forms.MaskedTextBox();
+            txtShift1 = new System.Windows.Forms.TextBox();
+            cbShift4 = new System.Windows.Forms.CheckBox();
+            cbShift3 = new System.Windows.Forms.CheckBox();
+            cbShift1 = new System.Windows.Forms.CheckBox();
+            toolStrip6 = new System.Windows.Forms.ToolStrip();
+            tsbGetTime = new System.Windows.Forms.ToolStripButton();
+            tsbSetTime = new System.Windows.Forms.ToolStripButton();
+            tabDoorParam = new System.Windows.Forms.TabPage();
+            groupDoorControl = new System.Windows.Forms.GroupBox();
+            uni2107_24 = new System.Windows.Forms.CheckBox();
+            uni2508_0004 = new System.Windows.Forms.CheckBox();
+            DoorTamperCheck = new System.Windows.Forms.CheckBox();
+            DoorValueUpDown = new System.Windows.Forms.NumericUpDown();
+            DoorCodeThreeText = new System.Windows.Forms.TextBox();
+            DoorCodeTwoText = new System.Windows.Forms.TextBox();
+            DoorCodeOneText = new System.Windows.Forms.TextBox();
+            groupSlaveReader = new System.Windows.Forms.GroupBox();
+            DoorModeRadio3 = new System.Windows.Forms.RadioButton();
+            DoorModeRadio2 = new System.Windows.Forms.RadioButton();
+            DoorModeRadio1 = new System.Windows.Forms.RadioButton();
+            DoorModeRadio0 = new System.Windows.Forms.RadioButton();
+            txt2107_19 = new System.Windows.Forms.Label();
+            txt2107_13 = new System.Windows.Forms.Label();
+            txt2107_12 = new System.Windows.Forms.Label();
+            txt2107_11 = new System.Windows.Forms.Label();
+            DoorGroupCombo = new System.Windows.Forms.ComboBox();
+            txt2107_10 = new System.Windows.Forms.Label();
+            DoorScheduleCombo = new System.Windows.Forms.ComboBox();
+            txt2107_09 = new System.Windows.Forms.Label();
+            DoorLinkCombo = new System.Windows.Forms.ComboBox();
+            txt2107_18 = new System.Windows.Forms.Label();
+            DoorLockModeCombo = new System.Windows.Forms.ComboBox();
+            txt2107_06 = new System.Windows.Forms.Label();
+            DoorTypeCombo = new System.Windows.Forms.ComboBox();
+            txt2107_02 = new System.Windows.Forms.Label();
+            DoorSirenCheck = new System.Windows.Forms.CheckBox();
+            DoorAlarmCheck = new System.Windows.Forms.CheckBox();
+            DoorLockCheck = new System.Windows.Forms.CheckBox();
+            DoorEnableCheck = new System.Windows.Forms.CheckBox();
+            DoorForceCheck = new System.Windows.Forms.CheckBox();
+            DoorAutoCheck = new System.Windows.Forms.CheckBox();
+            groupCardMode = new System.Windows.Forms.GroupBox();
+            DoorInputRadioThird = new System.Windows.Forms.RadioButton();
+            DoorInputRadioSecond = new System.Windows.Forms.RadioButton();
+            DoorInputRadioFirst = new System.Windows.Forms.RadioButton();
+            toolStrip4 = new System.Windows.Forms.ToolStrip();
+            tsbGetDoor = new System.Windows.Forms.ToolStripButton();
+            tsbSetDoor = new System.Windows.Forms.ToolStripButton();
+            tsbGetDoorIOStatus = new System.Windows.Forms.ToolStripButton();
+            groupDoorIOParam = new System.Windows.Forms.GroupBox();
+            groupBox1 = new System.Windows.Forms.GroupBox();
+            lbl2104_04 = new System.Windows.Forms.Label();
+            groupCaseSenor = new System.Windows.Forms.Label();
+            lbl2104_10 = new System.Windows.Forms.Label();
+            DoorOpenSensor_Lab = new System.Windows.Forms.Label();
+            uni2104_10 = new System.Windows.Forms.ComboBox();
+            DoorPushCombo = new System.Windows.Forms.ComboBox();
+            DoorSensorModeCombo = new System.Windows.Forms.ComboBox();
+            DoorCaseCombo = new System.Windows.Forms.ComboBox();
+            DoorDetectTime_Lab = new System.Windows.Forms.Label();
+            DoorDetectAlarmCombo = new System.Windows.Forms.ComboBox();
+            DoorDetectTimeUpDown = new System.Windows.Forms.NumericUpDown();
+            CaseAlarmMode_Lab = new System.Windows.Forms.Label();
+            groupBox2 = new System.Windows.Forms.GroupBox();
+            comboBox2 = new System.Windows.Forms.ComboBox();
+            comboBox1 = new System.Windows.Forms.ComboBox();
+            txt2107_22 = new System.Windows.Forms.Label();
+            txt2107_21 = new System.Windows.Forms.Label();
+            groupRelayAction = new System.Windows.Forms.GroupBox();
+            DoorOutputTimeUpDown = new System.Windows.Forms.NumericUpDown();
+            DoorOutputModeCombo = new System.Windows.Forms.ComboBox();
+            txtRelayActionMode = new System.Windows.Forms.Label();
+            txtRelayActionTime = new System.Windows.Forms.Label();
+            groupAlarmAction = new System.Windows.Forms.GroupBox();
+            DoorAlarmModeCombo = new System.Windows.Forms.ComboBox();
+            txtAlarmActionMode = new System.Windows.Forms.Label();
+            txtAlarmActionTime = new System.Windows.Forms.Label();
+            DoorAlarmTimeUpDown = new System.Windows.Forms.NumericUpDown();
+            groupDoorAction = new System.Windows.Forms.GroupBox();
+            DoorRelayModeCombo = new System.Windows.Forms.ComboBox();
+            txtDoorActionMode = new System.Windows.Forms.Label();
+            txtDoorActionTime = new System.Windows.Forms.Label();
+            DoorRelayTimeUpDown = new System.Windows.Forms.NumericUpDown();
+            tabSystemParam = new System.Windows.Forms.TabPage();
+            groupUIParam = new System.Windows.Forms.GroupBox();
+            groupLCD2 = new System.Windows.Forms.GroupBox();
+            lblLCD = new System.Windows.Forms.Label();
+            ndLCD = new System.Windows.Forms.NumericUpDown();
+            grpVoice = new System.Windows.Forms.GroupBox();
+            uni2007_0C_0 = new System.Windows.Forms.RadioButton();
+            uni2007_0C_1 = new System.Windows.Forms.RadioButton();
+            groupKeyboard = new System.Windows.Forms.GroupBox();
+            uni2007_05_2 = new System.Windows.Forms.RadioButton();
+            uni2007_05_1 = new System.Windows.Forms.RadioButton();
+            uni2007_05_0 = new System.Windows.Forms.RadioButton();
+            groupVolume = new System.Windows.Forms.GroupBox();
+            BellCycleRadio3 = new System.Windows.Forms.RadioButton();
+            BellCycleRadio2 = new System.Windows.Forms.RadioButton();
+            BellCycleRadio1 = new System.Windows.Forms.RadioButton();
+            BellCycleRadio0 = new System.Windows.Forms.RadioButton();
+            groupCardDisplay = new System.Windows.Forms.GroupBox();
+            BellRingRadio2 = new System.Windows.Forms.RadioButton();
+            BellRingRadio1 = new System.Windows.Forms.RadioButton();
+            BellRingRadio0 = new System.Windows.Forms.RadioButton();
+            groupLCD = new System.Windows.Forms.GroupBox();
+            BellVolumeRadio2 = new System.Windows.Forms.RadioButton();
+            BellVolumeRadio1 = new System.Windows.Forms.RadioButton();
+            BellVolumeRadio0 = new System.Windows.Forms.RadioButton();
+            groupLockFunctionKey = new System.Windows.Forms.GroupBox();
+            BellTestRadio1 = new System.Windows.Forms.RadioButton();
+            BellTestRadio0 = new System.Windows.Forms.RadioButton();
+            groupNumberLock = new System.Windows.Forms.GroupBox();
+            BellAutoRadio1 = new System.Windows.Forms.RadioButton();
+            BellAutoRadio0 = new System.Windows.Forms.RadioButton();
+            groupLanguage = new System.Windows.Forms.GroupBox();
+            BellTypeRadio2 = new System.Windows.Forms.RadioButton();
+            BellTypeRadio1 = new System.Windows.Forms.RadioButton();
+            BellTypeRadio0 = new System.Windows.Forms.RadioButton();
+            groupDate = new System.Windows.Forms.GroupBox();
+            BellSoundRadio5 = new System.Windows.Forms.RadioButton();
+            BellSoundRadio4 = new System.Windows.Forms.RadioButton();
+            BellSoundRadio3 = new System.Windows.Forms.RadioButton();
+            BellSoundRadio2 = new System.Windows.Forms.RadioButton();
+            BellSoundRadio1 = new System.Windows.Forms.RadioButton();
+            BellSoundRadio0 = new System.Windows.Forms.RadioButton();
+            groupDisplayTime = new System.Windows.Forms.GroupBox();
+            uni2007_06_2 = new System.Windows.Forms.Label();
+            BellDurationUpDown = new System.Windows.Forms.NumericUpDown();
+            toolStrip3 = new System.Windows.Forms.ToolStrip();
+            tsbGetSysParam = new System.Windows.Forms.ToolStripButton();
+            tsbSetSysParam = new System.Windows.Forms.ToolStripButton();
+            tsbSysInitialize = new System.Windows.Forms.ToolStripButton();
+            checkBox1 = new System.Windows.Forms.CheckBox();
+            tabFunctionSet = new System.Windows.Forms.TabPage();
+            btnDateTime = new System.Windows.Forms.Button();
+            btnPcDateTime = new System.Windows.Forms.Button();
+            btnMyDateTime = new System.Windows.Forms.Button();
+            dateTimePicker1 = new System.Windows.Forms.DateTimePicker();
+            FunctionDataGrid = new System.Windows.Forms.DataGridView();
+            Column1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            Column2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            Column3 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            toolStrip2 = new System.Windows.Forms.ToolStrip();
+            tsbGetInfo = new System.Windows.Forms.ToolStripButton();
+            toolStripButton1 = new System.Windows.Forms.ToolStripButton();
+            lblTDateTime = new System.Windows.Forms.Label();
+            tabControl1 = new System.Windows.Forms.TabControl();
+            toolStrip1.SuspendLayout();
+            tabTimeParam.SuspendLayout();
+            groupTimeAttendanceParameters.SuspendLayout();
+            groupAlarmTime.SuspendLayout();
+            pbell8.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(nBell8)).BeginInit();
+            pbell7.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(nBell7)).BeginInit();
+            pbell6.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(nBell6)).BeginInit();
+            pbell5.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(nBell5)).BeginInit();
+            pbell4.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(nBell4)).BeginInit();
+            pbell3.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(nBell3)).BeginInit();
+            pbell2.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(nBell2)).BeginInit();
+            pbell1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(nBell1)).BeginInit();
+            groupDuty.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(ndShift8)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(ndShift7)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(ndShift6)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(ndShift5)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(ndShift4)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(ndShift3)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(ndShift2)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(ndShift1)).BeginInit();
+            pshift8.SuspendLayout();
+            pshift7.SuspendLayout();
+            pshift6.SuspendLayout();
+            pshift5.SuspendLayout();
+            pshift4.SuspendLayout();
+            pshift3.SuspendLayout();
+            pshift2.SuspendLayout();
+            pshift1.SuspendLayout();
+            toolStrip6.SuspendLayout();
+            tabDoorParam.SuspendLayout();
+            groupDoorControl.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(DoorValueUpDown)).BeginInit();
+            groupSlaveReader.SuspendLayout();
+            groupCardMode.SuspendLayout();
+            toolStrip4.SuspendLayout();
+            groupDoorIOParam.SuspendLayout();
+            groupBox1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(DoorDetectTimeUpDown)).BeginInit();
+            groupBox2.SuspendLayout();
+            groupRelayAction.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(DoorOutputTimeUpDown)).BeginInit();
+            groupAlarmAction.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(DoorAlarmTimeUpDown)).BeginInit();
+            groupDoorAction.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(DoorRelayTimeUpDown)).BeginInit();
+            tabSystemParam.SuspendLayout();
+            groupUIParam.SuspendLayout();
+            groupLCD2.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(ndLCD)).BeginInit();
+            grpVoice.SuspendLayout();
+            groupKeyboard.SuspendLayout();
+            groupVolume.SuspendLayout();
+            groupCardDisplay.SuspendLayout();
+            groupLCD.SuspendLayout();
+            groupLockFunctionKey.SuspendLayout();
+            groupNumberLock.SuspendLayout();
+            groupLanguage.SuspendLayout();
+            groupDate.SuspendLayout();
+            groupDisplayTime.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(BellDurationUpDown)).BeginInit();
+            toolStrip3.SuspendLayout();
+            tabFunctionSet.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(FunctionDataGrid)).BeginInit();
+            toolStrip2.SuspendLayout();
+            tabControl1.SuspendLayout();
+            SuspendLayout();
+            // 
+            // imageList1
+            // 
+            imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+            imageList1.TransparentColor = System.Drawing.Color.Transparent;
+            imageList1.Images.SetKeyName(0, "Comp.ico");
+            imageList1.Images.SetKeyName(1, "data.ico");
+            imageList1.Images.SetKeyName(2, "data 1.ico");
+            imageList1.Images.SetKeyName(3, "data 2.ico");
+            imageList1.Images.SetKeyName(4, "data 3.ico");
+            imageList1.Images.SetKeyName(5, "data 4.ico");
+            imageList1.Images.SetKeyName(6, "schedule.ico");
+            imageList1.Images.SetKeyName(7, "73.bmp");
+            imageList1.Images.SetKeyName(8, "74.bmp");
+            // 
+            // toolStrip1
+            // 
+            toolStrip1.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            toolStrip1.ImageScalingSize = new System.Drawing.Size(20, 20);
+            toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { toolStripLabel1 });
+            toolStrip1.Location = new System.Drawing.Point(0, 0);
+            toolStrip1.Name = "toolStrip1";
+            toolStrip1.Size = new System.Drawing.Size(1138, 25);
+            toolStrip1.TabIndex = 1;
+            toolStrip1.Text = "toolStrip1";
+            // 
+            // toolStripLabel1
+            // 
+            toolStripLabel1.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            toolStripLabel1.ForeColor = System.Drawing.Color.Red;
+            toolStripLabel1.Name = "toolStripLabel1";
+            toolStripLabel1.Size = new System.Drawing.Size(142, 22);
+            toolStripLabel1.Text = "toolStripLabel1";
+            // 
+            // tabTimeParam
+            // 
+            tabTimeParam.Controls.Add(groupTimeAttendanceParameters);
+            tabTimeParam.Controls.Add(groupAlarmTime);
+            tabTimeParam.Controls.Add(groupDuty);
+            tabTimeParam.Controls.Add(toolStrip6);
+            tabTimeParam.ImageIndex = 2;
+            tabTimeParam.Location = new System.Drawing.Point(4, 26);
+            tabTimeParam.Name = "tabTimeParam";
+            tabTimeParam.Padding = new System.Windows.Forms.Padding(3);
+            tabTimeParam.Size = new System.Drawing.Size(1130, 665);
+            tabTimeParam.TabIndex = 7;
+            tabTimeParam.Text = "考勤參";
+            tabTimeParam.UseVisualStyleBackColor = true;
+            // 
+            // groupTimeAttendanceParameters
+            // 
+            groupTimeAttendanceParameters.Controls.Add(uni2509_0005);
+            groupTimeAttendanceParameters.Controls.Add(lbl2509_0005);
+            groupTimeAttendanceParameters.Controls.Add(AntiPassbackSecondCombo);
+            groupTimeAttendanceParameters.Controls.Add(RecordIllegal_Lab);
+            groupTimeAttendanceParameters.Controls.Add(AntiPassbackFirstCombo);
+            groupTimeAttendanceParameters.Controls.Add(RelieveCode_Lab);
+            groupTimeAttendanceParameters.Location = new System.Drawing.Point(383, 32);
+            groupTimeAttendanceParameters.Name = "groupTimeAttendanceParameters";
+            groupTimeAttendanceParameters.Size = new System.Drawing.Size(205, 168);
+            groupTimeAttendanceParameters.TabIndex = 103;
+            groupTimeAttendanceParameters.TabStop = false;
+            groupTimeAttendanceParameters.Text = "考勤參數";
+            // 
+            // uni2509_0005
+            // 
+            uni2509_0005.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            uni2509_0005.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            uni2509_0005.FormattingEnabled = true;
+            uni2509_0005.Items.AddRange(new object[] { "Disable", "Enable" });
+            uni2509_0005.Location = new System.Drawing.Point(6, 127);
+            uni2509_0005.Name = "uni2509_0005";
+            uni2509_0005.Size = new System.Drawing.Size(193, 24);
+            uni2509_0005.TabIndex = 90;
+            // 
+            // lbl2509_0005
+            // 
+            lbl2509_0005.AutoSize = true;
+            lbl2509_0005.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            lbl2509_0005.Location = new System.Drawing.Point(6, 111);
+            lbl2509_0005.Name = "lbl2509_0005";
+            lbl2509_0005.Size = new System.Drawing.Size(103, 17);
+            lbl2509_0005.TabIndex = 89;
+            lbl2509_0005.Text = "QR Code加密";
+            // 
+            // AntiPassbackSecondCombo
+            // 
+            AntiPassbackSecondCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            AntiPassbackSecondCombo.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            AntiPassbackSecondCombo.FormattingEnabled = true;
+            AntiPassbackSecondCombo.Items.AddRange(new object[] { "Disable", "Enable" });
+            AntiPassbackSecondCombo.Location = new System.Drawing.Point(6, 79);
+            AntiPassbackSecondCombo.Name = "AntiPassbackSecondCombo";
+            AntiPassbackSecondCombo.Size = new System.Drawing.Size(193, 24);
+            AntiPassbackSecondCombo.TabIndex = 88;
+            // 
+            // RecordIllegal_Lab
+            // 
+            RecordIllegal_Lab.AutoSize = true;
+            RecordIllegal_Lab.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            RecordIllegal_Lab.Location = new System.Drawing.Point(6, 19);
+            RecordIllegal_Lab.Name = "RecordIllegal_Lab";
+            RecordIllegal_Lab.Size = new System.Drawing.Size(76, 17);
+            RecordIllegal_Lab.TabIndex = 81;
+            RecordIllegal_Lab.Text = "刷卡記錄";
+            // 
+            // AntiPassbackFirstCombo
+            // 
+            AntiPassbackFirstCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            AntiPassbackFirstCombo.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            AntiPassbackFirstCombo.FormattingEnabled = true;
+            AntiPassbackFirstCombo.Items.AddRange(new object[] { "不覆蓋", "覆蓋" });
+            AntiPassbackFirstCombo.Location = new System.Drawing.Point(6, 36);
+            AntiPassbackFirstCombo.Name = "AntiPassbackFirstCombo";
+            AntiPassbackFirstCombo.Size = new System.Drawing.Size(193, 24);
+            AntiPassbackFirstCombo.TabIndex = 82;
+            // 
+            // RelieveCode_Lab
+            // 
+            RelieveCode_Lab.AutoSize = true;
+            RelieveCode_Lab.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            RelieveCode_Lab.Location = new System.Drawing.Point(6, 63);
+            RelieveCode_Lab.Name = "RelieveCode_Lab";
+            RelieveCode_Lab.Size = new System.Drawing.Size(110, 17);
+            RelieveCode_Lab.TabIndex = 48;
+            RelieveCode_Lab.Text = "班別自動回覆";
+            // 
+            // 
+            // 
+            // 
+            // 
+            // 
+            // 
+            // 
+            // 
+            // 
+            // 
+            // 
+            // 
+            // 
+            // 
+            // 
+            // 
+            // 
+            // 
+            // 
+            // 
+            // 
+            // 
+            // 
+            // 
+            // 
+            // 
+            // groupAlarmTime
+            // 
+            groupAlarmTime.Controls.Add(pbell8);
+            groupAlarmTime.Controls.Add(cbBell8);
+            groupAlarmTime.Controls.Add(pbell7);
+            groupAlarmTime.Controls.Add(cbBell7);
+            groupAlarmTime.Controls.Add(pbell6);
+            groupAlarmTime.Controls.Add(cbBell6);
+            groupAlarmTime.Controls.Add(pbell5);
+            groupAlarmTime.Controls.Add(cbBell5);
+            groupAlarmTime.Controls.Add(btnBell_4);
+            groupAlarmTime.Controls.Add(btnBell_3);
+            groupAlarmTime.Controls.Add(btnBell_2);
+            groupAlarmTime.Controls.Add(btnBell_1);
+            groupAlarmTime.Controls.Add(pbell4);
+            groupAlarmTime.Controls.Add(cbBell4);
+            groupAlarmTime.Controls.Add(pbell3);
+            groupAlarmTime.Controls.Add(cbBell3);
+            groupAlarmTime.Controls.Add(pbell2);
+            groupAlarmTime.Controls.Add(cbBell2);
+            groupAlarmTime.Controls.Add(lbweek6);
+            groupAlarmTime.Controls.Add(lbweek5);
+            groupAlarmTime.Controls.Add(lbweek4);
+            groupAlarmTime.Controls.Add(lbweek3);
+            groupAlarmTime.Controls.Add(lbweek2);
+            groupAlarmTime.Controls.Add(lbweek1);
+            groupAlarmTime.Controls.Add(lbweek7);
+            groupAlarmTime.Controls.Add(pbell1);
+            groupAlarmTime.Controls.Add(label9);
+            groupAlarmTime.Controls.Add(label10);
+            groupAlarmTime.Controls.Add(cbBell1);
+            groupAlarmTime.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            groupAlarmTime.Location = new System.Drawing.Point(4, 32);
+            groupAlarmTime.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            groupAlarmTime.Name = "groupAlarmTime";
+            groupAlarmTime.Padding = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            groupAlarmTime.Size = new System.Drawing.Size(372, 427);
+            groupAlarmTime.TabIndex = 116;
+            groupAlarmTime.TabStop = false;
+            groupAlarmTime.Text = "響鈴時間表";
+            // 
+            // pbell8
+            // 
+            pbell8.Controls.Add(cbbell87);
+            pbell8.Controls.Add(cbbell86);
+            pbell8.Controls.Add(cbbell85);
+            pbell8.Controls.Add(cbbell84);
+            pbell8.Controls.Add(cbbell83);
+            pbell8.Controls.Add(cbbell82);
+            pbell8.Controls.Add(cbbell81);
+            pbell8.Controls.Add(nBell8);
+            pbell8.Controls.Add(mBell8);
+            pbell8.Enabled = false;
+            pbell8.Location = new System.Drawing.Point(44, 318);
+            pbell8.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            pbell8.Name = "pbell8";
+            pbell8.Size = new System.Drawing.Size(280, 33);
+            pbell8.TabIndex = 27;
+            // 
+            // cbbell87
+            // 
+            cbbell87.AutoSize = true;
+            cbbell87.Location = new System.Drawing.Point(257, 11);
+            cbbell87.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell87.Name = "cbbell87";
+            cbbell87.Size = new System.Drawing.Size(18, 17);
+            cbbell87.TabIndex = 18;
+            cbbell87.UseVisualStyleBackColor = true;
+            // 
+            // cbbell86
+            // 
+            cbbell86.AutoSize = true;
+            cbbell86.Location = new System.Drawing.Point(233, 11);
+            cbbell86.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell86.Name = "cbbell86";
+            cbbell86.Size = new System.Drawing.Size(18, 17);
+            cbbell86.TabIndex = 17;
+            cbbell86.UseVisualStyleBackColor = true;
+            // 
+            // cbbell85
+            // 
+            cbbell85.AutoSize = true;
+            cbbell85.Location = new System.Drawing.Point(209, 11);
+            cbbell85.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell85.Name = "cbbell85";
+            cbbell85.Size = new System.Drawing.Size(18, 17);
+            cbbell85.TabIndex = 16;
+            cbbell85.UseVisualStyleBackColor = true;
+            // 
+            // cbbell84
+            // 
+            cbbell84.AutoSize = true;
+            cbbell84.Location = new System.Drawing.Point(185, 11);
+            cbbell84.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell84.Name = "cbbell84";
+            cbbell84.Size = new System.Drawing.Size(18, 17);
+            cbbell84.TabIndex = 15;
+            cbbell84.UseVisualStyleBackColor = true;
+            // 
+            // cbbell83
+            // 
+            cbbell83.AutoSize = true;
+            cbbell83.Location = new System.Drawing.Point(161, 11);
+            cbbell83.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell83.Name = "cbbell83";
+            cbbell83.Size = new System.Drawing.Size(18, 17);
+            cbbell83.TabIndex = 14;
+            cbbell83.UseVisualStyleBackColor = true;
+            // 
+            // cbbell82
+            // 
+            cbbell82.AutoSize = true;
+            cbbell82.Location = new System.Drawing.Point(137, 11);
+            cbbell82.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell82.Name = "cbbell82";
+            cbbell82.Size = new System.Drawing.Size(18, 17);
+            cbbell82.TabIndex = 13;
+            cbbell82.UseVisualStyleBackColor = true;
+            // 
+            // cbbell81
+            // 
+            cbbell81.AutoSize = true;
+            cbbell81.Location = new System.Drawing.Point(113, 11);
+            cbbell81.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell81.Name = "cbbell81";
+            cbbell81.Size = new System.Drawing.Size(18, 17);
+            cbbell81.TabIndex = 12;
+            cbbell81.UseVisualStyleBackColor = true;
+            // 
+            // nBell8
+            // 
+            nBell8.Location = new System.Drawing.Point(61, 6);
+            nBell8.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            nBell8.Name = "nBell8";
+            nBell8.Size = new System.Drawing.Size(44, 27);
+            nBell8.TabIndex = 11;
+            // 
+            // mBell8
+            // 
+            mBell8.Location = new System.Drawing.Point(4, 6);
+            mBell8.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            mBell8.Mask = "90:00";
+            mBell8.Name = "mBell8";
+            mBell8.Size = new System.Drawing.Size(48, 27);
+            mBell8.TabIndex = 10;
+            mBell8.ValidatingType = typeof(System.DateTime);
+            // 
+            // cbBell8
+            // 
+            cbBell8.AutoSize = true;
+            cbBell8.Location = new System.Drawing.Point(4, 326);
+            cbBell8.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbBell8.Name = "cbBell8";
+            cbBell8.Size = new System.Drawing.Size(38, 21);
+            cbBell8.TabIndex = 26;
+            cbBell8.Text = "8";
+            cbBell8.UseVisualStyleBackColor = true;
+            cbBell8.CheckedChanged += cbBell1_CheckedChanged;
+            // 
+            // pbell7
+            // 
+            pbell7.Controls.Add(cbbell77);
+            pbell7.Controls.Add(cbbell76);
+            pbell7.Controls.Add(cbbell75);
+            pbell7.Controls.Add(cbbell74);
+            pbell7.Controls.Add(cbbell73);
+            pbell7.Controls.Add(cbbell72);
+            pbell7.Controls.Add(cbbell71);
+            pbell7.Controls.Add(nBell7);
+            pbell7.Controls.Add(mBell7);
+            pbell7.Enabled = false;
+            pbell7.Location = new System.Drawing.Point(44, 277);
+            pbell7.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            pbell7.Name = "pbell7";
+            pbell7.Size = new System.Drawing.Size(280, 33);
+            pbell7.TabIndex = 27;
+            // 
+            // cbbell77
+            // 
+            cbbell77.AutoSize = true;
+            cbbell77.Location = new System.Drawing.Point(257, 11);
+            cbbell77.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell77.Name = "cbbell77";
+            cbbell77.Size = new System.Drawing.Size(18, 17);
+            cbbell77.TabIndex = 18;
+            cbbell77.UseVisualStyleBackColor = true;
+            // 
+            // cbbell76
+            // 
+            cbbell76.AutoSize = true;
+            cbbell76.Location = new System.Drawing.Point(233, 11);
+            cbbell76.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell76.Name = "cbbell76";
+            cbbell76.Size = new System.Drawing.Size(18, 17);
+            cbbell76.TabIndex = 17;
+            cbbell76.UseVisualStyleBackColor = true;
+            // 
+            // cbbell75
+            // 
+            cbbell75.AutoSize = true;
+            cbbell75.Location = new System.Drawing.Point(209, 11);
+            cbbell75.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell75.Name = "cbbell75";
+            cbbell75.Size = new System.Drawing.Size(18, 17);
+            cbbell75.TabIndex = 16;
+            cbbell75.UseVisualStyleBackColor = true;
+            // 
+            // cbbell74
+            // 
+            cbbell74.AutoSize = true;
+            cbbell74.Location = new System.Drawing.Point(185, 11);
+            cbbell74.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell74.Name = "cbbell74";
+            cbbell74.Size = new System.Drawing.Size(18, 17);
+            cbbell74.TabIndex = 15;
+            cbbell74.UseVisualStyleBackColor = true;
+            // 
+            // cbbell73
+            // 
+            cbbell73.AutoSize = true;
+            cbbell73.Location = new System.Drawing.Point(161, 11);
+            cbbell73.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell73.Name = "cbbell73";
+            cbbell73.Size = new System.Drawing.Size(18, 17);
+            cbbell73.TabIndex = 14;
+            cbbell73.UseVisualStyleBackColor = true;
+            // 
+            // cbbell72
+            // 
+            cbbell72.AutoSize = true;
+            cbbell72.Location = new System.Drawing.Point(137, 11);
+            cbbell72.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell72.Name = "cbbell72";
+            cbbell72.Size = new System.Drawing.Size(18, 17);
+            cbbell72.TabIndex = 13;
+            cbbell72.UseVisualStyleBackColor = true;
+            // 
+            // cbbell71
+            // 
+            cbbell71.AutoSize = true;
+            cbbell71.Location = new System.Drawing.Point(113, 11);
+            cbbell71.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell71.Name = "cbbell71";
+            cbbell71.Size = new System.Drawing.Size(18, 17);
+            cbbell71.TabIndex = 12;
+            cbbell71.UseVisualStyleBackColor = true;
+            // 
+            // nBell7
+            // 
+            nBell7.Location = new System.Drawing.Point(61, 6);
+            nBell7.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            nBell7.Name = "nBell7";
+            nBell7.Size = new System.Drawing.Size(44, 27);
+            nBell7.TabIndex = 11;
+            // 
+            // mBell7
+            // 
+            mBell7.Location = new System.Drawing.Point(4, 6);
+            mBell7.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            mBell7.Mask = "90:00";
+            mBell7.Name = "mBell7";
+            mBell7.Size = new System.Drawing.Size(48, 27);
+            mBell7.TabIndex = 10;
+            mBell7.ValidatingType = typeof(System.DateTime);
+            // 
+            // cbBell7
+            // 
+            cbBell7.AutoSize = true;
+            cbBell7.Location = new System.Drawing.Point(4, 285);
+            cbBell7.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbBell7.Name = "cbBell7";
+            cbBell7.Size = new System.Drawing.Size(38, 21);
+            cbBell7.TabIndex = 26;
+            cbBell7.Text = "7";
+            cbBell7.UseVisualStyleBackColor = true;
+            cbBell7.CheckedChanged += cbBell1_CheckedChanged;
+            // 
+            // pbell6
+            // 
+            pbell6.Controls.Add(cbbell67);
+            pbell6.Controls.Add(cbbell66);
+            pbell6.Controls.Add(cbbell65);
+            pbell6.Controls.Add(cbbell64);
+            pbell6.Controls.Add(cbbell63);
+            pbell6.Controls.Add(cbbell62);
+            pbell6.Controls.Add(cbbell61);
+            pbell6.Controls.Add(nBell6);
+            pbell6.Controls.Add(mBell6);
+            pbell6.Enabled = false;
+            pbell6.Location = new System.Drawing.Point(44, 236);
+            pbell6.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            pbell6.Name = "pbell6";
+            pbell6.Size = new System.Drawing.Size(280, 33);
+            pbell6.TabIndex = 27;
+            // 
+            // cbbell67
+            // 
+            cbbell67.AutoSize = true;
+            cbbell67.Location = new System.Drawing.Point(257, 11);
+            cbbell67.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell67.Name = "cbbell67";
+            cbbell67.Size = new System.Drawing.Size(18, 17);
+            cbbell67.TabIndex = 18;
+            cbbell67.UseVisualStyleBackColor = true;
+            // 
+            // cbbell66
+            // 
+            cbbell66.AutoSize = true;
+            cbbell66.Location = new System.Drawing.Point(233, 11);
+            cbbell66.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell66.Name = "cbbell66";
+            cbbell66.Size = new System.Drawing.Size(18, 17);
+            cbbell66.TabIndex = 17;
+            cbbell66.UseVisualStyleBackColor = true;
+            // 
+            // cbbell65
+            // 
+            cbbell65.AutoSize = true;
+            cbbell65.Location = new System.Drawing.Point(209, 11);
+            cbbell65.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell65.Name = "cbbell65";
+            cbbell65.Size = new System.Drawing.Size(18, 17);
+            cbbell65.TabIndex = 16;
+            cbbell65.UseVisualStyleBackColor = true;
+            // 
+            // cbbell64
+            // 
+            cbbell64.AutoSize = true;
+            cbbell64.Location = new System.Drawing.Point(185, 11);
+            cbbell64.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell64.Name = "cbbell64";
+            cbbell64.Size = new System.Drawing.Size(18, 17);
+            cbbell64.TabIndex = 15;
+            cbbell64.UseVisualStyleBackColor = true;
+            // 
+            // cbbell63
+            // 
+            cbbell63.AutoSize = true;
+            cbbell63.Location = new System.Drawing.Point(161, 11);
+            cbbell63.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell63.Name = "cbbell63";
+            cbbell63.Size = new System.Drawing.Size(18, 17);
+            cbbell63.TabIndex = 14;
+            cbbell63.UseVisualStyleBackColor = true;
+            // 
+            // cbbell62
+            // 
+            cbbell62.AutoSize = true;
+            cbbell62.Location = new System.Drawing.Point(137, 11);
+            cbbell62.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell62.Name = "cbbell62";
+            cbbell62.Size = new System.Drawing.Size(18, 17);
+            cbbell62.TabIndex = 13;
+            cbbell62.UseVisualStyleBackColor = true;
+            // 
+            // cbbell61
+            // 
+            cbbell61.AutoSize = true;
+            cbbell61.Location = new System.Drawing.Point(113, 11);
+            cbbell61.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell61.Name = "cbbell61";
+            cbbell61.Size = new System.Drawing.Size(18, 17);
+            cbbell61.TabIndex = 12;
+            cbbell61.UseVisualStyleBackColor = true;
+            // 
+            // nBell6
+            // 
+            nBell6.Location = new System.Drawing.Point(61, 6);
+            nBell6.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            nBell6.Name = "nBell6";
+            nBell6.Size = new System.Drawing.Size(44, 27);
+            nBell6.TabIndex = 11;
+            // 
+            // mBell6
+            // 
+            mBell6.Location = new System.Drawing.Point(4, 6);
+            mBell6.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            mBell6.Mask = "90:00";
+            mBell6.Name = "mBell6";
+            mBell6.Size = new System.Drawing.Size(48, 27);
+            mBell6.TabIndex = 10;
+            mBell6.ValidatingType = typeof(System.DateTime);
+            // 
+            // cbBell6
+            // 
+            cbBell6.AutoSize = true;
+            cbBell6.Location = new System.Drawing.Point(4, 244);
+            cbBell6.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbBell6.Name = "cbBell6";
+            cbBell6.Size = new System.Drawing.Size(38, 21);
+            cbBell6.TabIndex = 26;
+            cbBell6.Text = "6";
+            cbBell6.UseVisualStyleBackColor = true;
+            cbBell6.CheckedChanged += cbBell1_CheckedChanged;
+            // 
+            // pbell5
+            // 
+            pbell5.Controls.Add(cbbell57);
+            pbell5.Controls.Add(cbbell56);
+            pbell5.Controls.Add(cbbell55);
+            pbell5.Controls.Add(cbbell54);
+            pbell5.Controls.Add(cbbell53);
+            pbell5.Controls.Add(cbbell52);
+            pbell5.Controls.Add(cbbell51);
+            pbell5.Controls.Add(nBell5);
+            pbell5.Controls.Add(mBell5);
+            pbell5.Enabled = false;
+            pbell5.Location = new System.Drawing.Point(44, 195);
+            pbell5.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            pbell5.Name = "pbell5";
+            pbell5.Size = new System.Drawing.Size(280, 33);
+            pbell5.TabIndex = 33;
+            // 
+            // cbbell57
+            // 
+            cbbell57.AutoSize = true;
+            cbbell57.Location = new System.Drawing.Point(257, 11);
+            cbbell57.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell57.Name = "cbbell57";
+            cbbell57.Size = new System.Drawing.Size(18, 17);
+            cbbell57.TabIndex = 18;
+            cbbell57.UseVisualStyleBackColor = true;
+            // 
+            // cbbell56
+            // 
+            cbbell56.AutoSize = true;
+            cbbell56.Location = new System.Drawing.Point(233, 11);
+            cbbell56.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell56.Name = "cbbell56";
+            cbbell56.Size = new System.Drawing.Size(18, 17);
+            cbbell56.TabIndex = 17;
+            cbbell56.UseVisualStyleBackColor = true;
+            // 
+            // cbbell55
+            // 
+            cbbell55.AutoSize = true;
+            cbbell55.Location = new System.Drawing.Point(209, 11);
+            cbbell55.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell55.Name = "cbbell55";
+            cbbell55.Size = new System.Drawing.Size(18, 17);
+            cbbell55.TabIndex = 16;
+            cbbell55.UseVisualStyleBackColor = true;
+            // 
+            // cbbell54
+            // 
+            cbbell54.AutoSize = true;
+            cbbell54.Location = new System.Drawing.Point(185, 11);
+            cbbell54.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell54.Name = "cbbell54";
+            cbbell54.Size = new System.Drawing.Size(18, 17);
+            cbbell54.TabIndex = 15;
+            cbbell54.UseVisualStyleBackColor = true;
+            // 
+            // cbbell53
+            // 
+            cbbell53.AutoSize = true;
+            cbbell53.Location = new System.Drawing.Point(161, 11);
+            cbbell53.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell53.Name = "cbbell53";
+            cbbell53.Size = new System.Drawing.Size(18, 17);
+            cbbell53.TabIndex = 14;
+            cbbell53.UseVisualStyleBackColor = true;
+            // 
+            // cbbell52
+            // 
+            cbbell52.AutoSize = true;
+            cbbell52.Location = new System.Drawing.Point(137, 11);
+            cbbell52.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell52.Name = "cbbell52";
+            cbbell52.Size = new System.Drawing.Size(18, 17);
+            cbbell52.TabIndex = 13;
+            cbbell52.UseVisualStyleBackColor = true;
+            // 
+            // cbbell51
+            // 
+            cbbell51.AutoSize = true;
+            cbbell51.Location = new System.Drawing.Point(113, 11);
+            cbbell51.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell51.Name = "cbbell51";
+            cbbell51.Size = new System.Drawing.Size(18, 17);
+            cbbell51.TabIndex = 12;
+            cbbell51.UseVisualStyleBackColor = true;
+            // 
+            // nBell5
+            // 
+            nBell5.Location = new System.Drawing.Point(61, 6);
+            nBell5.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            nBell5.Name = "nBell5";
+            nBell5.Size = new System.Drawing.Size(44, 27);
+            nBell5.TabIndex = 11;
+            // 
+            // mBell5
+            // 
+            mBell5.Location = new System.Drawing.Point(4, 6);
+            mBell5.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            mBell5.Mask = "90:00";
+            mBell5.Name = "mBell5";
+            mBell5.Size = new System.Drawing.Size(48, 27);
+            mBell5.TabIndex = 10;
+            mBell5.ValidatingType = typeof(System.DateTime);
+            // 
+            // cbBell5
+            // 
+            cbBell5.AutoSize = true;
+            cbBell5.Location = new System.Drawing.Point(4, 203);
+            cbBell5.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbBell5.Name = "cbBell5";
+            cbBell5.Size = new System.Drawing.Size(38, 21);
+            cbBell5.TabIndex = 32;
+            cbBell5.Text = "5";
+            cbBell5.UseVisualStyleBackColor = true;
+            cbBell5.CheckedChanged += cbBell1_CheckedChanged;
+            // 
+            // btnBell_4
+            // 
+            btnBell_4.Image = (System.Drawing.Image)resources.GetObject("btnBell_4.Image");
+            btnBell_4.Location = new System.Drawing.Point(158, 377);
+            btnBell_4.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            btnBell_4.Name = "btnBell_4";
+            btnBell_4.Size = new System.Drawing.Size(28, 21);
+            btnBell_4.TabIndex = 31;
+            btnBell_4.Tag = "3";
+            btnBell_4.Text = " ";
+            btnBell_4.UseVisualStyleBackColor = true;
+            btnBell_4.Click += btnBell_4_Click;
+            // 
+            // btnBell_3
+            // 
+            btnBell_3.Image = (System.Drawing.Image)resources.GetObject("btnBell_3.Image");
+            btnBell_3.Location = new System.Drawing.Point(120, 377);
+            btnBell_3.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            btnBell_3.Name = "btnBell_3";
+            btnBell_3.Size = new System.Drawing.Size(28, 21);
+            btnBell_3.TabIndex = 30;
+            btnBell_3.Tag = "2";
+            btnBell_3.Text = " ";
+            btnBell_3.UseVisualStyleBackColor = true;
+            btnBell_3.Click += btnBell_3_Click;
+            // 
+            // btnBell_2
+            // 
+            btnBell_2.Image = (System.Drawing.Image)resources.GetObject("btnBell_2.Image");
+            btnBell_2.Location = new System.Drawing.Point(82, 377);
+            btnBell_2.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            btnBell_2.Name = "btnBell_2";
+            btnBell_2.Size = new System.Drawing.Size(28, 21);
+            btnBell_2.TabIndex = 29;
+            btnBell_2.Tag = "1";
+            btnBell_2.Text = " ";
+            btnBell_2.UseVisualStyleBackColor = true;
+            btnBell_2.Click += btnBell_2_Click;
+            // 
+            // btnBell_1
+            // 
+            btnBell_1.Image = (System.Drawing.Image)resources.GetObject("btnBell_1.Image");
+            btnBell_1.Location = new System.Drawing.Point(44, 377);
+            btnBell_1.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            btnBell_1.Name = "btnBell_1";
+            btnBell_1.Size = new System.Drawing.Size(28, 21);
+            btnBell_1.TabIndex = 27;
+            btnBell_1.Tag = "0";
+            btnBell_1.Text = " ";
+            btnBell_1.UseVisualStyleBackColor = true;
+            btnBell_1.Click += btnBell_1_Click;
+            // 
+            // pbell4
+            // 
+            pbell4.Controls.Add(cbbell47);
+            pbell4.Controls.Add(cbbell46);
+            pbell4.Controls.Add(cbbell45);
+            pbell4.Controls.Add(cbbell44);
+            pbell4.Controls.Add(cbbell43);
+            pbell4.Controls.Add(cbbell42);
+            pbell4.Controls.Add(cbbell41);
+            pbell4.Controls.Add(nBell4);
+            pbell4.Controls.Add(mBell4);
+            pbell4.Enabled = false;
+            pbell4.Location = new System.Drawing.Point(44, 154);
+            pbell4.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            pbell4.Name = "pbell4";
+            pbell4.Size = new System.Drawing.Size(280, 33);
+            pbell4.TabIndex = 25;
+            // 
+            // cbbell47
+            // 
+            cbbell47.AutoSize = true;
+            cbbell47.Location = new System.Drawing.Point(257, 11);
+            cbbell47.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell47.Name = "cbbell47";
+            cbbell47.Size = new System.Drawing.Size(18, 17);
+            cbbell47.TabIndex = 18;
+            cbbell47.UseVisualStyleBackColor = true;
+            // 
+            // cbbell46
+            // 
+            cbbell46.AutoSize = true;
+            cbbell46.Location = new System.Drawing.Point(233, 11);
+            cbbell46.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell46.Name = "cbbell46";
+            cbbell46.Size = new System.Drawing.Size(18, 17);
+            cbbell46.TabIndex = 17;
+            cbbell46.UseVisualStyleBackColor = true;
+            // 
+            // cbbell45
+            // 
+            cbbell45.AutoSize = true;
+            cbbell45.Location = new System.Drawing.Point(209, 11);
+            cbbell45.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell45.Name = "cbbell45";
+            cbbell45.Size = new System.Drawing.Size(18, 17);
+            cbbell45.TabIndex = 16;
+            cbbell45.UseVisualStyleBackColor = true;
+            // 
+            // cbbell44
+            // 
+            cbbell44.AutoSize = true;
+            cbbell44.Location = new System.Drawing.Point(185, 11);
+            cbbell44.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell44.Name = "cbbell44";
+            cbbell44.Size = new System.Drawing.Size(18, 17);
+            cbbell44.TabIndex = 15;
+            cbbell44.UseVisualStyleBackColor = true;
+            // 
+            // cbbell43
+            // 
+            cbbell43.AutoSize = true;
+            cbbell43.Location = new System.Drawing.Point(161, 11);
+            cbbell43.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell43.Name = "cbbell43";
+            cbbell43.Size = new System.Drawing.Size(18, 17);
+            cbbell43.TabIndex = 14;
+            cbbell43.UseVisualStyleBackColor = true;
+            // 
+            // cbbell42
+            // 
+            cbbell42.AutoSize = true;
+            cbbell42.Location = new System.Drawing.Point(137, 11);
+            cbbell42.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell42.Name = "cbbell42";
+            cbbell42.Size = new System.Drawing.Size(18, 17);
+            cbbell42.TabIndex = 13;
+            cbbell42.UseVisualStyleBackColor = true;
+            // 
+            // cbbell41
+            // 
+            cbbell41.AutoSize = true;
+            cbbell41.Location = new System.Drawing.Point(113, 11);
+            cbbell41.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell41.Name = "cbbell41";
+            cbbell41.Size = new System.Drawing.Size(18, 17);
+            cbbell41.TabIndex = 12;
+            cbbell41.UseVisualStyleBackColor = true;
+            // 
+            // nBell4
+            // 
+            nBell4.Location = new System.Drawing.Point(61, 6);
+            nBell4.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            nBell4.Name = "nBell4";
+            nBell4.Size = new System.Drawing.Size(44, 27);
+            nBell4.TabIndex = 11;
+            // 
+            // mBell4
+            // 
+            mBell4.Location = new System.Drawing.Point(4, 6);
+            mBell4.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            mBell4.Mask = "90:00";
+            mBell4.Name = "mBell4";
+            mBell4.Size = new System.Drawing.Size(48, 27);
+            mBell4.TabIndex = 10;
+            mBell4.ValidatingType = typeof(System.DateTime);
+            // 
+            // cbBell4
+            // 
+            cbBell4.AutoSize = true;
+            cbBell4.Location = new System.Drawing.Point(4, 162);
+            cbBell4.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbBell4.Name = "cbBell4";
+            cbBell4.Size = new System.Drawing.Size(38, 21);
+            cbBell4.TabIndex = 24;
+            cbBell4.Text = "4";
+            cbBell4.UseVisualStyleBackColor = true;
+            cbBell4.CheckedChanged += cbBell1_CheckedChanged;
+            // 
+            // pbell3
+            // 
+            pbell3.Controls.Add(cbbell37);
+            pbell3.Controls.Add(cbbell36);
+            pbell3.Controls.Add(cbbell35);
+            pbell3.Controls.Add(cbbell34);
+            pbell3.Controls.Add(cbbell33);
+            pbell3.Controls.Add(cbbell32);
+            pbell3.Controls.Add(cbbell31);
+            pbell3.Controls.Add(nBell3);
+            pbell3.Controls.Add(mBell3);
+            pbell3.Enabled = false;
+            pbell3.Location = new System.Drawing.Point(44, 116);
+            pbell3.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            pbell3.Name = "pbell3";
+            pbell3.Size = new System.Drawing.Size(280, 33);
+            pbell3.TabIndex = 23;
+            // 
+            // cbbell37
+            // 
+            cbbell37.AutoSize = true;
+            cbbell37.Location = new System.Drawing.Point(257, 11);
+            cbbell37.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell37.Name = "cbbell37";
+            cbbell37.Size = new System.Drawing.Size(18, 17);
+            cbbell37.TabIndex = 18;
+            cbbell37.UseVisualStyleBackColor = true;
+            // 
+            // cbbell36
+            // 
+            cbbell36.AutoSize = true;
+            cbbell36.Location = new System.Drawing.Point(233, 11);
+            cbbell36.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell36.Name = "cbbell36";
+            cbbell36.Size = new System.Drawing.Size(18, 17);
+            cbbell36.TabIndex = 17;
+            cbbell36.UseVisualStyleBackColor = true;
+            // 
+            // cbbell35
+            // 
+            cbbell35.AutoSize = true;
+            cbbell35.Location = new System.Drawing.Point(209, 11);
+            cbbell35.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell35.Name = "cbbell35";
+            cbbell35.Size = new System.Drawing.Size(18, 17);
+            cbbell35.TabIndex = 16;
+            cbbell35.UseVisualStyleBackColor = true;
+            // 
+            // cbbell34
+            // 
+            cbbell34.AutoSize = true;
+            cbbell34.Location = new System.Drawing.Point(185, 11);
+            cbbell34.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell34.Name = "cbbell34";
+            cbbell34.Size = new System.Drawing.Size(18, 17);
+            cbbell34.TabIndex = 15;
+            cbbell34.UseVisualStyleBackColor = true;
+            // 
+            // cbbell33
+            // 
+            cbbell33.AutoSize = true;
+            cbbell33.Location = new System.Drawing.Point(161, 11);
+            cbbell33.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell33.Name = "cbbell33";
+            cbbell33.Size = new System.Drawing.Size(18, 17);
+            cbbell33.TabIndex = 14;
+            cbbell33.UseVisualStyleBackColor = true;
+            // 
+            // cbbell32
+            // 
+            cbbell32.AutoSize = true;
+            cbbell32.Location = new System.Drawing.Point(137, 11);
+            cbbell32.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell32.Name = "cbbell32";
+            cbbell32.Size = new System.Drawing.Size(18, 17);
+            cbbell32.TabIndex = 13;
+            cbbell32.UseVisualStyleBackColor = true;
+            // 
+            // cbbell31
+            // 
+            cbbell31.AutoSize = true;
+            cbbell31.Location = new System.Drawing.Point(113, 11);
+            cbbell31.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell31.Name = "cbbell31";
+            cbbell31.Size = new System.Drawing.Size(18, 17);
+            cbbell31.TabIndex = 12;
+            cbbell31.UseVisualStyleBackColor = true;
+            // 
+            // nBell3
+            // 
+            nBell3.Location = new System.Drawing.Point(61, 6);
+            nBell3.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            nBell3.Name = "nBell3";
+            nBell3.Size = new System.Drawing.Size(44, 27);
+            nBell3.TabIndex = 11;
+            // 
+            // mBell3
+            // 
+            mBell3.Location = new System.Drawing.Point(4, 6);
+            mBell3.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            mBell3.Mask = "90:00";
+            mBell3.Name = "mBell3";
+            mBell3.Size = new System.Drawing.Size(48, 27);
+            mBell3.TabIndex = 10;
+            mBell3.ValidatingType = typeof(System.DateTime);
+            // 
+            // cbBell3
+            // 
+            cbBell3.AutoSize = true;
+            cbBell3.Location = new System.Drawing.Point(4, 124);
+            cbBell3.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbBell3.Name = "cbBell3";
+            cbBell3.Size = new System.Drawing.Size(38, 21);
+            cbBell3.TabIndex = 22;
+            cbBell3.Text = "3";
+            cbBell3.UseVisualStyleBackColor = true;
+            cbBell3.CheckedChanged += cbBell1_CheckedChanged;
+            // 
+            // pbell2
+            // 
+            pbell2.Controls.Add(cbbell27);
+            pbell2.Controls.Add(cbbell26);
+            pbell2.Controls.Add(cbbell25);
+            pbell2.Controls.Add(cbbell24);
+            pbell2.Controls.Add(cbbell23);
+            pbell2.Controls.Add(cbbell22);
+            pbell2.Controls.Add(cbbell21);
+            pbell2.Controls.Add(nBell2);
+            pbell2.Controls.Add(mBell2);
+            pbell2.Enabled = false;
+            pbell2.Location = new System.Drawing.Point(44, 77);
+            pbell2.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            pbell2.Name = "pbell2";
+            pbell2.Size = new System.Drawing.Size(280, 33);
+            pbell2.TabIndex = 21;
+            // 
+            // cbbell27
+            // 
+            cbbell27.AutoSize = true;
+            cbbell27.Location = new System.Drawing.Point(257, 9);
+            cbbell27.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell27.Name = "cbbell27";
+            cbbell27.Size = new System.Drawing.Size(18, 17);
+            cbbell27.TabIndex = 18;
+            cbbell27.UseVisualStyleBackColor = true;
+            // 
+            // cbbell26
+            // 
+            cbbell26.AutoSize = true;
+            cbbell26.Location = new System.Drawing.Point(233, 9);
+            cbbell26.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell26.Name = "cbbell26";
+            cbbell26.Size = new System.Drawing.Size(18, 17);
+            cbbell26.TabIndex = 17;
+            cbbell26.UseVisualStyleBackColor = true;
+            // 
+            // cbbell25
+            // 
+            cbbell25.AutoSize = true;
+            cbbell25.Location = new System.Drawing.Point(209, 9);
+            cbbell25.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell25.Name = "cbbell25";
+            cbbell25.Size = new System.Drawing.Size(18, 17);
+            cbbell25.TabIndex = 16;
+            cbbell25.UseVisualStyleBackColor = true;
+            // 
+            // cbbell24
+            // 
+            cbbell24.AutoSize = true;
+            cbbell24.Location = new System.Drawing.Point(185, 9);
+            cbbell24.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell24.Name = "cbbell24";
+            cbbell24.Size = new System.Drawing.Size(18, 17);
+            cbbell24.TabIndex = 15;
+            cbbell24.UseVisualStyleBackColor = true;
+            // 
+            // cbbell23
+            // 
+            cbbell23.AutoSize = true;
+            cbbell23.Location = new System.Drawing.Point(161, 9);
+            cbbell23.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell23.Name = "cbbell23";
+            cbbell23.Size = new System.Drawing.Size(18, 17);
+            cbbell23.TabIndex = 14;
+            cbbell23.UseVisualStyleBackColor = true;
+            // 
+            // cbbell22
+            // 
+            cbbell22.AutoSize = true;
+            cbbell22.Location = new System.Drawing.Point(137, 9);
+            cbbell22.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell22.Name = "cbbell22";
+            cbbell22.Size = new System.Drawing.Size(18, 17);
+            cbbell22.TabIndex = 13;
+            cbbell22.UseVisualStyleBackColor = true;
+            // 
+            // cbbell21
+            // 
+            cbbell21.AutoSize = true;
+            cbbell21.Location = new System.Drawing.Point(113, 9);
+            cbbell21.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell21.Name = "cbbell21";
+            cbbell21.Size = new System.Drawing.Size(18, 17);
+            cbbell21.TabIndex = 12;
+            cbbell21.UseVisualStyleBackColor = true;
+            // 
+            // nBell2
+            // 
+            nBell2.Location = new System.Drawing.Point(61, 6);
+            nBell2.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            nBell2.Name = "nBell2";
+            nBell2.Size = new System.Drawing.Size(44, 27);
+            nBell2.TabIndex = 11;
+            // 
+            // mBell2
+            // 
+            mBell2.Location = new System.Drawing.Point(4, 6);
+            mBell2.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            mBell2.Mask = "90:00";
+            mBell2.Name = "mBell2";
+            mBell2.Size = new System.Drawing.Size(48, 27);
+            mBell2.TabIndex = 10;
+            mBell2.ValidatingType = typeof(System.DateTime);
+            // 
+            // cbBell2
+            // 
+            cbBell2.AutoSize = true;
+            cbBell2.Location = new System.Drawing.Point(4, 86);
+            cbBell2.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbBell2.Name = "cbBell2";
+            cbBell2.Size = new System.Drawing.Size(38, 21);
+            cbBell2.TabIndex = 20;
+            cbBell2.Text = "2";
+            cbBell2.UseVisualStyleBackColor = true;
+            cbBell2.CheckedChanged += cbBell1_CheckedChanged;
+            // 
+            // lbweek6
+            // 
+            lbweek6.AutoSize = true;
+            lbweek6.Location = new System.Drawing.Point(274, 19);
+            lbweek6.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            lbweek6.Name = "lbweek6";
+            lbweek6.Size = new System.Drawing.Size(25, 17);
+            lbweek6.TabIndex = 19;
+            lbweek6.Text = "六";
+            // 
+            // lbweek5
+            // 
+            lbweek5.AutoSize = true;
+            lbweek5.Location = new System.Drawing.Point(250, 19);
+            lbweek5.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            lbweek5.Name = "lbweek5";
+            lbweek5.Size = new System.Drawing.Size(25, 17);
+            lbweek5.TabIndex = 18;
+            lbweek5.Text = "五";
+            // 
+            // lbweek4
+            // 
+            lbweek4.AutoSize = true;
+            lbweek4.Location = new System.Drawing.Point(227, 19);
+            lbweek4.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            lbweek4.Name = "lbweek4";
+            lbweek4.Size = new System.Drawing.Size(25, 17);
+            lbweek4.TabIndex = 17;
+            lbweek4.Text = "四";
+            // 
+            // lbweek3
+            // 
+            lbweek3.AutoSize = true;
+            lbweek3.Location = new System.Drawing.Point(200, 19);
+            lbweek3.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            lbweek3.Name = "lbweek3";
+            lbweek3.Size = new System.Drawing.Size(25, 17);
+            lbweek3.TabIndex = 16;
+            lbweek3.Text = "三";
+            // 
+            // lbweek2
+            // 
+            lbweek2.AutoSize = true;
+            lbweek2.Location = new System.Drawing.Point(178, 19);
+            lbweek2.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            lbweek2.Name = "lbweek2";
+            lbweek2.Size = new System.Drawing.Size(25, 17);
+            lbweek2.TabIndex = 15;
+            lbweek2.Text = "二";
+            // 
+            // lbweek1
+            // 
+            lbweek1.AutoSize = true;
+            lbweek1.Location = new System.Drawing.Point(151, 19);
+            lbweek1.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            lbweek1.Name = "lbweek1";
+            lbweek1.Size = new System.Drawing.Size(25, 17);
+            lbweek1.TabIndex = 14;
+            lbweek1.Text = "一";
+            // 
+            // lbweek7
+            // 
+            lbweek7.AutoSize = true;
+            lbweek7.Location = new System.Drawing.Point(298, 19);
+            lbweek7.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            lbweek7.Name = "lbweek7";
+            lbweek7.Size = new System.Drawing.Size(25, 17);
+            lbweek7.TabIndex = 13;
+            lbweek7.Text = "日";
+            // 
+            // pbell1
+            // 
+            pbell1.Controls.Add(cbbell17);
+            pbell1.Controls.Add(cbbell16);
+            pbell1.Controls.Add(cbbell15);
+            pbell1.Controls.Add(cbbell14);
+            pbell1.Controls.Add(cbbell13);
+            pbell1.Controls.Add(cbbell12);
+            pbell1.Controls.Add(cbbell11);
+            pbell1.Controls.Add(nBell1);
+            pbell1.Controls.Add(mBell1);
+            pbell1.Enabled = false;
+            pbell1.Location = new System.Drawing.Point(44, 38);
+            pbell1.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            pbell1.Name = "pbell1";
+            pbell1.Size = new System.Drawing.Size(280, 33);
+            pbell1.TabIndex = 12;
+            // 
+            // cbbell17
+            // 
+            cbbell17.AutoSize = true;
+            cbbell17.Location = new System.Drawing.Point(257, 12);
+            cbbell17.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell17.Name = "cbbell17";
+            cbbell17.Size = new System.Drawing.Size(18, 17);
+            cbbell17.TabIndex = 18;
+            cbbell17.UseVisualStyleBackColor = true;
+            // 
+            // cbbell16
+            // 
+            cbbell16.AutoSize = true;
+            cbbell16.Location = new System.Drawing.Point(233, 12);
+            cbbell16.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell16.Name = "cbbell16";
+            cbbell16.Size = new System.Drawing.Size(18, 17);
+            cbbell16.TabIndex = 17;
+            cbbell16.UseVisualStyleBackColor = true;
+            // 
+            // cbbell15
+            // 
+            cbbell15.AutoSize = true;
+            cbbell15.Location = new System.Drawing.Point(209, 12);
+            cbbell15.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell15.Name = "cbbell15";
+            cbbell15.Size = new System.Drawing.Size(18, 17);
+            cbbell15.TabIndex = 16;
+            cbbell15.UseVisualStyleBackColor = true;
+            // 
+            // cbbell14
+            // 
+            cbbell14.AutoSize = true;
+            cbbell14.Location = new System.Drawing.Point(185, 12);
+            cbbell14.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell14.Name = "cbbell14";
+            cbbell14.Size = new System.Drawing.Size(18, 17);
+            cbbell14.TabIndex = 15;
+            cbbell14.UseVisualStyleBackColor = true;
+            // 
+            // cbbell13
+            // 
+            cbbell13.AutoSize = true;
+            cbbell13.Location = new System.Drawing.Point(161, 12);
+            cbbell13.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell13.Name = "cbbell13";
+            cbbell13.Size = new System.Drawing.Size(18, 17);
+            cbbell13.TabIndex = 14;
+            cbbell13.UseVisualStyleBackColor = true;
+            // 
+            // cbbell12
+            // 
+            cbbell12.AutoSize = true;
+            cbbell12.Location = new System.Drawing.Point(137, 12);
+            cbbell12.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell12.Name = "cbbell12";
+            cbbell12.Size = new System.Drawing.Size(18, 17);
+            cbbell12.TabIndex = 13;
+            cbbell12.UseVisualStyleBackColor = true;
+            // 
+            // cbbell11
+            // 
+            cbbell11.AutoSize = true;
+            cbbell11.Location = new System.Drawing.Point(113, 12);
+            cbbell11.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbbell11.Name = "cbbell11";
+            cbbell11.Size = new System.Drawing.Size(18, 17);
+            cbbell11.TabIndex = 12;
+            cbbell11.UseVisualStyleBackColor = true;
+            // 
+            // nBell1
+            // 
+            nBell1.Location = new System.Drawing.Point(61, 6);
+            nBell1.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            nBell1.Name = "nBell1";
+            nBell1.Size = new System.Drawing.Size(44, 27);
+            nBell1.TabIndex = 11;
+            // 
+            // mBell1
+            // 
+            mBell1.Location = new System.Drawing.Point(4, 6);
+            mBell1.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            mBell1.Mask = "90:00";
+            mBell1.Name = "mBell1";
+            mBell1.Size = new System.Drawing.Size(48, 27);
+            mBell1.TabIndex = 10;
+            mBell1.ValidatingType = typeof(System.DateTime);
+            // 
+            // label9
+            // 
+            label9.AutoSize = true;
+            label9.Location = new System.Drawing.Point(101, 19);
+            label9.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            label9.Name = "label9";
+            label9.Size = new System.Drawing.Size(42, 17);
+            label9.TabIndex = 11;
+            label9.Text = "秒數";
+            // 
+            // label10
+            // 
+            label10.AutoSize = true;
+            label10.Location = new System.Drawing.Point(41, 19);
+            label10.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            label10.Name = "label10";
+            label10.Size = new System.Drawing.Size(42, 17);
+            label10.TabIndex = 10;
+            label10.Text = "時間";
+            // 
+            // cbBell1
+            // 
+            cbBell1.AutoSize = true;
+            cbBell1.Location = new System.Drawing.Point(4, 46);
+            cbBell1.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbBell1.Name = "cbBell1";
+            cbBell1.Size = new System.Drawing.Size(38, 21);
+            cbBell1.TabIndex = 0;
+            cbBell1.Text = "1";
+            cbBell1.UseVisualStyleBackColor = true;
+            cbBell1.CheckedChanged += cbBell1_CheckedChanged;
+            // 
+            // groupDuty
+            // 
+            groupDuty.Controls.Add(ndShift8);
+            groupDuty.Controls.Add(ndShift7);
+            groupDuty.Controls.Add(ndShift6);
+            groupDuty.Controls.Add(ndShift5);
+            groupDuty.Controls.Add(ndShift4);
+            groupDuty.Controls.Add(ndShift3);
+            groupDuty.Controls.Add(ndShift2);
+            groupDuty.Controls.Add(lblShiftCode);
+            groupDuty.Controls.Add(ndShift1);
+            groupDuty.Controls.Add(btnShift_4);
+            groupDuty.Controls.Add(btnShift_3);
+            groupDuty.Controls.Add(btnShift_2);
+            groupDuty.Controls.Add(btnShift_1);
+            groupDuty.Controls.Add(cbShift7);
+            groupDuty.Controls.Add(cbShift8);
+            groupDuty.Controls.Add(pshift8);
+            groupDuty.Controls.Add(cbShift6);
+            groupDuty.Controls.Add(pshift7);
+            groupDuty.Controls.Add(cbShift5);
+            groupDuty.Controls.Add(pshift6);
+            groupDuty.Controls.Add(pshift5);
+            groupDuty.Controls.Add(label12);
+            groupDuty.Controls.Add(label11);
+            groupDuty.Controls.Add(cbShift2);
+            groupDuty.Controls.Add(pshift4);
+            groupDuty.Controls.Add(pshift3);
+            groupDuty.Controls.Add(pshift2);
+            groupDuty.Controls.Add(pshift1);
+            groupDuty.Controls.Add(cbShift4);
+            groupDuty.Controls.Add(cbShift3);
+            groupDuty.Controls.Add(cbShift1);
+            groupDuty.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            groupDuty.Location = new System.Drawing.Point(598, 32);
+            groupDuty.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            groupDuty.Name = "groupDuty";
+            groupDuty.Padding = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            groupDuty.Size = new System.Drawing.Size(371, 427);
+            groupDuty.TabIndex = 115;
+            groupDuty.TabStop = false;
+            groupDuty.Text = "班別時間設定";
+            groupDuty.Visible = false;
+            // 
+            // ndShift8
+            // 
+            ndShift8.Location = new System.Drawing.Point(274, 322);
+            ndShift8.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            ndShift8.Maximum = new decimal(new int[] { 6, 0, 0, 0 });
+            ndShift8.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            ndShift8.Name = "ndShift8";
+            ndShift8.Size = new System.Drawing.Size(44, 27);
+            ndShift8.TabIndex = 104;
+            ndShift8.Value = new decimal(new int[] { 1, 0, 0, 0 });
+            // 
+            // ndShift7
+            // 
+            ndShift7.Location = new System.Drawing.Point(274, 283);
+            ndShift7.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            ndShift7.Maximum = new decimal(new int[] { 6, 0, 0, 0 });
+            ndShift7.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            ndShift7.Name = "ndShift7";
+            ndShift7.Size = new System.Drawing.Size(44, 27);
+            ndShift7.TabIndex = 103;
+            ndShift7.Value = new decimal(new int[] { 1, 0, 0, 0 });
+            // 
+            // ndShift6
+            // 
+            ndShift6.Location = new System.Drawing.Point(274, 239);
+            ndShift6.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            ndShift6.Maximum = new decimal(new int[] { 6, 0, 0, 0 });
+            ndShift6.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            ndShift6.Name = "ndShift6";
+            ndShift6.Size = new System.Drawing.Size(44, 27);
+            ndShift6.TabIndex = 102;
+            ndShift6.Value = new decimal(new int[] { 1, 0, 0, 0 });
+            // 
+            // ndShift5
+            // 
+            ndShift5.Location = new System.Drawing.Point(274, 200);
+            ndShift5.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            ndShift5.Maximum = new decimal(new int[] { 6, 0, 0, 0 });
+            ndShift5.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            ndShift5.Name = "ndShift5";
+            ndShift5.Size = new System.Drawing.Size(44, 27);
+            ndShift5.TabIndex = 101;
+            ndShift5.Value = new decimal(new int[] { 1, 0, 0, 0 });
+            // 
+            // ndShift4
+            // 
+            ndShift4.Location = new System.Drawing.Point(275, 162);
+            ndShift4.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            ndShift4.Maximum = new decimal(new int[] { 6, 0, 0, 0 });
+            ndShift4.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            ndShift4.Name = "ndShift4";
+            ndShift4.Size = new System.Drawing.Size(44, 27);
+            ndShift4.TabIndex = 100;
+            ndShift4.Value = new decimal(new int[] { 1, 0, 0, 0 });
+            // 
+            // ndShift3
+            // 
+            ndShift3.Location = new System.Drawing.Point(275, 123);
+            ndShift3.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            ndShift3.Maximum = new decimal(new int[] { 6, 0, 0, 0 });
+            ndShift3.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            ndShift3.Name = "ndShift3";
+            ndShift3.Size = new System.Drawing.Size(44, 27);
+            ndShift3.TabIndex = 99;
+            ndShift3.Value = new decimal(new int[] { 1, 0, 0, 0 });
+            // 
+            // ndShift2
+            // 
+            ndShift2.Location = new System.Drawing.Point(275, 83);
+            ndShift2.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            ndShift2.Maximum = new decimal(new int[] { 6, 0, 0, 0 });
+            ndShift2.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            ndShift2.Name = "ndShift2";
+            ndShift2.Size = new System.Drawing.Size(44, 27);
+            ndShift2.TabIndex = 98;
+            ndShift2.Value = new decimal(new int[] { 1, 0, 0, 0 });
+            // 
+            // lblShiftCode
+            // 
+            lblShiftCode.AutoSize = true;
+            lblShiftCode.Location = new System.Drawing.Point(272, 19);
+            lblShiftCode.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            lblShiftCode.Name = "lblShiftCode";
+            lblShiftCode.Size = new System.Drawing.Size(76, 17);
+            lblShiftCode.TabIndex = 97;
+            lblShiftCode.Text = "班別代碼";
+            // 
+            // ndShift1
+            // 
+            ndShift1.Location = new System.Drawing.Point(275, 44);
+            ndShift1.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            ndShift1.Maximum = new decimal(new int[] { 6, 0, 0, 0 });
+            ndShift1.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            ndShift1.Name = "ndShift1";
+            ndShift1.Size = new System.Drawing.Size(44, 27);
+            ndShift1.TabIndex = 96;
+            ndShift1.Value = new decimal(new int[] { 1, 0, 0, 0 });
+            // 
+            // btnShift_4
+            // 
+            btnShift_4.Image = (System.Drawing.Image)resources.GetObject("btnShift_4.Image");
+            btnShift_4.Location = new System.Drawing.Point(166, 377);
+            btnShift_4.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            btnShift_4.Name = "btnShift_4";
+            btnShift_4.Size = new System.Drawing.Size(28, 21);
+            btnShift_4.TabIndex = 86;
+            btnShift_4.Tag = "3";
+            btnShift_4.Text = " ";
+            btnShift_4.UseVisualStyleBackColor = true;
+            btnShift_4.Click += btnShift_4_Click;
+            // 
+            // btnShift_3
+            // 
+            btnShift_3.Image = (System.Drawing.Image)resources.GetObject("btnShift_3.Image");
+            btnShift_3.Location = new System.Drawing.Point(128, 377);
+            btnShift_3.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            btnShift_3.Name = "btnShift_3";
+            btnShift_3.Size = new System.Drawing.Size(28, 21);
+            btnShift_3.TabIndex = 85;
+            btnShift_3.Tag = "2";
+            btnShift_3.Text = " ";
+            btnShift_3.UseVisualStyleBackColor = true;
+            btnShift_3.Click += btnShift_3_Click;
+            // 
+            // btnShift_2
+            // 
+            btnShift_2.Image = (System.Drawing.Image)resources.GetObject("btnShift_2.Image");
+            btnShift_2.Location = new System.Drawing.Point(90, 377);
+            btnShift_2.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            btnShift_2.Name = "btnShift_2";
+            btnShift_2.Size = new System.Drawing.Size(28, 21);
+            btnShift_2.TabIndex = 84;
+            btnShift_2.Tag = "1";
+            btnShift_2.Text = " ";
+            btnShift_2.UseVisualStyleBackColor = true;
+            btnShift_2.Click += btnShift_2_Click;
+            // 
+            // btnShift_1
+            // 
+            btnShift_1.Image = (System.Drawing.Image)resources.GetObject("btnShift_1.Image");
+            btnShift_1.Location = new System.Drawing.Point(52, 377);
+            btnShift_1.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            btnShift_1.Name = "btnShift_1";
+            btnShift_1.Size = new System.Drawing.Size(28, 21);
+            btnShift_1.TabIndex = 83;
+            btnShift_1.Tag = "0";
+            btnShift_1.Text = " ";
+            btnShift_1.UseVisualStyleBackColor = true;
+            btnShift_1.Click += btnShift_1_Click;
+            // 
+            // cbShift7
+            // 
+            cbShift7.AutoSize = true;
+            cbShift7.Location = new System.Drawing.Point(16, 285);
+            cbShift7.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbShift7.Name = "cbShift7";
+            cbShift7.Size = new System.Drawing.Size(38, 21);
+            cbShift7.TabIndex = 73;
+            cbShift7.Text = "7";
+            cbShift7.UseVisualStyleBackColor = true;
+            cbShift7.CheckedChanged += cbShift1_CheckedChanged;
+            // 
+            // cbShift8
+            // 
+            cbShift8.AutoSize = true;
+            cbShift8.Location = new System.Drawing.Point(16, 326);
+            cbShift8.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbShift8.Name = "cbShift8";
+            cbShift8.Size = new System.Drawing.Size(38, 21);
+            cbShift8.TabIndex = 74;
+            cbShift8.Text = "8";
+            cbShift8.UseVisualStyleBackColor = true;
+            cbShift8.CheckedChanged += cbShift1_CheckedChanged;
+            // 
+            // pshift8
+            // 
+            pshift8.Controls.Add(txtShift8);
+            pshift8.Controls.Add(mShift8);
+            pshift8.Enabled = false;
+            pshift8.Location = new System.Drawing.Point(52, 318);
+            pshift8.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            pshift8.Name = "pshift8";
+            pshift8.Size = new System.Drawing.Size(216, 35);
+            pshift8.TabIndex = 77;
+            // 
+            // txtShift8
+            // 
+            txtShift8.Location = new System.Drawing.Point(64, 5);
+            txtShift8.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            txtShift8.MaxLength = 16;
+            txtShift8.Name = "txtShift8";
+            txtShift8.Size = new System.Drawing.Size(150, 27);
+            txtShift8.TabIndex = 43;
+            // 
+            // mShift8
+            // 
+            mShift8.Location = new System.Drawing.Point(5, 5);
+            mShift8.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            mShift8.Mask = "90:00";
+            mShift8.Name = "mShift8";
+            mShift8.Size = new System.Drawing.Size(51, 27);
+            mShift8.TabIndex = 13;
+            mShift8.ValidatingType = typeof(System.DateTime);
+            // 
+            // cbShift6
+            // 
+            cbShift6.AutoSize = true;
+            cbShift6.Location = new System.Drawing.Point(16, 244);
+            cbShift6.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbShift6.Name = "cbShift6";
+            cbShift6.Size = new System.Drawing.Size(38, 21);
+            cbShift6.TabIndex = 75;
+            cbShift6.Text = "6";
+            cbShift6.UseVisualStyleBackColor = true;
+            cbShift6.CheckedChanged += cbShift1_CheckedChanged;
+            // 
+            // pshift7
+            // 
+            pshift7.Controls.Add(txtShift7);
+            pshift7.Controls.Add(mShift7);
+            pshift7.Enabled = false;
+            pshift7.Location = new System.Drawing.Point(52, 277);
+            pshift7.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            pshift7.Name = "pshift7";
+            pshift7.Size = new System.Drawing.Size(216, 35);
+            pshift7.TabIndex = 76;
+            // 
+            // txtShift7
+            // 
+            txtShift7.Location = new System.Drawing.Point(64, 5);
+            txtShift7.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            txtShift7.MaxLength = 16;
+            txtShift7.Name = "txtShift7";
+            txtShift7.Size = new System.Drawing.Size(150, 27);
+            txtShift7.TabIndex = 42;
+            // 
+            // mShift7
+            // 
+            mShift7.Location = new System.Drawing.Point(5, 5);
+            mShift7.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            mShift7.Mask = "90:00";
+            mShift7.Name = "mShift7";
+            mShift7.Size = new System.Drawing.Size(51, 27);
+            mShift7.TabIndex = 13;
+            mShift7.ValidatingType = typeof(System.DateTime);
+            // 
+            // cbShift5
+            // 
+            cbShift5.AutoSize = true;
+            cbShift5.Location = new System.Drawing.Point(16, 203);
+            cbShift5.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbShift5.Name = "cbShift5";
+            cbShift5.Size = new System.Drawing.Size(38, 21);
+            cbShift5.TabIndex = 81;
+            cbShift5.Text = "5";
+            cbShift5.UseVisualStyleBackColor = true;
+            cbShift5.CheckedChanged += cbShift1_CheckedChanged;
+            // 
+            // pshift6
+            // 
+            pshift6.Controls.Add(mShift6);
+            pshift6.Controls.Add(txtShift6);
+            pshift6.Enabled = false;
+            pshift6.Location = new System.Drawing.Point(52, 236);
+            pshift6.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            pshift6.Name = "pshift6";
+            pshift6.Size = new System.Drawing.Size(216, 35);
+            pshift6.TabIndex = 78;
+            // 
+            // mShift6
+            // 
+            mShift6.Location = new System.Drawing.Point(5, 5);
+            mShift6.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            mShift6.Mask = "90:00";
+            mShift6.Name = "mShift6";
+            mShift6.Size = new System.Drawing.Size(51, 27);
+            mShift6.TabIndex = 13;
+            mShift6.ValidatingType = typeof(System.DateTime);
+            // 
+            // txtShift6
+            // 
+            txtShift6.Location = new System.Drawing.Point(61, 5);
+            txtShift6.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            txtShift6.MaxLength = 16;
+            txtShift6.Name = "txtShift6";
+            txtShift6.Size = new System.Drawing.Size(150, 27);
+            txtShift6.TabIndex = 41;
+            // 
+            // pshift5
+            // 
+            pshift5.Controls.Add(mShift5);
+            pshift5.Controls.Add(txtShift5);
+            pshift5.Enabled = false;
+            pshift5.Location = new System.Drawing.Point(52, 195);
+            pshift5.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            pshift5.Name = "pshift5";
+            pshift5.Size = new System.Drawing.Size(216, 35);
+            pshift5.TabIndex = 82;
+            // 
+            // mShift5
+            // 
+            mShift5.Location = new System.Drawing.Point(5, 5);
+            mShift5.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            mShift5.Mask = "90:00";
+            mShift5.Name = "mShift5";
+            mShift5.Size = new System.Drawing.Size(51, 27);
+            mShift5.TabIndex = 13;
+            mShift5.ValidatingType = typeof(System.DateTime);
+            // 
+            // txtShift5
+            // 
+            txtShift5.Location = new System.Drawing.Point(61, 5);
+            txtShift5.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            txtShift5.MaxLength = 16;
+            txtShift5.Name = "txtShift5";
+            txtShift5.Size = new System.Drawing.Size(150, 27);
+            txtShift5.TabIndex = 40;
+            // 
+            // label12
+            // 
+            label12.AutoSize = true;
+            label12.Location = new System.Drawing.Point(110, 19);
+            label12.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            label12.Name = "label12";
+            label12.Size = new System.Drawing.Size(42, 17);
+            label12.TabIndex = 80;
+            label12.Text = "班別";
+            // 
+            // label11
+            // 
+            label11.AutoSize = true;
+            label11.Location = new System.Drawing.Point(56, 19);
+            label11.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            label11.Name = "label11";
+            label11.Size = new System.Drawing.Size(42, 17);
+            label11.TabIndex = 79;
+            label11.Text = "時間";
+            // 
+            // cbShift2
+            // 
+            cbShift2.AutoSize = true;
+            cbShift2.Location = new System.Drawing.Point(16, 86);
+            cbShift2.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbShift2.Name = "cbShift2";
+            cbShift2.Size = new System.Drawing.Size(38, 21);
+            cbShift2.TabIndex = 66;
+            cbShift2.Text = "2";
+            cbShift2.UseVisualStyleBackColor = true;
+            cbShift2.CheckedChanged += cbShift1_CheckedChanged;
+            // 
+            // pshift4
+            // 
+            pshift4.Controls.Add(mShift4);
+            pshift4.Controls.Add(txtShift4);
+            pshift4.Enabled = false;
+            pshift4.Location = new System.Drawing.Point(52, 154);
+            pshift4.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            pshift4.Name = "pshift4";
+            pshift4.Size = new System.Drawing.Size(216, 35);
+            pshift4.TabIndex = 72;
+            // 
+            // mShift4
+            // 
+            mShift4.Location = new System.Drawing.Point(5, 6);
+            mShift4.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            mShift4.Mask = "90:00";
+            mShift4.Name = "mShift4";
+            mShift4.Size = new System.Drawing.Size(51, 27);
+            mShift4.TabIndex = 13;
+            mShift4.ValidatingType = typeof(System.DateTime);
+            // 
+            // txtShift4
+            // 
+            txtShift4.Location = new System.Drawing.Point(64, 6);
+            txtShift4.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            txtShift4.MaxLength = 16;
+            txtShift4.Name = "txtShift4";
+            txtShift4.Size = new System.Drawing.Size(150, 27);
+            txtShift4.TabIndex = 39;
+            // 
+            // pshift3
+            // 
+            pshift3.Controls.Add(mShift3);
+            pshift3.Controls.Add(txtShift3);
+            pshift3.Enabled = false;
+            pshift3.Location = new System.Drawing.Point(52, 116);
+            pshift3.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            pshift3.Name = "pshift3";
+            pshift3.Size = new System.Drawing.Size(216, 35);
+            pshift3.TabIndex = 71;
+            // 
+            // mShift3
+            // 
+            mShift3.Location = new System.Drawing.Point(5, 6);
+            mShift3.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            mShift3.Mask = "90:00";
+            mShift3.Name = "mShift3";
+            mShift3.Size = new System.Drawing.Size(51, 27);
+            mShift3.TabIndex = 13;
+            mShift3.ValidatingType = typeof(System.DateTime);
+            // 
+            // txtShift3
+            // 
+            txtShift3.Location = new System.Drawing.Point(62, 6);
+            txtShift3.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            txtShift3.MaxLength = 16;
+            txtShift3.Name = "txtShift3";
+            txtShift3.Size = new System.Drawing.Size(150, 27);
+            txtShift3.TabIndex = 38;
+            // 
+            // pshift2
+            // 
+            pshift2.Controls.Add(mShift2);
+            pshift2.Controls.Add(txtShift2);
+            pshift2.Enabled = false;
+            pshift2.Location = new System.Drawing.Point(52, 77);
+            pshift2.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            pshift2.Name = "pshift2";
+            pshift2.Size = new System.Drawing.Size(216, 35);
+            pshift2.TabIndex = 70;
+            // 
+            // mShift2
+            // 
+            mShift2.Location = new System.Drawing.Point(5, 6);
+            mShift2.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            mShift2.Mask = "90:00";
+            mShift2.Name = "mShift2";
+            mShift2.Size = new System.Drawing.Size(51, 27);
+            mShift2.TabIndex = 13;
+            mShift2.ValidatingType = typeof(System.DateTime);
+            // 
+            // txtShift2
+            // 
+            txtShift2.Location = new System.Drawing.Point(62, 6);
+            txtShift2.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            txtShift2.MaxLength = 16;
+            txtShift2.Name = "txtShift2";
+            txtShift2.Size = new System.Drawing.Size(150, 27);
+            txtShift2.TabIndex = 37;
+            // 
+            // pshift1
+            // 
+            pshift1.Controls.Add(mShift1);
+            pshift1.Controls.Add(txtShift1);
+            pshift1.Enabled = false;
+            pshift1.Location = new System.Drawing.Point(52, 38);
+            pshift1.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            pshift1.Name = "pshift1";
+            pshift1.Size = new System.Drawing.Size(216, 35);
+            pshift1.TabIndex = 69;
+            // 
+            // mShift1
+            // 
+            mShift1.Location = new System.Drawing.Point(5, 6);
+            mShift1.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            mShift1.Mask = "90:00";
+            mShift1.Name = "mShift1";
+            mShift1.Size = new System.Drawing.Size(51, 27);
+            mShift1.TabIndex = 13;
+            mShift1.ValidatingType = typeof(System.DateTime);
+            // 
+            // txtShift1
+            // 
+            txtShift1.Location = new System.Drawing.Point(62, 6);
+            txtShift1.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            txtShift1.MaxLength = 16;
+            txtShift1.Name = "txtShift1";
+            txtShift1.Size = new System.Drawing.Size(150, 27);
+            txtShift1.TabIndex = 36;
+            // 
+            // cbShift4
+            // 
+            cbShift4.AutoSize = true;
+            cbShift4.Location = new System.Drawing.Point(16, 162);
+            cbShift4.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbShift4.Name = "cbShift4";
+            cbShift4.Size = new System.Drawing.Size(38, 21);
+            cbShift4.TabIndex = 68;
+            cbShift4.Text = "4";
+            cbShift4.UseVisualStyleBackColor = true;
+            cbShift4.CheckedChanged += cbShift1_CheckedChanged;
+            // 
+            // cbShift3
+            // 
+            cbShift3.AutoSize = true;
+            cbShift3.Location = new System.Drawing.Point(16, 124);
+            cbShift3.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbShift3.Name = "cbShift3";
+            cbShift3.Size = new System.Drawing.Size(38, 21);
+            cbShift3.TabIndex = 67;
+            cbShift3.Text = "3";
+            cbShift3.UseVisualStyleBackColor = true;
+            cbShift3.CheckedChanged += cbShift1_CheckedChanged;
+            // 
+            // cbShift1
+            // 
+            cbShift1.AutoSize = true;
+            cbShift1.Location = new System.Drawing.Point(16, 46);
+            cbShift1.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            cbShift1.Name = "cbShift1";
+            cbShift1.Size = new System.Drawing.Size(38, 21);
+            cbShift1.TabIndex = 65;
+            cbShift1.Text = "1";
+            cbShift1.UseVisualStyleBackColor = true;
+            cbShift1.CheckedChanged += cbShift1_CheckedChanged;
+            // 
+            // toolStrip6
+            // 
+            toolStrip6.ImageScalingSize = new System.Drawing.Size(20, 20);
+            toolStrip6.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { tsbGetTime, tsbSetTime });
+            toolStrip6.Location = new System.Drawing.Point(3, 3);
+            toolStrip6.Name = "toolStrip6";
+            toolStrip6.Size = new System.Drawing.Size(1124, 27);
+            toolStrip6.TabIndex = 111;
+            toolStrip6.Text = "toolStrip6";
+            // 
+            // tsbGetTime
+            // 
+            tsbGetTime.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            tsbGetTime.Image = FendaLin.Properties.Resources.btnGet;
+            tsbGetTime.ImageTransparentColor = System.Drawing.Color.Magenta;
+            tsbGetTime.Name = "tsbGetTime";
+            tsbGetTime.Size = new System.Drawing.Size(66, 24);
+            tsbGetTime.Text = "讀取";
+            tsbGetTime.Click += tsbGetTime_Click;
+            // 
+            // tsbSetTime
+            // 
+            tsbSetTime.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            tsbSetTime.Image = FendaLin.Properties.Resources.btnSet;
+            tsbSetTime.ImageTransparentColor = System.Drawing.Color.Magenta;
+            tsbSetTime.Name = "tsbSetTime";
+            tsbSetTime.Size = new System.Drawing.Size(66, 24);
+            tsbSetTime.Text = "設定";
+            tsbSetTime.Click += tsbSetTime_Click;
+            // 
+            // tabDoorParam
+            // 
+            tabDoorParam.Controls.Add(groupDoorControl);
+            tabDoorParam.Controls.Add(toolStrip4);
+            tabDoorParam.Controls.Add(groupDoorIOParam);
+            tabDoorParam.ImageIndex = 8;
+            tabDoorParam.Location = new System.Drawing.Point(4, 26);
+            tabDoorParam.Margin = new System.Windows.Forms.Padding(4);
+            tabDoorParam.Name = "tabDoorParam";
+            tabDoorParam.Padding = new System.Windows.Forms.Padding(4);
+            tabDoorParam.Size = new System.Drawing.Size(1130, 659);
+            tabDoorParam.TabIndex = 6;
+            tabDoorParam.Text = "門禁參數";
+            tabDoorParam.UseVisualStyleBackColor = true;
+            // 
+            // groupDoorControl
+            // 
+            groupDoorControl.Controls.Add(uni2107_24);
+            groupDoorControl.Controls.Add(uni2508_0004);
+            groupDoorControl.Controls.Add(DoorTamperCheck);
+            groupDoorControl.Controls.Add(DoorValueUpDown);
+            groupDoorControl.Controls.Add(DoorCodeThreeText);
+            groupDoorControl.Controls.Add(DoorCodeTwoText);
+            groupDoorControl.Controls.Add(DoorCodeOneText);
+            groupDoorControl.Controls.Add(groupSlaveReader);
+            groupDoorControl.Controls.Add(txt2107_19);
+            groupDoorControl.Controls.Add(txt2107_13);
+            groupDoorControl.Controls.Add(txt2107_12);
+            groupDoorControl.Controls.Add(txt2107_11);
+            groupDoorControl.Controls.Add(DoorGroupCombo);
+            groupDoorControl.Controls.Add(txt2107_10);
+            groupDoorControl.Controls.Add(DoorScheduleCombo);
+            groupDoorControl.Controls.Add(txt2107_09);
+            groupDoorControl.Controls.Add(DoorLinkCombo);
+            groupDoorControl.Controls.Add(txt2107_18);
+            groupDoorControl.Controls.Add(DoorLockModeCombo);
+            groupDoorControl.Controls.Add(txt2107_06);
+            groupDoorControl.Controls.Add(DoorTypeCombo);
+            groupDoorControl.Controls.Add(txt2107_02);
+            groupDoorControl.Controls.Add(DoorSirenCheck);
+            groupDoorControl.Controls.Add(DoorAlarmCheck);
+            groupDoorControl.Controls.Add(DoorLockCheck);
+            groupDoorControl.Controls.Add(DoorEnableCheck);
+            groupDoorControl.Controls.Add(DoorForceCheck);
+            groupDoorControl.Controls.Add(DoorAutoCheck);
+            groupDoorControl.Controls.Add(groupCardMode);
+            groupDoorControl.Location = new System.Drawing.Point(443, 34);
+            groupDoorControl.Name = "groupDoorControl";
+            groupDoorControl.Size = new System.Drawing.Size(559, 619);
+            groupDoorControl.TabIndex = 110;
+            groupDoorControl.TabStop = false;
+            groupDoorControl.Text = "門控制設置";
+            // 
+            // uni2107_24
+            // 
+            uni2107_24.AutoSize = true;
+            uni2107_24.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            uni2107_24.Location = new System.Drawing.Point(18, 172);
+            uni2107_24.Name = "uni2107_24";
+            uni2107_24.Size = new System.Drawing.Size(166, 21);
+            uni2107_24.TabIndex = 154;
+            uni2107_24.Text = "無效卡觸發警報器";
+            uni2107_24.UseVisualStyleBackColor = true;
+            // 
+            // uni2508_0004
+            // 
+            uni2508_0004.AutoSize = true;
+            uni2508_0004.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            uni2508_0004.Location = new System.Drawing.Point(18, 191);
+            uni2508_0004.Name = "uni2508_0004";
+            uni2508_0004.Size = new System.Drawing.Size(118, 21);
+            uni2508_0004.TabIndex = 153;
+            uni2508_0004.Text = "開啟1:1模式";
+            uni2508_0004.UseVisualStyleBackColor = true;
+            // 
+            // DoorTamperCheck
+            // 
+            DoorTamperCheck.AutoSize = true;
+            DoorTamperCheck.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            DoorTamperCheck.Location = new System.Drawing.Point(18, 152);
+            DoorTamperCheck.Name = "DoorTamperCheck";
+            DoorTamperCheck.Size = new System.Drawing.Size(132, 21);
+            DoorTamperCheck.TabIndex = 152;
+            DoorTamperCheck.Text = "開門按鈕聲響";
+            DoorTamperCheck.UseVisualStyleBackColor = true;
+            // 
+            // DoorValueUpDown
+            // 
+            DoorValueUpDown.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            DoorValueUpDown.Location = new System.Drawing.Point(18, 572);
+            DoorValueUpDown.Maximum = new decimal(new int[] { 255, 0, 0, 0 });
+            DoorValueUpDown.Name = "DoorValueUpDown";
+            DoorValueUpDown.Size = new System.Drawing.Size(116, 27);
+            DoorValueUpDown.TabIndex = 151;
+            DoorValueUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            // 
+            // DoorCodeThreeText
+            // 
+            DoorCodeThreeText.Location = new System.Drawing.Point(18, 528);
+            DoorCodeThreeText.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            DoorCodeThreeText.MaxLength = 16;
+            DoorCodeThreeText.Name = "DoorCodeThreeText";
+            DoorCodeThreeText.Size = new System.Drawing.Size(116, 27);
+            DoorCodeThreeText.TabIndex = 149;
+            // 
+            // DoorCodeTwoText
+            // 
+            DoorCodeTwoText.Location = new System.Drawing.Point(18, 483);
+            DoorCodeTwoText.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            DoorCodeTwoText.MaxLength = 16;
+            DoorCodeTwoText.Name = "DoorCodeTwoText";
+            DoorCodeTwoText.Size = new System.Drawing.Size(116, 27);
+            DoorCodeTwoText.TabIndex = 148;
+            // 
+            // DoorCodeOneText
+            // 
+            DoorCodeOneText.Location = new System.Drawing.Point(18, 439);
+            DoorCodeOneText.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
+            DoorCodeOneText.MaxLength = 16;
+            DoorCodeOneText.Name = "DoorCodeOneText";
+            DoorCodeOneText.Size = new System.Drawing.Size(116, 27);
+            DoorCodeOneText.TabIndex = 147;
+            // 
+            // groupSlaveReader
+            // 
+            groupSlaveReader.Controls.Add(DoorModeRadio3);
+            groupSlaveReader.Controls.Add(DoorModeRadio2);
+            groupSlaveReader.Controls.Add(DoorModeRadio1);
+            groupSlaveReader.Controls.Add(DoorModeRadio0);
+            groupSlaveReader.Location = new System.Drawing.Point(261, 124);
+            groupSlaveReader.Margin = new System.Windows.Forms.Padding(4);
+            groupSlaveReader.Name = "groupSlaveReader";
+            groupSlaveReader.Padding = new System.Windows.Forms.Padding(4);
+            groupSlaveReader.Size = new System.Drawing.Size(250, 114);
+            groupSlaveReader.TabIndex = 146;
+            groupSlaveReader.TabStop = false;
+            groupSlaveReader.Text = "副讀卡機";
+            // 
+            // DoorModeRadio3
+            // 
+            DoorModeRadio3.AutoSize = true;
+            DoorModeRadio3.Location = new System.Drawing.Point(11, 90);
+            DoorModeRadio3.Margin = new System.Windows.Forms.Padding(4);
+            DoorModeRadio3.Name = "DoorModeRadio3";
+            DoorModeRadio3.Size = new System.Drawing.Size(204, 21);
+            DoorModeRadio3.TabIndex = 5;
+            DoorModeRadio3.Text = "副讀頭(Weigand 34,10碼)";
+            DoorModeRadio3.UseVisualStyleBackColor = true;
+            // 
+            // DoorModeRadio2
+            // 
+            DoorModeRadio2.AutoSize = true;
+            DoorModeRadio2.Location = new System.Drawing.Point(11, 67);
+            DoorModeRadio2.Margin = new System.Windows.Forms.Padding(4);
+            DoorModeRadio2.Name = "DoorModeRadio2";
+            DoorModeRadio2.Size = new System.Drawing.Size(204, 21);
+            DoorModeRadio2.TabIndex = 4;
+            DoorModeRadio2.Text = "副讀頭(Weigand 26,10碼)";
+            DoorModeRadio2.UseVisualStyleBackColor = true;
+            // 
+            // DoorModeRadio1
+            // 
+            DoorModeRadio1.AutoSize = true;
+            DoorModeRadio1.Location = new System.Drawing.Point(11, 45);
+            DoorModeRadio1.Margin = new System.Windows.Forms.Padding(4);
+            DoorModeRadio1.Name = "DoorModeRadio1";
+            DoorModeRadio1.Size = new System.Drawing.Size(196, 21);
+            DoorModeRadio1.TabIndex = 3;
+            DoorModeRadio1.Text = "副讀頭(Weigand 26,8碼)";
+            DoorModeRadio1.UseVisualStyleBackColor = true;
+            // 
+            // DoorModeRadio0
+            // 
+            DoorModeRadio0.AutoSize = true;
+            DoorModeRadio0.Location = new System.Drawing.Point(11, 23);
+            DoorModeRadio0.Margin = new System.Windows.Forms.Padding(4);
+            DoorModeRadio0.Name = "DoorModeRadio0";
+            DoorModeRadio0.Size = new System.Drawing.Size(108, 21);
+            DoorModeRadio0.TabIndex = 2;
+            DoorModeRadio0.Text = "副讀頭(T2)";
+            DoorModeRadio0.UseVisualStyleBackColor = true;
+            // 
+            // txt2107_19
+            // 
+            txt2107_19.AutoSize = true;
+            txt2107_19.Location = new System.Drawing.Point(18, 557);
+            txt2107_19.Name = "txt2107_19";
+            txt2107_19.Size = new System.Drawing.Size(144, 17);
+            txt2107_19.TabIndex = 143;
+            txt2107_19.Text = "重複刷卡檢查時間";
+            // 
+            // txt2107_13
+            // 
+            txt2107_13.AutoSize = true;
+            txt2107_13.Location = new System.Drawing.Point(18, 511);
+            txt2107_13.Name = "txt2107_13";
+            txt2107_13.Size = new System.Drawing.Size(59, 17);
+            txt2107_13.TabIndex = 141;
+            txt2107_13.Text = "脅迫碼";
+            // 
+            // txt2107_12
+            // 
+            txt2107_12.AutoSize = true;
+            txt2107_12.Location = new System.Drawing.Point(18, 466);
+            txt2107_12.Name = "txt2107_12";
+            txt2107_12.Size = new System.Drawing.Size(59, 17);
+            txt2107_12.TabIndex = 139;
+            txt2107_12.Text = "解除碼";
+            // 
+            // txt2107_11
+            // 
+            txt2107_11.AutoSize = true;
+            txt2107_11.Location = new System.Drawing.Point(18, 422);
+            txt2107_11.Name = "txt2107_11";
+            txt2107_11.Size = new System.Drawing.Size(93, 17);
+            txt2107_11.TabIndex = 137;
+            txt2107_11.Text = "門禁管理碼";
+            // 
+            // DoorGroupCombo
+            // 
+            DoorGroupCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            DoorGroupCombo.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            DoorGroupCombo.FormattingEnabled = true;
+            DoorGroupCombo.Location = new System.Drawing.Point(18, 397);
+            DoorGroupCombo.Name = "DoorGroupCombo";
+            DoorGroupCombo.Size = new System.Drawing.Size(170, 24);
+            DoorGroupCombo.TabIndex = 136;
+            // 
+            // txt2107_10
+            // 
+            txt2107_10.AutoSize = true;
+            txt2107_10.Location = new System.Drawing.Point(18, 380);
+            txt2107_10.Name = "txt2107_10";
+            txt2107_10.Size = new System.Drawing.Size(161, 17);
+            txt2107_10.TabIndex = 135;
+            txt2107_10.Text = "副讀頭密碼檢查時段";
+            // 
+            // DoorScheduleCombo
+            // 
+            DoorScheduleCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            DoorScheduleCombo.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            DoorScheduleCombo.FormattingEnabled = true;
+            DoorScheduleCombo.Location = new System.Drawing.Point(18, 355);
+            DoorScheduleCombo.Name = "DoorScheduleCombo";
+            DoorScheduleCombo.Size = new System.Drawing.Size(170, 24);
+            DoorScheduleCombo.TabIndex = 134;
+            // 
+            // txt2107_09
+            // 
+            txt2107_09.AutoSize = true;
+            txt2107_09.Location = new System.Drawing.Point(18, 338);
+            txt2107_09.Name = "txt2107_09";
+            txt2107_09.Size = new System.Drawing.Size(144, 17);
+            txt2107_09.TabIndex = 133;
+            txt2107_09.Text = "副讀頭不管制時段";
+            // 
+            // DoorLinkCombo
+            // 
+            DoorLinkCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            DoorLinkCombo.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            DoorLinkCombo.FormattingEnabled = true;
+            DoorLinkCombo.Location = new System.Drawing.Point(18, 313);
+            DoorLinkCombo.Name = "DoorLinkCombo";
+            DoorLinkCombo.Size = new System.Drawing.Size(170, 24);
+            DoorLinkCombo.TabIndex = 132;
+            // 
+            // txt2107_18
+            // 
+            txt2107_18.AutoSize = true;
+            txt2107_18.Location = new System.Drawing.Point(18, 296);
+            txt2107_18.Name = "txt2107_18";
+            txt2107_18.Size = new System.Drawing.Size(161, 17);
+            txt2107_18.TabIndex = 131;
+            txt2107_18.Text = "主讀頭密碼檢查時段";
+            // 
+            // DoorLockModeCombo
+            // 
+            DoorLockModeCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            DoorLockModeCombo.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            DoorLockModeCombo.FormattingEnabled = true;
+            DoorLockModeCombo.Location = new System.Drawing.Point(18, 271);
+            DoorLockModeCombo.Name = "DoorLockModeCombo";
+            DoorLockModeCombo.Size = new System.Drawing.Size(170, 24);
+            DoorLockModeCombo.TabIndex = 130;
+            // 
+            // txt2107_06
+            // 
+            txt2107_06.AutoSize = true;
+            txt2107_06.Location = new System.Drawing.Point(18, 254);
+            txt2107_06.Name = "txt2107_06";
+            txt2107_06.Size = new System.Drawing.Size(144, 17);
+            txt2107_06.TabIndex = 129;
+            txt2107_06.Text = "按鍵鎖定功能時段";
+            // 
+            // DoorTypeCombo
+            // 
+            DoorTypeCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            DoorTypeCombo.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            DoorTypeCombo.FormattingEnabled = true;
+            DoorTypeCombo.Location = new System.Drawing.Point(18, 229);
+            DoorTypeCombo.Name = "DoorTypeCombo";
+            DoorTypeCombo.Size = new System.Drawing.Size(170, 24);
+            DoorTypeCombo.TabIndex = 128;
+            // 
+            // txt2107_02
+            // 
+            txt2107_02.AutoSize = true;
+            txt2107_02.Location = new System.Drawing.Point(18, 212);
+            txt2107_02.Name = "txt2107_02";
+            txt2107_02.Size = new System.Drawing.Size(110, 17);
+            txt2107_02.TabIndex = 127;
+            txt2107_02.Text = "持續開門時段";
+            // 
+            // DoorSirenCheck
+            // 
+            DoorSirenCheck.AutoSize = true;
+            DoorSirenCheck.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            DoorSirenCheck.Location = new System.Drawing.Point(17, 129);
+            DoorSirenCheck.Name = "DoorSirenCheck";
+            DoorSirenCheck.Size = new System.Drawing.Size(92, 21);
+            DoorSirenCheck.TabIndex = 126;
+            DoorSirenCheck.Text = "啟動Anti";
+            DoorSirenCheck.UseVisualStyleBackColor = true;
+            // 
+            // DoorAlarmCheck
+            // 
+            DoorAlarmCheck.AutoSize = true;
+            DoorAlarmCheck.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            DoorAlarmCheck.Location = new System.Drawing.Point(17, 107);
+            DoorAlarmCheck.Name = "DoorAlarmCheck";
+            DoorAlarmCheck.Size = new System.Drawing.Size(200, 21);
+            DoorAlarmCheck.TabIndex = 125;
+            DoorAlarmCheck.Text = "強迫關門需接受脅迫碼";
+            DoorAlarmCheck.UseVisualStyleBackColor = true;
+            // 
+            // DoorLockCheck
+            // 
+            DoorLockCheck.AutoSize = true;
+            DoorLockCheck.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            DoorLockCheck.Location = new System.Drawing.Point(17, 85);
+            DoorLockCheck.Name = "DoorLockCheck";
+            DoorLockCheck.Size = new System.Drawing.Size(149, 21);
+            DoorLockCheck.TabIndex = 124;
+            DoorLockCheck.Text = "脅迫時啟動警報";
+            DoorLockCheck.UseVisualStyleBackColor = true;
+            // 
+            // DoorEnableCheck
+            // 
+            DoorEnableCheck.AutoSize = true;
+            DoorEnableCheck.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            DoorEnableCheck.Location = new System.Drawing.Point(17, 63);
+            DoorEnableCheck.Name = "DoorEnableCheck";
+            DoorEnableCheck.Size = new System.Drawing.Size(166, 21);
+            DoorEnableCheck.TabIndex = 122;
+            DoorEnableCheck.Text = "假日關閉持續開門";
+            DoorEnableCheck.UseVisualStyleBackColor = true;
+            // 
+            // DoorForceCheck
+            // 
+            DoorForceCheck.AutoSize = true;
+            DoorForceCheck.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            DoorForceCheck.Location = new System.Drawing.Point(17, 40);
+            DoorForceCheck.Name = "DoorForceCheck";
+            DoorForceCheck.Size = new System.Drawing.Size(115, 21);
+            DoorForceCheck.TabIndex = 121;
+            DoorForceCheck.Text = "儲存非法卡";
+            DoorForceCheck.UseVisualStyleBackColor = true;
+            // 
+            // DoorAutoCheck
+            // 
+            DoorAutoCheck.AutoSize = true;
+            DoorAutoCheck.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            DoorAutoCheck.Location = new System.Drawing.Point(17, 18);
+            DoorAutoCheck.Name = "DoorAutoCheck";
+            DoorAutoCheck.Size = new System.Drawing.Size(166, 21);
+            DoorAutoCheck.TabIndex = 120;
+            DoorAutoCheck.Text = "持續開門首卡開門";
+            DoorAutoCheck.UseVisualStyleBackColor = true;
+            // 
+            // groupCardMode
+            // 
+            groupCardMode.Controls.Add(DoorInputRadioThird);
+            groupCardMode.Controls.Add(DoorInputRadioSecond);
+            groupCardMode.Controls.Add(DoorInputRadioFirst);
+            groupCardMode.Location = new System.Drawing.Point(261, 18);
+            groupCardMode.Margin = new System.Windows.Forms.Padding(4);
+            groupCardMode.Name = "groupCardMode";
+            groupCardMode.Padding = new System.Windows.Forms.Padding(4);
+            groupCardMode.Size = new System.Drawing.Size(250, 95);
+            groupCardMode.TabIndex = 114;
+            groupCardMode.TabStop = false;
+            groupCardMode.Text = "刷卡模式";
+            // 
+            // DoorInputRadioThird
+            // 
+            DoorInputRadioThird.AutoSize = true;
+            DoorInputRadioThird.Location = new System.Drawing.Point(11, 69);
+            DoorInputRadioThird.Margin = new System.Windows.Forms.Padding(4);
+            DoorInputRadioThird.Name = "DoorInputRadioThird";
+            DoorInputRadioThird.Size = new System.Drawing.Size(114, 21);
+            DoorInputRadioThird.TabIndex = 4;
+            DoorInputRadioThird.Text = "刷卡加密碼";
+            DoorInputRadioThird.UseVisualStyleBackColor = true;
+            // 
+            // DoorInputRadioSecond
+            // 
+            DoorInputRadioSecond.AutoSize = true;
+            DoorInputRadioSecond.Location = new System.Drawing.Point(11, 46);
+            DoorInputRadioSecond.Margin = new System.Windows.Forms.Padding(4);
+            DoorInputRadioSecond.Name = "DoorInputRadioSecond";
+            DoorInputRadioSecond.Size = new System.Drawing.Size(114, 21);
+            DoorInputRadioSecond.TabIndex = 3;
+            DoorInputRadioSecond.Text = "刷卡或按鍵";
+            DoorInputRadioSecond.UseVisualStyleBackColor = true;
+            // 
+            // DoorInputRadioFirst
+            // 
+            DoorInputRadioFirst.AutoSize = true;
+            DoorInputRadioFirst.Location = new System.Drawing.Point(11, 23);
+            DoorInputRadioFirst.Margin = new System.Windows.Forms.Padding(4);
+            DoorInputRadioFirst.Name = "DoorInputRadioFirst";
+            DoorInputRadioFirst.Size = new System.Drawing.Size(80, 21);
+            DoorInputRadioFirst.TabIndex = 2;
+            DoorInputRadioFirst.Text = "僅刷卡";
+            DoorInputRadioFirst.UseVisualStyleBackColor = true;
+            // 
+            // toolStrip4
+            // 
+            toolStrip4.ImageScalingSize = new System.Drawing.Size(20, 20);
+            toolStrip4.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { tsbGetDoor, tsbSetDoor, tsbGetDoorIOStatus });
+            toolStrip4.Location = new System.Drawing.Point(4, 4);
+            toolStrip4.Name = "toolStrip4";
+            toolStrip4.Size = new System.Drawing.Size(1122, 27);
+            toolStrip4.TabIndex = 109;
+            toolStrip4.Text = "toolStrip4";
+            // 
+            // tsbGetDoor
+            // 
+            tsbGetDoor.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            tsbGetDoor.Image = FendaLin.Properties.Resources.btnGet;
+            tsbGetDoor.ImageTransparentColor = System.Drawing.Color.Magenta;
+            tsbGetDoor.Name = "tsbGetDoor";
+            tsbGetDoor.Size = new System.Drawing.Size(66, 24);
+            tsbGetDoor.Text = "讀取";
+            tsbGetDoor.Click += tsbGetDoor_Click;
+            // 
+            // tsbSetDoor
+            // 
+            tsbSetDoor.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            tsbSetDoor.Image = FendaLin.Properties.Resources.btnSet;
+            tsbSetDoor.ImageTransparentColor = System.Drawing.Color.Magenta;
+            tsbSetDoor.Name = "tsbSetDoor";
+            tsbSetDoor.Size = new System.Drawing.Size(66, 24);
+            tsbSetDoor.Text = "設定";
+            tsbSetDoor.Click += tsbSetDoor_Click;
+            // 
+            // tsbGetDoorIOStatus
+            // 
+            tsbGetDoorIOStatus.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            tsbGetDoorIOStatus.Image = FendaLin.Properties.Resources.IO;
+            tsbGetDoorIOStatus.ImageTransparentColor = System.Drawing.Color.Magenta;
+            tsbGetDoorIOStatus.Name = "tsbGetDoorIOStatus";
+            tsbGetDoorIOStatus.Size = new System.Drawing.Size(138, 24);
+            tsbGetDoorIOStatus.Text = "門I/O狀態讀取";
+            tsbGetDoorIOStatus.Click += tsbGetDoorIOStatus_Click;
+            // 
+            // groupDoorIOParam
+            // 
+            groupDoorIOParam.Controls.Add(groupBox1);
+            groupDoorIOParam.Controls.Add(groupBox2);
+            groupDoorIOParam.Controls.Add(groupRelayAction);
+            groupDoorIOParam.Controls.Add(groupAlarmAction);
+            groupDoorIOParam.Controls.Add(groupDoorAction);
+            groupDoorIOParam.Location = new System.Drawing.Point(6, 34);
+            groupDoorIOParam.Name = "groupDoorIOParam";
+            groupDoorIOParam.Size = new System.Drawing.Size(431, 619);
+            groupDoorIOParam.TabIndex = 102;
+            groupDoorIOParam.TabStop = false;
+            groupDoorIOParam.Text = "門I/O參數";
+            // 
+            // groupBox1
+            // 
+            groupBox1.Controls.Add(lbl2104_04);
+            groupBox1.Controls.Add(groupCaseSenor);
+            groupBox1.Controls.Add(lbl2104_10);
+            groupBox1.Controls.Add(DoorOpenSensor_Lab);
+            groupBox1.Controls.Add(uni2104_10);
+            groupBox1.Controls.Add(DoorPushCombo);
+            groupBox1.Controls.Add(DoorSensorModeCombo);
+            groupBox1.Controls.Add(DoorCaseCombo);
+            groupBox1.Controls.Add(DoorDetectTime_Lab);
+            groupBox1.Controls.Add(DoorDetectAlarmCombo);
+            groupBox1.Controls.Add(DoorDetectTimeUpDown);
+            groupBox1.Controls.Add(CaseAlarmMode_Lab);
+            groupBox1.Location = new System.Drawing.Point(14, 254);
+            groupBox1.Name = "groupBox1";
+            groupBox1.Size = new System.Drawing.Size(203, 341);
+            groupBox1.TabIndex = 144;
+            groupBox1.TabStop = false;
+            groupBox1.Text = "偵測及警告設定";
+            // 
+            // lbl2104_04
+            // 
+            lbl2104_04.AutoSize = true;
+            lbl2104_04.Location = new System.Drawing.Point(8, 250);
+            lbl2104_04.Name = "lbl2104_04";
+            lbl2104_04.Size = new System.Drawing.Size(59, 17);
+            lbl2104_04.TabIndex = 133;
+            lbl2104_04.Text = "開門鈕";
+            // 
+            // groupCaseSenor
+            // 
+            groupCaseSenor.AutoSize = true;
+            groupCaseSenor.Location = new System.Drawing.Point(9, 25);
+            groupCaseSenor.Name = "groupCaseSenor";
+            groupCaseSenor.Size = new System.Drawing.Size(110, 17);
+            groupCaseSenor.TabIndex = 134;
+            groupCaseSenor.Text = "開啟外殼感應";
+            // 
+            // lbl2104_10
+            // 
+            lbl2104_10.AutoSize = true;
+            lbl2104_10.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            lbl2104_10.Location = new System.Drawing.Point(12, 206);
+            lbl2104_10.Name = "lbl2104_10";
+            lbl2104_10.Size = new System.Drawing.Size(154, 17);
+            lbl2104_10.TabIndex = 142;
+            lbl2104_10.Text = "Case Sensor警告模式";
+            // 
+            // DoorOpenSensor_Lab
+            // 
+            DoorOpenSensor_Lab.AutoSize = true;
+            DoorOpenSensor_Lab.Location = new System.Drawing.Point(12, 75);
+            DoorOpenSensor_Lab.Name = "DoorOpenSensor_Lab";
+            DoorOpenSensor_Lab.Size = new System.Drawing.Size(85, 17);
+            DoorOpenSensor_Lab.TabIndex = 132;
+            DoorOpenSensor_Lab.Text = "開門Sensor";
+            // 
+            // uni2104_10
+            // 
+            uni2104_10.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            uni2104_10.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            uni2104_10.FormattingEnabled = true;
+            uni2104_10.Items.AddRange(new object[] { "Reader Beep", "Alarm Relay", "Reader Beep and Alarm Relay" });
+            uni2104_10.Location = new System.Drawing.Point(11, 223);
+            uni2104_10.Name = "uni2104_10";
+            uni2104_10.Size = new System.Drawing.Size(170, 24);
+            uni2104_10.TabIndex = 143;
+            // 
+            // DoorPushCombo
+            // 
+            DoorPushCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            DoorPushCombo.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            DoorPushCombo.FormattingEnabled = true;
+            DoorPushCombo.Items.AddRange(new object[] { "短路動作", "開路動作", "關閉" });
+            DoorPushCombo.Location = new System.Drawing.Point(11, 265);
+            DoorPushCombo.Name = "DoorPushCombo";
+            DoorPushCombo.Size = new System.Drawing.Size(169, 24);
+            DoorPushCombo.TabIndex = 51;
+            // 
+            // DoorSensorModeCombo
+            // 
+            DoorSensorModeCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            DoorSensorModeCombo.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            DoorSensorModeCombo.FormattingEnabled = true;
+            DoorSensorModeCombo.Items.AddRange(new object[] { "啟用", "不啟用" });
+            DoorSensorModeCombo.Location = new System.Drawing.Point(14, 91);
+            DoorSensorModeCombo.Name = "DoorSensorModeCombo";
+            DoorSensorModeCombo.Size = new System.Drawing.Size(169, 24);
+            DoorSensorModeCombo.TabIndex = 52;
+            // 
+            // DoorCaseCombo
+            // 
+            DoorCaseCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            DoorCaseCombo.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            DoorCaseCombo.FormattingEnabled = true;
+            DoorCaseCombo.Items.AddRange(new object[] { "啟用", "不啟用" });
+            DoorCaseCombo.Location = new System.Drawing.Point(13, 46);
+            DoorCaseCombo.Name = "DoorCaseCombo";
+            DoorCaseCombo.Size = new System.Drawing.Size(169, 24);
+            DoorCaseCombo.TabIndex = 52;
+            // 
+            // DoorDetectTime_Lab
+            // 
+            DoorDetectTime_Lab.AutoSize = true;
+            DoorDetectTime_Lab.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            DoorDetectTime_Lab.Location = new System.Drawing.Point(12, 124);
+            DoorDetectTime_Lab.Name = "DoorDetectTime_Lab";
+            DoorDetectTime_Lab.Size = new System.Drawing.Size(93, 17);
+            DoorDetectTime_Lab.TabIndex = 135;
+            DoorDetectTime_Lab.Text = "門偵測時間";
+            // 
+            // DoorDetectAlarmCombo
+            // 
+            DoorDetectAlarmCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            DoorDetectAlarmCombo.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            DoorDetectAlarmCombo.FormattingEnabled = true;
+            DoorDetectAlarmCombo.Items.AddRange(new object[] { "Reader Beep", "Alarm Relay", "Reader Beep and Alarm Relay" });
+            DoorDetectAlarmCombo.Location = new System.Drawing.Point(12, 183);
+            DoorDetectAlarmCombo.Name = "DoorDetectAlarmCombo";
+            DoorDetectAlarmCombo.Size = new System.Drawing.Size(170, 24);
+            DoorDetectAlarmCombo.TabIndex = 137;
+            // 
+            // DoorDetectTimeUpDown
+            // 
+            DoorDetectTimeUpDown.DecimalPlaces = 1;
+            DoorDetectTimeUpDown.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            DoorDetectTimeUpDown.Location = new System.Drawing.Point(12, 139);
+            DoorDetectTimeUpDown.Maximum = new decimal(new int[] { 600, 0, 0, 0 });
+            DoorDetectTimeUpDown.Name = "DoorDetectTimeUpDown";
+            DoorDetectTimeUpDown.Size = new System.Drawing.Size(170, 27);
+            DoorDetectTimeUpDown.TabIndex = 138;
+            DoorDetectTimeUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            // 
+            // CaseAlarmMode_Lab
+            // 
+            CaseAlarmMode_Lab.AutoSize = true;
+            CaseAlarmMode_Lab.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            CaseAlarmMode_Lab.Location = new System.Drawing.Point(12, 166);
+            CaseAlarmMode_Lab.Name = "CaseAlarmMode_Lab";
+            CaseAlarmMode_Lab.Size = new System.Drawing.Size(144, 17);
+            CaseAlarmMode_Lab.TabIndex = 136;
+            CaseAlarmMode_Lab.Text = "防門偵測警告模式";
+            // 
+            // groupBox2
+            // 
+            groupBox2.Controls.Add(comboBox2);
+            groupBox2.Controls.Add(comboBox1);
+            groupBox2.Controls.Add(txt2107_22);
+            groupBox2.Controls.Add(txt2107_21);
+            groupBox2.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            groupBox2.Location = new System.Drawing.Point(223, 134);
+            groupBox2.Name = "groupBox2";
+            groupBox2.Size = new System.Drawing.Size(201, 334);
+            groupBox2.TabIndex = 141;
+            groupBox2.TabStop = false;
+            groupBox2.Text = "讀卡機進出指定";
+            // 
+            // comboBox2
+            // 
+            comboBox2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            comboBox2.FormattingEnabled = true;
+            comboBox2.Location = new System.Drawing.Point(8, 118);
+            comboBox2.Name = "comboBox2";
+            comboBox2.Size = new System.Drawing.Size(120, 24);
+            comboBox2.TabIndex = 3;
+            // 
+            // comboBox1
+            // 
+            comboBox1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            comboBox1.FormattingEnabled = true;
+            comboBox1.Location = new System.Drawing.Point(8, 58);
+            comboBox1.Name = "comboBox1";
+            comboBox1.Size = new System.Drawing.Size(120, 24);
+            comboBox1.TabIndex = 2;
+            // 
+            // txt2107_22
+            // 
+            txt2107_22.AutoSize = true;
+            txt2107_22.Location = new System.Drawing.Point(8, 92);
+            txt2107_22.Name = "txt2107_22";
+            txt2107_22.Size = new System.Drawing.Size(76, 17);
+            txt2107_22.TabIndex = 1;
+            txt2107_22.Text = "副讀卡機";
+            // 
+            // txt2107_21
+            // 
+            txt2107_21.AutoSize = true;
+            txt2107_21.Location = new System.Drawing.Point(8, 32);
+            txt2107_21.Name = "txt2107_21";
+            txt2107_21.Size = new System.Drawing.Size(76, 17);
+            txt2107_21.TabIndex = 0;
+            txt2107_21.Text = "主讀卡機";
+            // 
+            // groupRelayAction
+            // 
+            groupRelayAction.Controls.Add(DoorOutputTimeUpDown);
+            groupRelayAction.Controls.Add(DoorOutputModeCombo);
+            groupRelayAction.Controls.Add(txtRelayActionMode);
+            groupRelayAction.Controls.Add(txtRelayActionTime);
+            groupRelayAction.Location = new System.Drawing.Point(221, 20);
+            groupRelayAction.Margin = new System.Windows.Forms.Padding(4);
+            groupRelayAction.Name = "groupRelayAction";
+            groupRelayAction.Padding = new System.Windows.Forms.Padding(4);
+            groupRelayAction.Size = new System.Drawing.Size(203, 110);
+            groupRelayAction.TabIndex = 140;
+            groupRelayAction.TabStop = false;
+            groupRelayAction.Text = "繼電器動作";
+            // 
+            // DoorOutputTimeUpDown
+            // 
+            DoorOutputTimeUpDown.DecimalPlaces = 1;
+            DoorOutputTimeUpDown.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            DoorOutputTimeUpDown.Location = new System.Drawing.Point(14, 79);
+            DoorOutputTimeUpDown.Maximum = new decimal(new int[] { 600, 0, 0, 0 });
+            DoorOutputTimeUpDown.Minimum = new decimal(new int[] { 1, 0, 0, 65536 });
+            DoorOutputTimeUpDown.Name = "DoorOutputTimeUpDown";
+            DoorOutputTimeUpDown.Size = new System.Drawing.Size(182, 27);
+            DoorOutputTimeUpDown.TabIndex = 52;
+            DoorOutputTimeUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            DoorOutputTimeUpDown.Value = new decimal(new int[] { 1, 0, 0, 0 });
+            // 
+            // DoorOutputModeCombo
+            // 
+            DoorOutputModeCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            DoorOutputModeCombo.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            DoorOutputModeCombo.FormattingEnabled = true;
+            DoorOutputModeCombo.Items.AddRange(new object[] { "Pulse" });
+            DoorOutputModeCombo.Location = new System.Drawing.Point(12, 37);
+            DoorOutputModeCombo.Name = "DoorOutputModeCombo";
+            DoorOutputModeCombo.Size = new System.Drawing.Size(184, 24);
+            DoorOutputModeCombo.TabIndex = 50;
+            // 
+            // txtRelayActionMode
+            // 
+            txtRelayActionMode.AutoSize = true;
+            txtRelayActionMode.Location = new System.Drawing.Point(10, 21);
+            txtRelayActionMode.Name = "txtRelayActionMode";
+            txtRelayActionMode.Size = new System.Drawing.Size(127, 17);
+            txtRelayActionMode.TabIndex = 49;
+            txtRelayActionMode.Text = "繼電器動作模式";
+            // 
+            // txtRelayActionTime
+            // 
+            txtRelayActionTime.AutoSize = true;
+            txtRelayActionTime.Location = new System.Drawing.Point(10, 64);
+            txtRelayActionTime.Name = "txtRelayActionTime";
+            txtRelayActionTime.Size = new System.Drawing.Size(127, 17);
+            txtRelayActionTime.TabIndex = 48;
+            txtRelayActionTime.Text = "繼電器動作時間";
+            // 
+            // groupAlarmAction
+            // 
+            groupAlarmAction.Controls.Add(DoorAlarmModeCombo);
+            groupAlarmAction.Controls.Add(txtAlarmActionMode);
+            groupAlarmAction.Controls.Add(txtAlarmActionTime);
+            groupAlarmAction.Controls.Add(DoorAlarmTimeUpDown);
+            groupAlarmAction.Location = new System.Drawing.Point(14, 134);
+            groupAlarmAction.Margin = new System.Windows.Forms.Padding(4);
+            groupAlarmAction.Name = "groupAlarmAction";
+            groupAlarmAction.Padding = new System.Windows.Forms.Padding(4);
+            groupAlarmAction.Size = new System.Drawing.Size(203, 110);
+            groupAlarmAction.TabIndex = 118;
+            groupAlarmAction.TabStop = false;
+            groupAlarmAction.Text = "警報動作";
+            // 
+            // DoorAlarmModeCombo
+            // 
+            DoorAlarmModeCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            DoorAlarmModeCombo.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            DoorAlarmModeCombo.FormattingEnabled = true;
+            DoorAlarmModeCombo.Items.AddRange(new object[] { "Latch", "Toogle", "Pulse" });
+            DoorAlarmModeCombo.Location = new System.Drawing.Point(12, 38);
+            DoorAlarmModeCombo.Name = "DoorAlarmModeCombo";
+            DoorAlarmModeCombo.Size = new System.Drawing.Size(170, 24);
+            DoorAlarmModeCombo.TabIndex = 50;
+            DoorAlarmModeCombo.SelectedIndexChanged += uni2104_03_0_SelectedIndexChanged;
+            // 
+            // txtAlarmActionMode
+            // 
+            txtAlarmActionMode.AutoSize = true;
+            txtAlarmActionMode.Location = new System.Drawing.Point(10, 22);
+            txtAlarmActionMode.Name = "txtAlarmActionMode";
+            txtAlarmActionMode.Size = new System.Drawing.Size(110, 17);
+            txtAlarmActionMode.TabIndex = 49;
+            txtAlarmActionMode.Text = "警報動作模式";
+            // 
+            // txtAlarmActionTime
+            // 
+            txtAlarmActionTime.AutoSize = true;
+            txtAlarmActionTime.Location = new System.Drawing.Point(10, 64);
+            txtAlarmActionTime.Name = "txtAlarmActionTime";
+            txtAlarmActionTime.Size = new System.Drawing.Size(110, 17);
+            txtAlarmActionTime.TabIndex = 48;
+            txtAlarmActionTime.Text = "警報動作時間";
+            // 
+            // DoorAlarmTimeUpDown
+            // 
+            DoorAlarmTimeUpDown.DecimalPlaces = 1;
+            DoorAlarmTimeUpDown.Enabled = false;
+            DoorAlarmTimeUpDown.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            DoorAlarmTimeUpDown.Location = new System.Drawing.Point(12, 80);
+            DoorAlarmTimeUpDown.Maximum = new decimal(new int[] { 600, 0, 0, 0 });
+            DoorAlarmTimeUpDown.Minimum = new decimal(new int[] { 1, 0, 0, 65536 });
+            DoorAlarmTimeUpDown.Name = "DoorAlarmTimeUpDown";
+            DoorAlarmTimeUpDown.Size = new System.Drawing.Size(170, 27);
+            DoorAlarmTimeUpDown.TabIndex = 42;
+            DoorAlarmTimeUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            DoorAlarmTimeUpDown.Value = new decimal(new int[] { 1, 0, 0, 0 });
+            // 
+            // groupDoorAction
+            // 
+            groupDoorAction.Controls.Add(DoorRelayModeCombo);
+            groupDoorAction.Controls.Add(txtDoorActionMode);
+            groupDoorAction.Controls.Add(txtDoorActionTime);
+            groupDoorAction.Controls.Add(DoorRelayTimeUpDown);
+            groupDoorAction.Location = new System.Drawing.Point(14, 19);
+            groupDoorAction.Margin = new System.Windows.Forms.Padding(4);
+            groupDoorAction.Name = "groupDoorAction";
+            groupDoorAction.Padding = new System.Windows.Forms.Padding(4);
+            groupDoorAction.Size = new System.Drawing.Size(203, 110);
+            groupDoorAction.TabIndex = 114;
+            groupDoorAction.TabStop = false;
+            groupDoorAction.Text = "開門動作";
+            // 
+            // DoorRelayModeCombo
+            // 
+            DoorRelayModeCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            DoorRelayModeCombo.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            DoorRelayModeCombo.FormattingEnabled = true;
+            DoorRelayModeCombo.Items.AddRange(new object[] { "Toogle", "Pulse" });
+            DoorRelayModeCombo.Location = new System.Drawing.Point(12, 37);
+            DoorRelayModeCombo.Name = "DoorRelayModeCombo";
+            DoorRelayModeCombo.Size = new System.Drawing.Size(170, 24);
+            DoorRelayModeCombo.TabIndex = 50;
+            DoorRelayModeCombo.SelectedIndexChanged += uni2104_02_0_SelectedIndexChanged;
+            // 
+            // txtDoorActionMode
+            // 
+            txtDoorActionMode.AutoSize = true;
+            txtDoorActionMode.Location = new System.Drawing.Point(10, 21);
+            txtDoorActionMode.Name = "txtDoorActionMode";
+            txtDoorActionMode.Size = new System.Drawing.Size(110, 17);
+            txtDoorActionMode.TabIndex = 49;
+            txtDoorActionMode.Text = "開門動作模式";
+            // 
+            // txtDoorActionTime
+            // 
+            txtDoorActionTime.AutoSize = true;
+            txtDoorActionTime.Location = new System.Drawing.Point(10, 64);
+            txtDoorActionTime.Name = "txtDoorActionTime";
+            txtDoorActionTime.Size = new System.Drawing.Size(110, 17);
+            txtDoorActionTime.TabIndex = 48;
+            txtDoorActionTime.Text = "開門動作時間";
+            // 
+            // DoorRelayTimeUpDown
+            // 
+            DoorRelayTimeUpDown.DecimalPlaces = 1;
+            DoorRelayTimeUpDown.Enabled = false;
+            DoorRelayTimeUpDown.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            DoorRelayTimeUpDown.Location = new System.Drawing.Point(12, 80);
+            DoorRelayTimeUpDown.Maximum = new decimal(new int[] { 600, 0, 0, 0 });
+            DoorRelayTimeUpDown.Minimum = new decimal(new int[] { 1, 0, 0, 65536 });
+            DoorRelayTimeUpDown.Name = "DoorRelayTimeUpDown";
+            DoorRelayTimeUpDown.Size = new System.Drawing.Size(170, 27);
+            DoorRelayTimeUpDown.TabIndex = 42;
+            DoorRelayTimeUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            DoorRelayTimeUpDown.Value = new decimal(new int[] { 1, 0, 0, 0 });
+            // 
+            // tabSystemParam
+            // 
+            tabSystemParam.Controls.Add(groupUIParam);
+            tabSystemParam.Controls.Add(toolStrip3);
+            tabSystemParam.Controls.Add(checkBox1);
+            tabSystemParam.ImageIndex = 8;
+            tabSystemParam.Location = new System.Drawing.Point(4, 26);
+            tabSystemParam.Margin = new System.Windows.Forms.Padding(4);
+            tabSystemParam.Name = "tabSystemParam";
+            tabSystemParam.Padding = new System.Windows.Forms.Padding(4);
+            tabSystemParam.Size = new System.Drawing.Size(1130, 659);
+            tabSystemParam.TabIndex = 1;
+            tabSystemParam.Text = "系統參";
+            tabSystemParam.UseVisualStyleBackColor = true;
+            // 
+            // groupUIParam
+            // 
+            groupUIParam.Controls.Add(groupLCD2);
+            groupUIParam.Controls.Add(grpVoice);
+            groupUIParam.Controls.Add(groupKeyboard);
+            groupUIParam.Controls.Add(groupVolume);
+            groupUIParam.Controls.Add(groupCardDisplay);
+            groupUIParam.Controls.Add(groupLCD);
+            groupUIParam.Controls.Add(groupLockFunctionKey);
+            groupUIParam.Controls.Add(groupNumberLock);
+            groupUIParam.Controls.Add(groupLanguage);
+            groupUIParam.Controls.Add(groupDate);
+            groupUIParam.Controls.Add(groupDisplayTime);
+            groupUIParam.Dock = System.Windows.Forms.DockStyle.Fill;
+            groupUIParam.Location = new System.Drawing.Point(4, 31);
+            groupUIParam.Name = "groupUIParam";
+            groupUIParam.Size = new System.Drawing.Size(1122, 624);
+            groupUIParam.TabIndex = 12;
+            groupUIParam.TabStop = false;
+            groupUIParam.Text = "UI參數";
+            // 
+            // groupLCD2
+            // 
+            groupLCD2.Controls.Add(lblLCD);
+            groupLCD2.Controls.Add(ndLCD);
+            groupLCD2.Location = new System.Drawing.Point(35, 414);
+            groupLCD2.Margin = new System.Windows.Forms.Padding(4);
+            groupLCD2.Name = "groupLCD2";
+            groupLCD2.Padding = new System.Windows.Forms.Padding(4);
+            groupLCD2.Size = new System.Drawing.Size(222, 100);
+            groupLCD2.TabIndex = 121;
+            groupLCD2.TabStop = false;
+            groupLCD2.Text = "LCD背光模式(HAC-300)";
+            groupLCD2.Visible = false;
+            // 
+            // lblLCD
+            // 
+            lblLCD.AutoSize = true;
+            lblLCD.Location = new System.Drawing.Point(8, 57);
+            lblLCD.Name = "lblLCD";
+            lblLCD.Size = new System.Drawing.Size(143, 17);
+            lblLCD.TabIndex = 49;
+            lblLCD.Text = "(0~99，0表示10秒)";
+            // 
+            // ndLCD
+            // 
+            ndLCD.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            ndLCD.Location = new System.Drawing.Point(7, 27);
+            ndLCD.Name = "ndLCD";
+            ndLCD.Size = new System.Drawing.Size(122, 27);
+            ndLCD.TabIndex = 48;
+            ndLCD.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            // 
+            // grpVoice
+            // 
+            grpVoice.Controls.Add(uni2007_0C_0);
+            grpVoice.Controls.Add(uni2007_0C_1);
+            grpVoice.Location = new System.Drawing.Point(762, 27);
+            grpVoice.Margin = new System.Windows.Forms.Padding(4);
+            grpVoice.Name = "grpVoice";
+            grpVoice.Padding = new System.Windows.Forms.Padding(4);
+            grpVoice.Size = new System.Drawing.Size(250, 91);
+            grpVoice.TabIndex = 120;
+            grpVoice.TabStop = false;
+            grpVoice.Text = "語音開關";
+            grpVoice.Visible = false;
+            // 
+            // uni2007_0C_0
+            // 
+            uni2007_0C_0.AutoSize = true;
+            uni2007_0C_0.Location = new System.Drawing.Point(19, 24);
+            uni2007_0C_0.Margin = new System.Windows.Forms.Padding(4);
+            uni2007_0C_0.Name = "uni2007_0C_0";
+            uni2007_0C_0.Size = new System.Drawing.Size(63, 21);
+            uni2007_0C_0.TabIndex = 1;
+            uni2007_0C_0.Text = "開啟";
+            uni2007_0C_0.UseVisualStyleBackColor = true;
+            // 
+            // uni2007_0C_1
+            // 
+            uni2007_0C_1.AutoSize = true;
+            uni2007_0C_1.Checked = true;
+            uni2007_0C_1.Location = new System.Drawing.Point(19, 53);
+            uni2007_0C_1.Margin = new System.Windows.Forms.Padding(4);
+            uni2007_0C_1.Name = "uni2007_0C_1";
+            uni2007_0C_1.Size = new System.Drawing.Size(63, 21);
+            uni2007_0C_1.TabIndex = 0;
+            uni2007_0C_1.TabStop = true;
+            uni2007_0C_1.Text = "關閉";
+            uni2007_0C_1.UseVisualStyleBackColor = true;
+            // 
+            // groupKeyboard
+            // 
+            groupKeyboard.Controls.Add(uni2007_05_2);
+            groupKeyboard.Controls.Add(uni2007_05_1);
+            groupKeyboard.Controls.Add(uni2007_05_0);
+            groupKeyboard.Location = new System.Drawing.Point(265, 276);
+            groupKeyboard.Margin = new System.Windows.Forms.Padding(4);
+            groupKeyboard.Name = "groupKeyboard";
+            groupKeyboard.Padding = new System.Windows.Forms.Padding(4);
+            groupKeyboard.Size = new System.Drawing.Size(222, 100);
+            groupKeyboard.TabIndex = 119;
+            groupKeyboard.TabStop = false;
+            groupKeyboard.Text = "按鍵背光模式";
+            // 
+            // uni2007_05_2
+            // 
+            uni2007_05_2.AutoSize = true;
+            uni2007_05_2.Location = new System.Drawing.Point(27, 74);
+            uni2007_05_2.Margin = new System.Windows.Forms.Padding(4);
+            uni2007_05_2.Name = "uni2007_05_2";
+            uni2007_05_2.Size = new System.Drawing.Size(63, 21);
+            uni2007_05_2.TabIndex = 2;
+            uni2007_05_2.Text = "關閉";
+            uni2007_05_2.UseVisualStyleBackColor = true;
+            // 
+            // uni2007_05_1
+            // 
+            uni2007_05_1.AutoSize = true;
+            uni2007_05_1.Location = new System.Drawing.Point(27, 47);
+            uni2007_05_1.Margin = new System.Windows.Forms.Padding(4);
+            uni2007_05_1.Name = "uni2007_05_1";
+            uni2007_05_1.Size = new System.Drawing.Size(63, 21);
+            uni2007_05_1.TabIndex = 1;
+            uni2007_05_1.Text = "開啟";
+            uni2007_05_1.UseVisualStyleBackColor = true;
+            // 
+            // uni2007_05_0
+            // 
+            uni2007_05_0.AutoSize = true;
+            uni2007_05_0.Checked = true;
+            uni2007_05_0.Location = new System.Drawing.Point(27, 20);
+            uni2007_05_0.Margin = new System.Windows.Forms.Padding(4);
+            uni2007_05_0.Name = "uni2007_05_0";
+            uni2007_05_0.Size = new System.Drawing.Size(63, 21);
+            uni2007_05_0.TabIndex = 0;
+            uni2007_05_0.TabStop = true;
+            uni2007_05_0.Text = "自動";
+            uni2007_05_0.UseVisualStyleBackColor = true;
+            // 
+            // groupVolume
+            // 
+            groupVolume.Controls.Add(BellCycleRadio3);
+            groupVolume.Controls.Add(BellCycleRadio2);
+            groupVolume.Controls.Add(BellCycleRadio1);
+            groupVolume.Controls.Add(BellCycleRadio0);
+            groupVolume.Location = new System.Drawing.Point(7, 140);
+            groupVolume.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            groupVolume.Name = "groupVolume";
+            groupVolume.Padding = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            groupVolume.Size = new System.Drawing.Size(250, 143);
+            groupVolume.TabIndex = 118;
+            groupVolume.TabStop = false;
+            groupVolume.Text = "音量調整";
+            // 
+            // BellCycleRadio3
+            // 
+            BellCycleRadio3.AutoSize = true;
+            BellCycleRadio3.Location = new System.Drawing.Point(25, 101);
+            BellCycleRadio3.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            BellCycleRadio3.Name = "BellCycleRadio3";
+            BellCycleRadio3.Size = new System.Drawing.Size(63, 21);
+            BellCycleRadio3.TabIndex = 3;
+            BellCycleRadio3.Text = "大聲";
+            BellCycleRadio3.UseVisualStyleBackColor = true;
+            // 
+            // BellCycleRadio2
+            // 
+            BellCycleRadio2.AutoSize = true;
+            BellCycleRadio2.Location = new System.Drawing.Point(25, 76);
+            BellCycleRadio2.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            BellCycleRadio2.Name = "BellCycleRadio2";
+            BellCycleRadio2.Size = new System.Drawing.Size(63, 21);
+            BellCycleRadio2.TabIndex = 2;
+            BellCycleRadio2.Text = "中聲";
+            BellCycleRadio2.UseVisualStyleBackColor = true;
+            // 
+            // BellCycleRadio1
+            // 
+            BellCycleRadio1.AutoSize = true;
+            BellCycleRadio1.Location = new System.Drawing.Point(25, 51);
+            BellCycleRadio1.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            BellCycleRadio1.Name = "BellCycleRadio1";
+            BellCycleRadio1.Size = new System.Drawing.Size(63, 21);
+            BellCycleRadio1.TabIndex = 1;
+            BellCycleRadio1.Text = "小聲";
+            BellCycleRadio1.UseVisualStyleBackColor = true;
+            // 
+            // BellCycleRadio0
+            // 
+            BellCycleRadio0.AutoSize = true;
+            BellCycleRadio0.Checked = true;
+            BellCycleRadio0.Location = new System.Drawing.Point(25, 26);
+            BellCycleRadio0.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            BellCycleRadio0.Name = "BellCycleRadio0";
+            BellCycleRadio0.Size = new System.Drawing.Size(63, 21);
+            BellCycleRadio0.TabIndex = 0;
+            BellCycleRadio0.TabStop = true;
+            BellCycleRadio0.Text = "關閉";
+            BellCycleRadio0.UseVisualStyleBackColor = true;
+            // 
+            // groupCardDisplay
+            // 
+            groupCardDisplay.Controls.Add(BellRingRadio2);
+            groupCardDisplay.Controls.Add(BellRingRadio1);
+            groupCardDisplay.Controls.Add(BellRingRadio0);
+            groupCardDisplay.Location = new System.Drawing.Point(495, 140);
+            groupCardDisplay.Margin = new System.Windows.Forms.Padding(4);
+            groupCardDisplay.Name = "groupCardDisplay";
+            groupCardDisplay.Padding = new System.Windows.Forms.Padding(4);
+            groupCardDisplay.Size = new System.Drawing.Size(250, 100);
+            groupCardDisplay.TabIndex = 117;
+            groupCardDisplay.TabStop = false;
+            groupCardDisplay.Text = "卡號顯示";
+            // 
+            // BellRingRadio2
+            // 
+            BellRingRadio2.AutoSize = true;
+            BellRingRadio2.Location = new System.Drawing.Point(27, 74);
+            BellRingRadio2.Margin = new System.Windows.Forms.Padding(4);
+            BellRingRadio2.Name = "BellRingRadio2";
+            BellRingRadio2.Size = new System.Drawing.Size(181, 21);
+            BellRingRadio2.TabIndex = 2;
+            BellRingRadio2.Text = "卡號後3碼顯示為*號";
+            BellRingRadio2.UseVisualStyleBackColor = true;
+            // 
+            // BellRingRadio1
+            // 
+            BellRingRadio1.AutoSize = true;
+            BellRingRadio1.Location = new System.Drawing.Point(27, 47);
+            BellRingRadio1.Margin = new System.Windows.Forms.Padding(4);
+            BellRingRadio1.Name = "BellRingRadio1";
+            BellRingRadio1.Size = new System.Drawing.Size(97, 21);
+            BellRingRadio1.TabIndex = 1;
+            BellRingRadio1.Text = "顯示卡號";
+            BellRingRadio1.UseVisualStyleBackColor = true;
+            // 
+            // BellRingRadio0
+            // 
+            BellRingRadio0.AutoSize = true;
+            BellRingRadio0.Checked = true;
+            BellRingRadio0.Location = new System.Drawing.Point(27, 20);
+            BellRingRadio0.Margin = new System.Windows.Forms.Padding(4);
+            BellRingRadio0.Name = "BellRingRadio0";
+            BellRingRadio0.Size = new System.Drawing.Size(97, 21);
+            BellRingRadio0.TabIndex = 0;
+            BellRingRadio0.TabStop = true;
+            BellRingRadio0.Text = "顯示星號";
+            BellRingRadio0.UseVisualStyleBackColor = true;
+            // 
+            // groupLCD
+            // 
+            groupLCD.Controls.Add(BellVolumeRadio2);
+            groupLCD.Controls.Add(BellVolumeRadio1);
+            groupLCD.Controls.Add(BellVolumeRadio0);
+            groupLCD.Location = new System.Drawing.Point(265, 140);
+            groupLCD.Margin = new System.Windows.Forms.Padding(4);
+            groupLCD.Name = "groupLCD";
+            groupLCD.Padding = new System.Windows.Forms.Padding(4);
+            groupLCD.Size = new System.Drawing.Size(222, 100);
+            groupLCD.TabIndex = 115;
+            groupLCD.TabStop = false;
+            groupLCD.Text = "LCD背光模式";
+            // 
+            // BellVolumeRadio2
+            // 
+            BellVolumeRadio2.AutoSize = true;
+            BellVolumeRadio2.Location = new System.Drawing.Point(27, 74);
+            BellVolumeRadio2.Margin = new System.Windows.Forms.Padding(4);
+            BellVolumeRadio2.Name = "BellVolumeRadio2";
+            BellVolumeRadio2.Size = new System.Drawing.Size(63, 21);
+            BellVolumeRadio2.TabIndex = 2;
+            BellVolumeRadio2.Text = "關閉";
+            BellVolumeRadio2.UseVisualStyleBackColor = true;
+            // 
+            // BellVolumeRadio1
+            // 
+            BellVolumeRadio1.AutoSize = true;
+            BellVolumeRadio1.Location = new System.Drawing.Point(27, 47);
+            BellVolumeRadio1.Margin = new System.Windows.Forms.Padding(4);
+            BellVolumeRadio1.Name = "BellVolumeRadio1";
+            BellVolumeRadio1.Size = new System.Drawing.Size(63, 21);
+            BellVolumeRadio1.TabIndex = 1;
+            BellVolumeRadio1.Text = "開啟";
+            BellVolumeRadio1.UseVisualStyleBackColor = true;
+            // 
+            // BellVolumeRadio0
+            // 
+            BellVolumeRadio0.AutoSize = true;
+            BellVolumeRadio0.Checked = true;
+            BellVolumeRadio0.Location = new System.Drawing.Point(27, 20);
+            BellVolumeRadio0.Margin = new System.Windows.Forms.Padding(4);
+            BellVolumeRadio0.Name = "BellVolumeRadio0";
+            BellVolumeRadio0.Size = new System.Drawing.Size(63, 21);
+            BellVolumeRadio0.TabIndex = 0;
+            BellVolumeRadio0.TabStop = true;
+            BellVolumeRadio0.Text = "自動";
+            BellVolumeRadio0.UseVisualStyleBackColor = true;
+            // 
+            // groupLockFunctionKey
+            // 
+            groupLockFunctionKey.Controls.Add(BellTestRadio1);
+            groupLockFunctionKey.Controls.Add(BellTestRadio0);
+            groupLockFunctionKey.Location = new System.Drawing.Point(7, 294);
+            groupLockFunctionKey.Margin = new System.Windows.Forms.Padding(4);
+            groupLockFunctionKey.Name = "groupLockFunctionKey";
+            groupLockFunctionKey.Padding = new System.Windows.Forms.Padding(4);
+            groupLockFunctionKey.Size = new System.Drawing.Size(250, 82);
+            groupLockFunctionKey.TabIndex = 114;
+            groupLockFunctionKey.TabStop = false;
+            groupLockFunctionKey.Text = "鎖定功能按鍵";
+            groupLockFunctionKey.Visible = false;
+            // 
+            // BellTestRadio1
+            // 
+            BellTestRadio1.AutoSize = true;
+            BellTestRadio1.Location = new System.Drawing.Point(23, 53);
+            BellTestRadio1.Margin = new System.Windows.Forms.Padding(4);
+            BellTestRadio1.Name = "BellTestRadio1";
+            BellTestRadio1.Size = new System.Drawing.Size(63, 21);
+            BellTestRadio1.TabIndex = 1;
+            BellTestRadio1.Text = "開啟";
+            BellTestRadio1.UseVisualStyleBackColor = true;
+            // 
+            // BellTestRadio0
+            // 
+            BellTestRadio0.AutoSize = true;
+            BellTestRadio0.Checked = true;
+            BellTestRadio0.Location = new System.Drawing.Point(23, 26);
+            BellTestRadio0.Margin = new System.Windows.Forms.Padding(4);
+            BellTestRadio0.Name = "BellTestRadio0";
+            BellTestRadio0.Size = new System.Drawing.Size(63, 21);
+            BellTestRadio0.TabIndex = 0;
+            BellTestRadio0.TabStop = true;
+            BellTestRadio0.Text = "關閉";
+            BellTestRadio0.UseVisualStyleBackColor = true;
+            // 
+            // groupNumberLock
+            // 
+            groupNumberLock.Controls.Add(BellAutoRadio1);
+            groupNumberLock.Controls.Add(BellAutoRadio0);
+            groupNumberLock.Location = new System.Drawing.Point(7, 23);
+            groupNumberLock.Margin = new System.Windows.Forms.Padding(4);
+            groupNumberLock.Name = "groupNumberLock";
+            groupNumberLock.Padding = new System.Windows.Forms.Padding(4);
+            groupNumberLock.Size = new System.Drawing.Size(250, 100);
+            groupNumberLock.TabIndex = 113;
+            groupNumberLock.TabStop = false;
+            groupNumberLock.Text = "鎖定數字按鍵";
+            // 
+            // BellAutoRadio1
+            // 
+            BellAutoRadio1.AutoSize = true;
+            BellAutoRadio1.Checked = true;
+            BellAutoRadio1.Location = new System.Drawing.Point(23, 53);
+            BellAutoRadio1.Margin = new System.Windows.Forms.Padding(4);
+            BellAutoRadio1.Name = "BellAutoRadio1";
+            BellAutoRadio1.Size = new System.Drawing.Size(63, 21);
+            BellAutoRadio1.TabIndex = 1;
+            BellAutoRadio1.TabStop = true;
+            BellAutoRadio1.Text = "開啟";
+            BellAutoRadio1.UseVisualStyleBackColor = true;
+            // 
+            // BellAutoRadio0
+            // 
+            BellAutoRadio0.AutoSize = true;
+            BellAutoRadio0.Location = new System.Drawing.Point(23, 26);
+            BellAutoRadio0.Margin = new System.Windows.Forms.Padding(4);
+            BellAutoRadio0.Name = "BellAutoRadio0";
+            BellAutoRadio0.Size = new System.Drawing.Size(63, 21);
+            BellAutoRadio0.TabIndex = 0;
+            BellAutoRadio0.Text = "關閉";
+            BellAutoRadio0.UseVisualStyleBackColor = true;
+            // 
+            // groupLanguage
+            // 
+            groupLanguage.Controls.Add(BellTypeRadio2);
+            groupLanguage.Controls.Add(BellTypeRadio1);
+            groupLanguage.Controls.Add(BellTypeRadio0);
+            groupLanguage.Location = new System.Drawing.Point(265, 23);
+            groupLanguage.Margin = new System.Windows.Forms.Padding(4);
+            groupLanguage.Name = "groupLanguage";
+            groupLanguage.Padding = new System.Windows.Forms.Padding(4);
+            groupLanguage.Size = new System.Drawing.Size(222, 100);
+            groupLanguage.TabIndex = 112;
+            groupLanguage.TabStop = false;
+            groupLanguage.Text = "語系";
+            // 
+            // BellTypeRadio2
+            // 
+            BellTypeRadio2.AutoSize = true;
+            BellTypeRadio2.Location = new System.Drawing.Point(23, 74);
+            BellTypeRadio2.Margin = new System.Windows.Forms.Padding(4);
+            BellTypeRadio2.Name = "BellTypeRadio2";
+            BellTypeRadio2.Size = new System.Drawing.Size(63, 21);
+            BellTypeRadio2.TabIndex = 2;
+            BellTypeRadio2.Text = "簡體";
+            BellTypeRadio2.UseVisualStyleBackColor = true;
+            // 
+            // BellTypeRadio1
+            // 
+            BellTypeRadio1.AutoSize = true;
+            BellTypeRadio1.Location = new System.Drawing.Point(23, 47);
+            BellTypeRadio1.Margin = new System.Windows.Forms.Padding(4);
+            BellTypeRadio1.Name = "BellTypeRadio1";
+            BellTypeRadio1.Size = new System.Drawing.Size(46, 21);
+            BellTypeRadio1.TabIndex = 1;
+            BellTypeRadio1.Text = "繁";
+            BellTypeRadio1.UseVisualStyleBackColor = true;
+            // 
+            // BellTypeRadio0
+            // 
+            BellTypeRadio0.AutoSize = true;
+            BellTypeRadio0.Checked = true;
+            BellTypeRadio0.Location = new System.Drawing.Point(23, 20);
+            BellTypeRadio0.Margin = new System.Windows.Forms.Padding(4);
+            BellTypeRadio0.Name = "BellTypeRadio0";
+            BellTypeRadio0.Size = new System.Drawing.Size(77, 21);
+            BellTypeRadio0.TabIndex = 0;
+            BellTypeRadio0.TabStop = true;
+            BellTypeRadio0.Text = "English";
+            BellTypeRadio0.UseVisualStyleBackColor = true;
+            // 
+            // groupDate
+            // 
+            groupDate.Controls.Add(BellSoundRadio5);
+            groupDate.Controls.Add(BellSoundRadio4);
+            groupDate.Controls.Add(BellSoundRadio3);
+            groupDate.Controls.Add(BellSoundRadio2);
+            groupDate.Controls.Add(BellSoundRadio1);
+            groupDate.Controls.Add(BellSoundRadio0);
+            groupDate.Location = new System.Drawing.Point(495, 267);
+            groupDate.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            groupDate.Name = "groupDate";
+            groupDate.Padding = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            groupDate.Size = new System.Drawing.Size(250, 172);
+            groupDate.TabIndex = 111;
+            groupDate.TabStop = false;
+            groupDate.Text = "日期格式";
+            // 
+            // BellSoundRadio5
+            // 
+            BellSoundRadio5.AutoSize = true;
+            BellSoundRadio5.Location = new System.Drawing.Point(25, 147);
+            BellSoundRadio5.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            BellSoundRadio5.Name = "BellSoundRadio5";
+            BellSoundRadio5.Size = new System.Drawing.Size(139, 21);
+            BellSoundRadio5.TabIndex = 5;
+            BellSoundRadio5.Text = "DD-MM-YYYY";
+            BellSoundRadio5.UseVisualStyleBackColor = true;
+            // 
+            // BellSoundRadio4
+            // 
+            BellSoundRadio4.AutoSize = true;
+            BellSoundRadio4.Location = new System.Drawing.Point(25, 122);
+            BellSoundRadio4.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            BellSoundRadio4.Name = "BellSoundRadio4";
+            BellSoundRadio4.Size = new System.Drawing.Size(139, 21);
+            BellSoundRadio4.TabIndex = 4;
+            BellSoundRadio4.Text = "MM-DD-YYYY";
+            BellSoundRadio4.UseVisualStyleBackColor = true;
+            // 
+            // BellSoundRadio3
+            // 
+            BellSoundRadio3.AutoSize = true;
+            BellSoundRadio3.Location = new System.Drawing.Point(25, 97);
+            BellSoundRadio3.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            BellSoundRadio3.Name = "BellSoundRadio3";
+            BellSoundRadio3.Size = new System.Drawing.Size(139, 21);
+            BellSoundRadio3.TabIndex = 3;
+            BellSoundRadio3.Text = "YYYY-MM-DD";
+            BellSoundRadio3.UseVisualStyleBackColor = true;
+            // 
+            // BellSoundRadio2
+            // 
+            BellSoundRadio2.AutoSize = true;
+            BellSoundRadio2.Location = new System.Drawing.Point(25, 72);
+            BellSoundRadio2.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            BellSoundRadio2.Name = "BellSoundRadio2";
+            BellSoundRadio2.Size = new System.Drawing.Size(137, 21);
+            BellSoundRadio2.TabIndex = 2;
+            BellSoundRadio2.Text = "DD/MM/YYYY";
+            BellSoundRadio2.UseVisualStyleBackColor = true;
+            // 
+            // BellSoundRadio1
+            // 
+            BellSoundRadio1.AutoSize = true;
+            BellSoundRadio1.Location = new System.Drawing.Point(25, 47);
+            BellSoundRadio1.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            BellSoundRadio1.Name = "BellSoundRadio1";
+            BellSoundRadio1.Size = new System.Drawing.Size(137, 21);
+            BellSoundRadio1.TabIndex = 1;
+            BellSoundRadio1.Text = "MM/DD/YYYY";
+            BellSoundRadio1.UseVisualStyleBackColor = true;
+            // 
+            // BellSoundRadio0
+            // 
+            BellSoundRadio0.AutoSize = true;
+            BellSoundRadio0.Checked = true;
+            BellSoundRadio0.Location = new System.Drawing.Point(25, 22);
+            BellSoundRadio0.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            BellSoundRadio0.Name = "BellSoundRadio0";
+            BellSoundRadio0.Size = new System.Drawing.Size(137, 21);
+            BellSoundRadio0.TabIndex = 0;
+            BellSoundRadio0.TabStop = true;
+            BellSoundRadio0.Text = "YYYY/MM/DD";
+            BellSoundRadio0.UseVisualStyleBackColor = true;
+            // 
+            // groupDisplayTime
+            // 
+            groupDisplayTime.Controls.Add(uni2007_06_2);
+            groupDisplayTime.Controls.Add(BellDurationUpDown);
+            groupDisplayTime.Location = new System.Drawing.Point(495, 23);
+            groupDisplayTime.Margin = new System.Windows.Forms.Padding(4);
+            groupDisplayTime.Name = "groupDisplayTime";
+            groupDisplayTime.Padding = new System.Windows.Forms.Padding(4);
+            groupDisplayTime.Size = new System.Drawing.Size(250, 100);
+            groupDisplayTime.TabIndex = 110;
+            groupDisplayTime.TabStop = false;
+            groupDisplayTime.Text = "訊息顯示超時";
+            // 
+            // uni2007_06_2
+            // 
+            uni2007_06_2.AutoSize = true;
+            uni2007_06_2.Location = new System.Drawing.Point(14, 50);
+            uni2007_06_2.Name = "uni2007_06_2";
+            uni2007_06_2.Size = new System.Drawing.Size(151, 17);
+            uni2007_06_2.TabIndex = 46;
+            uni2007_06_2.Text = "(0~255，0表示10秒)";
+            // 
+            // BellDurationUpDown
+            // 
+            BellDurationUpDown.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            BellDurationUpDown.Location = new System.Drawing.Point(11, 22);
+            BellDurationUpDown.Maximum = new decimal(new int[] { 255, 0, 0, 0 });
+            BellDurationUpDown.Name = "BellDurationUpDown";
+            BellDurationUpDown.Size = new System.Drawing.Size(122, 27);
+            BellDurationUpDown.TabIndex = 44;
+            BellDurationUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            // 
+            // toolStrip3
+            // 
+            toolStrip3.ImageScalingSize = new System.Drawing.Size(20, 20);
+            toolStrip3.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { tsbGetSysParam, tsbSetSysParam, tsbSysInitialize });
+            toolStrip3.Location = new System.Drawing.Point(4, 4);
+            toolStrip3.Name = "toolStrip3";
+            toolStrip3.Size = new System.Drawing.Size(1122, 27);
+            toolStrip3.TabIndex = 109;
+            toolStrip3.Text = "toolStrip3";
+            // 
+            // tsbGetSysParam
+            // 
+            tsbGetSysParam.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            tsbGetSysParam.Image = FendaLin.Properties.Resources.btnGet;
+            tsbGetSysParam.ImageTransparentColor = System.Drawing.Color.Magenta;
+            tsbGetSysParam.Name = "tsbGetSysParam";
+            tsbGetSysParam.Size = new System.Drawing.Size(66, 24);
+            tsbGetSysParam.Text = "讀取";
+            tsbGetSysParam.Click += tsbGetSysParam_Click;
+            // 
+            // tsbSetSysParam
+            // 
+            tsbSetSysParam.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            tsbSetSysParam.Image = FendaLin.Properties.Resources.btnSet;
+            tsbSetSysParam.ImageTransparentColor = System.Drawing.Color.Magenta;
+            tsbSetSysParam.Name = "tsbSetSysParam";
+            tsbSetSysParam.Size = new System.Drawing.Size(66, 24);
+            tsbSetSysParam.Text = "設定";
+            tsbSetSysParam.Click += tsbSetSysParam_Click;
+            // 
+            // tsbSysInitialize
+            // 
+            tsbSysInitialize.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            tsbSysInitialize.ImageTransparentColor = System.Drawing.Color.Magenta;
+            tsbSysInitialize.Name = "tsbSysInitialize";
+            tsbSysInitialize.Size = new System.Drawing.Size(97, 24);
+            tsbSysInitialize.Text = "系統初始化";
+            tsbSysInitialize.Visible = false;
+            tsbSysInitialize.Click += tsbSysInitialize_Click;
+            // 
+            // checkBox1
+            // 
+            checkBox1.AutoSize = true;
+            checkBox1.Location = new System.Drawing.Point(44, 662);
+            checkBox1.Margin = new System.Windows.Forms.Padding(4);
+            checkBox1.Name = "checkBox1";
+            checkBox1.Size = new System.Drawing.Size(217, 21);
+            checkBox1.TabIndex = 11;
+            checkBox1.Text = "將所有參數設定為預設值";
+            checkBox1.UseVisualStyleBackColor = true;
+            checkBox1.Visible = false;
+            // 
+            // tabFunctionSet
+            // 
+            tabFunctionSet.Controls.Add(btnDateTime);
+            tabFunctionSet.Controls.Add(btnPcDateTime);
+            tabFunctionSet.Controls.Add(btnMyDateTime);
+            tabFunctionSet.Controls.Add(dateTimePicker1);
+            tabFunctionSet.Controls.Add(FunctionDataGrid);
+            tabFunctionSet.Controls.Add(toolStrip2);
+            tabFunctionSet.Controls.Add(lblTDateTime);
+            tabFunctionSet.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            tabFunctionSet.ImageIndex = 7;
+            tabFunctionSet.Location = new System.Drawing.Point(4, 26);
+            tabFunctionSet.Margin = new System.Windows.Forms.Padding(4);
+            tabFunctionSet.Name = "tabFunctionSet";
+            tabFunctionSet.Padding = new System.Windows.Forms.Padding(4);
+            tabFunctionSet.Size = new System.Drawing.Size(1130, 665);
+            tabFunctionSet.TabIndex = 0;
+            tabFunctionSet.Text = "功能集";
+            tabFunctionSet.UseVisualStyleBackColor = true;
+            // 
+            // btnDateTime
+            // 
+            btnDateTime.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            btnDateTime.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            btnDateTime.Location = new System.Drawing.Point(460, 105);
+            btnDateTime.Margin = new System.Windows.Forms.Padding(4);
+            btnDateTime.Name = "btnDateTime";
+            btnDateTime.Size = new System.Drawing.Size(166, 31);
+            btnDateTime.TabIndex = 113;
+            btnDateTime.Text = "讀取時間";
+            btnDateTime.UseVisualStyleBackColor = true;
+            btnDateTime.Click += btnDateTime_Click;
+            // 
+            // btnPcDateTime
+            // 
+            btnPcDateTime.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            btnPcDateTime.ImageIndex = 6;
+            btnPcDateTime.Location = new System.Drawing.Point(460, 145);
+            btnPcDateTime.Margin = new System.Windows.Forms.Padding(4);
+            btnPcDateTime.Name = "btnPcDateTime";
+            btnPcDateTime.Size = new System.Drawing.Size(166, 31);
+            btnPcDateTime.TabIndex = 110;
+            btnPcDateTime.Text = "電腦校時";
+            btnPcDateTime.UseVisualStyleBackColor = true;
+            btnPcDateTime.Click += btnPcDateTime_Click;
+            // 
+            // btnMyDateTime
+            // 
+            btnMyDateTime.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            btnMyDateTime.ImageIndex = 6;
+            btnMyDateTime.Location = new System.Drawing.Point(460, 60);
+            btnMyDateTime.Margin = new System.Windows.Forms.Padding(4);
+            btnMyDateTime.Name = "btnMyDateTime";
+            btnMyDateTime.Size = new System.Drawing.Size(166, 31);
+            btnMyDateTime.TabIndex = 112;
+            btnMyDateTime.Text = "自訂校時";
+            btnMyDateTime.UseVisualStyleBackColor = true;
+            btnMyDateTime.Click += btnMyDateTime_Click;
+            // 
+            // dateTimePicker1
+            // 
+            dateTimePicker1.CustomFormat = "yyyy/MM/dd HH:mm:ss";
+            dateTimePicker1.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+            dateTimePicker1.Location = new System.Drawing.Point(460, 29);
+            dateTimePicker1.Margin = new System.Windows.Forms.Padding(4);
+            dateTimePicker1.Name = "dateTimePicker1";
+            dateTimePicker1.Size = new System.Drawing.Size(164, 27);
+            dateTimePicker1.TabIndex = 111;
+            // 
+            // FunctionDataGrid
+            // 
+            FunctionDataGrid.AllowUserToAddRows = false;
+            FunctionDataGrid.AllowUserToDeleteRows = false;
+            FunctionDataGrid.AllowUserToResizeRows = false;
+            FunctionDataGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
+            FunctionDataGrid.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCells;
+            FunctionDataGrid.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            FunctionDataGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            FunctionDataGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { Column1, Column2, Column3 });
+            FunctionDataGrid.Dock = System.Windows.Forms.DockStyle.Left;
+            FunctionDataGrid.Location = new System.Drawing.Point(4, 31);
+            FunctionDataGrid.Name = "FunctionDataGrid";
+            FunctionDataGrid.ReadOnly = true;
+            FunctionDataGrid.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.AutoSizeToAllHeaders;
+            FunctionDataGrid.RowTemplate.Height = 24;
+            FunctionDataGrid.Size = new System.Drawing.Size(449, 630);
+            FunctionDataGrid.TabIndex = 109;
+            // 
+            // Column1
+            // 
+            Column1.DataPropertyName = "ID";
+            Column1.HeaderText = "Column1";
+            Column1.MinimumWidth = 6;
+            Column1.Name = "Column1";
+            Column1.ReadOnly = true;
+            Column1.Width = 96;
+            // 
+            // Column2
+            // 
+            Column2.DataPropertyName = "FunText";
+            Column2.HeaderText = "Column2";
+            Column2.MinimumWidth = 6;
+            Column2.Name = "Column2";
+            Column2.ReadOnly = true;
+            Column2.Width = 96;
+            // 
+            // Column3
+            // 
+            Column3.DataPropertyName = "FunData";
+            Column3.HeaderText = "Column3";
+            Column3.MinimumWidth = 6;
+            Column3.Name = "Column3";
+            Column3.ReadOnly = true;
+            Column3.Width = 96;
+            // 
+            // toolStrip2
+            // 
+            toolStrip2.ImageScalingSize = new System.Drawing.Size(20, 20);
+            toolStrip2.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { tsbGetInfo, toolStripButton1 });
+            toolStrip2.Location = new System.Drawing.Point(4, 4);
+            toolStrip2.Name = "toolStrip2";
+            toolStrip2.Size = new System.Drawing.Size(1122, 27);
+            toolStrip2.TabIndex = 108;
+            toolStrip2.Text = "toolStrip2";
+            // 
+            // tsbGetInfo
+            // 
+            tsbGetInfo.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            tsbGetInfo.Image = FendaLin.Properties.Resources.btnGet;
+            tsbGetInfo.ImageTransparentColor = System.Drawing.Color.Magenta;
+            tsbGetInfo.Name = "tsbGetInfo";
+            tsbGetInfo.Size = new System.Drawing.Size(66, 24);
+            tsbGetInfo.Text = "讀取";
+            tsbGetInfo.Click += tsbGetInfo_Click;
+            // 
+            // toolStripButton1
+            // 
+            toolStripButton1.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            toolStripButton1.Image = FendaLin.Properties.Resources._76;
+            toolStripButton1.ImageTransparentColor = System.Drawing.Color.Magenta;
+            toolStripButton1.Name = "toolStripButton1";
+            toolStripButton1.Size = new System.Drawing.Size(100, 24);
+            toolStripButton1.Text = "其它資訊";
+            toolStripButton1.Click += toolStripButton1_Click;
+            // 
+            // lblTDateTime
+            // 
+            lblTDateTime.AutoSize = true;
+            lblTDateTime.Location = new System.Drawing.Point(512, 36);
+            lblTDateTime.Name = "lblTDateTime";
+            lblTDateTime.Size = new System.Drawing.Size(24, 17);
+            lblTDateTime.TabIndex = 29;
+            lblTDateTime.Text = "    ";
+            // 
+            // tabControl1
+            // 
+            tabControl1.Controls.Add(tabFunctionSet);
+            tabControl1.Controls.Add(tabSystemParam);
+            tabControl1.Controls.Add(tabDoorParam);
+            tabControl1.Controls.Add(tabTimeParam);
+            tabControl1.Dock = System.Windows.Forms.DockStyle.Fill;
+            tabControl1.ImageList = imageList1;
+            tabControl1.Location = new System.Drawing.Point(0, 25);
+            tabControl1.Margin = new System.Windows.Forms.Padding(4);
+            tabControl1.Name = "tabControl1";
+            tabControl1.SelectedIndex = 0;
+            tabControl1.Size = new System.Drawing.Size(1138, 695);
+            tabControl1.TabIndex = 0;
+            tabControl1.SelectedIndexChanged += tabControl1_SelectedIndexChanged;
+            // 
+            // frmHAC710
+            // 
+            AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
+            ClientSize = new System.Drawing.Size(1138, 720);
+            Controls.Add(tabControl1);
+            Controls.Add(toolStrip1);
+            Margin = new System.Windows.Forms.Padding(6);
+            Name = "frmHAC100";
+            StartPosition = System.Windows.Forms.FormStartPosition.Manual;
+            Text = "frmHAC100";
+            Load += frmHAC100_Load;
+            Shown += frmHAC100_Shown;
+            toolStrip1.ResumeLayout(false);
+            toolStrip1.PerformLayout();
+            tabTimeParam.ResumeLayout(false);
+            tabTimeParam.PerformLayout();
+            groupTimeAttendanceParameters.ResumeLayout(false);
+            groupTimeAttendanceParameters.PerformLayout();
+            groupAlarmTime.ResumeLayout(false);
+            groupAlarmTime.PerformLayout();
+            pbell8.ResumeLayout(false);
+            pbell8.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(nBell8)).EndInit();
+            pbell7.ResumeLayout(false);
+            pbell7.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(nBell7)).EndInit();
+            pbell6.ResumeLayout(false);
+            pbell6.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(nBell6)).EndInit();
+            pbell5.ResumeLayout(false);
+            pbell5.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(nBell5)).EndInit();
+            pbell4.ResumeLayout(false);
+            pbell4.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(nBell4)).EndInit();
+            pbell3.ResumeLayout(false);
+            pbell3.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(nBell3)).EndInit();
+            pbell2.ResumeLayout(false);
+            pbell2.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(nBell2)).EndInit();
+            pbell1.ResumeLayout(false);
+            pbell1.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(nBell1)).EndInit();
+            groupDuty.ResumeLayout(false);
+            groupDuty.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(ndShift8)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(ndShift7)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(ndShift6)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(ndShift5)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(ndShift4)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(ndShift3)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(ndShift2)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(ndShift1)).EndInit();
+            pshift8.ResumeLayout(false);
+            pshift8.PerformLayout();
+            pshift7.ResumeLayout(false);
+            pshift7.PerformLayout();
+            pshift6.ResumeLayout(false);
+            pshift6.PerformLayout();
+            pshift5.ResumeLayout(false);
+            pshift5.PerformLayout();
+            pshift4.ResumeLayout(false);
+            pshift4.PerformLayout();
+            pshift3.ResumeLayout(false);
+            pshift3.PerformLayout();
+            pshift2.ResumeLayout(false);
+            pshift2.PerformLayout();
+            pshift1.ResumeLayout(false);
+            pshift1.PerformLayout();
+            toolStrip6.ResumeLayout(false);
+            toolStrip6.PerformLayout();
+            tabDoorParam.ResumeLayout(false);
+            tabDoorParam.PerformLayout();
+            groupDoorControl.ResumeLayout(false);
+            groupDoorControl.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(DoorValueUpDown)).EndInit();
+            groupSlaveReader.ResumeLayout(false);
+            groupSlaveReader.PerformLayout();
+            groupCardMode.ResumeLayout(false);
+            groupCardMode.PerformLayout();
+            toolStrip4.ResumeLayout(false);
+            toolStrip4.PerformLayout();
+            groupDoorIOParam.ResumeLayout(false);
+            groupBox1.ResumeLayout(false);
+            groupBox1.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(DoorDetectTimeUpDown)).EndInit();
+            groupBox2.ResumeLayout(false);
+            groupBox2.PerformLayout();
+            groupRelayAction.ResumeLayout(false);
+            groupRelayAction.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(DoorOutputTimeUpDown)).EndInit();
+            groupAlarmAction.ResumeLayout(false);
+            groupAlarmAction.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(DoorAlarmTimeUpDown)).EndInit();
+            groupDoorAction.ResumeLayout(false);
+            groupDoorAction.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(DoorRelayTimeUpDown)).EndInit();
+            tabSystemParam.ResumeLayout(false);
+            tabSystemParam.PerformLayout();
+            groupUIParam.ResumeLayout(false);
+            groupLCD2.ResumeLayout(false);
+            groupLCD2.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(ndLCD)).EndInit();
+            grpVoice.ResumeLayout(false);
+            grpVoice.PerformLayout();
+            groupKeyboard.ResumeLayout(false);
+            groupKeyboard.PerformLayout();
+            groupVolume.ResumeLayout(false);
+            groupVolume.PerformLayout();
+            groupCardDisplay.ResumeLayout(false);
+            groupCardDisplay.PerformLayout();
+            groupLCD.ResumeLayout(false);
+            groupLCD.PerformLayout();
+            groupLockFunctionKey.ResumeLayout(false);
+            groupLockFunctionKey.PerformLayout();
+            groupNumberLock.ResumeLayout(false);
+            groupNumberLock.PerformLayout();
+            groupLanguage.ResumeLayout(false);
+            groupLanguage.PerformLayout();
+            groupDate.ResumeLayout(false);
+            groupDate.PerformLayout();
+            groupDisplayTime.ResumeLayout(false);
+            groupDisplayTime.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(BellDurationUpDown)).EndInit();
+            toolStrip3.ResumeLayout(false);
+            toolStrip3.PerformLayout();
+            tabFunctionSet.ResumeLayout(false);
+            tabFunctionSet.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(FunctionDataGrid)).EndInit();
+            toolStrip2.ResumeLayout(false);
+            toolStrip2.PerformLayout();
+            tabControl1.ResumeLayout(false);
+            ResumeLayout(false);
+            PerformLayout();
+        }
+
+        private System.Windows.Forms.ImageList imageList1;
+        private System.Windows.Forms.ToolStrip toolStrip1;
+        private System.Windows.Forms.ToolStripLabel toolStripLabel1;
+        private System.Windows.Forms.TabPage tabTimeParam;
+        private System.Windows.Forms.GroupBox groupTimeAttendanceParameters;
+        private System.Windows.Forms.ComboBox uni2509_0005;
+        private System.Windows.Forms.Label lbl2509_0005;
+        private System.Windows.Forms.ComboBox AntiPassbackSecondCombo;
+        private System.Windows.Forms.Label RecordIllegal_Lab;
+        private System.Windows.Forms.ComboBox AntiPassbackFirstCombo;
+        private System.Windows.Forms.Label RelieveCode_Lab;
+        private System.Windows.Forms.GroupBox groupAlarmTime;
+        private System.Windows.Forms.Panel pbell8;
+        private System.Windows.Forms.CheckBox cbbell87;
+        private System.Windows.Forms.CheckBox cbbell86;
+        private System.Windows.Forms.CheckBox cbbell85;
+        private System.Windows.Forms.CheckBox cbbell84;
+        private System.Windows.Forms.CheckBox cbbell83;
+        private System.Windows.Forms.CheckBox cbbell82;
+        private System.Windows.Forms.CheckBox cbbell81;
+        private System.Windows.Forms.NumericUpDown nBell8;
+        private System.Windows.Forms.MaskedTextBox mBell8;
+        private System.Windows.Forms.CheckBox cbBell8;
+        private System.Windows.Forms.Panel pbell7;
+        private System.Windows.Forms.CheckBox cbbell77;
+        private System.Windows.Forms.CheckBox cbbell76;
+        private System.Windows.Forms.CheckBox cbbell75;
+        private System.Windows.Forms.CheckBox cbbell74;
+        private System.Windows.Forms.CheckBox cbbell73;
+        private System.Windows.Forms.CheckBox cbbell72;
+        private System.Windows.Forms.CheckBox cbbell71;
+        private System.Windows.Forms.NumericUpDown nBell7;
+        private System.Windows.Forms.MaskedTextBox mBell7;
+        private System.Windows.Forms.CheckBox cbBell7;
+        private System.Windows.Forms.Panel pbell6;
+        private System.Windows.Forms.CheckBox cbbell67;
+        private System.Windows.Forms.CheckBox cbbell66;
+        private System.Windows.Forms.CheckBox cbbell65;
+        private System.Windows.Forms.CheckBox cbbell64;
+        private System.Windows.Forms.CheckBox cbbell63;
+        private System.Windows.Forms.CheckBox cbbell62;
+        private System.Windows.Forms.CheckBox cbbell61;
+        private System.Windows.Forms.NumericUpDown nBell6;
+        private System.Windows.Forms.MaskedTextBox mBell6;
+        private System.Windows.Forms.CheckBox cbBell6;
+        private System.Windows.Forms.Panel pbell5;
+        private System.Windows.Forms.CheckBox cbbell57;
+        private System.Windows.Forms.CheckBox cbbell56;
+        private System.Windows.Forms.CheckBox cbbell55;
+        private System.Windows.Forms.CheckBox cbbell54;
+        private System.Windows.Forms.CheckBox cbbell53;
+        private System.Windows.Forms.CheckBox cbbell52;
+        private System.Windows.Forms.CheckBox cbbell51;
+        private System.Windows.Forms.NumericUpDown nBell5;
+        private System.Windows.Forms.MaskedTextBox mBell5;
+        private System.Windows.Forms.CheckBox cbBell5;
+        private System.Windows.Forms.Button btnBell_4;
+        private System.Windows.Forms.Button btnBell_3;
+        private System.Windows.Forms.Button btnBell_2;
+        private System.Windows.Forms.Button btnBell_1;
+        private System.Windows.Forms.Panel pbell4;
+        private System.Windows.Forms.CheckBox cbbell47;
+        private System.Windows.Forms.CheckBox cbbell46;
+        private System.Windows.Forms.CheckBox cbbell45;
+        private System.Windows.Forms.CheckBox cbbell44;
+        private System.Windows.Forms.CheckBox cbbell43;
+        private System.Windows.Forms.CheckBox cbbell42;
+        private System.Windows.Forms.CheckBox cbbell41;
+        private System.Windows.Forms.NumericUpDown nBell4;
+        private System.Windows.Forms.MaskedTextBox mBell4;
+        private System.Windows.Forms.CheckBox cbBell4;
+        private System.Windows.Forms.Panel pbell3;
+        private System.Windows.Forms.CheckBox cbbell37;
+        private System.Windows.Forms.CheckBox cbbell36;
+        private System.Windows.Forms.CheckBox cbbell35;
+        private System.Windows.Forms.CheckBox cbbell34;
+        private System.Windows.Forms.CheckBox cbbell33;
+        private System.Windows.Forms.CheckBox cbbell32;
+        private System.Windows.Forms.CheckBox cbbell31;
+        private System.Windows.Forms.NumericUpDown nBell3;
+        private System.Windows.Forms.MaskedTextBox mBell3;
+        private System.Windows.Forms.CheckBox cbBell3;
+        private System.Windows.Forms.Panel pbell2;
+        private System.Windows.Forms.CheckBox cbbell27;
+        private System.Windows.Forms.CheckBox cbbell26;
+        private System.Windows.Forms.CheckBox cbbell25;
+        private System.Windows.Forms.CheckBox cbbell24;
+        private System.Windows.Forms.CheckBox cbbell23;
+        private System.Windows.Forms.CheckBox cbbell22;
+        private System.Windows.Forms.CheckBox cbbell21;
+        private System.Windows.Forms.NumericUpDown nBell2;
+        private System.Windows.Forms.MaskedTextBox mBell2;
+        private System.Windows.Forms.CheckBox cbBell2;
+        private System.Windows.Forms.Label lbweek6;
+        private System.Windows.Forms.Label lbweek5;
+        private System.Windows.Forms.Label lbweek4;
+        private System.Windows.Forms.Label lbweek3;
+        private System.Windows.Forms.Label lbweek2;
+        private System.Windows.Forms.Label lbweek1;
+        private System.Windows.Forms.Label lbweek7;
+        private System.Windows.Forms.Panel pbell1;
+        private System.Windows.Forms.CheckBox cbbell17;
+        private System.Windows.Forms.CheckBox cbbell16;
+        private System.Windows.Forms.CheckBox cbbell15;
+        private System.Windows.Forms.CheckBox cbbell14;
+        private System.Windows.Forms.CheckBox cbbell13;
+        private System.Windows.Forms.CheckBox cbbell12;
+        private System.Windows.Forms.CheckBox cbbell11;
+        private System.Windows.Forms.NumericUpDown nBell1;
+        private System.Windows.Forms.MaskedTextBox mBell1;
+        private System.Windows.Forms.Label label9;
+        private System.Windows.Forms.Label label10;
+        private System.Windows.Forms.CheckBox cbBell1;
+        private System.Windows.Forms.GroupBox groupDuty;
+        private System.Windows.Forms.NumericUpDown ndShift8;
+        private System.Windows.Forms.NumericUpDown ndShift7;
+        private System.Windows.Forms.NumericUpDown ndShift6;
+        private System.Windows.Forms.NumericUpDown ndShift5;
+        private System.Windows.Forms.NumericUpDown ndShift4;
+        private System.Windows.Forms.NumericUpDown ndShift3;
+        private System.Windows.Forms.NumericUpDown ndShift2;
+        private System.Windows.Forms.Label lblShiftCode;
+        private System.Windows.Forms.NumericUpDown ndShift1;
+        private System.Windows.Forms.Button btnShift_4;
+        private System.Windows.Forms.Button btnShift_3;
+        private System.Windows.Forms.Button btnShift_2;
+        private System.Windows.Forms.Button btnShift_1;
+        private System.Windows.Forms.CheckBox cbShift7;
+        private System.Windows.Forms.CheckBox cbShift8;
+        private System.Windows.Forms.Panel pshift8;
+        private System.Windows.Forms.TextBox txtShift8;
+        private System.Windows.Forms.MaskedTextBox mShift8;
+        private System.Windows.Forms.CheckBox cbShift6;
+        private System.Windows.Forms.Panel pshift7;
+        private System.Windows.Forms.TextBox txtShift7;
+        private System.Windows.Forms.MaskedTextBox mShift7;
+        private System.Windows.Forms.CheckBox cbShift5;
+        private System.Windows.Forms.Panel pshift6;
+        private System.Windows.Forms.MaskedTextBox mShift6;
+        private System.Windows.Forms.TextBox txtShift6;
+        private System.Windows.Forms.Panel pshift5;
+        private System.Windows.Forms.MaskedTextBox mShift5;
+        private System.Windows.Forms.TextBox txtShift5;
+        private System.Windows.Forms.Label label12;
+        private System.Windows.Forms.Label label11;
+        private System.Windows.Forms.CheckBox cbShift2;
+        private System.Windows.Forms.Panel pshift4;
+        private System.Windows.Forms.MaskedTextBox mShift4;
+        private System.Windows.Forms.TextBox txtShift4;
+        private System.Windows.Forms.Panel pshift3;
+        private System.Windows.Forms.MaskedTextBox mShift3;
+        private System.Windows.Forms.TextBox txtShift3;
+        private System.Windows.Forms.Panel pshift2;
+        private System.Windows.Forms.MaskedTextBox mShift2;
+        private System.Windows.Forms.TextBox txtShift2;
+        private System.Windows.Forms.Panel pshift1;
+        private System.Windows.Forms.MaskedTextBox mShift1;
+        private System.Windows.Forms.TextBox txtShift1;
+        private System.Windows.Forms.CheckBox cbShift4;
+        private System.Windows.Forms.CheckBox cbShift3;
+        private System.Windows.Forms.CheckBox cbShift1;
+        private System.Windows.Forms.ToolStrip toolStrip6;
+        private System.Windows.Forms.ToolStripButton tsbGetTime;
+        private System.Windows.Forms.ToolStripButton tsbSetTime;
+        private System.Windows.Forms.TabPage tabDoorParam;
+        private System.Windows.Forms.GroupBox groupDoorControl;
+        private System.Windows.Forms.CheckBox uni2107_24;
+        private System.Windows.Forms.CheckBox uni2508_0004;
+        private System.Windows.Forms.CheckBox DoorTamperCheck;
+        private System.Windows.Forms.NumericUpDown DoorValueUpDown;
+        private System.Windows.Forms.TextBox DoorCodeThreeText;
+        private System.Windows.Forms.TextBox DoorCodeTwoText;
+        private System.Windows.Forms.TextBox DoorCodeOneText;
+        private System.Windows.Forms.GroupBox groupSlaveReader;
+        private System.Windows.Forms.RadioButton DoorModeRadio3;
+        private System.Windows.Forms.RadioButton DoorModeRadio2;
+        private System.Windows.Forms.RadioButton DoorModeRadio1;
+        private System.Windows.Forms.RadioButton DoorModeRadio0;
+        private System.Windows.Forms.Label txt2107_19;
+        private System.Windows.Forms.Label txt2107_13;
+        private System.Windows.Forms.Label txt2107_12;
+        private System.Windows.Forms.Label txt2107_11;
+        private System.Windows.Forms.ComboBox DoorGroupCombo;
+        private System.Windows.Forms.Label txt2107_10;
+        private System.Windows.Forms.ComboBox DoorScheduleCombo;
+        private System.Windows.Forms.Label txt2107_09;
+        private System.Windows.Forms.ComboBox DoorLinkCombo;
+        private System.Windows.Forms.Label txt2107_18;
+        private System.Windows.Forms.ComboBox DoorLockModeCombo;
+        private System.Windows.Forms.Label txt2107_06;
+        private System.Windows.Forms.ComboBox DoorTypeCombo;
+        private System.Windows.Forms.Label txt2107_02;
+        private System.Windows.Forms.CheckBox DoorSirenCheck;
+        private System.Windows.Forms.CheckBox DoorAlarmCheck;
+        private System.Windows.Forms.CheckBox DoorLockCheck;
+        private System.Windows.Forms.CheckBox DoorEnableCheck;
+        private System.Windows.Forms.CheckBox DoorForceCheck;
+        private System.Windows.Forms.CheckBox DoorAutoCheck;
+        private System.Windows.Forms.GroupBox groupCardMode;
+        private System.Windows.Forms.RadioButton DoorInputRadioThird;
+        private System.Windows.Forms.RadioButton DoorInputRadioSecond;
+        private System.Windows.Forms.RadioButton DoorInputRadioFirst;
+        private System.Windows.Forms.ToolStrip toolStrip4;
+        private System.Windows.Forms.ToolStripButton tsbGetDoor;
+        private System.Windows.Forms.ToolStripButton tsbSetDoor;
+        private System.Windows.Forms.ToolStripButton tsbGetDoorIOStatus;
+        private System.Windows.Forms.GroupBox groupDoorIOParam;
+        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.Label lbl2104_04;
+        private System.Windows.Forms.Label groupCaseSenor;
+        private System.Windows.Forms.Label lbl2104_10;
+        private System.Windows.Forms.Label DoorOpenSensor_Lab;
+        private System.Windows.Forms.ComboBox uni2104_10;
+        private System.Windows.Forms.ComboBox DoorPushCombo;
+        private System.Windows.Forms.ComboBox DoorSensorModeCombo;
+        private System.Windows.Forms.ComboBox DoorCaseCombo;
+        private System.Windows.Forms.Label DoorDetectTime_Lab;
+        private System.Windows.Forms.ComboBox DoorDetectAlarmCombo;
+        private System.Windows.Forms.NumericUpDown DoorDetectTimeUpDown;
+        private System.Windows.Forms.Label CaseAlarmMode_Lab;
+        private System.Windows.Forms.GroupBox groupBox2;
+        private System.Windows.Forms.ComboBox comboBox2;
+        private System.Windows.Forms.ComboBox comboBox1;
+        private System.Windows.Forms.Label txt2107_22;
+        private System.Windows.Forms.Label txt2107_21;
+        private System.Windows.Forms.GroupBox groupRelayAction;
+        private System.Windows.Forms.NumericUpDown DoorOutputTimeUpDown;
+        private System.Windows.Forms.ComboBox DoorOutputModeCombo;
+        private System.Windows.Forms.Label txtRelayActionMode;
+        private System.Windows.Forms.Label txtRelayActionTime;
+        private System.Windows.Forms.GroupBox groupAlarmAction;
+        private System.Windows.Forms.ComboBox DoorAlarmModeCombo;
+        private System.Windows.Forms.Label txtAlarmActionMode;
+        private System.Windows.Forms.Label txtAlarmActionTime;
+        private System.Windows.Forms.NumericUpDown DoorAlarmTimeUpDown;
+        private System.Windows.Forms.GroupBox groupDoorAction;
+        private System.Windows.Forms.ComboBox DoorRelayModeCombo;
+        private System.Windows.Forms.Label txtDoorActionMode;
+        private System.Windows.Forms.Label txtDoorActionTime;
+        private System.Windows.Forms.NumericUpDown DoorRelayTimeUpDown;
+        private System.Windows.Forms.TabPage tabSystemParam;
+        private System.Windows.Forms.GroupBox groupUIParam;
+        private System.Windows.Forms.GroupBox groupLCD2;
+        private System.Windows.Forms.Label lblLCD;
+        private System.Windows.Forms.NumericUpDown ndLCD;
+        private System.Windows.Forms.GroupBox grpVoice;
+        private System.Windows.Forms.RadioButton uni2007_0C_0;
+        private System.Windows.Forms.RadioButton uni2007_0C_1;
+        private System.Windows.Forms.GroupBox groupKeyboard;
+        private System.Windows.Forms.RadioButton uni2007_05_2;
+        private System.Windows.Forms.RadioButton uni2007_05_1;
+        private System.Windows.Forms.RadioButton uni2007_05_0;
+        private System.Windows.Forms.GroupBox groupVolume;
+        private System.Windows.Forms.RadioButton BellCycleRadio3;
+        private System.Windows.Forms.RadioButton BellCycleRadio2;
+        private System.Windows.Forms.RadioButton BellCycleRadio1;
+        private System.Windows.Forms.RadioButton BellCycleRadio0;
+        private System.Windows.Forms.GroupBox groupCardDisplay;
+        private System.Windows.Forms.RadioButton BellRingRadio2;
+        private System.Windows.Forms.RadioButton BellRingRadio1;
+        private System.Windows.Forms.RadioButton BellRingRadio0;
+        private System.Windows.Forms.GroupBox groupLCD;
+        private System.Windows.Forms.RadioButton BellVolumeRadio2;
+        private System.Windows.Forms.RadioButton BellVolumeRadio1;
+        private System.Windows.Forms.RadioButton BellVolumeRadio0;
+        private System.Windows.Forms.GroupBox groupLockFunctionKey;
+        private System.Windows.Forms.RadioButton BellTestRadio1;
+        private System.Windows.Forms.RadioButton BellTestRadio0;
+        private System.Windows.Forms.GroupBox groupNumberLock;
+        private System.Windows.Forms.RadioButton BellAutoRadio1;
+        private System.Windows.Forms.RadioButton BellAutoRadio0;
+        private System.Windows.Forms.GroupBox groupLanguage;
+        private System.Windows.Forms.RadioButton BellTypeRadio2;
+        private System.Windows.Forms.RadioButton BellTypeRadio1;
+        private System.Windows.Forms.RadioButton BellTypeRadio0;
+        private System.Windows.Forms.GroupBox groupDate;
+        private System.Windows.Forms.RadioButton BellSoundRadio5;
+        private System.Windows.Forms.RadioButton BellSoundRadio4;
+        private System.Windows.Forms.RadioButton BellSoundRadio3;
+        private System.Windows.Forms.RadioButton BellSoundRadio2;
+        private System.Windows.Forms.RadioButton BellSoundRadio1;
+        private System.Windows.Forms.RadioButton BellSoundRadio0;
+        private System.Windows.Forms.GroupBox groupDisplayTime;
+        private System.Windows.Forms.Label uni2007_06_2;
+        private System.Windows.Forms.NumericUpDown BellDurationUpDown;
+        private System.Windows.Forms.ToolStrip toolStrip3;
+        private System.Windows.Forms.ToolStripButton tsbGetSysParam;
+        private System.Windows.Forms.ToolStripButton tsbSetSysParam;
+        private System.Windows.Forms.ToolStripButton tsbSysInitialize;
+        private System.Windows.Forms.CheckBox checkBox1;
+        private System.Windows.Forms.TabPage tabFunctionSet;
+        private System.Windows.Forms.Button btnDateTime;
+        private System.Windows.Forms.Button btnPcDateTime;
+        private System.Windows.Forms.Button btnMyDateTime;
+        private System.Windows.Forms.DateTimePicker dateTimePicker1;
+        private System.Windows.Forms.DataGridView FunctionDataGrid;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Column1;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Column2;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Column3;
+        private System.Windows.Forms.ToolStrip toolStrip2;
+        private System.Windows.Forms.ToolStripButton tsbGetInfo;
+        private System.Windows.Forms.ToolStripButton toolStripButton1;
+        private System.Windows.Forms.Label lblTDateTime;
+        private System.Windows.Forms.TabControl tabControl1;
+    }
+}

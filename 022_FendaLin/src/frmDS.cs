@@ -1,0 +1,114 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using ClassLibraryGroup.DeviceProfiles;
+using ClassLibraryGroup.Forms;
+using ClassLibraryGroup.TreeNodes;
+using MultiLanguage;
+using WCLAPIDevice;
+
+namespace FendaLin
+{
+    /// <summary>
+    /// 設備設定: the device set-up program's main form. The device tree on the left holds the
+    /// controllers of every family (their DeployDevice rows); the selected one's settings form or
+    /// control fills the right. ucDevice19 embeds this form in the main program and passes on
+    /// its reloadself event.
+    /// </summary>
+    public partial class frmDS : HDLanguageForm
+    {
+        /// <summary>Asks the host to rebuild this form (raised by the reload button).</summary>
+        public event EventHandler reloadself;
+
+        // The device families in the tree: each loads its own controllers into it.
+        // 023 (ucRAC2000) and 024 (ucHAC4200N, ucHTA500, ...) add their families here and in
+        // CreateDeviceScreen.
+        private readonly List<IAddToDatabase> lstFamily = new List<IAddToDatabase>
+        {
+            new CAdd2Db_HAC990(),
+            new CAdd2Db_RAC340(),
+        };
+
+        private Control _Screen = null;
+
+        public frmDS()
+        {
+            InitializeComponent();
+        }
+
+        private void frmDS_Load(object sender, EventArgs e)
+        {
+            LoadDeviceTree();
+        }
+
+        /// <summary>Fills the device tree from the database, family by family.</summary>
+        public void LoadDeviceTree()
+        {
+            tvDevice.BeginUpdate();
+            tvDevice.Nodes.Clear();
+            foreach (IAddToDatabase family in lstFamily)
+                family.LoadControllerFromDB(tvDevice);
+            tvDevice.EndUpdate();
+        }
+
+        /// <summary>
+        /// The settings screen of the device's type, holding the device; null for a type with no
+        /// screen here.
+        /// </summary>
+        public static Control CreateDeviceScreen(TreeNodeDeviceProfile inNode)
+        {
+            string sType = inNode.DeviceProfile.Devicetype_id ?? string.Empty;
+            frmTemplate frm = null;
+            if (sType.StartsWith("HAC-990"))
+                frm = new DeviceSettingsForm();
+            else if (sType.StartsWith("HAC-100") || sType.StartsWith("HAC-710"))
+                frm = new Hac100Form();
+            // 023/024: the device controls of the other families are joined here by their issues.
+            if (frm != null)
+                frm.DeviceProfile = inNode;
+            return frm;
+        }
+
+        private void tvDevice_AfterSelect(object sender, TreeViewEventArgs e)
+        {
+            TreeNodeDeviceProfile node = e.Node as TreeNodeDeviceProfile;
+            if (node == null) return;
+            ShowDeviceScreen(CreateDeviceScreen(node));
+        }
+
+        private void ShowDeviceScreen(Control inScreen)
+        {
+            if (_Screen != null)
+            {
+                pnlDevice.Controls.Remove(_Screen);
+                _Screen.Dispose();
+            }
+            _Screen = inScreen;
+            if (_Screen == null) return;
+            Form frm = _Screen as Form;
+            if (frm != null)
+            {
+                // A form must stop being top-level before it can sit in the panel.
+                frm.TopLevel = false;
+                frm.FormBorderStyle = FormBorderStyle.None;
+            }
+            _Screen.Dock = DockStyle.Fill;
+            pnlDevice.Controls.Add(_Screen);
+            _Screen.Visible = true;
+        }
+
+        /// <summary>Shows a device screen's message (their appshowmsg) in the status bar.</summary>
+        public void doShowMsg(string sMsg)
+        {
+            lblMsg.Text = sMsg;
+        }
+
+        private void tsbReload_Click(object sender, EventArgs e)
+        {
+            ShowDeviceScreen(null);
+            LoadDeviceTree();
+            if (reloadself != null)
+                reloadself(this, e);
+        }
+    }
+}
