@@ -371,7 +371,7 @@ namespace SydeLia
             string ft = "";
             // If no format key is stored, TXT is the default. Any value other than "TXT" selects
             // Excel.
-            ft = xini.GetKey("SydeLia_ucAttendRptbyLate_FileType", "TXT");
+            ft = xini.GetKey("SydeLia_ucAttendReport_FileType", "TXT");
             if (ft == "TXT")
             {
                 ckbTxt.Checked = true; ckbExcel.Checked = false;
@@ -380,7 +380,7 @@ namespace SydeLia
             {
                 ckbTxt.Checked = false; ckbExcel.Checked = true;
             }
-            txtSaveFile.Text = xini.GetKey("SydeLia_ucAttendRptbyLate_FileName", "C:\\EXPORT.TXT");
+            txtSaveFile.Text = xini.GetKey("SydeLia_ucAttendReport_FileName", "C:\\EXPORT.TXT");
             doreloadColDefine();
         }
 
@@ -421,7 +421,7 @@ namespace SydeLia
             dtColSort.WriteXml(clHAMSConnection.HamsPath + "RptCol_" + this.Name + "Columns.xml");
             // The picker is given the report name so it works on the same RptCol_<Name>Columns.xml
             // file written just above. The layout is reapplied after it closes.
-            frmAttReportColumnSelect frmCol = new frmAttReportColumnSelect();
+            frmReportColumnSelect frmCol = new frmReportColumnSelect();
             frmCol.sReportName = this.Name;
 
             frmCol.ShowDialog();
