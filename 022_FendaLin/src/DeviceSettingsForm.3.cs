@@ -71,8 +71,9 @@ namespace FendaLin
             }
             objFuncCollect = FromDb<FuncCollectInfo>(_IAddToDatabase.GetEE_Continue(_DeviceProfile.DeviceProfile));
             if (objFuncCollect != null) ShowFunccollect();
-            objUIParam = FromDb<UiParmInfo>(_IAddToDatabase.GetEE_Data(_DeviceProfile.DeviceProfile)) ?? new UiParmInfo();
-            ShowUIParam();
+            objUIParam = FromDb<UiParmInfo>(_IAddToDatabase.GetEE_Data(_DeviceProfile.DeviceProfile));
+            if (objUIParam != null) ShowUIParam();
+            else objUIParam = new UiParmInfo();
             objParam = FromDb<Parameter>(_IAddToDatabase.GetEE_Anti(_DeviceProfile.DeviceProfile));
             if (objParam != null) ShowParameter();
             else objParam = new Parameter();

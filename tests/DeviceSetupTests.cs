@@ -1,0 +1,214 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BusinessObjectAccess;
+using ClassLibraryGroup.DeviceProfiles;
+using ClassLibraryGroup.TreeNodes;
+using CommLibrary;
+using FendaLin;
+using HAC990Api;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The device set-up program (022): frmDS's device tree on a copy of the empty HAMS.mdb, and
+    /// DeviceSettingsForm's jobs against the HAC-990 web API stand-in, which 022 always reaches
+    /// on port 5500 of the device row's address.
+    /// </summary>
+    public class DeviceSetupTests : IDisposable
+    {
+        readonly Dictionary<FieldInfo, object> saved;
+        readonly string dir;
+
+        public DeviceSetupTests()
+        {
+            saved = typeof(clHAMSConnection).GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static)
+                .ToDictionary(f => f, f => f.GetValue(null));
+            dir = Path.Combine(Path.GetTempPath(), "hams_" + Guid.NewGuid().ToString("N")) + "/";
+            Directory.CreateDirectory(dir);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HAMS.mdb"), dir + "HAMS.mdb");
+            clHAMSConnection.HamsPath = dir;
+            clHAMSConnection.DbPass = "";
+            // the texts the device forms read, as frmDS leaves them when it opens
+            MultiLanguage.HDLanguageResource.XmlHashtable = MultiLanguage.HDLanguageResource.ReadResource("Forms", "UI");
+        }
+
+        public void Dispose()
+        {
+            foreach (var kv in saved) kv.Key.SetValue(null, kv.Value);
+            Directory.Delete(dir, true);
+        }
+
+        static DeviceProfile AddDevice(string id, string type, string port, string param1)
+        {
+            new DeployDevice
+            {
+                Deploydevice_id = id, Dep_deploydevice_id = "", Devicetype_id = type, Deploydevice_no = 1,
+                Deploydevicename = type + " " + id, Deploydevice_ip = "127.0.0.1", Deployconntype = "0",
+                Ip_port = port, Param1 = param1, R0inout = "0", R1inout = "1", Isdelete = "1"
+            }.DoInsert();
+            return new DeviceProfile { Objid = id, Devicetype_id = type, Deploydevice_ip = "127.0.0.1", Ip_port = port, Deploydevicename = type + " " + id };
+        }
+
+        static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        static ToolStripItem Item(Control parent, string name)
+        {
+            return Descendants(parent).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).Single(i => i.Name == name);
+        }
+
+        static IEnumerable<Control> Descendants(Control c)
+        {
+            foreach (Control child in c.Controls)
+            {
+                yield return child;
+                foreach (Control d in Descendants(child)) yield return d;
+            }
+        }
+
+        /// <summary>
+        /// Runs act and pumps messages until the form has shown the message box that ends the job
+        /// (answered with OK); returns its text.
+        /// </summary>
+        static string RunJob(Action act)
+        {
+            List<string> texts = new List<string>();
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                    {
+                        texts.Add(string.Join(" ", Descendants(f).Select(c => c.Text)));
+                        f.DialogResult = DialogResult.OK;
+                    }
+                };
+                timer.Start();
+                act();
+                DateTime end = DateTime.Now.AddSeconds(20);
+                while (texts.Count == 0 && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
+            }
+            Assert.Single(texts);
+            return texts[0];
+        }
+
+        /// <summary>Runs job on a shown DeviceSettingsForm of a HAC-990 row (login JSON in Param1) with the API stand-in up.</summary>
+        static void With990(string param1, Action<DeviceSettingsForm> job)
+        {
+            DeviceProfile dp = AddDevice("0000000001", "HAC-990", "5500", param1);
+            using (ApiServer server = new ApiServer(5500, "admin", "1234"))
+            using (DeviceSettingsForm frm = new DeviceSettingsForm { DeviceProfile = new TreeNodeDeviceProfile(dp) })
+            {
+                server.Start();
+                frm.Show();
+                job(frm);
+            }
+        }
+
+        [Fact]
+        public void Selecting_a_device_in_frmDS_shows_the_settings_form_of_its_type()
+        {
+            AddDevice("0000000001", "HAC-990", "5500", "");
+            AddDevice("0000000002", "HAC-100", "4660", "");
+            using (frmDS frm = new frmDS())
+            {
+                frm.Show();
+                TreeView tv = Find<TreeView>(frm, "tvDevice");
+                Panel pnl = Find<Panel>(frm, "pnlDevice");
+                Assert.Equal(new[] { "HAC-990 0000000001", "HAC-100 0000000002" }, tv.Nodes.Cast<TreeNode>().Select(n => n.Text));
+
+                tv.SelectedNode = tv.Nodes[1];
+                Hac100Form hac100 = Assert.IsType<Hac100Form>(pnl.Controls.Cast<Control>().Single());
+                Assert.Same(tv.Nodes[1], hac100.DeviceProfile);
+
+                tv.SelectedNode = tv.Nodes[0];
+                DeviceSettingsForm hac990 = Assert.IsType<DeviceSettingsForm>(pnl.Controls.Cast<Control>().Single());
+                Assert.True(hac990.Visible);
+                Assert.True(hac100.IsDisposed);
+            }
+        }
+
+        [Fact]
+        public void DeviceSettingsForm_sets_and_reads_the_clock_and_a_shift_table_through_the_API()
+        {
+            With990("{\"userID\":\"admin\",\"pwd\":\"1234\"}", frm =>
+            {
+                // the clock: a custom time is set, then read back from the terminal
+                SetClock(frm);
+                DateTimePicker dt = Find<DateTimePicker>(frm, "dtDevcieTime");
+                dt.Value = DateTime.Now;
+                RunJob(() => Find<Button>(frm, "btnDateTime").PerformClick());
+                Assert.InRange((dt.Value - new DateTime(2030, 5, 6, 7, 8, 9)).TotalSeconds, 0, 60);
+
+                // a shift table: row 1 is set on the terminal, the screen cleared, and the table read back
+                Find<ComboBox>(frm, "uni2509_0002").SelectedIndex = 1;
+                Find<ComboBox>(frm, "uni2509_0003").SelectedIndex = 0;
+                Find<ComboBox>(frm, "cbFaceMatch").SelectedIndex = 0;
+                Find<CheckBox>(frm, "cbShift1").Checked = true;
+                Find<MaskedTextBox>(frm, "mShift1").Text = "08:30";
+                Find<TextBox>(frm, "txtShift1").Text = "Day";
+                Find<NumericUpDown>(frm, "ndShift1").Value = 2;
+                RunJob(() => Item(frm, "tsbSetAttendTime").PerformClick());
+                Find<MaskedTextBox>(frm, "mShift1").Text = "";
+                Find<TextBox>(frm, "txtShift1").Text = "";
+                Find<CheckBox>(frm, "cbShift1").Checked = false;
+
+                RunJob(() => Item(frm, "tsbGetAttendTime").PerformClick());
+                Assert.Equal("08:30", Find<MaskedTextBox>(frm, "mShift1").Text);
+                Assert.Equal("Day", Find<TextBox>(frm, "txtShift1").Text);
+                Assert.Equal(2, Find<NumericUpDown>(frm, "ndShift1").Value);
+                Assert.True(Find<CheckBox>(frm, "cbShift1").Checked);
+                Assert.Equal(1, Find<ComboBox>(frm, "uni2509_0002").SelectedIndex);
+            });
+        }
+
+        /// <summary>Sets the terminal's clock to 2030-05-06 07:08:09 from the form; returns the message shown.</summary>
+        static string SetClock(DeviceSettingsForm frm)
+        {
+            Find<DateTimePicker>(frm, "dtDevcieTime").Value = new DateTime(2030, 5, 6, 7, 8, 9);
+            return RunJob(() => Find<Button>(frm, "btnMyDateTime").PerformClick());
+        }
+
+        static DateTime TerminalClock()
+        {
+            var client = new HAC990APIClient.HAC990ApiClient("http://127.0.0.1:5500", "{\"userID\":\"admin\",\"pwd\":\"1234\"}");
+            var resp = System.Threading.Tasks.Task.Run(() => client.GetSystemInfo(new HAC990APIClient.systeminfo.mdCommand { CommandType = new List<string> { "sysInfo" } })).Result;
+            Assert.True(resp.Success);
+            return resp.Data.SysInfo.DateTime;
+        }
+
+        [Fact]
+        public void A_refused_login_leaves_the_terminal_clock_and_frees_the_form()
+        {
+            With990("{\"userID\":\"admin\",\"pwd\":\"wrong\"}", frm =>
+            {
+                SetClock(frm);
+                Assert.True(Find<TabControl>(frm, "tabControl1").Enabled);
+                Assert.InRange((TerminalClock() - DateTime.Now).TotalSeconds, -60, 60);
+            });
+        }
+
+        [Fact]
+        public void With_no_stored_login_the_login_boxes_are_used()
+        {
+            With990("", frm =>
+            {
+                Find<TextBox>(frm, "txtLoginID").Text = "admin";
+                Find<TextBox>(frm, "txtLoginPW").Text = "1234";
+                SetClock(frm);
+                Assert.InRange((TerminalClock() - new DateTime(2030, 5, 6, 7, 8, 9)).TotalSeconds, 0, 60);
+            });
+        }
+    }
+}
