@@ -266,7 +266,7 @@ namespace HAMSDBManager
                     {
                         // A failure on one table is ignored, and the loop moves on to the next
                         // table.
-                        dgvData.DataSource = op.ExecuteQuery(strSQL).Tables[0];
+                        op.ExecuteNoQuery(strSQL);
                     }
                     catch
                     {
@@ -450,7 +450,7 @@ namespace HAMSDBManager
             SetText("==========開始檢查是否有新增" + strTableName + "==========");
         
 
-            dtCompareColumn = new DataTable();
+            dtCompareEventCode = new DataTable();
 
 
 
