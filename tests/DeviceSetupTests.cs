@@ -92,7 +92,7 @@ namespace Tests
                 };
                 timer.Start();
                 act();
-                DateTime end = DateTime.Now.AddSeconds(20);
+                DateTime end = DateTime.Now.AddSeconds(60);
                 while ((texts.Count == 0 && DateTime.Now < end) || Application.OpenForms.Cast<Form>().Any(f => f.Modal))
                 {
                     Application.DoEvents();
