@@ -59,6 +59,8 @@ namespace HAMS
             Add("tsmElevator", "tsmComboAuthDoorElevator", k => new LanmeLor.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
             Add("tsmElevator", "tsmElevatorDownloadHDE100", k => new LanmeLor.ucElevatorAADownload());
             Add("tsmElevator", "tsmElevatorDownloadHAC101", k => new LanmeLor.ucElevatorAADownload("'HAC-101PE','HAC-101PM','HDE-120'"));
+            // 022: device set-up (the device tree and the selected device's settings).
+            Add("tsmDevice", "tsmDevice19", k => new FendaLin.ucDevice19());
         }
 
         private readonly MenuStrip msMain = new MenuStrip();
