@@ -1,6 +1,5 @@
 using BusinessObjectAccess;
 using ClassLibraryGroup;
-using ClassLibraryGroup.CommomUC;
 using ClassLibraryGroup.DeviceProfiles;
 using ClassLibraryGroup.DraromexUC;
 using ClassLibraryGroup.DraromexUC.NCUGCU;

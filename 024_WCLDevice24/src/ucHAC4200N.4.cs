@@ -122,10 +122,10 @@ namespace WCLDevice24
             int err = -1;
 
             byte[] databuffer = new byte[256];
-            bool btryResult = cUniDeviceCommand.doConnect(ref clDeviceInfo, out err);
+            bool btryResult = cUniDeviceCommand.doConnect(ref clDeviceInfo, ref err);
             // This overwrites the connect result, so only the info call's result and err decide
             // success. A failed connect shows up through this call.
-            btryResult = cUniDeviceCommand.doGET_INFO2001(clDeviceInfo, out databuffer, out err);
+            btryResult = cUniDeviceCommand.doGET_INFO2001(clDeviceInfo, ref databuffer, ref err);
             #endregion
 
             if (btryResult == true && err == 0)
@@ -135,7 +135,7 @@ namespace WCLDevice24
                 // SetEE_Continue stores this copy after the grid is filled.
                 Array.Resize<byte>(ref _eeContinue, databuffer.Length);
                 Array.Copy(databuffer, 0, _eeContinue, 0, databuffer.Length);
-                objUni.doGET_INFO2001(databuffer, out err);
+                objUni.doGET_INFO2001(databuffer, ref err);
                 // Rows are ordered by key using the default string comparer, so the grid lists
                 // functions in key order rather than in the order the device returned them.
                 var sortDicSYS01 = objUni.dicSYS01.OrderBy(o => o.Key).ToDictionary(p => p.Key, p => p.Value);
@@ -162,10 +162,10 @@ namespace WCLDevice24
             {
                 CommMsg.Myinformation(String.Format("{0}, {1}", CommMsg.GetUniqueText("APP_Forms_Class_UI_Text_Control_uc68E003"), err.ToString()));
                 // Disconnect before returning so a failed read does not leave the session open.
-                bool btryResult1 = cUniDeviceCommand.doDisConnect(clDeviceInfo, out err);
+                bool btryResult1 = cUniDeviceCommand.doDisConnect(clDeviceInfo, ref err);
                 return;
             }
-            bool btryResult2 = cUniDeviceCommand.doDisConnect(clDeviceInfo, out err);
+            bool btryResult2 = cUniDeviceCommand.doDisConnect(clDeviceInfo, ref err);
 
             CommMsg.Myinformation(HDLanguageResource.GetControlText(Name, "uc68E006", "Read OK"));
         }
@@ -214,8 +214,8 @@ namespace WCLDevice24
                 clDeviceInfo.Needlogin = true;
 
             int err = 0;
-            bool btryResult = cUniDeviceCommand.doConnect(ref clDeviceInfo, out err);
-            btryResult = cUniDeviceCommand.doSET_DATETIME2002(clDeviceInfo, dtSet, out err);
+            bool btryResult = cUniDeviceCommand.doConnect(ref clDeviceInfo, ref err);
+            btryResult = cUniDeviceCommand.doSET_DATETIME2002(clDeviceInfo, dtSet, ref err);
             if (btryResult == true && err == 0)
             {
                 // The backslashes keep the slashes literal, so the date prints as 2024/01/05
@@ -226,7 +226,7 @@ namespace WCLDevice24
             {
                 CommMsg.Myinformation(String.Format("{0}, {1}", HDLanguageResource.GetControlText(Name, "uc68E001", "Error Code of Set Time"), err.ToString()));
             }
-            btryResult = cUniDeviceCommand.doDisConnect(clDeviceInfo, out err);
+            btryResult = cUniDeviceCommand.doDisConnect(clDeviceInfo, ref err);
         }
 
         protected void GetDateTime()
@@ -246,8 +246,8 @@ namespace WCLDevice24
 
             DateTime dtDevice = default(DateTime);
             int err = 0;
-            bool btryResult = cUniDeviceCommand.doConnect(ref clDeviceInfo, out err);
-            btryResult = cUniDeviceCommand.doGET_DATETIME2003(clDeviceInfo, out dtDevice, out err);
+            bool btryResult = cUniDeviceCommand.doConnect(ref clDeviceInfo, ref err);
+            btryResult = cUniDeviceCommand.doGET_DATETIME2003(clDeviceInfo, ref dtDevice, ref err);
             if (btryResult == true && err == 0)
             {
                 // Left-pad to two digits, so month 3 becomes "03".
@@ -263,7 +263,7 @@ namespace WCLDevice24
             {
                 CommMsg.Myinformation(String.Format("{0}, {1}", HDLanguageResource.GetControlText(Name, "RAC008", "Error Code of Get Time"), err.ToString()));
             }
-            btryResult = cUniDeviceCommand.doDisConnect(clDeviceInfo, out err);
+            btryResult = cUniDeviceCommand.doDisConnect(clDeviceInfo, ref err);
         }
 
         private void toolStripButton1_Click(object sender, EventArgs e)
@@ -284,14 +284,14 @@ namespace WCLDevice24
 
             byte[] eedata = new byte[0];
             int err = 0;
-            bool btryResult = cUniDeviceCommand.doConnect(ref clDeviceInfo, out err);
-            btryResult = cUniDeviceCommand.doGET_TOTAL2200(clDeviceInfo, out eedata, out err);
+            bool btryResult = cUniDeviceCommand.doConnect(ref clDeviceInfo, ref err);
+            btryResult = cUniDeviceCommand.doGET_TOTAL2200(clDeviceInfo, ref eedata, ref err);
             
             if (btryResult == true && err == 0)
             {
                 int RACtype = 0;
                 int RACVersion = 0;
-                objUni.doGET_TOTAL2200(eedata, out RACtype, out RACVersion, out err);
+                objUni.doGET_TOTAL2200(eedata, ref RACtype, ref RACVersion, ref err);
                 // The resource text is expected to hold two placeholders, one for the type and one
                 // for the version.
                 String sField = CommMsg.GetUniqueText("APP_Forms_Class_UI_Text_Control_RACVersion2");
@@ -301,7 +301,7 @@ namespace WCLDevice24
             {
                 CommMsg.Myinformation(String.Format("{0}, {1}", HDLanguageResource.GetControlText(Name, "RAC008", "Error Code of Get Time"), err.ToString()));
             }
-            bool btryResult2 = cUniDeviceCommand.doDisConnect(clDeviceInfo, out err);
+            bool btryResult2 = cUniDeviceCommand.doDisConnect(clDeviceInfo, ref err);
         }
 
 
@@ -382,7 +382,7 @@ namespace WCLDevice24
             }
             catch { }
             // The channel handle is stored on clDeviceInfo so the commands below go through it.
-            Err = lnkComm.doOpenChannel(clDeviceInfo.Address, clDeviceInfo.AddressExt, out myhandle);
+            Err = lnkComm.doOpenChannel(clDeviceInfo.Address, clDeviceInfo.AddressExt, ref myhandle);
             clDeviceInfo.CommHandle = myhandle;
             
             try
@@ -397,14 +397,14 @@ namespace WCLDevice24
                 {
 
                     door[0] = Convert.ToByte(i);
-                    FunID2104 = lnkComm.doUniCommnad(clDeviceInfo, UniCommandList.Cmd.GET_DOORIO2104, door, 1, eeDevice, out iByteCount, out iError);
+                    FunID2104 = lnkComm.doUniCommnad(clDeviceInfo, UniCommandList.Cmd.GET_DOORIO2104, door, 1, eeDevice, ref iByteCount, ref iError);
 
                     if (FunID2104 == 0)
                     {
                         Array.Resize<byte>(ref _eeShift, iByteCount);
                         Array.Copy(eeDevice, 0, _eeShift, 0, iByteCount);
 
-                        obj510s[i - 1].doGET_DOORIO2104(eeDevice, out iError);
+                        obj510s[i - 1].doGET_DOORIO2104(eeDevice, ref iError);
 
                     }
                    
@@ -432,7 +432,7 @@ namespace WCLDevice24
                 {
 
                     door[0] = Convert.ToByte(i);
-                    FunID2107 = lnkComm.doUniCommnad(clDeviceInfo, UniCommandList.Cmd.GET_MCODE2107, door, 1, eeDevice, out iByteCount, out iError);
+                    FunID2107 = lnkComm.doUniCommnad(clDeviceInfo, UniCommandList.Cmd.GET_MCODE2107, door, 1, eeDevice, ref iByteCount, ref iError);
 
                     if (FunID2107 == 0)
                     {
@@ -443,7 +443,7 @@ namespace WCLDevice24
                         // shorter than two bytes makes this length negative and throws.
                         byte[] ee = new byte[_eeData.Length - 2];
                         Array.Copy(_eeData, 2, ee, 0, _eeData.Length - 2);
-                        obj510s[i - 1].doGET_MCODE2107(ee, ee.Length, out iError);
+                        obj510s[i - 1].doGET_MCODE2107(ee, ee.Length, ref iError);
 
                     }
 
@@ -494,7 +494,7 @@ namespace WCLDevice24
             {
               
                 _eeShift = CommLibrary.CommMsg.HexStrToBytes("0001032800000000FFFF0000010000");
-                obj510s[icurrentDoor].doGET_DOORIO2104(_eeShift, out iError);
+                obj510s[icurrentDoor].doGET_DOORIO2104(_eeShift, ref iError);
             }
 
             //門資料(E42104_0)
@@ -553,7 +553,7 @@ namespace WCLDevice24
 
                 if (obj510s[icurrentDoor].dicDoorPorperty.Count == 0)
                     obj510s[icurrentDoor].dicDoorPorperty = new Dictionary<string, string>();
-                obj510s[icurrentDoor].doGET_MCODE2107(ee, ee.Length, out iError);
+                obj510s[icurrentDoor].doGET_MCODE2107(ee, ee.Length, ref iError);
             }
             //門屬性(E42107)
             uni2107_02.SelectedIndex = Convert.ToInt16(obj510s[icurrentDoor].dicDoorPorperty["0002"].Substring(2, 2) + obj510s[icurrentDoor].dicDoorPorperty["0002"].Substring(0, 2), 16);  //2020/5/8 for index out of range

@@ -4,7 +4,6 @@ namespace WCLDevice24
     using ClassLibraryGroup.DraromexUC;
     using ClassLibraryGroup.TreeNodes;
     using CommLibrary;
-    using TorleRelV4;
     using MultiLanguage;
     using SDKLibrary;
     using System;

@@ -5,7 +5,6 @@ namespace WCLDevice24 {
     using System.Xml.XPath;
     using TorleRel;
     using EvbeVex;
-    using HDL;
     using CommLibrary;
     using ClassLibraryGroup.DraromexUC;
     using System.Collections.Concurrent;
@@ -46,7 +45,7 @@ namespace WCLDevice24 {
             ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0015"] = (uni2107_15.Checked ? 1 : 0).ToString("X2");
             ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0016"] = (uni2107_16.Checked ? 1 : 0).ToString("X2");
             ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0002"] = uni2107_02.SelectedIndex.ToString("X4").Substring(2, 2) + uni2107_02.SelectedIndex.ToString("X4").Substring(0, 2);
-            ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0006"] = uni2107_06.SelectedIndex == 129 ? "FFFF" : uni2107_06.SelectedIndex.ToString("X4").Substring(2, 2) + uni2107_02.SelectedIndex.ToString("X4").Substring(0, 2);
+            ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0006"] = uni2107_06.SelectedIndex == 129 ? "FFFF" : uni2107_06.SelectedIndex.ToString("X4").Substring(2, 2) + uni2107_06.SelectedIndex.ToString("X4").Substring(0, 2);
             ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0018"] = uni2107_18.SelectedIndex.ToString("X4").Substring(2, 2) + uni2107_18.SelectedIndex.ToString("X4").Substring(0, 2);
             ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0009"] = uni2107_09.SelectedIndex.ToString("X4").Substring(2, 2) + uni2107_09.SelectedIndex.ToString("X4").Substring(0, 2);
             ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0010"] = uni2107_10.SelectedIndex.ToString("X4").Substring(2, 2) + uni2107_10.SelectedIndex.ToString("X4").Substring(0, 2);

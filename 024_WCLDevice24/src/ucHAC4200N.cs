@@ -12,22 +12,7 @@ namespace WCLDevice24
         /// Subscribers are attached from outside, so the event is null until something subscribes,
         /// and raising it needs a null check.
         /// </summary>
-        public event AppShowMsgCallback appshowmsg;
-        /// <summary>
-        /// Stays null until a caller assigns the profile, so any code that reads it must handle
-        /// null.
-        /// </summary>
-        TreeNodeDeviceProfile _DeviceProfile = null;
-        /// <summary>
-        /// The setter stores the caller's reference as given and runs no validation or refresh, so
-        /// changing the profile here does not update the controls on its own.
-        /// </summary>
-        public ClassLibraryGroup.TreeNodes.TreeNodeDeviceProfile DeviceProfile
-        {
-            set { _DeviceProfile = value; }
-            get { return _DeviceProfile; }
-        }
-
+        public override event AppShowMsgCallback appshowmsg;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.TabPage tabPage1;
         /// <summary>

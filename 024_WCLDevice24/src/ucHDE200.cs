@@ -2,14 +2,12 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using HamsInternalV4;
 using ClassLibraryGroup.DeviceProfiles;
 using CommLibrary;
 using SDKLibrary;
 using ClassLibraryGroup;
 using ClassLibraryGroup.DraromexUC;
 using SDKLibrary.CommunicateTools;
-using UniDeviceControlInterface;
 
 namespace WCLDevice24
 {

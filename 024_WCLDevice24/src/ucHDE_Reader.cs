@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using ClassLibraryGroup.DeviceProfiles;
 using ClassLibraryGroup.DraromexUC;
 using CommLibrary;
-using CommLibrary.SQLTools;
 using MultiLanguage;
 using SDKLibrary.CommunicateTools;
 using System.Collections;

@@ -37,7 +37,7 @@ namespace ClassLibraryGroup.DraromexUC
         private Hashtable _xmlHashtable = HDLanguageResource.ReadResource("Forms", "UI");
         private bool _EnableLang = true;
 
-        public event AppShowMsgCallback appshowmsg;
+        public virtual event AppShowMsgCallback appshowmsg;
 
         public TreeNodeDeviceProfile DeviceProfile
         {

@@ -1,0 +1,33 @@
+namespace WCLDevice24.Properties {
+    // Strongly typed access to WCLDevice24.Properties.Resources (Resources.resx); images missing from it read as null.
+    internal class Resources {
+        private static global::System.Resources.ResourceManager resourceMan;
+        private static global::System.Globalization.CultureInfo resourceCulture;
+
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (resourceMan == null)
+                    resourceMan = new global::System.Resources.ResourceManager("WCLDevice24.Properties.Resources", typeof(Resources).Assembly);
+                return resourceMan;
+            }
+        }
+
+        internal static global::System.Globalization.CultureInfo Culture {
+            get { return resourceCulture; }
+            set { resourceCulture = value; }
+        }
+
+        internal static System.Drawing.Bitmap _46 {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("_46", resourceCulture); }
+        }
+        internal static System.Drawing.Bitmap btnGet {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("btnGet", resourceCulture); }
+        }
+        internal static System.Drawing.Bitmap btnSet {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("btnSet", resourceCulture); }
+        }
+        internal static System.Drawing.Bitmap confirm {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("confirm", resourceCulture); }
+        }
+    }
+}
