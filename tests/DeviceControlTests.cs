@@ -104,5 +104,20 @@ namespace Tests
             Invoke(uc, "btnDateTime_Click");
             Assert.Equal("2024/03/05 06:07:08", Field<Label>(uc, "lblTDateTime").Text);
         }
+
+        [Fact]
+        public void RAC510_reports_a_refused_connection_when_reading_the_time()
+        {
+            System.Net.Sockets.TcpListener l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            l.Start();
+            int closed = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            ucRAC510 uc = new ucRAC510();
+            uc.BytesDataInput(Controller("RAC-510", closed));
+            List<string> shown = Invoke(uc, "btnGetDateTime_Click");
+            Assert.Single(shown);
+            Assert.StartsWith("Error Code of Get Time, ", shown[0]);
+            Assert.NotEqual("Error Code of Get Time, 0", shown[0]);
+        }
     }
 }

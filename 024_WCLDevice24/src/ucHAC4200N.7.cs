@@ -18,34 +18,13 @@ namespace WCLDevice24
         /// <summary>主/副讀頭 進出 choices; filled once.</summary>
         private void doloadcomb()
         {
-            if (comboBox1.Items.Count == 0)
-            {
-                comboBox1.Items.Add(HDLanguageResource.GetControlText(this.Name, "f96019", "INOUT"));
-                comboBox1.Items.Add(HDLanguageResource.GetControlText(this.Name, "f96020", "INOUT"));
-            }
-            if (comboBox2.Items.Count == 0)
-            {
-                comboBox2.Items.Add(HDLanguageResource.GetControlText(this.Name, "f96019", "INOUT"));
-                comboBox2.Items.Add(HDLanguageResource.GetControlText(this.Name, "f96020", "INOUT"));
-            }
+            clUniReaderSetting.LoadInOut(this.Name, null, comboBox1, comboBox2);
         }
 
         /// <summary>The readers' in/out as stored (R0INOUT, R1INOUT); reader 0 in, reader 1 out when unset.</summary>
         private void doloadInOut()
         {
-            doloadcomb();
-            DataSet ds = op.ExecuteQuery("select R0INOUT,R1INOUT from DeployDevice where DeployDevice_Id=?",
-                new OleDbParameter("@DeployDevice_Id", _DeviceProfile.DeviceProfile.Objid));
-            try
-            {
-                comboBox1.SelectedIndex = Convert.ToInt16(ds.Tables[0].Rows[0]["R0INOUT"].ToString());
-                comboBox2.SelectedIndex = Convert.ToInt16(ds.Tables[0].Rows[0]["R1INOUT"].ToString());
-            }
-            catch
-            {
-                comboBox1.SelectedIndex = 0;
-                comboBox2.SelectedIndex = 1;
-            }
+            clUniReaderSetting.LoadInOut(this.Name, _DeviceProfile.DeviceProfile.Objid, comboBox1, comboBox2);
         }
 
         /// <summary>The Universal controllers' event codes (EventCode of product UNI) for the event-disarming list.</summary>

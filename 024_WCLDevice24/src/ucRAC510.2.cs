@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ClassLibraryGroup.CommomUC;
 using ClassLibraryGroup.DraromexUC;
 using ClassLibraryGroup.DraromexUC.HTA860;
 using WCLDevice24.Properties;

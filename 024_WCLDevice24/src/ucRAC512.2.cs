@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ClassLibraryGroup.CommomUC;
 using ClassLibraryGroup.DraromexUC;
 using ClassLibraryGroup.DraromexUC.HTA860;
 using WCLDevice24.Properties;
@@ -2532,7 +2531,7 @@ namespace WCLDevice24
 			Controls.Add(tabControl1);
 			base.Name = "ucRAC512";
 			base.Size = new Size(1024, 761);
-			Load += ucRAC510_Load;
+			Load += ucRAC512_Load;
 			tabControl1.ResumeLayout(false);
 			tabPage2.ResumeLayout(false);
 			tabPage2.PerformLayout();

@@ -2,11 +2,8 @@
 
   using System.Windows.Forms;
 
-  using WCLDevice;
-  using WCLDevice.DeviceInterface;
   using CommLibrary;
   using SDKLibrary;
-  using ProtocolX;
   using BusinessObjectAccess;
   using EvbeVex;
   using ClassLibraryGroup.DraromexUC;

@@ -177,5 +177,10 @@ namespace ClassLibraryGroup.DeviceProfiles
         {
             return GetEE(inDeviceProfile, d => d.Eedata);
         }
+
+        public void SetEE_Shift(DeviceProfile inDeviceProfile, byte[] inData)
+        {
+            SetEE(inDeviceProfile, inData, (d, v) => d.Eeshift = v);
+        }
     }
 }

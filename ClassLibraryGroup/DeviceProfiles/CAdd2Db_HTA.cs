@@ -25,5 +25,32 @@ namespace ClassLibraryGroup.DeviceProfiles
         {
             return GetEE(inDeviceProfile, d => d.Eeanti);
         }
+
+        /// <summary>The reader's parameter block (EEData).</summary>
+        public void SaveParameterToDB(ClassLibraryGroup.TreeNodes.TreeNodeDeviceProfile inTN_DP, byte[] inData)
+        {
+            if (null == inTN_DP) return;
+            SetEE(inTN_DP.DeviceProfile, inData, (d, v) => d.Eedata = v);
+        }
+
+        public void SetEE_Bell(DeviceProfile inDeviceProfile, byte[] inData)
+        {
+            SetEE(inDeviceProfile, inData, (d, v) => d.Eebell = v);
+        }
+
+        /// <summary>The user password switch of the RAC-510/512 (UserPW_CBox), kept as a number in EEPinTime.</summary>
+        public void SetEE_PingTime(DeviceProfile inDeviceProfile, int inValue)
+        {
+            if (!SelectDevice(inDeviceProfile)) return;
+            _DD.Eepintime = inValue.ToString();
+            _DD.DoUpdate();
+        }
+
+        /// <summary>0 when unset.</summary>
+        public int GetEE_PingTime(DeviceProfile inDeviceProfile)
+        {
+            int i;
+            return SelectDevice(inDeviceProfile) && int.TryParse(_DD.Eepintime, out i) ? i : 0;
+        }
     }
 }
