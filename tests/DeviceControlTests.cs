@@ -119,5 +119,104 @@ namespace Tests
             Assert.StartsWith("Error Code of Get Time, ", shown[0]);
             Assert.NotEqual("Error Code of Get Time, 0", shown[0]);
         }
+
+        [Fact]
+        public void HAC4200N_writes_the_door_IO_and_reads_it_back()
+        {
+            TreeNodeDeviceProfile tn = Controller("HAC-4200N", port);
+            ucHAC4200N uc = Hac(tn);
+            Field<ComboBox>(uc, "uni2104_02_0").SelectedIndex = 1;
+            Field<NumericUpDown>(uc, "uni2104_02_1").Value = 3.5m;
+            Field<ComboBox>(uc, "uni2107_06").SelectedIndex = 5;
+            Field<CheckBox>(uc, "uni2107_15").Checked = true;
+            Invoke(uc, "tsbSetDoor_Click");
+
+            ucHAC4200N back = Hac(tn);
+            Invoke(back, "tsbGetDoor_Click");
+            Assert.Equal(1, Field<ComboBox>(back, "uni2104_02_0").SelectedIndex);
+            Assert.Equal(3.5m, Field<NumericUpDown>(back, "uni2104_02_1").Value);
+            Assert.Equal(5, Field<ComboBox>(back, "uni2107_06").SelectedIndex);
+            Assert.True(Field<CheckBox>(back, "uni2107_15").Checked);
+        }
+
+        [Fact]
+        public void HAC4200N_Wiegand_row_sent_to_the_device_comes_back_from_it()
+        {
+            TreeNodeDeviceProfile tn = Controller("HAC-4200N", port);
+            string zeros = "{Bit26:00,00,00,00,00,00,00,00,00,00}";
+            op.ExecuteNoQuery("UPDATE DeployDevice SET WiegandDecode=?", Operation.NewParameter("@w", zeros));
+            ucHAC4200N uc = Hac(tn);
+            DataGridView dgv = Field<DataGridView>(uc, "dgvWiegand");
+            uc.GetType().GetMethod("dgvWiegand_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(uc, new object[] { dgv, new DataGridViewCellEventArgs(0, 0) });
+            Field<CheckBox>(uc, "cbWiegandEnable").Checked = true;
+            ((CheckBox)Field<Panel>(uc, "panel2").Controls["cb_0"]).Checked = true;
+            ((CheckBox)Field<Panel>(uc, "panel2").Controls["cb_71"]).Checked = true;
+            Invoke(uc, "toolStripButton7_Click");
+            string sent = "01,80,00,00,00,00,00,00,00,01";
+            Assert.Equal("{Bit26:" + sent + "}", op.ExecuteScalar("SELECT WiegandDecode FROM DeployDevice").ToString());
+
+            op.ExecuteNoQuery("UPDATE DeployDevice SET WiegandDecode=?", Operation.NewParameter("@w", zeros));
+            ucHAC4200N back = Hac(tn);
+            Invoke(back, "toolStripButton6_Click");
+            Assert.Equal(sent, Field<DataGridView>(back, "dgvWiegand").Rows[0].Cells["WiegandValue"].Value);
+        }
+
+        [Fact]
+        public void HAC4200N_anti_passback_reset_turns_it_off_then_on()
+        {
+            ucHAC4200N uc = Hac(Controller("HAC-4200N", port));
+            var values = (Dictionary<string, byte[]>)typeof(DeviceStandIn.Device).GetField("values", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(device);
+            Invoke(uc, "btnAntiOff_Click");
+            Assert.Equal(new byte[] { 0 }, values["T23"]);
+            Invoke(uc, "btnResetAnti_Click");
+            Assert.Equal(new byte[] { 1 }, values["T23"]);
+        }
+
+        [Fact]
+        public void HTA500_bells_and_shifts_saved_to_the_database_show_again_on_the_next_load()
+        {
+            TreeNodeDeviceProfile tn = Controller("HTA-500", port);
+            // the door IO block as read from the terminal before
+            op.ExecuteNoQuery("UPDATE DeployDevice SET EEShift='0001032800000000FFFF0000010000'");
+            ucHTA500 uc = new ucHTA500();
+            uc.BytesDataInput(tn);
+            Invoke(uc, "btnShift_2_Click");
+            Field<CheckBox>(uc, "cbShift3").Checked = true;
+            Field<MaskedTextBox>(uc, "mShift3").Text = "0830";
+            Field<TextBox>(uc, "txtShift3").Text = "Morning";
+            Field<CheckBox>(uc, "cbBell1").Checked = true;
+            Field<MaskedTextBox>(uc, "mBell1").Text = "1200";
+            Field<NumericUpDown>(uc, "nBell1").Value = 5;
+            Field<CheckBox>(uc, "cbbell13").Checked = true;
+            Invoke(uc, "btnSave_Click");
+
+            ucHTA500 back = new ucHTA500();
+            back.BytesDataInput(tn);
+            Assert.Equal("12:00", Field<MaskedTextBox>(back, "mBell1").Text);
+            Assert.Equal(5, Field<NumericUpDown>(back, "nBell1").Value);
+            Assert.True(Field<CheckBox>(back, "cbbell13").Checked);
+            Assert.False(Field<CheckBox>(back, "cbbell14").Checked);
+            Invoke(back, "btnShift_2_Click");
+            Assert.Equal("11", Field<CheckBox>(back, "cbShift3").Text);
+            Assert.Equal("08:30", Field<MaskedTextBox>(back, "mShift3").Text);
+            Assert.Equal("Morning", Field<TextBox>(back, "txtShift3").Text);
+        }
+
+        [Fact]
+        public void HDE200_parameters_saved_to_the_controller_row_load_back_with_it()
+        {
+            Controller("HDE-200", port);
+            ucHDE200 uc = new ucHDE200();
+            uc.BytesDataInput(CELV_Controller.Load("0000000001"));
+            Field<ComboBox>(uc, "OverWrite_CBox").SelectedIndex = 2;
+            Field<ComboBox>(uc, "NotCardOpen_CBox").SelectedIndex = 1;
+            uc.SaveUI_Setting();
+
+            ucHDE200 back = new ucHDE200();
+            back.BytesDataInput(CELV_Controller.Load("0000000001"));
+            Assert.Equal(2, Field<ComboBox>(back, "OverWrite_CBox").SelectedIndex);
+            Assert.Equal(1, Field<ComboBox>(back, "NotCardOpen_CBox").SelectedIndex);
+        }
     }
 }

@@ -505,7 +505,7 @@ namespace WCLDevice24
                 {
                     cardno = Records[0].Cardno;
                     string strSQL=  String.Format(" SELECT COUNT(cardnum) AS Amount FROM EFZ_FP where 1=1 and cardnum='{0}' ", EscapeSqlLiteral(cardno));
-                    DataSet dsAddOne = _op.ExecuteQuery(strSQL);
+                    DataSet dsAddOne = op.ExecuteQuery(strSQL);
 
                     string strAmount = dsAddOne.Tables[0].Rows[0].ItemArray[0].ToString();
 
@@ -519,7 +519,7 @@ namespace WCLDevice24
 
                     strTmpSQL = String.Format(strTmpSQL, EscapeSqlLiteral(Records[0].Fp51), EscapeSqlLiteral(Records[0].Fp52), EscapeSqlLiteral(Records[0].Cardno));
 
-                    _op.ExecuteNoQuery(strTmpSQL);
+                    op.ExecuteNoQuery(strTmpSQL);
                 }
                 catch
                 {
@@ -551,12 +551,12 @@ namespace WCLDevice24
             string strTmpSQL = " insert into Card (Card_ID, Card_Type, Card_Status) values('" + sSqlCardID + "', '1', 1) ";
             try
             {
-                _op.ExecuteNoQuery(strTmpSQL);
+                op.ExecuteNoQuery(strTmpSQL);
             }
             catch { }
 
             strTmpSQL = "Select * from Card_EMP where Card_ID='" + sSqlCardID + "'";
-            DataSet myTmpDS = _op.ExecuteQuery(strTmpSQL);
+            DataSet myTmpDS = op.ExecuteQuery(strTmpSQL);
 
             bool IsCardRFIDExistInCardEMP = false;
 
@@ -570,7 +570,7 @@ namespace WCLDevice24
             }
 
             strTmpSQL = "Select Top 1 * from Dept";
-            myTmpDS = _op.ExecuteQuery(strTmpSQL);
+            myTmpDS = op.ExecuteQuery(strTmpSQL);
 
             string sDeptID = string.Empty;
 
@@ -593,7 +593,7 @@ namespace WCLDevice24
             {
                 // The card number doubles as the employee number and name.
                 strTmpSQL = " insert into EMP (Emp_ID, Dep_ID,Emp_No,Emp_CName,UseFingerPinter,IsDelete) values('" + EscapeSqlLiteral(sEmpID) + "','" + EscapeSqlLiteral(sDeptID) + "','" + sSqlCardID + "','" + sSqlCardID + "','1', '1') ";
-                _op.ExecuteNoQuery(strTmpSQL);
+                op.ExecuteNoQuery(strTmpSQL);
             }
             catch { }
 
@@ -603,7 +603,7 @@ namespace WCLDevice24
                 if (IsCardRFIDExistInCardEMP)
                 {
                     strTmpSQL = "Update Card SET Card_Status='1',IsDelete='1' WHERE Card_Id='" + sSqlCardID + "'";
-                    _op.ExecuteNoQuery(strTmpSQL);
+                    op.ExecuteNoQuery(strTmpSQL);
                     strTmpSQL = " Update Card_Emp set  IsDelete ='1',EMP_Id='" + EscapeSqlLiteral(sEmpID) + "' where Card_ID='" + sSqlCardID + "'";
                 }
                 else
@@ -611,7 +611,7 @@ namespace WCLDevice24
                     strTmpSQL = " insert into Card_Emp (Card_ID, EMP_Id, IsDelete ) values('" + sSqlCardID + "', '" + EscapeSqlLiteral(sEmpID) + "','1') ";
 
                 }
-                _op.ExecuteNoQuery(strTmpSQL);
+                op.ExecuteNoQuery(strTmpSQL);
 
             }
             catch { }
@@ -625,7 +625,7 @@ namespace WCLDevice24
         private string getEmpID()
         {
             string strempid = "select max(emp_id) from emp";
-            DataSet pDs = _op.ExecuteQuery(strempid);
+            DataSet pDs = op.ExecuteQuery(strempid);
             string ret = string.Empty;
             if (pDs != null)
             {

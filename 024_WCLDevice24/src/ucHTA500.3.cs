@@ -34,7 +34,7 @@ namespace WCLDevice24
             // The device's Controllerid is the cardnum key into efz_fp. Only the first matching
             // row is used.
             string tsqlt = $"select * from efz_fp where cardnum='{SqlText(Convert.ToString(optdevice.Controllerid))}'";
-            DataSet ds2 = _op.ExecuteQuery(tsqlt);
+            DataSet ds2 = op.ExecuteQuery(tsqlt);
 
             if (ds2.Tables[0].Rows.Count <= 0)
             {

@@ -10,14 +10,11 @@ using XProtocol;
 using SDKLibrary;
 using SDKLibrary.CommunicateTools;
 using EvbeVex;
-using WCLDeviceIF;
 using ClassLibraryGroup;
 using ClassLibraryGroup.TreeNodes;
 using ClassLibraryGroup.DraromexUC;
 using BusinessObjectAccess;
 using TorleRel;
-using HDLanguage;
-using HAMSCommData;
 
 namespace WCLDevice24 {
     public partial class ucHTA500 : ucHTA
