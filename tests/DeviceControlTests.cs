@@ -218,5 +218,24 @@ namespace Tests
             Assert.Equal(2, Field<ComboBox>(back, "OverWrite_CBox").SelectedIndex);
             Assert.Equal(1, Field<ComboBox>(back, "NotCardOpen_CBox").SelectedIndex);
         }
+
+        [Fact]
+        public void Device_setup_shows_each_control_for_its_device_type_holding_the_device()
+        {
+            TreeNodeDeviceProfile tn = Controller("HAC-4200N", port);
+            // its four doors' master readers
+            for (int i = 1; i <= 7; i += 2)
+                op.ExecuteNoQuery("INSERT INTO DeployDevice (DeployDevice_Id, Dep_DeployDevice_Id, DeployDevice_No, EEMessage) VALUES (?, '0000000001', ?, '')",
+                    Operation.NewParameter("@id", "000000010" + i), Operation.NewParameter("@no", i.ToString()));
+            Control screen = FendaLin.frmDS.CreateDeviceScreen(tn);
+            Assert.IsType<ucHAC4200N>(screen);
+            Assert.Same(tn, ((ClassLibraryGroup.DraromexUC.ucTemplate)screen).DeviceProfile);
+            foreach (var t in new[] { Tuple.Create("HTA-500", typeof(ucHTA500)), Tuple.Create("RAC-510", typeof(ucRAC510)), Tuple.Create("HAC-512", typeof(ucRAC512)), Tuple.Create("HDE-200", typeof(ucHDE200)) })
+            {
+                op.ExecuteNoQuery("UPDATE DeployDevice SET DeviceType_Id=? WHERE DeployDevice_Id='0000000001'", Operation.NewParameter("@t", t.Item1));
+                tn.DeviceProfile.Devicetype_id = t.Item1;
+                Assert.IsType(t.Item2, FendaLin.frmDS.CreateDeviceScreen(tn));
+            }
+        }
     }
 }

@@ -27,6 +27,10 @@ namespace FendaLin
         {
             new CAdd2Db_HAC990(),
             new CAdd2Db_RAC340(),
+            new AddToDatabase4200N(),
+            new CAdd2Db_HTA(),
+            new CAdd2Db_RAC510(),
+            new CAdd2DB_HDE(),
         };
 
         private Control _Screen = null;
@@ -63,17 +67,44 @@ namespace FendaLin
                 frm = new DeviceSettingsForm();
             else if (sType.StartsWith("HAC-100") || sType.StartsWith("HAC-710"))
                 frm = new Hac100Form();
-            // 023/024: the device controls of the other families are joined here by their issues.
+            // 023: the device controls of the other families are joined here by their issues.
             if (frm != null)
                 frm.DeviceProfile = inNode;
-            return frm;
+            if (frm != null)
+                return frm;
+            // 024: the settings controls take the device through DeviceProfile and BytesDataInput.
+            ClassLibraryGroup.DraromexUC.ucTemplate uc = null;
+            if (sType.StartsWith("HAC-4200") || sType.StartsWith("HAC-2100"))
+                uc = new WCLDevice24.ucHAC4200N();
+            else if (sType.StartsWith("HTA-"))
+                uc = new WCLDevice24.ucHTA500();
+            else if (sType.StartsWith("RAC-512") || sType.StartsWith("HAC-512"))
+                uc = new WCLDevice24.ucRAC512();
+            else if (sType.StartsWith("RAC-51") || sType.StartsWith("HAC-510"))
+                uc = new WCLDevice24.ucRAC510();
+            else if (sType.StartsWith("HDE-200"))
+            {
+                WCLDevice24.ucHDE200 hde = new WCLDevice24.ucHDE200();
+                hde.BytesDataInput(WCLDevice24.CELV_Controller.Load(inNode.DeviceProfile.Objid));
+                return hde;
+            }
+            if (uc == null)
+                return null;
+            uc.DeviceProfile = inNode;
+            uc.BytesDataInput(inNode);
+            if (uc is ClassLibraryGroup.DraromexUC.ucTemplate24)
+                ((ClassLibraryGroup.DraromexUC.ucTemplate24)uc).ShowucReaderDoor(inNode);
+            return uc;
         }
 
         private void tvDevice_AfterSelect(object sender, TreeViewEventArgs e)
         {
             TreeNodeDeviceProfile node = e.Node as TreeNodeDeviceProfile;
             if (node == null) return;
-            ShowDeviceScreen(CreateDeviceScreen(node));
+            Control screen = CreateDeviceScreen(node);
+            if (screen is ClassLibraryGroup.DraromexUC.ucTemplate)
+                ((ClassLibraryGroup.DraromexUC.ucTemplate)screen).appshowmsg += doShowMsg;
+            ShowDeviceScreen(screen);
         }
 
         private void ShowDeviceScreen(Control inScreen)

@@ -17,7 +17,7 @@ namespace WCLDevice24
         EvbeVex.clUniRAC510 obj510 = new EvbeVex.clUniRAC510();
         LinkDeviceCommand lnkComm = new LinkDeviceCommand();
         clDeviceCommunicationInfo clDeviceInfo = new clDeviceCommunicationInfo();
-        CAdd2Db_HTA _IAddToDatabase = new CAdd2Db_HTA();
+        CAdd2Db_RAC510 _IAddToDatabase = new CAdd2Db_RAC510();
         BusinessObjectAccess.Operation op = new BusinessObjectAccess.Operation();
         byte[] _eeData = new byte[128];
         byte[] _eeBell = new byte[72];

@@ -10,9 +10,12 @@ namespace ClassLibraryGroup.DeviceProfiles
     /// kept as hex text in EEData of the controller's DeployDevice row; a controller with no row
     /// yet gets one (新加入一筆記錄或更新一筆記錄).
     /// </summary>
-    public class CAdd2DB_HDE
+    public class CAdd2DB_HDE : CAdd2DbDevice
     {
-        private Operation _op = new Operation();
+        protected override string DeviceTypeWhere
+        {
+            get { return " DeviceType_Id like 'HDE-200%' "; }
+        }
 
         public void SaveParameterToDB_ELV(CELV_Controller inController)
         {
