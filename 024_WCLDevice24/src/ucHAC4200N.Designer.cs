@@ -518,7 +518,7 @@ namespace WCLDevice24
             // uni2001
             // 
             this.uni2001.Name = "uni2001";
-            this.uni2001.Location = new System.Drawing.Point(8, 84);
+            this.uni2001.Location = new System.Drawing.Point(8, 240);
             this.uni2001.Size = new System.Drawing.Size(560, 220);
             this.uni2001.Columns.Add(this.Column1);
             this.uni2001.Columns.Add(this.Column2);
@@ -548,44 +548,44 @@ namespace WCLDevice24
             this.lblTDateTime.Name = "lblTDateTime";
             this.lblTDateTime.Text = "lblTDateTime";
             this.lblTDateTime.AutoSize = true;
-            this.lblTDateTime.Location = new System.Drawing.Point(308, 84);
+            this.lblTDateTime.Location = new System.Drawing.Point(8, 84);
             // 
             // btnSave
             // 
             this.btnSave.Name = "btnSave";
             this.btnSave.Text = "btnSave";
-            this.btnSave.Location = new System.Drawing.Point(8, 112);
+            this.btnSave.Location = new System.Drawing.Point(308, 84);
             this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
             // 
             // txtLoginPassword
             // 
             this.txtLoginPassword.Name = "txtLoginPassword";
-            this.txtLoginPassword.Location = new System.Drawing.Point(308, 112);
+            this.txtLoginPassword.Location = new System.Drawing.Point(8, 112);
             // 
             // label2
             // 
             this.label2.Name = "label2";
             this.label2.Text = "label2";
             this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(8, 140);
+            this.label2.Location = new System.Drawing.Point(308, 112);
             // 
             // txtLoginUser
             // 
             this.txtLoginUser.Name = "txtLoginUser";
-            this.txtLoginUser.Location = new System.Drawing.Point(308, 140);
+            this.txtLoginUser.Location = new System.Drawing.Point(8, 140);
             // 
             // label1
             // 
             this.label1.Name = "label1";
             this.label1.Text = "label1";
             this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(8, 168);
+            this.label1.Location = new System.Drawing.Point(308, 140);
             // 
             // button1
             // 
             this.button1.Name = "button1";
             this.button1.Text = "button1";
-            this.button1.Location = new System.Drawing.Point(308, 168);
+            this.button1.Location = new System.Drawing.Point(8, 168);
             this.button1.Click += new System.EventHandler(this.button1_Click_1);
             // 
             // tabPage4
@@ -1417,8 +1417,8 @@ namespace WCLDevice24
             // listBox1
             // 
             this.listBox1.Name = "listBox1";
-            this.listBox1.Location = new System.Drawing.Point(8, 196);
-            this.listBox1.Size = new System.Drawing.Size(420, 200);
+            this.listBox1.Location = new System.Drawing.Point(580, 240);
+            this.listBox1.Size = new System.Drawing.Size(300, 220);
             // 
             // toolStripSeparator1
             // 
@@ -1495,7 +1495,7 @@ namespace WCLDevice24
             // 
             this.groupBox4.Name = "groupBox4";
             this.groupBox4.Text = "groupBox4";
-            this.groupBox4.Location = new System.Drawing.Point(308, 196);
+            this.groupBox4.Location = new System.Drawing.Point(8, 470);
             this.groupBox4.Size = new System.Drawing.Size(300, 90);
             this.groupBox4.Controls.Add(this.button2);
             this.groupBox4.Controls.Add(this.ck_2008_04);
