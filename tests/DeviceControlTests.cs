@@ -1,0 +1,241 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BusinessObjectAccess;
+using ClassLibraryGroup.DeviceProfiles;
+using ClassLibraryGroup.TreeNodes;
+using CommLibrary;
+using WCLDevice24;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// 024's device settings controls through their own handlers, on the database the build makes
+    /// (copied to a temp folder) and against the TCP device stand-in on 127.0.0.1.
+    /// </summary>
+    public class DeviceControlTests : IDisposable
+    {
+        private readonly Dictionary<FieldInfo, object> saved;
+        private readonly string dir;
+        private readonly Operation op;
+        private readonly DeviceStandIn.Device device = new DeviceStandIn.Device();
+        private readonly int port;
+
+        public DeviceControlTests()
+        {
+            saved = typeof(clHAMSConnection).GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static)
+                .ToDictionary(f => f, f => f.GetValue(null));
+            dir = Path.Combine(Path.GetTempPath(), "dct_" + Guid.NewGuid().ToString("N")) + "/";
+            Directory.CreateDirectory(dir);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HAMS.mdb"), dir + "HAMS.mdb");
+            clHAMSConnection.HamsPath = dir;
+            clHAMSConnection.DbPass = "";
+            op = new Operation();
+            port = device.Start(0)[0];
+            // as the host does before it shows a device's screen
+            MultiLanguage.HDLanguageResource.XmlHashtable = MultiLanguage.HDLanguageResource.ReadResource("Forms", "UI") ?? new System.Collections.Hashtable();
+        }
+
+        public void Dispose()
+        {
+            device.Dispose();
+            foreach (var kv in saved) kv.Key.SetValue(null, kv.Value);
+            Directory.Delete(dir, true);
+        }
+
+        private TreeNodeDeviceProfile Controller(string type, int inPort)
+        {
+            op.ExecuteNoQuery("INSERT INTO DeployDevice (DeployDevice_Id, DeviceType_Id, DeployDeviceName, DeployDevice_No, DeployDevice_IP, DeployConnType, IP_Port, IsDelete) " +
+                "VALUES ('0000000001', ?, 'C1', 1, '127.0.0.1', '0', ?, '1')",
+                Operation.NewParameter("@t", type), Operation.NewParameter("@p", inPort.ToString()));
+            return new TreeNodeDeviceProfile(new DeviceProfile
+            {
+                Objid = "0000000001", Devicetype_id = type, Deploydevice_no = 1, Deploydevice_ip = "127.0.0.1",
+                Ip_port = inPort.ToString(), Deployconntype = "0", Deploydevicename = "C1"
+            });
+        }
+
+        private static ucHAC4200N Hac(TreeNodeDeviceProfile tn)
+        {
+            ucHAC4200N uc = new ucHAC4200N();
+            uc.DeviceProfile = tn;
+            uc.BytesDataInput(tn);
+            Invoke(uc, "ucRac4600_Load");
+            return uc;
+        }
+
+        private static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+        }
+
+        /// <summary>Runs a handler of the control, closing each message box it opens; gives the boxes' texts.</summary>
+        private static List<string> Invoke(object o, string handler)
+        {
+            List<string> texts = new List<string>();
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                        texts.Add(fi != null ? (string)fi.GetValue(f) : f.Text);
+                        f.Close();
+                    }
+                };
+                timer.Start();
+                o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
+                    .Invoke(o, new object[] { null, EventArgs.Empty });
+            }
+            return texts;
+        }
+
+        [Fact]
+        public void HAC4200N_sets_the_chosen_time_and_reads_it_back()
+        {
+            ucHAC4200N uc = Hac(Controller("HAC-4200N", port));
+            Field<DateTimePicker>(uc, "dateTimePicker1").Value = new DateTime(2024, 3, 5, 6, 7, 8);
+            Invoke(uc, "btnMyDateTime_Click_1");
+            Invoke(uc, "btnDateTime_Click");
+            Assert.Equal("2024/03/05 06:07:08", Field<Label>(uc, "lblTDateTime").Text);
+        }
+
+        [Fact]
+        public void RAC510_reports_a_refused_connection_when_reading_the_time()
+        {
+            System.Net.Sockets.TcpListener l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            l.Start();
+            int closed = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            ucRAC510 uc = new ucRAC510();
+            uc.BytesDataInput(Controller("RAC-510", closed));
+            List<string> shown = Invoke(uc, "btnGetDateTime_Click");
+            Assert.Single(shown);
+            Assert.StartsWith("Error Code of Get Time, ", shown[0]);
+            Assert.NotEqual("Error Code of Get Time, 0", shown[0]);
+        }
+
+        [Fact]
+        public void HAC4200N_writes_the_door_IO_and_reads_it_back()
+        {
+            TreeNodeDeviceProfile tn = Controller("HAC-4200N", port);
+            ucHAC4200N uc = Hac(tn);
+            Field<ComboBox>(uc, "uni2104_02_0").SelectedIndex = 1;
+            Field<NumericUpDown>(uc, "uni2104_02_1").Value = 3.5m;
+            Field<ComboBox>(uc, "uni2107_06").SelectedIndex = 5;
+            Field<CheckBox>(uc, "uni2107_15").Checked = true;
+            Invoke(uc, "tsbSetDoor_Click");
+
+            ucHAC4200N back = Hac(tn);
+            Invoke(back, "tsbGetDoor_Click");
+            Assert.Equal(1, Field<ComboBox>(back, "uni2104_02_0").SelectedIndex);
+            Assert.Equal(3.5m, Field<NumericUpDown>(back, "uni2104_02_1").Value);
+            Assert.Equal(5, Field<ComboBox>(back, "uni2107_06").SelectedIndex);
+            Assert.True(Field<CheckBox>(back, "uni2107_15").Checked);
+        }
+
+        [Fact]
+        public void HAC4200N_Wiegand_row_sent_to_the_device_comes_back_from_it()
+        {
+            TreeNodeDeviceProfile tn = Controller("HAC-4200N", port);
+            string zeros = "{Bit26:00,00,00,00,00,00,00,00,00,00}";
+            op.ExecuteNoQuery("UPDATE DeployDevice SET WiegandDecode=?", Operation.NewParameter("@w", zeros));
+            ucHAC4200N uc = Hac(tn);
+            DataGridView dgv = Field<DataGridView>(uc, "dgvWiegand");
+            uc.GetType().GetMethod("dgvWiegand_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(uc, new object[] { dgv, new DataGridViewCellEventArgs(0, 0) });
+            Field<CheckBox>(uc, "cbWiegandEnable").Checked = true;
+            ((CheckBox)Field<Panel>(uc, "panel2").Controls["cb_0"]).Checked = true;
+            ((CheckBox)Field<Panel>(uc, "panel2").Controls["cb_71"]).Checked = true;
+            Invoke(uc, "toolStripButton7_Click");
+            string sent = "01,80,00,00,00,00,00,00,00,01";
+            Assert.Equal("{Bit26:" + sent + "}", op.ExecuteScalar("SELECT WiegandDecode FROM DeployDevice").ToString());
+
+            op.ExecuteNoQuery("UPDATE DeployDevice SET WiegandDecode=?", Operation.NewParameter("@w", zeros));
+            ucHAC4200N back = Hac(tn);
+            Invoke(back, "toolStripButton6_Click");
+            Assert.Equal(sent, Field<DataGridView>(back, "dgvWiegand").Rows[0].Cells["WiegandValue"].Value);
+        }
+
+        [Fact]
+        public void HAC4200N_anti_passback_reset_turns_it_off_then_on()
+        {
+            ucHAC4200N uc = Hac(Controller("HAC-4200N", port));
+            var values = (Dictionary<string, byte[]>)typeof(DeviceStandIn.Device).GetField("values", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(device);
+            Invoke(uc, "btnAntiOff_Click");
+            Assert.Equal(new byte[] { 0 }, values["T23"]);
+            Invoke(uc, "btnResetAnti_Click");
+            Assert.Equal(new byte[] { 1 }, values["T23"]);
+        }
+
+        [Fact]
+        public void HTA500_bells_and_shifts_saved_to_the_database_show_again_on_the_next_load()
+        {
+            TreeNodeDeviceProfile tn = Controller("HTA-500", port);
+            // the door IO block as read from the terminal before
+            op.ExecuteNoQuery("UPDATE DeployDevice SET EEShift='0001032800000000FFFF0000010000'");
+            ucHTA500 uc = new ucHTA500();
+            uc.BytesDataInput(tn);
+            Invoke(uc, "btnShift_2_Click");
+            Field<CheckBox>(uc, "cbShift3").Checked = true;
+            Field<MaskedTextBox>(uc, "mShift3").Text = "0830";
+            Field<TextBox>(uc, "txtShift3").Text = "Morning";
+            Field<CheckBox>(uc, "cbBell1").Checked = true;
+            Field<MaskedTextBox>(uc, "mBell1").Text = "1200";
+            Field<NumericUpDown>(uc, "nBell1").Value = 5;
+            Field<CheckBox>(uc, "cbbell13").Checked = true;
+            Invoke(uc, "btnSave_Click");
+
+            ucHTA500 back = new ucHTA500();
+            back.BytesDataInput(tn);
+            Assert.Equal("12:00", Field<MaskedTextBox>(back, "mBell1").Text);
+            Assert.Equal(5, Field<NumericUpDown>(back, "nBell1").Value);
+            Assert.True(Field<CheckBox>(back, "cbbell13").Checked);
+            Assert.False(Field<CheckBox>(back, "cbbell14").Checked);
+            Invoke(back, "btnShift_2_Click");
+            Assert.Equal("11", Field<CheckBox>(back, "cbShift3").Text);
+            Assert.Equal("08:30", Field<MaskedTextBox>(back, "mShift3").Text);
+            Assert.Equal("Morning", Field<TextBox>(back, "txtShift3").Text);
+        }
+
+        [Fact]
+        public void HDE200_parameters_saved_to_the_controller_row_load_back_with_it()
+        {
+            Controller("HDE-200", port);
+            ucHDE200 uc = new ucHDE200();
+            uc.BytesDataInput(CELV_Controller.Load("0000000001"));
+            Field<ComboBox>(uc, "OverWrite_CBox").SelectedIndex = 2;
+            Field<ComboBox>(uc, "NotCardOpen_CBox").SelectedIndex = 1;
+            uc.SaveUI_Setting();
+
+            ucHDE200 back = new ucHDE200();
+            back.BytesDataInput(CELV_Controller.Load("0000000001"));
+            Assert.Equal(2, Field<ComboBox>(back, "OverWrite_CBox").SelectedIndex);
+            Assert.Equal(1, Field<ComboBox>(back, "NotCardOpen_CBox").SelectedIndex);
+        }
+
+        [Fact]
+        public void Device_setup_shows_each_control_for_its_device_type_holding_the_device()
+        {
+            TreeNodeDeviceProfile tn = Controller("HAC-4200N", port);
+            // its four doors' master readers
+            for (int i = 1; i <= 7; i += 2)
+                op.ExecuteNoQuery("INSERT INTO DeployDevice (DeployDevice_Id, Dep_DeployDevice_Id, DeployDevice_No, EEMessage) VALUES (?, '0000000001', ?, '')",
+                    Operation.NewParameter("@id", "000000010" + i), Operation.NewParameter("@no", i.ToString()));
+            Control screen = FendaLin.frmDS.CreateDeviceScreen(tn);
+            Assert.IsType<ucHAC4200N>(screen);
+            Assert.Same(tn, ((ClassLibraryGroup.DraromexUC.ucTemplate)screen).DeviceProfile);
+            foreach (var t in new[] { Tuple.Create("HTA-500", typeof(ucHTA500)), Tuple.Create("RAC-510", typeof(ucRAC510)), Tuple.Create("HAC-512", typeof(ucRAC512)), Tuple.Create("HDE-200", typeof(ucHDE200)) })
+            {
+                op.ExecuteNoQuery("UPDATE DeployDevice SET DeviceType_Id=? WHERE DeployDevice_Id='0000000001'", Operation.NewParameter("@t", t.Item1));
+                tn.DeviceProfile.Devicetype_id = t.Item1;
+                Assert.IsType(t.Item2, FendaLin.frmDS.CreateDeviceScreen(tn));
+            }
+        }
+    }
+}
