@@ -44,6 +44,9 @@ namespace HAMS
             Add("tsmAuthority", "tsmComboAuthDoorRAC960", k => new WCLAccessAuthority.RAC960.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
             Add("tsmAuthority", "tsmComboAuthDoorRAC2000", k => new WCLAccessAuthority.RAC2000.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
             Add("tsmAuthority", "tsmComboAuthDoorRAC2000PK", k => new WCLAccessAuthority.RAC2000PK.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
+            // 017: HAC-990 time groups and holidays, and the download to the HAC-990 terminals.
+            Add("tsmAuthority", "tsmTimeGroupAPI", k => new WCLAPIDevice.xfrmTimeGroupAPI { sTitle = Caption("tsmTimeGroupAPI") });
+            Add("tsmDownload", "tsmHAC990DownLoad", k => new WCLAPIDevice.ucHAC990DownLoad());
         }
 
         private readonly MenuStrip msMain = new MenuStrip();

@@ -20,8 +20,6 @@ using System.Net.Http;
 using HAC990APIClient.Users;
 using System.Net.NetworkInformation;
 using HAC990APIClient.systeminfo;
-using HAC990APIClient.accessDevices;
-using HAC990APIClient.certificate;
 
 
 namespace WCLAPIDevice
