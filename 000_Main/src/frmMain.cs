@@ -32,6 +32,9 @@ namespace HAMS
             Screens.Add(new Screen { Menu = menu, Key = key, Create = create, Ask = ask });
         }
 
+        /// <summary>The HAC-990 models, as ucHAC990DownLoad.strDeviceTypeAPI lists them: the doors the HAC-990 authority dialog offers.</summary>
+        const string HAC990Models = "('HAC-990PE','HAC-990PM','HAC-990PMFA', 'HAC-990PEFA')";
+
         static frmMain()
         {
             // 018, 029: attendance and swipe reports.
@@ -40,7 +43,7 @@ namespace HAMS
             Add("tsmReport", "swipCardFirstLastToolStripMenuItem", k => new ZenviRex.ucSwipCardFirstLast());
             Add("tsmReport", "tsmUnknowReport", k => new ZenviRex.ucUnknowReport(Caption("tsmUnknowReport")));
             // 016: door authority of an authority group, per device family.
-            Add("tsmAuthority", "tsmComboAuthDoorHAC990", k => new WCLAccessAuthority.HAC990.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
+            Add("tsmAuthority", "tsmComboAuthDoorHAC990", k => new WCLAccessAuthority.HAC990.frmComboAuthDoor { Authpkey = k, strDoorFilter = HAC990Models }, "Aut_Pkey");
             Add("tsmAuthority", "tsmComboAuthDoorRAC960", k => new WCLAccessAuthority.RAC960.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
             Add("tsmAuthority", "tsmComboAuthDoorRAC2000", k => new WCLAccessAuthority.RAC2000.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
             Add("tsmAuthority", "tsmComboAuthDoorRAC2000PK", k => new WCLAccessAuthority.RAC2000PK.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");

@@ -205,6 +205,7 @@ namespace WCLAPIDevice
                 // The new id is copied back to the tree node, so a later Modify or Delete on the
                 // same node targets this row.
                 myProfileTN.DeviceProfile.Objid = _DD.Deploydevice_id;
+                InserMasterReader(myProfileTN);
             }
             //Modify
             else if (myProfileTN.DeviceProfile.Action == TreeAction.Modify)
@@ -224,6 +225,7 @@ namespace WCLAPIDevice
                 _DD.Deployconntype = myProfileTN.DeviceProfile.Deployconntype;
                 _DD.Isdelete = "1";
                 _DD.DoUpdate();
+                UpdateMasterReader(myProfileTN);
 
                 myProfileTN.DeviceProfile.Objid = _DD.Deploydevice_id;
             }

@@ -1,0 +1,240 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using BusinessObjectAccess;
+using ClassLibraryGroup;
+using ClassLibraryGroup.DeviceProfiles;
+using ClassLibraryGroup.TreeNodes;
+using CommLibrary;
+using HAC990Api;
+using HAC990APIClient;
+using HAMS;
+using WCLAPIDevice;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// 016's door authority dialog and 017's HAC-990 download, opened as the main program opens
+    /// them, on the empty database the build makes (copied to a temp folder) and, for 017, the
+    /// HAC-990 web API stand-in on 127.0.0.1:5500, the port the download forces.
+    /// </summary>
+    public class WCLTests : IDisposable
+    {
+        const string Login = "{\"userID\":\"admin\",\"pwd\":\"admin\"}";
+        private readonly Dictionary<FieldInfo, object> saved;
+        private readonly string dir;
+        private readonly Operation op;
+
+        public WCLTests()
+        {
+            saved = typeof(clHAMSConnection).GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static)
+                .ToDictionary(f => f, f => f.GetValue(null));
+            dir = Path.Combine(Path.GetTempPath(), "wcl_" + Guid.NewGuid().ToString("N")) + "/";
+            Directory.CreateDirectory(dir);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HAMS.mdb"), dir + "HAMS.mdb");
+            clHAMSConnection.HamsPath = dir;
+            clHAMSConnection.DbPass = "";
+            op = new Operation();
+        }
+
+        public void Dispose()
+        {
+            foreach (var kv in saved) kv.Key.SetValue(null, kv.Value);
+            Directory.Delete(dir, true);
+        }
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+        }
+
+        /// <summary>A call of the API client off the UI thread, whose synchronization context nothing pumps while it waits.</summary>
+        static T Api<T>(Func<Task<T>> call)
+        {
+            return Task.Run(call).Result;
+        }
+
+        static Control Open(string key, string answer = null)
+        {
+            return frmMain.Screens.Single(s => s.Key == key).Create(answer);
+        }
+
+        static void Pump(Func<bool> done, int seconds)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True(done(), "timed out");
+        }
+
+        /// <summary>A HAC-990 terminal saved through its device tree (CAdd2Db_HAC990): the row, its door and reader.</summary>
+        string AddTerminal(string name, string login)
+        {
+            CAdd2Db_HAC990 db = new CAdd2Db_HAC990();
+            DeviceProfile dp = new DeviceProfile
+            {
+                Deploydevicename = name, Devicetype_id = "HAC-990PE", Deploydevice_no = 1, Deployconntype = "0",
+                Deploydevice_ip = "127.0.0.1", Ip_port = "5500", Action = TreeAction.Insert
+            };
+            TreeView tv = new TreeView();
+            tv.SelectedNode = AddToTreeNode.AddDeviceProfile2TreeNode(tv, dp);
+            db.SaveControllerToDB(tv);
+            db.SetUPWParam_Data(dp, login);
+            return dp.Objid;
+        }
+
+        void TimeGroups()
+        {
+            op.ExecuteNoQuery("INSERT INTO TimeSec (TimeSec_Id,ModuleType,TimeSecStart1,timeSecEnd1,TimeSecStart2,timeSecEnd2) VALUES (1,'API','0800','1200','1300','1700')");
+            op.ExecuteNoQuery("INSERT INTO TimeSec (TimeSec_Id,ModuleType,TimeSecStart1,timeSecEnd1) VALUES (2,'API','0000','2359')");
+            op.ExecuteNoQuery("INSERT INTO TimeGroup (TimeSecGP_Id,TimeSecGpName,TSG1,TSG2,TSG3,TSG4,TSG5,TSG6,TSG0,TSG7,Holiday_ID,Makeup_Id,ModuleType) VALUES (1,'Office',1,1,1,1,1,0,0,2,'1','1','API')");
+            op.ExecuteNoQuery("INSERT INTO TimeGroup (TimeSecGP_Id,TimeSecGpName,TSG1,TSG2,TSG3,TSG4,TSG5,TSG6,TSG0,TSG7,Holiday_ID,Makeup_Id,ModuleType) VALUES (2,'Night',2,2,2,2,2,2,2,2,'1','1','API')");
+        }
+
+        void Employee(string id, string name, string card)
+        {
+            op.ExecuteNoQuery("INSERT INTO Emp (Emp_Id,Emp_No,Emp_CName,IsDelete,Door_IsHoliday,Door_IsTimeZone,UseFingerPinter) VALUES ('" + id + "','E" + id + "','" + name + "','1','0','0','0')");
+            op.ExecuteNoQuery("INSERT INTO Card_Emp (Card_Id,Emp_Id,IsDelete) VALUES ('" + card + "','" + id + "','1')");
+            op.ExecuteNoQuery("INSERT INTO Card (card_id,Card_Type,Card_Status,IsDelete) VALUES ('" + card + "','0','1','1')");
+        }
+
+        /// <summary>The merged right of an employee at the terminal's door (what 025's UpdateEMPAuth makes of AuthGroupDoors).</summary>
+        void Grant(string device, string emp, int group)
+        {
+            op.ExecuteNoQuery("INSERT INTO AuthGroupDUMerge (deploydevice_id,doorserial,emp_id,timesecgp_id,TimeSecEx) VALUES ('" + device + "','1','" + emp + "'," + group + ",'" + group + ",-1,-1,-1,-1,-1,-1,-1')");
+        }
+
+        static ApiServer StartApi()
+        {
+            // the download forces port 5500: wait for it while another run holds it
+            for (int i = 0; ; i++)
+            {
+                ApiServer api = new ApiServer(5500, "admin", "admin");
+                try
+                {
+                    api.Start();
+                    return api;
+                }
+                catch (Exception) when (i < 120)
+                {
+                    api.Dispose();
+                    Thread.Sleep(500);
+                }
+            }
+        }
+
+        /// <summary>Runs a download from the menu's control: all terminals, every part, full or changes only; returns its log.</summary>
+        static string[] Download(bool full)
+        {
+            using (Form host = new Form())
+            {
+                ucHAC990DownLoad uc = (ucHAC990DownLoad)Open("tsmHAC990DownLoad");
+                bool finished = false;
+                uc.finishjobok += () => finished = true;
+                host.Controls.Add(uc);
+                host.Show();
+                Application.DoEvents();
+                Field<CheckBox>(uc, "ckbAll").Checked = true;
+                Field<RadioButton>(uc, full ? "rdbAllDownLoad" : "rdbDiffDownLoad").Checked = true;
+                Field<ToolStripButton>(uc, "tsbDownLoad").PerformClick();
+                Pump(() => finished, 60);
+                return Field<ListBox>(uc, "lbInfo").Items.Cast<object>().Select(o => o.ToString()).ToArray();
+            }
+        }
+
+        [Fact]
+        public void HAC990_door_authority_OK_writes_the_chosen_time_group_for_the_chosen_doors_and_clear_removes_it()
+        {
+            TimeGroups();
+            string front = AddTerminal("Front", Login);
+            string back = AddTerminal("Back", Login);
+
+            Func<string, DataRow> stored = device => op.ExecuteQuery("SELECT * FROM AuthGroupDoors WHERE Aut_Pkey='0000000007' AND DeployDevice_Id='" + device + "'").Tables[0].Rows.Cast<DataRow>().SingleOrDefault();
+            foreach (bool clear in new[] { false, true })
+            {
+                using (Form f = (Form)Open("tsmComboAuthDoorHAC990", "0000000007"))
+                {
+                    f.Show();
+                    Application.DoEvents();
+                    DataGridView groups = Field<DataGridView>(f, "dgvTimeGroup"), doors = Field<DataGridView>(f, "dgvDoorList");
+                    Assert.Equal(2, doors.Rows.Count);
+                    groups.CurrentCell = groups.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["TimeSecGpName"].Value.ToString() == "Night").Cells["TimeSecGpName"];
+                    doors.ClearSelection();
+                    doors.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Holiday_Id"].Value.ToString() == front).Selected = true;
+                    Field<ToolStripButton>(f, clear ? "toolStripButton2" : "toolStripButton1").PerformClick();
+                    Field<Button>(f, "btn_ok").PerformClick();
+                    Assert.Equal(DialogResult.OK, f.DialogResult);
+                }
+                Assert.Equal(clear ? "-1" : "2", stored(front)["TimeSecEx1"].ToString());
+                Assert.Equal("-1", stored(back)["TimeSecEx1"].ToString());
+            }
+        }
+
+        [Fact]
+        public void HAC990_full_then_changes_only_download_sends_the_users_week_tables_and_holidays()
+        {
+            int year = DateTime.Now.Year;
+            TimeGroups();
+            op.ExecuteNoQuery("INSERT INTO Holiday (Holiday_id,Holiday_Name,Holiday_Date,ModuleType) VALUES ('1','Days','" + year + "0101','API')");
+            op.ExecuteNoQuery("INSERT INTO Holiday (Holiday_id,Holiday_Name,Holiday_Date,ModuleType) VALUES ('1','Days','1225','API')");
+            op.ExecuteNoQuery("INSERT INTO Holiday (Holiday_id,Holiday_Name,Holiday_Date,Makeup_Date,ModuleType) VALUES ('2','Makeup','" + year + "0208','6','API_Makeup')");
+            string device = AddTerminal("T1", Login);
+            Employee("0000000001", "Amy", "00012345");
+            Employee("0000000002", "Bob", "00012346");
+            Grant(device, "0000000001", 1);
+            Grant(device, "0000000002", 2);
+
+            using (ApiServer api = StartApi())
+            using (HAC990ApiClient client = new HAC990ApiClient("http://127.0.0.1:5500", Login))
+            {
+                Download(full: true);
+                var week = Api(() => client.GetWeekTableALL()).Data.WeekTables;
+                Assert.Equal(new[] { "1:Office", "2:Night" }, week.Select(w => w.WeekId + ":" + w.Name));
+                Assert.Equal(new[] { "08:00-12:00", "13:00-17:00" }, week[0].Schedules.Mon.Select(r => r.Start + "-" + r.End));
+                Assert.Empty(week[0].Schedules.Sat);
+                Assert.Equal(new[] { "00:00-23:59" }, week[0].Schedules.Hol.Select(r => r.Start + "-" + r.End));
+                Assert.Equal(new[] { year + "-01-01", "9999-12-25" }, Api(() => client.GetHolidaysAll()).Data.Holidays.Single().Holidays);
+                Assert.Equal(new[] { year + "-02-08 SAT" }, Api(() => client.GetMakeupDaysAll()).Data.MakeupDays.Single().MakeupDays.Select(d => d.Date + " " + d.Weekday));
+                var users = Api(() => client.GetUserALL()).Data.Users;
+                Assert.Equal(new[] { "00012345 Amy week 1 E0000000001", "00012346 Bob week 2 E0000000002" },
+                    users.OrderBy(u => u.CardId).Select(u => u.CardId + " " + u.Username + " week " + u.WeekId + " " + u.PersonId));
+                Assert.Equal("OK", op.ExecuteScalar("SELECT DLFlag FROM AuthDevice WHERE Card_Id='00012345'").ToString());
+
+                // changes only: Bob's right is gone, Carol's is new, Amy's is unchanged (not sent)
+                op.ExecuteNoQuery("DELETE FROM AuthGroupDUMerge WHERE emp_id='0000000002'");
+                Employee("0000000003", "Carol", "00012347");
+                Grant(device, "0000000003", 1);
+                Api(() => client.UpdateUser(new HAC990APIClient.Users.mdUserRequest { Username = "Amy on the device" }, "00012345"));
+                Download(full: false);
+                users = Api(() => client.GetUserALL()).Data.Users;
+                Assert.Equal(new[] { "00012345 Amy on the device", "00012347 Carol" }, users.OrderBy(u => u.CardId).Select(u => u.CardId + " " + u.Username));
+                Assert.Equal(0L, Convert.ToInt64(op.ExecuteScalar("SELECT COUNT(*) FROM AuthDevice WHERE Card_Id='00012346'")));
+            }
+        }
+
+        [Fact]
+        public void HAC990_download_refused_login_is_logged_with_the_api_message_and_sends_nothing()
+        {
+            TimeGroups();
+            AddTerminal("T1", "{\"userID\":\"admin\",\"pwd\":\"wrong\"}");
+            using (ApiServer api = StartApi())
+            using (HAC990ApiClient client = new HAC990ApiClient("http://127.0.0.1:5500", Login))
+            {
+                string[] log = Download(full: false);
+                string refused = clHAC990Msg.GetHAC990ErrMsg(new UnauthorizedAccessException().Message);
+                Assert.Contains(log, l => l.Contains("T1") && l.EndsWith(":" + refused));
+                Assert.Empty(Api(() => client.GetWeekTableALL()).Data.WeekTables);
+            }
+        }
+    }
+}
