@@ -181,6 +181,33 @@ namespace Tests
         }
 
         [Fact]
+        public void API_time_group_edited_in_its_form_saves_the_shift_times_and_holiday_table()
+        {
+            TimeGroups();
+            op.ExecuteNoQuery("INSERT INTO Holiday (Holiday_id,Holiday_Name,Holiday_Date,ModuleType) VALUES ('0000000005','Days','20300101','API')");
+            using (Form f = (Form)Open("tsmTimeGroupAPI"))
+            {
+                f.Show();
+                Application.DoEvents();
+                Assert.Equal("Office", Field<TextBox>(f, "txtTimeName").Text);
+                Assert.Equal("08:00", Field<DateTimePicker>(f, "dtStart1").Value.ToString("HH:mm"));
+                // shift 1 becomes 07:30-11:30 on every day; a page change keeps it for the save
+                for (int day = 1; day <= 8; day++)
+                {
+                    Field<DateTimePicker>(f, "dtStart" + day).Value = DateTime.Today.AddHours(7.5);
+                    Field<DateTimePicker>(f, "dtEnd" + day).Value = DateTime.Today.AddHours(11.5);
+                }
+                Field<Button>(f, "btnShift_2").PerformClick();
+                Assert.Equal("13:00", Field<DateTimePicker>(f, "dtStart1").Value.ToString("HH:mm"));
+                Field<ComboBox>(f, "cbHoliday").SelectedValue = "0000000005";
+                Field<ToolStripButton>(f, "tsbSaveGroup").PerformClick();
+            }
+            DataRow sec = op.ExecuteQuery("SELECT * FROM TimeSec WHERE TimeSec_Id=1").Tables[0].Rows[0];
+            Assert.Equal(new[] { "0730", "1130", "1300", "1700" }, new[] { "TimeSecStart1", "timeSecEnd1", "TimeSecStart2", "timeSecEnd2" }.Select(c => sec[c].ToString()));
+            Assert.Equal("0000000005", op.ExecuteScalar("SELECT Holiday_ID FROM TimeGroup WHERE TimeSecGP_Id=1").ToString());
+        }
+
+        [Fact]
         public void HAC990_full_then_changes_only_download_sends_the_users_week_tables_and_holidays()
         {
             int year = DateTime.Now.Year;
