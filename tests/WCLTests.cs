@@ -250,6 +250,34 @@ namespace Tests
         }
 
         [Fact]
+        public void HAC990_direct_download_as_025_starts_it_sends_only_the_named_terminals_changes()
+        {
+            TimeGroups();
+            string t1 = AddTerminal("T1", Login);
+            AddTerminal("T2", Login);
+            Employee("0000000001", "Amy", "00012345");
+            Grant(t1, "0000000001", 1);
+            using (ApiServer api = StartApi())
+            using (HAC990ApiClient client = new HAC990ApiClient("http://127.0.0.1:5500", Login))
+            using (Form host = new Form())
+            {
+                ucHAC990DownLoad uc = new ucHAC990DownLoad();
+                bool finished = false;
+                uc.finishjobok += () => finished = true;
+                uc.sDLDeviceID = t1;
+                uc.doDirectDL(true, true);
+                uc.Parent = host;
+                host.Show();
+                Pump(() => finished, 60);
+                string[] log = Field<ListBox>(uc, "lbInfo").Items.Cast<object>().Select(o => o.ToString()).ToArray();
+                Assert.Contains(log, l => l.Contains("T1"));
+                Assert.DoesNotContain(log, l => l.Contains("T2"));
+                Assert.Equal(new[] { "00012345" }, Api(() => client.GetUserALL()).Data.Users.Select(u => u.CardId));
+                Assert.Empty(Api(() => client.GetWeekTableALL()).Data.WeekTables);
+            }
+        }
+
+        [Fact]
         public void HAC990_download_refused_login_is_logged_with_the_api_message_and_sends_nothing()
         {
             TimeGroups();
