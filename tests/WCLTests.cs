@@ -116,8 +116,8 @@ namespace Tests
 
         static ApiServer StartApi()
         {
-            // the download forces port 5500: wait for it while another run holds it
-            for (int i = 0; ; i++)
+            // the download forces port 5500: wait for it while another test run holds it
+            for (DateTime end = DateTime.Now.AddSeconds(300); ; Thread.Sleep(500))
             {
                 ApiServer api = new ApiServer(5500, "admin", "admin");
                 try
@@ -125,10 +125,9 @@ namespace Tests
                     api.Start();
                     return api;
                 }
-                catch (Exception) when (i < 120)
+                catch (System.Net.Sockets.SocketException) when (DateTime.Now < end)
                 {
                     api.Dispose();
-                    Thread.Sleep(500);
                 }
             }
         }
