@@ -32,6 +32,9 @@ namespace HAMS
             Screens.Add(new Screen { Menu = menu, Key = key, Create = create, Ask = ask });
         }
 
+        /// <summary>The HAC-990 models, as ucHAC990DownLoad.strDeviceTypeAPI lists them: the doors the HAC-990 authority dialog offers.</summary>
+        const string HAC990Models = "('HAC-990PE','HAC-990PM','HAC-990PMFA', 'HAC-990PEFA')";
+
         static frmMain()
         {
             // 023: RAC-2000 device set-up.
@@ -48,12 +51,15 @@ namespace HAMS
             Add("tsmCard", "tsmSendTempCard", k => new PelreVik.ucSendTempCard());
             Add("tsmCard", "tsmVisitorParameter", k => new PelreVik.frmParameter());
             // 016: door authority of an authority group, per device family.
-            Add("tsmAuthority", "tsmComboAuthDoorHAC990", k => new WCLAccessAuthority.HAC990.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
+            Add("tsmAuthority", "tsmComboAuthDoorHAC990", k => new WCLAccessAuthority.HAC990.frmComboAuthDoor { Authpkey = k, strDoorFilter = HAC990Models }, "Aut_Pkey");
             Add("tsmAuthority", "tsmComboAuthDoorRAC960", k => new WCLAccessAuthority.RAC960.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
             Add("tsmAuthority", "tsmComboAuthDoorRAC2000", k => new WCLAccessAuthority.RAC2000.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
             Add("tsmAuthority", "tsmComboAuthDoorRAC2000PK", k => new WCLAccessAuthority.RAC2000PK.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
             // 027: the live access monitor (unattended when the program starts with an AUTO argument).
             Add("tsmMonitor", "tsmAccessMonitor", k => new CaldeVik.ucAccessMonitorV23(clHamsInfo.strAuto.Length > 0));
+            // 017: HAC-990 time groups and holidays, and the download to the HAC-990 terminals.
+            Add("tsmAuthority", "tsmTimeGroupAPI", k => new WCLAPIDevice.xfrmTimeGroupAPI { sTitle = Caption("tsmTimeGroupAPI") });
+            Add("tsmDownload", "tsmHAC990DownLoad", k => new WCLAPIDevice.ucHAC990DownLoad());
             // 026: elevator control: controllers and floors, authority groups, downloads.
             Add("tsmElevator", "tsmHAC101ElevatorDeviceSetUp", k => new LanmeLor.ucHAC101ElevatorDeviceSetUp());
             Add("tsmElevator", "tsmAddFloorNo", k => new LanmeLor.frmAddFloorNo("new", "", ""));
