@@ -231,10 +231,7 @@ namespace Tests
             });
         }
 
-        // Skipped until the device stand-in answers these gets as 031 decodes them: 2104 as status,
-        // door count, block (it answers status + the 2103 payload, which has no count) and 2101 as
-        // the 2100 layout (door, 0, 0, time low, high) with no status byte ahead of it.
-        [Fact(Skip = "device stand-in: 2104/2101 replies are laid out otherwise than 031 decodes them")]
+        [Fact]
         public void Hac100Form_sets_and_reads_the_door_IO_through_the_device()
         {
             using (DeviceStandIn.Device device = new DeviceStandIn.Device())
@@ -243,8 +240,10 @@ namespace Tests
                 using (Hac100Form frm = new Hac100Form { DeviceProfile = new TreeNodeDeviceProfile(dp) })
                 {
                     frm.Show();
-                    // the set writes back the blocks last read, so the door is read first
-                    RunJob(() => Item(frm, "tsbGetDoor").PerformClick());
+                    // a fresh stand-in holds zeros, which the form's read refuses (relay time 0 is
+                    // under its minimum), so the first set is built from the controls alone
+                    foreach (string c in new[] { "DoorOutputModeCombo", "DoorTypeCombo", "DoorLockModeCombo", "DoorLinkCombo", "DoorScheduleCombo", "DoorGroupCombo" })
+                        Find<ComboBox>(frm, c).SelectedIndex = 0;
                     Find<ComboBox>(frm, "DoorRelayModeCombo").SelectedIndex = 1;
                     Find<NumericUpDown>(frm, "DoorRelayTimeUpDown").Value = 3.5m;
                     Find<ComboBox>(frm, "DoorSensorModeCombo").SelectedIndex = 1;

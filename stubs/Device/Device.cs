@@ -1,7 +1,8 @@
 // Stand-in for the access controllers, readers and NCUs that 015_SDKLibrary (and 031's Universal
 // commands) reach over TCP (default ports 4660, 3195, 3196). It listens on loopback, reads the
 // command frames the SDK writes and answers each with a reply of the shape the SDK's decoders
-// check. It keeps what set commands send and answers get commands with it (zeros until then),
+// check. It keeps what set commands send and answers get commands with it (zeros until then) in
+// the layout each reader takes, bells and shifts per entry,
 // keeps the cards that Universal 2201/2202 add and delete for 2200/2203, keeps a RAC-2000 EEPROM
 // (GCU function 12 writes address low, high, length, data; 11 sets address and length, and the
 // read of 11 answers those bytes; once function 1, its date-time, has been set, the read of 1
@@ -34,8 +35,15 @@ namespace DeviceStandIn
             { 0x2001, 0x2001 }, { 0x2003, 0x2002 }, { 0x2005, 0x2004 }, { 0x2007, 0x2006 }, { 0x2101, 0x2100 },
             { 0x2104, 0x2103 }, { 0x2105, 0x2105 }, { 0x2107, 0x2106 }, { 0x210A, 0x2109 }, { 0x210D, 0x210C },
             { 0x210F, 0x210E }, { 0x2207, 0x2205 }, { 0x220A, 0x2208 }, { 0x220B, 0x220B }, { 0x2301, 0x2300 },
-            { 0x2303, 0x2302 }, { 0x2401, 0x2400 }, { 0x2404, 0x2402 }, { 0x2502, 0x2500 }, { 0x2504, 0x2503 },
-            { 0x2507, 0x2505 }, { 0x2509, 0x2508 }, { 0x2601, 0x2600 }, { 0x2603, 0x2602 } };
+            { 0x2303, 0x2302 }, { 0x2401, 0x2400 }, { 0x2404, 0x2402 }, { 0x2504, 0x2503 },
+            { 0x2509, 0x2508 }, { 0x2601, 0x2600 }, { 0x2603, 0x2602 } };
+        // Gets whose readers take the set's bytes with no status byte ahead, and those that read
+        // status, a count of blocks (here the one block held), then the block.
+        static readonly int[] Bare = { 0x2101, 0x2601 }, Counted = { 0x2007, 0x2104, 0x2107 };
+        // Bell (2500) and shift (250A) sets lead with the entry's number in 2 and 1 bytes; their
+        // reads (2502; 2507, 250C) name it in 2 bytes and get status + that entry's bytes.
+        static readonly Dictionary<int, int> KeyLength = new Dictionary<int, int> { { 0x2500, 2 }, { 0x250A, 1 } };
+        static readonly Dictionary<int, int> EntryGets = new Dictionary<int, int> { { 0x2502, 0x2500 }, { 0x2507, 0x250A }, { 0x250C, 0x250A } };
         // GCU read table or function -> the one that sets it (system parameters 1/2, date-time 21/22,
         // RAC-340 13/12).
         static readonly Dictionary<int, int> TableGets = new Dictionary<int, int> { { 1, 2 }, { 22, 21 }, { 12, 13 } };
@@ -238,8 +246,16 @@ namespace DeviceStandIn
                     return ok.Concat(new[] { (byte)recs.Length }).Concat(recs.SelectMany(r => r)).ToArray();
             }
             if (UniGets.ContainsKey(code))
-                return ok.Concat(Get("U" + UniGets[code].ToString("X4"))).ToArray();
-            values["U" + code.ToString("X4")] = p;
+            {
+                byte[] v = Get("U" + UniGets[code].ToString("X4"));
+                return Bare.Contains(code) ? v : ok.Concat(Counted.Contains(code) ? new byte[] { 1 } : new byte[0]).Concat(v).ToArray();
+            }
+            if (EntryGets.ContainsKey(code))
+                return ok.Concat(Get("U" + EntryGets[code].ToString("X4") + "/" + (p.Length > 0 ? p[0] : 0))).ToArray();
+            if (KeyLength.ContainsKey(code) && p.Length > KeyLength[code])
+                values["U" + code.ToString("X4") + "/" + p[0]] = p.Skip(KeyLength[code]).ToArray();
+            else
+                values["U" + code.ToString("X4")] = p;
             return ok;
         }
 
