@@ -115,11 +115,11 @@ namespace WCLDevice24
                 {
                     if (obj510s[i].stUniDoorIO == null || obj510s[i].stUniDoorIO.Length == 0)
                         continue;
-                    // the request is the read reply without its status byte
+                    // the request is the read reply without its status and count bytes
                     obj510s[i].stUniDoorIO[0].iDoorNo = i + 1;
                     _eeShift = obj510s[i].doSET_DOORIO2103();
-                    byte[] send = new byte[_eeShift.Length - 1];
-                    Array.Copy(_eeShift, 1, send, 0, send.Length);
+                    byte[] send = new byte[_eeShift.Length - 2];
+                    Array.Copy(_eeShift, 2, send, 0, send.Length);
                     int FunID2103 = lnkComm.doUniCommnad(clDeviceInfo, UniCommandList.Cmd.CMD_SET_DOORIO_2103, send, send.Length, eeDevice, ref iByteCount, ref iError);
                     if (FunID2103 != 0)
                     {
@@ -131,8 +131,8 @@ namespace WCLDevice24
                         continue;
                     obj510s[i].dicDoorPorperty["0001"] = (i + 1).ToString("X2");
                     obj510s[i].doSET_MCODE2106(ref _eeData);
-                    send = new byte[_eeData.Length - 1];
-                    Array.Copy(_eeData, 1, send, 0, send.Length);
+                    send = new byte[_eeData.Length - 2];
+                    Array.Copy(_eeData, 2, send, 0, send.Length);
                     int FunID2106 = lnkComm.doUniCommnad(clDeviceInfo, UniCommandList.Cmd.CMD_SET_MCODE_2106, send, send.Length, eeDevice, ref iByteCount, ref iError);
                     if (FunID2106 != 0)
                     {
