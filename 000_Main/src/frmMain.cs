@@ -44,6 +44,12 @@ namespace HAMS
             Add("tsmAuthority", "tsmComboAuthDoorRAC960", k => new WCLAccessAuthority.RAC960.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
             Add("tsmAuthority", "tsmComboAuthDoorRAC2000", k => new WCLAccessAuthority.RAC2000.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
             Add("tsmAuthority", "tsmComboAuthDoorRAC2000PK", k => new WCLAccessAuthority.RAC2000PK.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
+            // 020, 021: authority downloads to the controllers (RAC-9xx/HAC, HTA-860, HDE-120, RAC-2000, HDP-100).
+            Add("tsmDownload", "tsmRAC960DownLoad", k => new LorsaTia.ucRAC2000DownLoad("DR"));
+            Add("tsmDownload", "tsmHTA860DownLoad", k => new LorsaTia.ucHTA860DownLoad("DR"));
+            Add("tsmDownload", "tsmHDE120Download", k => new LorsaTia.ucHDE120Download());
+            Add("tsmDownload", "tsmRAC2000DownLoad", k => new ElvaNex.ucRAC2000DownLoad("DR"));
+            Add("tsmDownload", "tsmRAC2000PKDownLoad", k => new ElvaNex.frmDownLoad2000("PK"));
         }
 
         private readonly MenuStrip msMain = new MenuStrip();

@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using CommLibrary;
 using MultiLanguage;
 using ClassLibraryGroup.AuthDownload;
+using HDE120Download = LanmeLor.HAC101Download;
 
 namespace LorsaTia
 {

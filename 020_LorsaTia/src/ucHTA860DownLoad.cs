@@ -17,6 +17,7 @@ using ConnectionData;
 using SDKLibrary;
 using System.Reflection;
 using BusinessObjectAccess;
+using Rac2000Download = IxleLix.Rac2000Download;
 namespace LorsaTia
 {
     public partial class ucHTA860DownLoad : HDLanguageUserControl

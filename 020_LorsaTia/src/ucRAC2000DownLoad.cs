@@ -13,6 +13,8 @@ using ConnectionData;
 using SDKLibrary;
 using System.Net;
 using MultiLanguage;
+using Rac2000Download = IxleLix.Rac2000Download;
+using HAC101AuthDownload = LanmeLor.HAC101Download;
 
 namespace LorsaTia
 {

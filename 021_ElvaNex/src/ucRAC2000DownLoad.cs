@@ -13,6 +13,7 @@ using ClassLibraryGroup;
 using ClassLibraryGroup.AuthDownload;
 using SDKLibrary;
 using MultiLanguage;
+using Rac2000Download = IxleLix.Rac2000Download;
 
 
 namespace ElvaNex
@@ -139,10 +140,10 @@ namespace ElvaNex
         }
 
         /// <summary>
-        /// Sets the download mode, forces access permissions on and defers the download to the
-        /// first tick of timer1 (1000 ms).
+        /// Sets the download mode, forces access permissions on and, for an automatic run, defers
+        /// the download to the first tick of timer1 (1000 ms).
         /// </summary>
-        public void doDirectDL(bool bIsDiff)
+        public void doDirectDL(bool bIsDiff, bool bAutoDL)
         {
             if (bIsDiff)
             {
@@ -155,7 +156,7 @@ namespace ElvaNex
                 this.rdbAllDownLoad.Checked = true;
             }
             this.chkAccessAuth.Checked = true;
-            this.timer1.Enabled = true;
+            this.timer1.Enabled = bAutoDL;
         }
 
 

@@ -68,8 +68,22 @@ namespace IxleLix
         /// </summary>
         public volatile bool CardDownloadOK;
         private Thread thrDownload;
-        private bool bStarted;
+        public bool bStarted;
         public volatile int Progress;
+        /// <summary>
+        /// Timeout for the fingerprint models' card calls, set by the download controls (6000 ms
+        /// and up).
+        /// </summary>
+        public int TIMEOUTforFP = 6000;
+        /// <summary>
+        /// The download controls' cards (020 LorsaTia, 021 ElvaNex), one per DoorCard entry in the
+        /// same order; each is handed back through updateOK or updateFail once it is written.
+        /// </summary>
+        private SDKLibrary.NormalCard[] _cards;
+        public delegate void updatestatusOK(SDKLibrary.NormalCard nCard);
+        public event updatestatusOK updateOK;
+        public delegate void updatestatusFail(SDKLibrary.NormalCard nCard);
+        public event updatestatusFail updateFail;
         /// <summary>
         /// Log event
         /// </summary>
@@ -80,11 +94,44 @@ namespace IxleLix
         /// The download thread starts right away. Subscribe to onAppLog before calling this, or the
         /// first messages are not raised to listeners.
         /// </summary>
-        public Rac2000Download(Rac2000Info rac2000)
+        public Rac2000Download(Rac2000Info rac2000) : this(rac2000, null)
+        {
+        }
+
+        /// <summary>020's download controls' controller settings.</summary>
+        public Rac2000Download(LorsaTia.Rac2000Info info)
+            : this(new Rac2000Info { DeviceType = info.DeviceType, DeviceName = info.DeviceName, IPCom = info.IPCom, PortBandrate = info.PortBandrate, DeviceID = info.DeviceID, AllDownload = info.AllDownload, DownloadTag = info.DownloadTag, DoorCard = Cards(info.DoorCard), TimeSec = info.TimeSec, Week = info.Week, Holiday = info.Holiday }, info.DoorCard)
+        {
+        }
+
+        /// <summary>021's download control's controller settings.</summary>
+        public Rac2000Download(ElvaNex.Rac2000Info info)
+            : this(new Rac2000Info { DeviceType = info.DeviceType, DeviceName = info.DeviceName, IPCom = info.IPCom, PortBandrate = info.PortBandrate, DeviceID = info.DeviceID, AllDownload = info.AllDownload, DownloadTag = info.DownloadTag, DoorCard = Cards(info.DoorCard), TimeSec = info.TimeSec, Week = info.Week, Holiday = info.Holiday }, info.DoorCard)
+        {
+        }
+
+        private static NormalCard[] Cards(SDKLibrary.NormalCard[] cards)
+        {
+            if (cards == null) return null;
+            return Array.ConvertAll(cards, c => new NormalCard { CardID = c.CardID, Password = c.Password ?? "", status = c.status, timeIndex = c.timeIndex, DeleteOnly = c.DeleteOnly });
+        }
+
+        /// <summary>Hands a written card back: OK ("OK", or "DELOK" for a delete) or failed.</summary>
+        private void Report(int iCard, bool bOK)
+        {
+            if (_cards == null || iCard < 0 || iCard >= _cards.Length) return;
+            SDKLibrary.NormalCard nCard = _cards[iCard];
+            nCard.DLStatus = bOK ? (nCard.DeleteOnly ? "DELOK" : "OK") : "Fail";
+            if (bOK && updateOK != null) updateOK(nCard);
+            if (!bOK && updateFail != null) updateFail(nCard);
+        }
+
+        private Rac2000Download(Rac2000Info rac2000, SDKLibrary.NormalCard[] cards)
         {
             CardDownloadOK = false;
             
             _rac2000 = rac2000;
+            _cards = cards;
 
             bStarted = true;
             Progress = 0;
@@ -262,8 +309,10 @@ namespace IxleLix
                             if (_rac2000.DoorCard.Length > 50 && _rac2000.AllDownload)
                             {
                                 string cardid = string.Empty;
+                                int iCard = -1;
                                 foreach (NormalCard aCard in _rac2000.DoorCard)
                                 {
+                                    iCard++;
                                     if (!bStarted)
                                         return;
                                     // This is integer division. With 11 cards each step adds 5,
@@ -283,18 +332,24 @@ namespace IxleLix
                                         if (errcode != 0)
                                         {
                                             AppendTxtLog(string.Format("{0} {1}({2},{3},{4}) {5}:{6}", DeviceTag, CommLibrary.CommMsg.GetText("FenriDex", "", "STRING", "STR_Rac2000Download_015"), aCard.CardID, aCard.status, aCard.timeIndex, CommLibrary.CommMsg.GetText("FenriDex", "", "STRING", "STR_Rac2000Download_016"), errcode));
+                                            Report(iCard, false);
                                             return;
                                         }
                                         if (aCard.DeleteOnly)
+                                        {
+                                            Report(iCard, true);
                                             continue;
+                                        }
                                         cardid = aCard.CardID;
                                     }
                                     errcode = AddCard(_rac2000.DeviceID, _rac2000.DeviceType, aCard);
                                     if (errcode != 0)
                                     {
                                         AppendTxtLog(string.Format("{0} {1}({2},{3},{4}) {5}:{6}",DeviceTag, CommLibrary.CommMsg.GetText("FenriDex", "", "STRING", "STR_Rac2000Download_017"), aCard.CardID, aCard.status, aCard.timeIndex, CommLibrary.CommMsg.GetText("FenriDex", "", "STRING", "STR_Rac2000Download_016"), errcode));
+                                        Report(iCard, false);
                                         return ;
                                     }
+                                    Report(iCard, true);
                                 }
                                 AppendTxtLog(string.Format("{0} {1}:{2}", DeviceTag, CommLibrary.CommMsg.GetText("FenriDex", "", "STRING", "STR_Rac2000Download_018"), _rac2000.DoorCard.Length));
                             }
@@ -350,12 +405,14 @@ namespace IxleLix
                                 if (errcode != 0)
                                 {
                                     AppendTxtLog(string.Format("{0} {1}:{2}", DeviceTag, CommLibrary.CommMsg.GetText("FenriDex", "", "STRING", "STR_Rac2000Download_019"), errcode));
+                                    for (int iCard = 0; iCard < _rac2000.DoorCard.Length; iCard++) Report(iCard, false);
                                     return;
                                 }
 
                                 // The card count is written last, only after the whole card image
                                 // has been accepted.
                                 errcode = SetCardCount(_rac2000.DeviceID, cardcount);
+                                for (int iCard = 0; iCard < _rac2000.DoorCard.Length; iCard++) Report(iCard, errcode == 0);
                                 if (errcode != 0)
                                 {
                                     AppendTxtLog(string.Format("{0} {1}:{2}", DeviceTag, CommLibrary.CommMsg.GetText("FenriDex", "", "STRING", "STR_Rac2000Download_019"), errcode));

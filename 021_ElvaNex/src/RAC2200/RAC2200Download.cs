@@ -218,13 +218,13 @@ namespace ElvaNex.RAC2200
                 if (DeviceType.ToUpper().Equals("RAC-2000G"))
                     iRet = RAC2000DLL.AddZCard(iNodeID, aCard.CardID, aCard.CardID.Length,
                                                                    aCard.Password, aCard.Password.Length,
-                                                                   aCard.status,
+                                                                   (char)aCard.status,
                                                                    racHandle,
                                                                    TIMEOUT);
                 else
                     iRet = RAC2000DLL.AddCard(iNodeID, aCard.CardID, aCard.CardID.Length,
                                                    aCard.Password, aCard.Password.Length,
-                                                   aCard.timeIndex, aCard.status,
+                                                   aCard.timeIndex, (char)aCard.status,
                                                    racHandle,
                                                    TIMEOUT);
                 if (iRet == 0)

@@ -43,6 +43,12 @@ namespace ClassLibraryGroup.AuthDownload.RAC340
             return doCommand(deviceinfo, UniCommandList.Cmd.ADDCARD, data);
         }
 
+        /// <summary>Adds or replaces a batch of cards in one 2201 command.</summary>
+        public bool doAddOneCardUni(clDeviceCommunicationInfo deviceinfo, NormalCard[] inCards)
+        {
+            return doCommand(deviceinfo, UniCommandList.Cmd.ADDCARD, new clUniDeviceCommand().doCMD_ADDCARD_2201(inCards, MAX_FRAME));
+        }
+
         /// <summary>
         /// Sends one schedule record (week, holiday or make-up day table) of iLength bytes over the
         /// given channel; 0 when the device took it, else the error code.
