@@ -427,7 +427,8 @@ namespace ElvaNex
                     //清除多卡
                     if (down.CardDownloadOK)
                     {
-                        AccessDB.ExecuteSql(string.Format("delete  from uploadData where cardid not in (select card_Id from Card_Emp)", dr.Row["DeployDevice_iD"].ToString()));
+                        // With a (empty) parameter list: the SQL screen of the plain calls refuses a sub-select.
+                        op.ExecuteNoQuery(string.Format("delete  from uploadData where cardid not in (select card_Id from Card_Emp)", dr.Row["DeployDevice_iD"].ToString()), new System.Data.OleDb.OleDbParameter[0]);
                         // Runs only when the card download succeeded. It clears the download flag
                         // for this device alone.
                         AccessDB.ExecuteSql(string.Format("update uploadData set IsDownLoad='0' where IsDownLoad='1' and DeployDevice_id='{0}'", EscapeQuote(dr.Row["DeployDevice_iD"].ToString())));

@@ -1,0 +1,209 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using BusinessObjectAccess;
+using CommLibrary;
+using SDKLibrary;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The authority downloads of 020 and 021, run from their controls as the main program shows
+    /// them, on a copy of the empty HAMS.mdb with employees, cards and grants for one device row
+    /// at 127.0.0.1 (the RAC-2000 family through HDACS.dll's stand-in, HAC-100 over TCP).
+    /// </summary>
+    public class DownloadTests : IDisposable
+    {
+        private readonly string dir, savedPath, savedPass;
+        private readonly Operation op;
+
+        public DownloadTests()
+        {
+            savedPath = clHAMSConnection.HamsPath;
+            savedPass = clHAMSConnection.DbPass;
+            dir = Path.Combine(Path.GetTempPath(), "hams_dl_" + Guid.NewGuid().ToString("N")) + "/";
+            Directory.CreateDirectory(dir);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HAMS.mdb"), dir + "HAMS.mdb");
+            clHAMSConnection.HamsPath = dir;
+            clHAMSConnection.DbPass = "";
+            op = new Operation();
+        }
+
+        public void Dispose()
+        {
+            clHAMSConnection.HamsPath = savedPath;
+            clHAMSConnection.DbPass = savedPass;
+            Directory.Delete(dir, true);
+        }
+
+        private void Device(string type, int port, string parent)
+        {
+            // 020 lists top-level devices by an empty parent, 021 by none (NULL).
+            op.ExecuteNoQuery("INSERT INTO DeployDevice (DeployDevice_Id,Dep_DeployDevice_Id,DeviceType_Id,DeployDevice_No,DeployDeviceName,DeployDevice_IP,IsDelete,DeployConnType,IP_Port,Param1) VALUES ('0000000001'," + (parent == null ? "NULL" : "''") + ",?,1,'D1','127.0.0.1','1','0',?,'')",
+                Operation.NewParameter("@c", type), Operation.NewParameter("@d", port.ToString()));
+        }
+
+        private void Grant(string emp, string card)
+        {
+            op.ExecuteNoQuery("INSERT INTO Emp (Emp_Id,Emp_No,Emp_CName,IsDelete,Emp_Password,Door_IsHoliday,Door_IsTimeZone,UseFingerPinter,Emp_BuildDate,Emp_LeaveDate) VALUES (?,?,?,'1','','0','1','0','20240101','20301231')",
+                Operation.NewParameter("@a", emp), Operation.NewParameter("@b", "N" + emp), Operation.NewParameter("@c", "P" + emp));
+            op.ExecuteNoQuery("INSERT INTO Card (Card_Id,Card_Type,Card_Status,IsDelete) VALUES (?,'1','1','1')", Operation.NewParameter("@a", card));
+            op.ExecuteNoQuery("INSERT INTO Card_Emp (Card_Id,Emp_Id,IsDelete) VALUES (?,?,'1')", Operation.NewParameter("@a", card), Operation.NewParameter("@b", emp));
+            op.ExecuteNoQuery("INSERT INTO AuthGroupDUMerge (DeployDevice_Id,DoorSerial,Emp_Id,TimeSecGP_Id,TimeSecEx) VALUES ('0000000001','1',?,1,'0,-1,-1,-1,-1,-1,-1,-1')", Operation.NewParameter("@a", emp));
+        }
+
+        /// <summary>Shows the control on a form and presses one of its tool-strip buttons.</summary>
+        private static void Press(Control uc, string button)
+        {
+            ((ToolStripItem)uc.GetType().GetField(button, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(uc)).PerformClick();
+        }
+
+        private static Form Host(Control uc)
+        {
+            Form f = new Form();
+            uc.Dock = DockStyle.Fill;
+            f.Controls.Add(uc);
+            f.Show();
+            Application.DoEvents();
+            return f;
+        }
+
+        /// <summary>The card table the RAC-2000 download wrote: count at EE 86, 16-byte records at RAM 3232.</summary>
+        private static List<string> Rac2000Cards()
+        {
+            byte[] count = new byte[10];
+            int len = 0;
+            Assert.Equal(0, THDACS.GetEEData(1, count, ref len, 86, 2, 0, 1000));
+            int n = count[0] * 256 + count[1];
+            List<string> cards = new List<string>();
+            if (n == 0) return cards;
+            byte[] ram = new byte[n * 16];
+            Assert.Equal(0, THDACS.GetRAMData(1, ram, ref len, 3232, ram.Length, 0, 1000));
+            for (int i = 0; i < n; i++)
+                cards.Add(Encoding.ASCII.GetString(ram, i * 16, 14).Split(':')[0]);
+            return cards;
+        }
+
+        [Fact]
+        public void RAC2000_full_download_sends_every_granted_card_and_a_changes_download_only_the_changed()
+        {
+            using (DeviceStandIn.Device dev = new DeviceStandIn.Device())
+            {
+                Device("RAC-2000P", dev.Start(0)[0], null);
+                Grant("E1", "11110001");
+                Grant("E2", "11110002");
+                ElvaNex.ucRAC2000DownLoad uc = new ElvaNex.ucRAC2000DownLoad("DR");
+                using (Form f = Host(uc))
+                {
+                    uc.doDirectDL(false, false);
+                    Press(uc, "tsbDownLoad");
+                    Assert.Equal(new[] { "11110001", "11110002" }, Rac2000Cards().OrderBy(c => c));
+
+                    op.ExecuteNoQuery("DELETE FROM AuthGroupDUMerge WHERE Emp_Id='E2'");
+                    Grant("E3", "11110003");
+                    uc.doDirectDL(true, false);
+                    Press(uc, "tsbDownLoad");
+                    Assert.Equal(new[] { "11110003" }, Rac2000Cards());
+                }
+            }
+        }
+
+        [Fact]
+        public void HAC100_download_to_a_device_that_does_not_answer_ends_in_the_open_failure()
+        {
+            TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
+            closed.Start();
+            int port = ((IPEndPoint)closed.LocalEndpoint).Port;
+            closed.Stop();
+            Device("HAC-100PE", port, "");
+            Grant("E1", "11110001");
+            LorsaTia.ucRAC2000DownLoad uc = new LorsaTia.ucRAC2000DownLoad("DR");
+            using (Form f = Host(uc))
+            {
+                uc.sDLDeviceID = "0000000001";
+                uc.doDirectDL(true, false);
+                Press(uc, "tsbDownLoad");
+                ListBox log = (ListBox)uc.GetType().GetField("lbInfo", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(uc);
+                Application.DoEvents();
+                // Three tries to open the channel, each logged with its error, then the open failure.
+                string[] lines = log.Items.Cast<object>().Select(o => o.ToString()).ToArray();
+                Assert.Equal(3, lines.Count(l => System.Text.RegularExpressions.Regex.IsMatch(l, @":-\d+, :[0-2]$")));
+                Assert.Contains(lines, l => System.Text.RegularExpressions.Regex.IsMatch(l, @"\) +:-\d+$"));
+                Assert.Equal(0, Convert.ToInt32(op.ExecuteScalar("SELECT count(*) FROM AuthDevice WHERE DLFlag='OK'")));
+            }
+        }
+
+        [Fact]
+        public void Stop_ends_a_running_download_of_a_device_that_keeps_silent()
+        {
+            TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            List<TcpClient> held = new List<TcpClient>();
+            silent.BeginAcceptTcpClient(Accept, Tuple.Create(silent, held));
+            try
+            {
+                Device("HAC-100PE", ((IPEndPoint)silent.LocalEndpoint).Port, "");
+                for (int i = 0; i < 5; i++) Grant("E" + i, "1111000" + i);
+                LorsaTia.ucRAC2000DownLoad uc = new LorsaTia.ucRAC2000DownLoad("DR");
+                bool finished = false;
+                uc.finishjobok += () => finished = true;
+                using (Form f = Host(uc))
+                using (Timer t = new Timer { Interval = 1500 })
+                using (Timer ok = new Timer { Interval = 200 })
+                {
+                    // Presses stop once the download runs; the other timer answers OK on its
+                    // confirmation box.
+                    Stopwatch sw = Stopwatch.StartNew();
+                    bool pressed = false;
+                    ok.Tick += (s, e) =>
+                    {
+                        Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(o => o != f && o.Visible);
+                        if (box != null) box.DialogResult = DialogResult.OK;
+                    };
+                    t.Tick += (s, e) =>
+                    {
+                        t.Stop();
+                        pressed = true;
+                        Press(uc, "tsbStopDownload");
+                    };
+                    uc.sDLDeviceID = "0000000001";
+                    uc.doDirectDL(true, false);
+                    t.Start();
+                    ok.Start();
+                    Press(uc, "tsbDownLoad");
+                    ok.Stop();
+                    t.Stop();
+                    Assert.True(pressed);
+                    Assert.True(finished);
+                    Assert.True(sw.ElapsedMilliseconds < 8000, sw.ElapsedMilliseconds + " ms");
+                    Assert.Equal(0, Convert.ToInt32(op.ExecuteScalar("SELECT count(*) FROM AuthDevice WHERE DLFlag='OK'")));
+                }
+            }
+            finally
+            {
+                silent.Stop();
+                lock (held) held.ForEach(c => c.Close());
+            }
+        }
+
+        private static void Accept(IAsyncResult ar)
+        {
+            var st = (Tuple<TcpListener, List<TcpClient>>)ar.AsyncState;
+            try
+            {
+                TcpClient c = st.Item1.EndAcceptTcpClient(ar);
+                lock (st.Item2) st.Item2.Add(c);
+                st.Item1.BeginAcceptTcpClient(Accept, st);
+            }
+            catch (Exception) { }
+        }
+    }
+}
