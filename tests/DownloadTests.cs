@@ -22,13 +22,14 @@ namespace Tests
     /// </summary>
     public class DownloadTests : IDisposable
     {
-        private readonly string dir, savedPath, savedPass;
+        private readonly string dir;
+        private readonly Dictionary<FieldInfo, object> saved;
         private readonly Operation op;
 
         public DownloadTests()
         {
-            savedPath = clHAMSConnection.HamsPath;
-            savedPass = clHAMSConnection.DbPass;
+            saved = typeof(clHAMSConnection).GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static)
+                .ToDictionary(f => f, f => f.GetValue(null));
             dir = Path.Combine(Path.GetTempPath(), "hams_dl_" + Guid.NewGuid().ToString("N")) + "/";
             Directory.CreateDirectory(dir);
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HAMS.mdb"), dir + "HAMS.mdb");
@@ -39,8 +40,7 @@ namespace Tests
 
         public void Dispose()
         {
-            clHAMSConnection.HamsPath = savedPath;
-            clHAMSConnection.DbPass = savedPass;
+            foreach (var kv in saved) kv.Key.SetValue(null, kv.Value);
             Directory.Delete(dir, true);
         }
 

@@ -34,11 +34,19 @@ namespace HAMS
 
         static frmMain()
         {
+            // 023: RAC-2000 device set-up.
+            Add("tsmDevice", "tsmRAC2000", k => new GalviVio.ucRAC2000());
             // 018, 029: attendance and swipe reports.
             Add("tsmReport", "tsmAttendRptLate", k => new SydeLia.ucAttendRptbyLate());
             Add("tsmReport", "tsmAttendRptNotSwip", k => new SydeLia.ucAttendRptbyNoSwip());
             Add("tsmReport", "swipCardFirstLastToolStripMenuItem", k => new ZenviRex.ucSwipCardFirstLast());
             Add("tsmReport", "tsmUnknowReport", k => new ZenviRex.ucUnknowReport(Caption("tsmUnknowReport")));
+            // 028: parking report.
+            Add("tsmReport", "tsmRPTCarData", k => new IxleLix.ucRPTCarData());
+            // 019: visitor and temporary cards, visitor parameters.
+            Add("tsmCard", "tsmSendVisitorCard", k => new PelreVik.ucSendVisitorCard2());
+            Add("tsmCard", "tsmSendTempCard", k => new PelreVik.ucSendTempCard());
+            Add("tsmCard", "tsmVisitorParameter", k => new PelreVik.frmParameter());
             // 016: door authority of an authority group, per device family.
             Add("tsmAuthority", "tsmComboAuthDoorHAC990", k => new WCLAccessAuthority.HAC990.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
             Add("tsmAuthority", "tsmComboAuthDoorRAC960", k => new WCLAccessAuthority.RAC960.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
@@ -50,6 +58,15 @@ namespace HAMS
             Add("tsmDownload", "tsmHDE120Download", k => new LorsaTia.ucHDE120Download());
             Add("tsmDownload", "tsmRAC2000DownLoad", k => new ElvaNex.ucRAC2000DownLoad("DR"));
             Add("tsmDownload", "tsmRAC2000PKDownLoad", k => new ElvaNex.frmDownLoad2000("PK"));
+            // 026: elevator control: controllers and floors, authority groups, downloads.
+            Add("tsmElevator", "tsmHAC101ElevatorDeviceSetUp", k => new LanmeLor.ucHAC101ElevatorDeviceSetUp());
+            Add("tsmElevator", "tsmAddFloorNo", k => new LanmeLor.frmAddFloorNo("new", "", ""));
+            Add("tsmElevator", "tsbElevatorGroup", k => new LanmeLor.frmElevatorGroupSetUp());
+            Add("tsmElevator", "tsmComboAuthDoorElevator", k => new LanmeLor.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
+            Add("tsmElevator", "tsmElevatorDownloadHDE100", k => new LanmeLor.ucElevatorAADownload());
+            Add("tsmElevator", "tsmElevatorDownloadHAC101", k => new LanmeLor.ucElevatorAADownload("'HAC-101PE','HAC-101PM','HDE-120'"));
+            // 022: device set-up (the device tree and the selected device's settings).
+            Add("tsmDevice", "tsmDevice19", k => new FendaLin.ucDevice19());
         }
 
         private readonly MenuStrip msMain = new MenuStrip();
@@ -57,6 +74,8 @@ namespace HAMS
 
         public frmMain()
         {
+            // The department filters of the screens (AccessDB.strUser, strUserId) for the account.
+            ConnectionData.AccessDB.GetUserDeptRight();
             Name = "frmMain";
             Text = Caption("frmMain");
             ClientSize = new Size(1024, 700);

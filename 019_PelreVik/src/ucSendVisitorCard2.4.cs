@@ -13,7 +13,6 @@ using ConnectionData;
 using BusinessObjectAccess;
 // 引用二维码 
 using Gma.QrCodeNet.Encoding; 
-using Gma.QrCodeNet.Encoding.Windows.Render;
 
 namespace PelreVik
 {
@@ -365,7 +364,7 @@ namespace PelreVik
         /// </summary>
         void reload_Report()//查詢結果
         {
-            string destPath = clHAMSConnection.HamsPath + "HAMS_AttendReportInOut.MDB";
+            string destPath = clHAMSConnection.HamsPath + "HAMS_AttendReportInOut.mdb";
             // Overwriting from the template on every run keeps earlier results from building up in
             // the working file.
             File.Copy(clHAMSConnection.HamsPath + "HAMS_EXPORT.mdb", destPath, true);
