@@ -60,6 +60,12 @@ namespace HAMS
             // 017: HAC-990 time groups and holidays, and the download to the HAC-990 terminals.
             Add("tsmAuthority", "tsmTimeGroupAPI", k => new WCLAPIDevice.xfrmTimeGroupAPI { sTitle = Caption("tsmTimeGroupAPI") });
             Add("tsmDownload", "tsmHAC990DownLoad", k => new WCLAPIDevice.ucHAC990DownLoad());
+            // 020, 021: authority downloads to the controllers (RAC-9xx/HAC, HTA-860, HDE-120, RAC-2000, HDP-100).
+            Add("tsmDownload", "tsmRAC960DownLoad", k => new LorsaTia.ucRAC2000DownLoad("DR"));
+            Add("tsmDownload", "tsmHTA860DownLoad", k => new LorsaTia.ucHTA860DownLoad("DR"));
+            Add("tsmDownload", "tsmHDE120Download", k => new LorsaTia.ucHDE120Download());
+            Add("tsmDownload", "tsmRAC2000DownLoad", k => new ElvaNex.ucRAC2000DownLoad("DR"));
+            Add("tsmDownload", "tsmRAC2000PKDownLoad", k => new ElvaNex.frmDownLoad2000("PK"));
             // 026: elevator control: controllers and floors, authority groups, downloads.
             Add("tsmElevator", "tsmHAC101ElevatorDeviceSetUp", k => new LanmeLor.ucHAC101ElevatorDeviceSetUp());
             Add("tsmElevator", "tsmAddFloorNo", k => new LanmeLor.frmAddFloorNo("new", "", ""));

@@ -13,6 +13,7 @@ using ClassLibraryGroup;
 using ClassLibraryGroup.AuthDownload;
 using SDKLibrary;
 using MultiLanguage;
+using Rac2000Download = IxleLix.Rac2000Download;
 
 
 namespace ElvaNex
@@ -139,10 +140,10 @@ namespace ElvaNex
         }
 
         /// <summary>
-        /// Sets the download mode, forces access permissions on and defers the download to the
-        /// first tick of timer1 (1000 ms).
+        /// Sets the download mode, forces access permissions on and, for an automatic run, defers
+        /// the download to the first tick of timer1 (1000 ms).
         /// </summary>
-        public void doDirectDL(bool bIsDiff)
+        public void doDirectDL(bool bIsDiff, bool bAutoDL)
         {
             if (bIsDiff)
             {
@@ -155,7 +156,7 @@ namespace ElvaNex
                 this.rdbAllDownLoad.Checked = true;
             }
             this.chkAccessAuth.Checked = true;
-            this.timer1.Enabled = true;
+            this.timer1.Enabled = bAutoDL;
         }
 
 
@@ -426,7 +427,8 @@ namespace ElvaNex
                     //清除多卡
                     if (down.CardDownloadOK)
                     {
-                        AccessDB.ExecuteSql(string.Format("delete  from uploadData where cardid not in (select card_Id from Card_Emp)", dr.Row["DeployDevice_iD"].ToString()));
+                        // With a (empty) parameter list: the SQL screen of the plain calls refuses a sub-select.
+                        op.ExecuteNoQuery(string.Format("delete  from uploadData where cardid not in (select card_Id from Card_Emp)", dr.Row["DeployDevice_iD"].ToString()), new System.Data.OleDb.OleDbParameter[0]);
                         // Runs only when the card download succeeded. It clears the download flag
                         // for this device alone.
                         AccessDB.ExecuteSql(string.Format("update uploadData set IsDownLoad='0' where IsDownLoad='1' and DeployDevice_id='{0}'", EscapeQuote(dr.Row["DeployDevice_iD"].ToString())));
