@@ -103,32 +103,11 @@ namespace Tests
             return texts;
         }
 
-        /// <summary>
-        /// The API stand-in on port 5500, the port 022 (and 017) always use: another test run on
-        /// this machine may hold it for a while, so the start is retried for three minutes.
-        /// </summary>
-        static ApiServer StartApi()
-        {
-            for (DateTime end = DateTime.Now.AddSeconds(180); ; System.Threading.Thread.Sleep(500))
-            {
-                ApiServer server = new ApiServer(5500, "admin", "1234");
-                try
-                {
-                    server.Start();
-                    return server;
-                }
-                catch (System.Net.Sockets.SocketException) when (DateTime.Now < end)
-                {
-                    server.Dispose();
-                }
-            }
-        }
-
         /// <summary>Runs job on a shown DeviceSettingsForm of a HAC-990 row (login JSON in Param1) with the API stand-in up.</summary>
         static void With990(string param1, Action<DeviceSettingsForm> job)
         {
             DeviceProfile dp = AddDevice("0000000001", "HAC-990", "5500", param1);
-            using (ApiServer server = StartApi())
+            using (ApiServer server = Api5500.Start("admin", "1234"))
             using (DeviceSettingsForm frm = new DeviceSettingsForm { DeviceProfile = new TreeNodeDeviceProfile(dp) })
             {
                 frm.Show();

@@ -231,14 +231,7 @@ namespace Tests
             File.WriteAllText(dir + "hac990.json", data);
             EventCode("UNI", "0101", "0001", "Normal", "0");
             Controller("HAC-990PE", 5500, "{\"userID\":\"admin\",\"pwd\":\"admin\"}");
-            // the monitor always calls port 5500 (GetOrInitalHAC990Async); other test runs on this host may hold it a while
-            HAC990Api.ApiServer server = null;
-            for (DateTime end = DateTime.Now.AddSeconds(240); server == null; Thread.Sleep(500))
-            {
-                server = new HAC990Api.ApiServer(5500, "admin", "admin", dir + "hac990.json");
-                try { server.Start(); }
-                catch (System.Net.Sockets.SocketException) when (DateTime.Now < end) { server.Dispose(); server = null; }
-            }
+            HAC990Api.ApiServer server = Api5500.Start("admin", "admin", dir + "hac990.json");
             using (server)
             {
                 using (ucAccessMonitorV23 mon = new ucAccessMonitorV23(false))

@@ -114,24 +114,6 @@ namespace Tests
             op.ExecuteNoQuery("INSERT INTO AuthGroupDUMerge (deploydevice_id,doorserial,emp_id,timesecgp_id,TimeSecEx) VALUES ('" + device + "','1','" + emp + "'," + group + ",'" + group + ",-1,-1,-1,-1,-1,-1,-1')");
         }
 
-        static ApiServer StartApi()
-        {
-            // the download forces port 5500: wait for it while another test run holds it
-            for (DateTime end = DateTime.Now.AddSeconds(300); ; Thread.Sleep(500))
-            {
-                ApiServer api = new ApiServer(5500, "admin", "admin");
-                try
-                {
-                    api.Start();
-                    return api;
-                }
-                catch (System.Net.Sockets.SocketException) when (DateTime.Now < end)
-                {
-                    api.Dispose();
-                }
-            }
-        }
-
         /// <summary>Runs a download from the menu's control: all terminals, every part, full or changes only; returns its log.</summary>
         static string[] Download(bool full)
         {
@@ -220,7 +202,7 @@ namespace Tests
             Grant(device, "0000000001", 1);
             Grant(device, "0000000002", 2);
 
-            using (ApiServer api = StartApi())
+            using (ApiServer api = Api5500.Start("admin", "admin"))
             using (HAC990ApiClient client = new HAC990ApiClient("http://127.0.0.1:5500", Login))
             {
                 Download(full: true);
@@ -256,7 +238,7 @@ namespace Tests
             AddTerminal("T2", Login);
             Employee("0000000001", "Amy", "00012345");
             Grant(t1, "0000000001", 1);
-            using (ApiServer api = StartApi())
+            using (ApiServer api = Api5500.Start("admin", "admin"))
             using (HAC990ApiClient client = new HAC990ApiClient("http://127.0.0.1:5500", Login))
             using (Form host = new Form())
             {
@@ -281,7 +263,7 @@ namespace Tests
         {
             TimeGroups();
             AddTerminal("T1", "{\"userID\":\"admin\",\"pwd\":\"wrong\"}");
-            using (ApiServer api = StartApi())
+            using (ApiServer api = Api5500.Start("admin", "admin"))
             using (HAC990ApiClient client = new HAC990ApiClient("http://127.0.0.1:5500", Login))
             {
                 string[] log = Download(full: false);
