@@ -50,6 +50,13 @@ namespace HAMS
             Add("tsmAuthority", "tsmComboAuthDoorRAC960", k => new WCLAccessAuthority.RAC960.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
             Add("tsmAuthority", "tsmComboAuthDoorRAC2000", k => new WCLAccessAuthority.RAC2000.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
             Add("tsmAuthority", "tsmComboAuthDoorRAC2000PK", k => new WCLAccessAuthority.RAC2000PK.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
+            // 025: device utility forms: Mifare/DESFire parameters, fingerprint readers, time groups, door authority.
+            Add("tsmDevice", "tsmDeviceMifare", k => new SyviDex.frmDeviceMifare());
+            Add("tsmDevice", "tsbAutoAddUser", k => new SyviDex.frmFPReaderSet());
+            Add("tsmDevice", "tsmFPReaderUsers", k => new SyviDex.frmFPReaderUsers { SAuthKey = k }, "FPReader_Pkey");
+            Add("tsmDevice", "tsmFPReaderParam", k => new SyviDex.FPReader.frmFPReaderParam(FPReaderProfile(k)), "DeployDevice_Id");
+            Add("tsmAuthority", "tsmTimeGroup24", k => new SyviDex.frmTimeGroup24(k), "ModuleType");
+            Add("tsmAuthority", "tsmDeviceAuthDoor", k => new SyviDex.DeviceAuth.frmDeviceAuthDoor { Authpkey = k }, "Aut_Pkey");
         }
 
         private readonly MenuStrip msMain = new MenuStrip();
@@ -77,6 +84,27 @@ namespace HAMS
                 Screen screen = s;
                 menu.DropDownItems.Add(new ToolStripMenuItem(Caption(s.Key), null, (o, e) => Open(screen)) { Name = s.Key });
             }
+        }
+
+        /// <summary>
+        /// The device of a DeployDevice id as frmFPReaderParam takes it: its row's fields, and in
+        /// Deployconntype the key of its fingerprint reader (FPReader), which that form looks up.
+        /// </summary>
+        static ClassLibraryGroup.DeviceProfiles.DeviceProfile FPReaderProfile(string sDeployDeviceId)
+        {
+            BusinessObjectAccess.Operation op = new BusinessObjectAccess.Operation();
+            ClassLibraryGroup.DeviceProfiles.DeviceProfile dp = new ClassLibraryGroup.DeviceProfiles.DeviceProfile { Objid = sDeployDeviceId };
+            System.Data.DataTable dt = op.ExecuteQuery("SELECT DeployDeviceName, DeviceType_Id, DeployDevice_No FROM DeployDevice WHERE DeployDevice_Id=?", BusinessObjectAccess.Operation.NewParameter("@DeployDevice_Id", sDeployDeviceId)).Tables[0];
+            if (dt.Rows.Count > 0)
+            {
+                dp.Deploydevicename = dt.Rows[0]["DeployDeviceName"].ToString();
+                dp.Devicetype_id = dt.Rows[0]["DeviceType_Id"].ToString();
+                int.TryParse(dt.Rows[0]["DeployDevice_No"].ToString(), out int no);
+                dp.Deploydevice_no = no;
+            }
+            dt = op.ExecuteQuery("SELECT FPReader_Pkey FROM FPReader WHERE DeployDevice_Id=?", BusinessObjectAccess.Operation.NewParameter("@DeployDevice_Id", sDeployDeviceId)).Tables[0];
+            dp.Deployconntype = dt.Rows.Count > 0 ? dt.Rows[0]["FPReader_Pkey"].ToString() : "";
+            return dp;
         }
 
         static string Caption(string key)

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using SDKLibrary;
 using SDKLibrary.CommunicateTools;
-using HDLanguage;
 
 namespace SyviDex
 {

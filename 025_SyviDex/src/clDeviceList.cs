@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using HDLanguage;
 using SDKLibrary.CommunicateTools;
 using SDKLibrary;
 using BusinessObjectAccess;

@@ -1,4 +1,3 @@
-using HDLanguage;
 using SDKLibrary.CommunicateTools;
 using SDKLibrary;
 using BusinessObjectAccess;

@@ -98,9 +98,9 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
 
                                         Array.Copy(bSendData, 0, bSendData17, 5, 10);
                                         Array.Copy(bSendData17, 0, bSendData, 0, 15);
-                                        result = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData, iSendLen, bRcvData, out iRcvLen, out ideviceError);
+                                        result = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData, iSendLen, bRcvData, ref iRcvLen, ref ideviceError);
                                         bSendData[0] = 2;
-                                        int result2 = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData, iSendLen, bRcvData, out iRcvLen, out ideviceError2);
+                                        int result2 = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData, iSendLen, bRcvData, ref iRcvLen, ref ideviceError2);
                                         sRW = "Other";
                                         if (result2 == 0)
                                             lsDeviceInfo.Items.Add(ckboxDevice.Items[i].ToString() + "ID:2," + "[" + CommLibrary.CommMsg.GetTextSTRINGS("007") + "]");
@@ -120,9 +120,9 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                             bSendData18[1] = 0x36;
                                             Array.Copy(bSendData, 0, bSendData18, 2, bSendData.Length);
                                             iSendLen = iSendLen + 2;
-                                            result = lnkComm.doOnceCommandWrite(cdevice, iCmdIndex, bSendData18, iSendLen, out ideviceError);
+                                            result = lnkComm.doOnceCommandWrite(cdevice, iCmdIndex, bSendData18, iSendLen, ref ideviceError);
                                             bSendData18[0] = Convert.ToByte(Convert.ToInt16(cdevice.SDoor_id)+1);
-                                            int result2 = lnkComm.doOnceCommandWrite(cdevice, iCmdIndex, bSendData18, iSendLen, out ideviceError2);
+                                            int result2 = lnkComm.doOnceCommandWrite(cdevice, iCmdIndex, bSendData18, iSendLen, ref ideviceError2);
                                             {
                                                 if (result2 == 0)
                                                     lsDeviceInfo.Items.Add(ckboxDevice.Items[i].ToString() + "ID:2," + "[" + CommLibrary.CommMsg.GetTextSTRINGS("007") + "]");
@@ -145,7 +145,7 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                         byte[] bReceiveData = new byte[256];
                                         int iReceiveLen = 0;
                                         Array.Copy(bSendData, 0, bSendData18, 7, iSendLen);
-                                        result = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex25, bSendData18, iSendLen + 7, bReceiveData, out iReceiveLen, out ideviceError);
+                                        result = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex25, bSendData18, iSendLen + 7, bReceiveData, ref iReceiveLen, ref ideviceError);
                                         break;
                                     }
                                     if (cdevice.ControllerModel.Contains("RAC-4600"))
@@ -162,9 +162,9 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                             int iReceiveLen = 0;
                                             Array.Copy(bSendData, 0, bSendData18, 7, iSendLen);
                                             iSendLen = iSendLen + 7;
-                                            result = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData18, iSendLen, bReceiveData, out iReceiveLen, out ideviceError);
+                                            result = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData18, iSendLen, bReceiveData, ref iReceiveLen, ref ideviceError);
                                             bSendData18[0] = Convert.ToByte(Convert.ToInt16(cdevice.SDoor_id) + 1);
-                                            int result2 = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData18, iSendLen, bReceiveData, out iReceiveLen, out ideviceError2);
+                                            int result2 = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData18, iSendLen, bReceiveData, ref iReceiveLen, ref ideviceError2);
                                             if (result2 == 0)
                                                 lsDeviceInfo.Items.Add(ckboxDevice.Items[i].ToString() + "ID:" + (Convert.ToInt16(cdevice.SDoor_id) + 1) + ",[" + CommLibrary.CommMsg.GetTextSTRINGS("007") + "]");
                                             else lsDeviceInfo.Items.Add(ckboxDevice.Items[i].ToString() + "ID:" + (Convert.ToInt16(cdevice.SDoor_id) + 1) + ",[" + CommLibrary.CommMsg.GetTextSTRINGS("008") + "]");
@@ -182,7 +182,7 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                         try
                                         {
 
-                                            int iret = lnkComm.doOpenChannel(out cdevice);
+                                            int iret = lnkComm.doOpenChannel(ref cdevice);
                                             iCmdIndex = Convert.ToInt32("200F", 16);
                                             iSendLen = 19;
                                             byte[] bSend200F = new byte[iSendLen];
@@ -191,14 +191,14 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                             bSend200F[4] = 0; bSend200F[5] = 02; bSend200F[6] = 11; bSend200F[7] = 0; bSend200F[8] = 0x36;
                                             Array.Copy(bSendData, 0, bSend200F, 9, 10);
                                             int ilastresult = -1;
-                                            result = lnkComm.doUniCommnad(cdevice, (SDKLibrary.UniCommandList.Cmd)iCmdIndex, bSend200F, iSendLen, bRcvData, out iRcvLen, out ideviceError);
+                                            result = lnkComm.doUniCommnad(cdevice, (SDKLibrary.UniCommandList.Cmd)iCmdIndex, bSend200F, iSendLen, bRcvData, ref iRcvLen, ref ideviceError);
                                             if (result == 0)
                                             {
                                                 ilastresult = 0;
                                                 ideviceError = 0;
                                             }
                                             bSend200F[3] = (byte)(Convert.ToInt16(cdevice.SDoor_id) - 1);
-                                            int result2 = lnkComm.doUniCommnad(cdevice, (SDKLibrary.UniCommandList.Cmd)iCmdIndex, bSend200F, iSendLen, bRcvData, out iRcvLen, out ideviceError2);
+                                            int result2 = lnkComm.doUniCommnad(cdevice, (SDKLibrary.UniCommandList.Cmd)iCmdIndex, bSend200F, iSendLen, bRcvData, ref iRcvLen, ref ideviceError2);
 
                                             if (result2 == 0)
                                                 lsDeviceInfo.Items.Add(ckboxDevice.Items[i].ToString() + "ID:" + (Convert.ToInt16(cdevice.SDoor_id) - 1) + ",[" + CommLibrary.CommMsg.GetTextSTRINGS("007") + "]");
@@ -207,7 +207,7 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
 
 
 
-                                            lnkComm.doCloseChannel(out cdevice);
+                                            lnkComm.doCloseChannel(ref cdevice);
                                         }
                                         catch
                                         {
@@ -229,7 +229,7 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                                 CommLibrary.CommMsg.FillMemory(verData, verData.Length, 0);
                                                 int ircvDataLen = 0;
                                                 byte[] bsend = new byte[10];
-                                                iret = lnkComm.doOpenChannel(out cdevice);
+                                                iret = lnkComm.doOpenChannel(ref cdevice);
 
                                                 EvbeVex.strUniMifare stMifare = new EvbeVex.strUniMifare();
                                                 stMifare.iReadMothod = cMifareData.IKeyType;
@@ -239,13 +239,13 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                                 stMifare.iStart = cMifareData.IStartDigit;
                                                 stMifare.sKey = txtMif03.Text;
                                                 bsend = objHTA500.doCMD_SET_MIFARE_210C(stMifare);
-                                                result = lnkComm.doUniCommnad(cdevice, (SDKLibrary.UniCommandList.Cmd)0x210C, bsend, 11, verData, out ircvDataLen, out ideviceError);
+                                                result = lnkComm.doUniCommnad(cdevice, (SDKLibrary.UniCommandList.Cmd)0x210C, bsend, 11, verData, ref ircvDataLen, ref ideviceError);
 
-                                                lnkComm.doCloseChannel(out cdevice);
+                                                lnkComm.doCloseChannel(ref cdevice);
                                             }
 
 
-                                            int iret2 = lnkComm.doOpenChannel(out cdevice);
+                                            int iret2 = lnkComm.doOpenChannel(ref cdevice);
                                             iCmdIndex = Convert.ToInt32("200F", 16);
                                             iSendLen = 19;
                                             byte[] bSend200F = new byte[iSendLen];
@@ -254,7 +254,7 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                             bSend200F[4] = 0; bSend200F[5] = 02; bSend200F[6] = 11; bSend200F[7] = 0; bSend200F[8] = 0x36;
                                             Array.Copy(bSendData, 0, bSend200F, 9, 10);
                                             int ilastresult = -1;
-                                            result = lnkComm.doUniCommnad(cdevice, (SDKLibrary.UniCommandList.Cmd)iCmdIndex, bSend200F, iSendLen, bRcvData, out iRcvLen, out ideviceError);
+                                            result = lnkComm.doUniCommnad(cdevice, (SDKLibrary.UniCommandList.Cmd)iCmdIndex, bSend200F, iSendLen, bRcvData, ref iRcvLen, ref ideviceError);
                                             if (result == 0)
                                             {
                                                 ilastresult = 0;
@@ -265,7 +265,7 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                                 result = ilastresult;
                                                 ideviceError = 0;
                                             }
-                                            lnkComm.doCloseChannel(out cdevice);
+                                            lnkComm.doCloseChannel(ref cdevice);
                                         }
                                         catch
                                         {
@@ -288,7 +288,7 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                         int ircvDataLen = 0;
                                         byte[] bsend = new byte[10];
                                         int iret = -1;
-                                        iret = lnkComm.doOpenChannel(out cdevice);
+                                        iret = lnkComm.doOpenChannel(ref cdevice);
 
 
 
@@ -300,9 +300,9 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                         stMifare.iStart = cMifareData.IStartDigit;
                                         stMifare.sKey = txtMif03.Text;
                                         bsend = objHTA500.doCMD_SET_MIFARE_210C(stMifare);
-                                        result = lnkComm.doUniCommnad(cdevice, (SDKLibrary.UniCommandList.Cmd)0x210C, bsend, 11, verData, out ircvDataLen, out ideviceError);
+                                        result = lnkComm.doUniCommnad(cdevice, (SDKLibrary.UniCommandList.Cmd)0x210C, bsend, 11, verData, ref ircvDataLen, ref ideviceError);
 
-                                        lnkComm.doCloseChannel(out cdevice);
+                                        lnkComm.doCloseChannel(ref cdevice);
 
                                         break;
                                     }
@@ -328,9 +328,9 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                             int iReceiveLen = 0;
                                             Array.Copy(bSendData, 0, bSendData18, 7, iSendLen);
                                             iSendLen = iSendLen + 7;
-                                            result = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData18, iSendLen, bReceiveData, out iReceiveLen, out ideviceError);
+                                            result = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData18, iSendLen, bReceiveData, ref iReceiveLen, ref ideviceError);
                                             bSendData18[0] = Convert.ToByte(Convert.ToInt16(cdevice.SDoor_id) + 15);
-                                            int result2 = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData18, iSendLen, bReceiveData, out iReceiveLen, out ideviceError2);
+                                            int result2 = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData18, iSendLen, bReceiveData, ref iReceiveLen, ref ideviceError2);
                                             {
                                                 if (result2 == 0)
                                                     lsDeviceInfo.Items.Add(ckboxDevice.Items[i].ToString() + "ID:" + (Convert.ToInt16(cdevice.SDoor_id) + 15) + ",[" + CommLibrary.CommMsg.GetTextSTRINGS("007") + "]");
@@ -528,8 +528,8 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                         Array.Copy(bSendmCardKeyData, 0, bSendData17, 3, bSendmCardKeyData.Length);
                                         iSendLen = 27;
                                         byte[] breceive = new byte[256];
-                                        int ireceivelen;
-                                        result = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData17, iSendLen, breceive, out ireceivelen, out ideviceError);
+                                        int ireceivelen = 0;
+                                        result = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData17, iSendLen, breceive, ref ireceivelen, ref ideviceError);
 
                                         byte[] bSendData18 = new byte[bSendVerifyKeyData.Length + 3];
 
@@ -537,14 +537,14 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
 
                                         Array.Copy(bSendVerifyKeyData, 0, bSendData18, 3, bSendVerifyKeyData.Length);
                                         iSendLen = 27;
-                                        result = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData18, iSendLen, breceive, out ireceivelen, out ideviceError);
+                                        result = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData18, iSendLen, breceive, ref ireceivelen, ref ideviceError);
 
 
                                         bSendData17[0] = 2;
-                                        int result2a = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData17, iSendLen, breceive, out ireceivelen, out ideviceError2);
+                                        int result2a = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData17, iSendLen, breceive, ref ireceivelen, ref ideviceError2);
 
                                         bSendData18[0] = 2;
-                                        result2a = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData18, iSendLen, breceive, out ireceivelen, out ideviceError2);
+                                        result2a = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData18, iSendLen, breceive, ref ireceivelen, ref ideviceError2);
                                         if (result2a == 0)
                                             lsDeviceInfo.Items.Add(ckboxDevice.Items[i].ToString() + "ID:" + (Convert.ToInt16(cdevice.SDoor_id) + 1) + ",[" + CommLibrary.CommMsg.GetTextSTRINGS("007") + "]");
                                         else lsDeviceInfo.Items.Add(ckboxDevice.Items[i].ToString() + "ID:" + (Convert.ToInt16(cdevice.SDoor_id) + 1) + ",[" + CommLibrary.CommMsg.GetTextSTRINGS("008") + "]");
@@ -571,21 +571,21 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                             bSendData18[1] = 0x44;
                                             Array.Copy(bSendmCardKeyData, 0, bSendData18, 2, bSendmCardKeyData.Length);
                                             iSendLen = 26;
-                                            result = lnkComm.doOnceCommandWrite(cdevice, iCmdIndex, bSendData18, iSendLen, out ideviceError);
+                                            result = lnkComm.doOnceCommandWrite(cdevice, iCmdIndex, bSendData18, iSendLen, ref ideviceError);
 
                                             bSendData18[0] = Convert.ToByte((Convert.ToInt16(cdevice.SDoor_id) + 1));
-                                            int result2a = lnkComm.doOnceCommandWrite(cdevice, iCmdIndex, bSendData18, iSendLen, out ideviceError2);
+                                            int result2a = lnkComm.doOnceCommandWrite(cdevice, iCmdIndex, bSendData18, iSendLen, ref ideviceError2);
 
                                             byte[] bSendData19 = new byte[bSendVerifyKeyData.Length + 2];
                                             bSendData19[0] = Convert.ToByte(Convert.ToInt16(cdevice.SDoor_id));
                                             bSendData19[1] = 0x45;
                                             Array.Copy(bSendVerifyKeyData, 0, bSendData19, 2, bSendVerifyKeyData.Length);
                                             iSendLen = 26;
-                                            result = lnkComm.doOnceCommandWrite(cdevice, iCmdIndex, bSendData19, iSendLen, out ideviceError);
+                                            result = lnkComm.doOnceCommandWrite(cdevice, iCmdIndex, bSendData19, iSendLen, ref ideviceError);
 
                                             bSendData19[0] = Convert.ToByte((Convert.ToInt16(cdevice.SDoor_id) + 1));
 
-                                            result2a = lnkComm.doOnceCommandWrite(cdevice, iCmdIndex, bSendData19, iSendLen, out ideviceError2);
+                                            result2a = lnkComm.doOnceCommandWrite(cdevice, iCmdIndex, bSendData19, iSendLen, ref ideviceError2);
                                             {
                                                 if (result2a == 0)
                                                     lsDeviceInfo.Items.Add(ckboxDevice.Items[i].ToString() + "ID:" + (Convert.ToInt16(cdevice.SDoor_id) + 1) + ",[" + CommLibrary.CommMsg.GetTextSTRINGS("007") + "]");
@@ -616,7 +616,7 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                             iSendLen = 24;
                                             Array.Copy(bSendmCardKeyData, 0, bSendData18, 7, bSendmCardKeyData.Length);
                                             iSendLen = iSendLen + 7;
-                                            result = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData18, iSendLen, bReceiveData, out iReceiveLen, out ideviceError);
+                                            result = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData18, iSendLen, bReceiveData, ref iReceiveLen, ref ideviceError);
 
                                             bSendData18[0] = Convert.ToByte(Convert.ToInt16(cdevice.SDoor_id) + 1);
                                             bSendData18[1] = 0; bSendData18[2] = 0; bSendData18[3] = 0; bSendData18[4] = 0x44;
@@ -627,7 +627,7 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                             iSendLen = 24;
                                             Array.Copy(bSendmCardKeyData, 0, bSendData18, 7, bSendmCardKeyData.Length);
                                             iSendLen = iSendLen + 7;
-                                            int result2 = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData18, iSendLen, bReceiveData, out iReceiveLen, out ideviceError2);
+                                            int result2 = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData18, iSendLen, bReceiveData, ref iReceiveLen, ref ideviceError2);
 
 
                                             byte[] bSendData19 = new byte[bSendVerifyKeyData.Length + 7];
@@ -639,7 +639,7 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                             iSendLen = 31;
                                             Array.Copy(bSendVerifyKeyData, 0, bSendData19, 7, bSendVerifyKeyData.Length);
 
-                                            result = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData19, iSendLen, bReceiveData, out iReceiveLen, out ideviceError);
+                                            result = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData19, iSendLen, bReceiveData, ref iReceiveLen, ref ideviceError);
                                             bSendData19[0] = Convert.ToByte(Convert.ToInt16(cdevice.SDoor_id) + 1);
                                             bSendData19[1] = 0; bSendData19[2] = 0; bSendData19[3] = 0; bSendData19[4] = 0x45;
                                             bSendData19[5] = 0x18; bSendData19[6] = 0;
@@ -648,7 +648,7 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                             iSendLen = 31;
                                             Array.Copy(bSendVerifyKeyData, 0, bSendData19, 7, bSendVerifyKeyData.Length);
 
-                                            result2 = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData19, iSendLen, bReceiveData, out iReceiveLen, out ideviceError2);
+                                            result2 = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData19, iSendLen, bReceiveData, ref iReceiveLen, ref ideviceError2);
                                             {
                                                 if (result2 == 0)
                                                     lsDeviceInfo.Items.Add(ckboxDevice.Items[i].ToString() + "ID:" + (Convert.ToInt16(cdevice.SDoor_id) + 1) + ",[" + CommLibrary.CommMsg.GetTextSTRINGS("007") + "]");
@@ -683,11 +683,11 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                                 iSendLen = 24;
                                                 Array.Copy(bSendmCardKeyData, 0, bSendData18, 7, bSendmCardKeyData.Length);
                                                 iSendLen = iSendLen + 7;
-                                                result = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData18, iSendLen, bReceiveData, out iReceiveLen, out ideviceError);
+                                                result = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData18, iSendLen, bReceiveData, ref iReceiveLen, ref ideviceError);
                                                 if (drsel.Length > 1)
                                                 {
                                                     bSendData18[0] = Convert.ToByte(Convert.ToInt16(drsel[1]["DeployDevice_No"].ToString()));
-                                                    int result2 = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData18, iSendLen, bReceiveData, out iReceiveLen, out ideviceError2);
+                                                    int result2 = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData18, iSendLen, bReceiveData, ref iReceiveLen, ref ideviceError2);
                                                     {
                                                         if (result2 == 0)
                                                             lsDeviceInfo.Items.Add(ckboxDevice.Items[i].ToString() + "ID:" + (Convert.ToInt16(drsel[1]["DeployDevice_No"].ToString())) + " ," + "[" + CommLibrary.CommMsg.GetTextSTRINGS("007") + "]");
@@ -709,12 +709,12 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                                 iSendLen = 24;
                                                 Array.Copy(bSendVerifyKeyData, 0, bSendData19, 7, bSendVerifyKeyData.Length);
                                                 iSendLen = iSendLen + 7;
-                                                result = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData19, iSendLen, bReceiveData2, out iReceiveLen2, out ideviceError);
+                                                result = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData19, iSendLen, bReceiveData2, ref iReceiveLen2, ref ideviceError);
                                                 if (drsel.Length > 1)
                                                 {
                                                     bSendData19[0] = Convert.ToByte(Convert.ToInt16(drsel[1]["DeployDevice_No"].ToString()));
 
-                                                    int result2a = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData19, iSendLen, bReceiveData2, out iReceiveLen2, out ideviceError);
+                                                    int result2a = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData19, iSendLen, bReceiveData2, ref iReceiveLen2, ref ideviceError);
                                                     {
                                                         if (result2a == 0)
                                                             lsDeviceInfo.Items.Add(ckboxDevice.Items[i].ToString() + "ID:" + (Convert.ToInt16(drsel[1]["DeployDevice_No"].ToString())) + " ," + "[" + CommLibrary.CommMsg.GetTextSTRINGS("007") + "]");
@@ -789,12 +789,12 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                             bSendMKey[0] = 0x02;
                                             iSendLen = 25;
                                             Array.Copy(bSendmCardKeyData, 0, bSendMKey, 1, bSendmCardKeyData.Length);
-                                            result = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendMKey, iSendLen, bReceiveData, out iReceiveLen, out ideviceError);
+                                            result = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendMKey, iSendLen, bReceiveData, ref iReceiveLen, ref ideviceError);
                                             byte[] bSendVKey = new byte[25];
                                             bSendVKey[0] = 0x03;
                                             iSendLen = 25;
                                             Array.Copy(bSendVerifyKeyData, 0, bSendVKey, 1, bSendVerifyKeyData.Length);
-                                            result = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendVKey, iSendLen, bReceiveData, out iReceiveLen, out ideviceError);
+                                            result = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendVKey, iSendLen, bReceiveData, ref iReceiveLen, ref ideviceError);
 
                                             iCmdIndex = 0x19;
                                             byte[] bSendData18 = new byte[bSendmCardKeyData.Length + 7];
@@ -805,7 +805,7 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                             Array.Copy(bSendmCardKeyData, 0, bSendData18, 7, bSendmCardKeyData.Length);
                                             iSendLen = iSendLen + 7;
                                             int ideviceErrorx = 0;
-                                            int resultx = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData18, iSendLen, bReceiveData, out iReceiveLen, out ideviceErrorx);
+                                            int resultx = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData18, iSendLen, bReceiveData, ref iReceiveLen, ref ideviceErrorx);
 
                                             byte[] bSendData19 = new byte[bSendVerifyKeyData.Length + 7];
                                             bSendData19[0] = Convert.ToByte(Convert.ToInt16(cdevice.SDoor_id));
@@ -816,7 +816,7 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                             iSendLen = 24;
                                             Array.Copy(bSendVerifyKeyData, 0, bSendData19, 7, bSendVerifyKeyData.Length);
                                             iSendLen = iSendLen + 7;
-                                            resultx = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData19, iSendLen, bReceiveData2, out iReceiveLen2, out ideviceErrorx);
+                                            resultx = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData19, iSendLen, bReceiveData2, ref iReceiveLen2, ref ideviceErrorx);
 
                                         }
                                         catch
@@ -840,7 +840,7 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                             iSendLen = 24;
                                             Array.Copy(bSendmCardKeyData, 0, bSendData18, 7, bSendmCardKeyData.Length);
                                             iSendLen = iSendLen + 7;
-                                            result = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData18, iSendLen, bReceiveData, out iReceiveLen, out ideviceError);
+                                            result = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData18, iSendLen, bReceiveData, ref iReceiveLen, ref ideviceError);
 
                                             byte[] bSendData19 = new byte[bSendVerifyKeyData.Length + 7];
                                             bSendData19[0] = Convert.ToByte(Convert.ToInt16(cdevice.SDoor_id));
@@ -851,7 +851,7 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                             iSendLen = 31;
                                             Array.Copy(bSendVerifyKeyData, 0, bSendData19, 7, bSendVerifyKeyData.Length);
 
-                                            result = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData19, iSendLen, bReceiveData2, out iReceiveLen2, out ideviceError);
+                                            result = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData19, iSendLen, bReceiveData2, ref iReceiveLen2, ref ideviceError);
 
                                         }
                                         catch
@@ -875,7 +875,7 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                             iSendLen = 24;
                                             Array.Copy(bSendmCardKeyData, 0, bSendData18, 7, bSendmCardKeyData.Length);
                                             iSendLen = iSendLen + 7;
-                                            result = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData18, iSendLen, bReceiveData, out iReceiveLen, out ideviceError);
+                                            result = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData18, iSendLen, bReceiveData, ref iReceiveLen, ref ideviceError);
 
 
                                             byte[] bSendData19 = new byte[bSendVerifyKeyData.Length + 7];
@@ -885,7 +885,7 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                             iSendLen = 31;
                                             Array.Copy(bSendVerifyKeyData, 0, bSendData19, 7, bSendVerifyKeyData.Length);
 
-                                            result = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData19, iSendLen, bReceiveData, out iReceiveLen, out ideviceError);
+                                            result = lnkComm.doOnceCommandReadWrite(cdevice, iCmdIndex, bSendData19, iSendLen, bReceiveData, ref iReceiveLen, ref ideviceError);
 
                                         }
                                         catch
@@ -899,19 +899,19 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                     {
                                         try
                                         {
-                                            int iret = lnkComm.doOpenChannel(out cdevice);
+                                            int iret = lnkComm.doOpenChannel(ref cdevice);
 
                                             iCmdIndex = Convert.ToInt32("2111", 16);
                                             iSendLen = 25;
                                             bSendData[0] = 1;
                                             Array.Copy(bSendmCardKeyData, 0, bSendData, 1, 24);
-                                            result = lnkComm.doUniCommnad(cdevice, (SDKLibrary.UniCommandList.Cmd)iCmdIndex, bSendData, iSendLen, bRcvData, out iRcvLen, out ideviceError);
+                                            result = lnkComm.doUniCommnad(cdevice, (SDKLibrary.UniCommandList.Cmd)iCmdIndex, bSendData, iSendLen, bRcvData, ref iRcvLen, ref ideviceError);
 
                                             bSendData[0] = 2;
                                             Array.Copy(bSendVerifyKeyData, 0, bSendData, 1, 24);
-                                            result = lnkComm.doUniCommnad(cdevice, (SDKLibrary.UniCommandList.Cmd)iCmdIndex, bSendData, iSendLen, bRcvData, out iRcvLen, out ideviceError);
+                                            result = lnkComm.doUniCommnad(cdevice, (SDKLibrary.UniCommandList.Cmd)iCmdIndex, bSendData, iSendLen, bRcvData, ref iRcvLen, ref ideviceError);
 
-                                            lnkComm.doCloseChannel(out cdevice);
+                                            lnkComm.doCloseChannel(ref cdevice);
                                         }
                                         catch
                                         {
@@ -951,7 +951,7 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                     {
                                         try
                                         {
-                                            int iret = lnkComm.doOpenChannel(out cdevice);
+                                            int iret = lnkComm.doOpenChannel(ref cdevice);
                                             iCmdIndex = Convert.ToInt32("200F", 16);
                                             iSendLen = 33;
 
@@ -966,7 +966,7 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                             bSendData[4] = 0; bSendData[5] = 02; bSendData[6] = 25; bSendData[7] = 0; bSendData[8] = 0x44;
                                             Array.Copy(bSendmCardKeyData, 0, bSendData, 9, 24);
                                             int ilastresult = -1;
-                                            result = lnkComm.doUniCommnad(cdevice, (SDKLibrary.UniCommandList.Cmd)iCmdIndex, bSendData, iSendLen, bRcvData, out iRcvLen, out ideviceError);
+                                            result = lnkComm.doUniCommnad(cdevice, (SDKLibrary.UniCommandList.Cmd)iCmdIndex, bSendData, iSendLen, bRcvData, ref iRcvLen, ref ideviceError);
                                             if (result == 0)
                                             {
                                                 ilastresult = 0;
@@ -979,7 +979,7 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                             {
                                                 bSendData[3] = Convert.ToByte(Convert.ToInt16(cdevice.SDoor_id));
                                             }
-                                            result = lnkComm.doUniCommnad(cdevice, (SDKLibrary.UniCommandList.Cmd)iCmdIndex, bSendData, iSendLen, bRcvData, out iRcvLen, out ideviceError);
+                                            result = lnkComm.doUniCommnad(cdevice, (SDKLibrary.UniCommandList.Cmd)iCmdIndex, bSendData, iSendLen, bRcvData, ref iRcvLen, ref ideviceError);
                                             if (result == 0)
                                             {
                                                 ilastresult = 0;
@@ -995,7 +995,7 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                             }
                                             bSendData[8] = 0x45;
                                             Array.Copy(bSendVerifyKeyData, 0, bSendData, 9, 24);
-                                            result = lnkComm.doUniCommnad(cdevice, (SDKLibrary.UniCommandList.Cmd)iCmdIndex, bSendData, iSendLen, bRcvData, out iRcvLen, out ideviceError);
+                                            result = lnkComm.doUniCommnad(cdevice, (SDKLibrary.UniCommandList.Cmd)iCmdIndex, bSendData, iSendLen, bRcvData, ref iRcvLen, ref ideviceError);
                                             if (result == 0)
                                             {
                                                 ilastresult = 0;
@@ -1008,7 +1008,7 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                             {
                                                 bSendData[3] = Convert.ToByte(Convert.ToInt16(cdevice.SDoor_id));
                                             }
-                                            result = lnkComm.doUniCommnad(cdevice, (SDKLibrary.UniCommandList.Cmd)iCmdIndex, bSendData, iSendLen, bRcvData, out iRcvLen, out ideviceError);
+                                            result = lnkComm.doUniCommnad(cdevice, (SDKLibrary.UniCommandList.Cmd)iCmdIndex, bSendData, iSendLen, bRcvData, ref iRcvLen, ref ideviceError);
                                             if (result == 0)
                                             {
                                                 ilastresult = 0;
@@ -1018,7 +1018,7 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                                 result = ilastresult;
                                                 ideviceError = 0;
                                             }
-                                            lnkComm.doCloseChannel(out cdevice);
+                                            lnkComm.doCloseChannel(ref cdevice);
                                         }
                                         catch
                                         {
@@ -1031,7 +1031,7 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                     if (!(cdevice.ControllerModel.Contains("HAC-4200") || cdevice.ControllerModel.Contains("HAC-2100"))) break;
                                     try
                                     {
-                                        int iret = lnkComm.doOpenChannel(out cdevice);
+                                        int iret = lnkComm.doOpenChannel(ref cdevice);
                                         iCmdIndex = Convert.ToInt32("200F", 16);
                                         iSendLen = 33;
 
@@ -1040,32 +1040,32 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                                         bSendData[4] = 0; bSendData[5] = 02; bSendData[6] = 25; bSendData[7] = 0; bSendData[8] = 0x44;
                                         Array.Copy(bSendmCardKeyData, 0, bSendData, 9, 24);
                                         int ilastresult = -1;
-                                        result = lnkComm.doUniCommnad(cdevice, (SDKLibrary.UniCommandList.Cmd)iCmdIndex, bSendData, iSendLen, bRcvData, out iRcvLen, out ideviceError);
+                                        result = lnkComm.doUniCommnad(cdevice, (SDKLibrary.UniCommandList.Cmd)iCmdIndex, bSendData, iSendLen, bRcvData, ref iRcvLen, ref ideviceError);
                                         if (result == 0)
                                         {
                                             ilastresult = 0;
                                         }
                                         
                                         bSendData[3] = Convert.ToByte(Convert.ToInt16(cdevice.SDoor_id) - 1);
-                                        int result2 = lnkComm.doUniCommnad(cdevice, (SDKLibrary.UniCommandList.Cmd)iCmdIndex, bSendData, iSendLen, bRcvData, out iRcvLen, out ideviceError2);
+                                        int result2 = lnkComm.doUniCommnad(cdevice, (SDKLibrary.UniCommandList.Cmd)iCmdIndex, bSendData, iSendLen, bRcvData, ref iRcvLen, ref ideviceError2);
                                         bSendData[3] = Convert.ToByte(Convert.ToInt16(cdevice.SDoor_id));
                                         bSendData[8] = 0x45;
                                         Array.Copy(bSendVerifyKeyData, 0, bSendData, 9, 24);
-                                        result = lnkComm.doUniCommnad(cdevice, (SDKLibrary.UniCommandList.Cmd)iCmdIndex, bSendData, iSendLen, bRcvData, out iRcvLen, out ideviceError);
+                                        result = lnkComm.doUniCommnad(cdevice, (SDKLibrary.UniCommandList.Cmd)iCmdIndex, bSendData, iSendLen, bRcvData, ref iRcvLen, ref ideviceError);
                                         if (result == 0)
                                         {
                                             ilastresult = 0;
                                             ideviceError = 0;
                                         }
                                         bSendData[3] = Convert.ToByte(Convert.ToInt16(cdevice.SDoor_id) - 1);
-                                        result2 = lnkComm.doUniCommnad(cdevice, (SDKLibrary.UniCommandList.Cmd)iCmdIndex, bSendData, iSendLen, bRcvData, out iRcvLen, out ideviceError2);
+                                        result2 = lnkComm.doUniCommnad(cdevice, (SDKLibrary.UniCommandList.Cmd)iCmdIndex, bSendData, iSendLen, bRcvData, ref iRcvLen, ref ideviceError2);
                                         {
                                             if (result2 == 0)
                                                 lsDeviceInfo.Items.Add(ckboxDevice.Items[i].ToString() + "ID:" + (Convert.ToInt16(cdevice.SDoor_id) - 1) + ",[" + CommLibrary.CommMsg.GetTextSTRINGS("007") + "]");
                                             else lsDeviceInfo.Items.Add(ckboxDevice.Items[i].ToString() + "ID:" + (Convert.ToInt16(cdevice.SDoor_id) - 1) + ",[" + CommLibrary.CommMsg.GetTextSTRINGS("008") + "]");
                                         }
 
-                                        lnkComm.doCloseChannel(out cdevice);
+                                        lnkComm.doCloseChannel(ref cdevice);
                                     }
                                     catch
                                     {
@@ -1087,7 +1087,7 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                     case "R":
                         try
                         {
-                            result = lnkComm.doOnceCommandRead((SDKLibrary.clDeviceCommunicationInfo)ckboxDevice.Items[i], iCmdIndex, ref bRcvData, out iRcvLen, out ideviceError);
+                            result = lnkComm.doOnceCommandRead((SDKLibrary.clDeviceCommunicationInfo)ckboxDevice.Items[i], iCmdIndex, ref bRcvData, ref iRcvLen, ref ideviceError);
                         }
                         catch
                         {
@@ -1102,14 +1102,14 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                             if (((iCmdIndex == 0x0f | iCmdIndex == 0x10)) & bSendData.Length != 0)
                             {
 
-                                lnkComm.doOpenChannel(out cdevice);
+                                lnkComm.doOpenChannel(ref cdevice);
 
-                                result = lnkComm.doCommandWrite(cdevice, iCmdIndex, bSendData, iSendLen, bRcvData, out iRcvLen, out ideviceError);
-                                lnkComm.doCloseChannel(out cdevice);
+                                result = lnkComm.doCommandWrite(cdevice, iCmdIndex, bSendData, iSendLen, bRcvData, ref iRcvLen, ref ideviceError);
+                                lnkComm.doCloseChannel(ref cdevice);
                             }
                             else
                             {
-                                result = lnkComm.doOnceCommandWrite((SDKLibrary.clDeviceCommunicationInfo)ckboxDevice.Items[i], iCmdIndex, bSendData, iSendLen, out ideviceError);
+                                result = lnkComm.doOnceCommandWrite((SDKLibrary.clDeviceCommunicationInfo)ckboxDevice.Items[i], iCmdIndex, bSendData, iSendLen, ref ideviceError);
                             }
 
 
@@ -1124,7 +1124,7 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                     case "RW":
                         try
                         {
-                            result = lnkComm.doOnceCommandReadWrite((SDKLibrary.clDeviceCommunicationInfo)ckboxDevice.Items[i], iCmdIndex, bSendData, iSendLen, bRcvData, out iRcvLen, out ideviceError);
+                            result = lnkComm.doOnceCommandReadWrite((SDKLibrary.clDeviceCommunicationInfo)ckboxDevice.Items[i], iCmdIndex, bSendData, iSendLen, bRcvData, ref iRcvLen, ref ideviceError);
                         }
                         catch
                         {
@@ -1137,11 +1137,11 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                         try
                         {
 
-                            int iret = lnkComm.doOpenChannel(out cdevice);
+                            int iret = lnkComm.doOpenChannel(ref cdevice);
                             iCmdIndex = Convert.ToInt32(txtSpecial2.Text.Replace(" ", ""), 16);
-                            result = lnkComm.doUniCommnad(cdevice, (SDKLibrary.UniCommandList.Cmd)iCmdIndex, bSendData, iSendLen, bRcvData, out iRcvLen, out ideviceError);
+                            result = lnkComm.doUniCommnad(cdevice, (SDKLibrary.UniCommandList.Cmd)iCmdIndex, bSendData, iSendLen, bRcvData, ref iRcvLen, ref ideviceError);
 
-                            lnkComm.doCloseChannel(out cdevice);
+                            lnkComm.doCloseChannel(ref cdevice);
                             binterDeviceJob = true;
                         }
                         catch
