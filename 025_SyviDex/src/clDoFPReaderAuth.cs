@@ -18,15 +18,17 @@ namespace WCLAccessAuthority
 
         public int doSyncAll()
         {
-            return op.ExecuteNoQuery("DELETE FROM Card_FPReader WHERE NOT EXISTS (SELECT 1 FROM Card_Emp WHERE Card_Emp.Card_Id = Card_FPReader.Card_Id AND Card_Emp.Emp_Id = Card_FPReader.emp_id AND Card_Emp.IsDelete = '1')");
+            return op.ExecuteNoQuery("DELETE FROM Card_FPReader WHERE NOT EXISTS (SELECT 1 FROM Card_Emp WHERE Card_Emp.Card_Id = Card_FPReader.Card_Id AND Card_Emp.Emp_Id = Card_FPReader.emp_id AND Card_Emp.IsDelete = ?)",
+                Operation.NewParameter("@IsDelete", "1"));
         }
 
         /// <summary>Each reader (or only sFPReaderPkey) with its count of links and its nFPMaxcnt.</summary>
         public DataTable doGetFPReaderMax(string sFPReaderPkey)
         {
-            string sSql = "SELECT FPReader.FPReader_Pkey, FPReader.FPReader_Name, (SELECT COUNT(*) FROM Card_FPReader WHERE Card_FPReader.FPReader_Pkey = FPReader.FPReader_Pkey) AS nFPcnt, " + FPMAXCNT + " AS nFPMaxcnt FROM FPReader";
-            DataSet ds = string.IsNullOrEmpty(sFPReaderPkey) ? op.ExecuteQuery(sSql)
-                : op.ExecuteQuery(sSql + " WHERE FPReader.FPReader_Pkey = ?", Operation.NewParameter("@FPReader_Pkey", sFPReaderPkey));
+            string sSql = "SELECT FPReader.FPReader_Pkey, FPReader.FPReader_Name, (SELECT COUNT(*) FROM Card_FPReader WHERE Card_FPReader.FPReader_Pkey = FPReader.FPReader_Pkey) AS nFPcnt, ? AS nFPMaxcnt FROM FPReader";
+            OleDbParameter pMax = Operation.NewParameter("@nFPMaxcnt", FPMAXCNT.ToString());
+            DataSet ds = string.IsNullOrEmpty(sFPReaderPkey) ? op.ExecuteQuery(sSql, pMax)
+                : op.ExecuteQuery(sSql + " WHERE FPReader.FPReader_Pkey = ?", pMax, Operation.NewParameter("@FPReader_Pkey", sFPReaderPkey));
             return ds == null || ds.Tables.Count == 0 ? null : ds.Tables[0];
         }
 

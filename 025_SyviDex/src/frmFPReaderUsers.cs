@@ -373,6 +373,9 @@ ORDER BY Emp.dep_id, Emp.emp_no";
             this.dgvEmpCheck.CurrentCell = null;
 
             DataView dv = this.dgvEmpCheck.DataSource as DataView;
+            // Mono's grid leaves the current row's tick pending in its DataRowView after the lines
+            // above; this commits it too.
+            this.BindingContext[dv].EndCurrentEdit();
 
 
             // From here the grid holds only ticked rows, so Rows.Count and the loop both work on

@@ -126,7 +126,7 @@ namespace SyviDex
                 //Name="UNIHoliday_Id"
                 dgvMakeupUNI.Columns["UNIHoliday_Id"].HeaderText = Holiday_Id.HeaderText;
                 //Name="UNIHoliday_date"
-                dgvMakeupUNI.Columns["UNIHoliday_date"].HeaderText = CommMsg.GetUniqueText("APP_HAMS_StringResource_String_STR_HDMS20_075");
+                dgvMakeupUNI.Columns["UNIHoliday_Date"].HeaderText = CommMsg.GetUniqueText("APP_HAMS_StringResource_String_STR_HDMS20_075");
 
                 grpMakeupUNI.Text = CommMsg.GetUniqueText("APP_HAMS_StringResource_String_STR_HDMS20_080");
 

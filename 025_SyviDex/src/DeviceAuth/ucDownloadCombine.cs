@@ -225,6 +225,13 @@ namespace SyviDex.DeviceAuth
                     if (checkDeviceExists(_objDevice))
                     {
                         Thread.Sleep(100);
+                        // the card set goes down in one pass, on a channel of its own (checkDeviceExists closes its one)
+                        uint hComm = 0;
+                        CRAC340DLL.OpenChannel(strAddress, Convert.ToInt32(strAddressExt), ref hComm);
+                        _objDevice.CommHandle = hComm;
+                        doDownLoadCard2000();
+                        CRAC340DLL.CloseChannel(hComm);
+                        i = _CardData.Length;
 
                         // Events are null-checked because no handler may be attached.
                         if (onUpdateProgress != null)

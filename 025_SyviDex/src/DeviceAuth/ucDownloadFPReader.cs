@@ -107,6 +107,13 @@ namespace SyviDex.DeviceAuth
                 if (checkDeviceExists(_objDevice))
                 {
                     System.Threading.Thread.Sleep(100);
+                    // the card set goes down in one pass, on a channel of its own (checkDeviceExists closes its one)
+                    uint hComm = 0;
+                    CRAC340DLL.OpenChannel(currentControllerAddress, Convert.ToInt32(currentControllerPort), ref hComm);
+                    _objDevice.CommHandle = hComm;
+                    doDownLoadCard2000();
+                    CRAC340DLL.CloseChannel(hComm);
+                    i = _CardData.Length;
                     if (onUpdateProgress != null)
                     {
                         onUpdateProgress(_controllername + "@" + currentControllerAddress + "@" +
