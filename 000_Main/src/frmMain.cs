@@ -41,6 +41,8 @@ namespace HAMS
             Add("tsmReport", "tsmAttendRptNotSwip", k => new SydeLia.ucAttendRptbyNoSwip());
             Add("tsmReport", "swipCardFirstLastToolStripMenuItem", k => new ZenviRex.ucSwipCardFirstLast());
             Add("tsmReport", "tsmUnknowReport", k => new ZenviRex.ucUnknowReport(Caption("tsmUnknowReport")));
+            // 028: parking report.
+            Add("tsmReport", "tsmRPTCarData", k => new IxleLix.ucRPTCarData());
             // 019: visitor and temporary cards, visitor parameters.
             Add("tsmCard", "tsmSendVisitorCard", k => new PelreVik.ucSendVisitorCard2());
             Add("tsmCard", "tsmSendTempCard", k => new PelreVik.ucSendTempCard());
@@ -50,6 +52,15 @@ namespace HAMS
             Add("tsmAuthority", "tsmComboAuthDoorRAC960", k => new WCLAccessAuthority.RAC960.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
             Add("tsmAuthority", "tsmComboAuthDoorRAC2000", k => new WCLAccessAuthority.RAC2000.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
             Add("tsmAuthority", "tsmComboAuthDoorRAC2000PK", k => new WCLAccessAuthority.RAC2000PK.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
+            // 026: elevator control: controllers and floors, authority groups, downloads.
+            Add("tsmElevator", "tsmHAC101ElevatorDeviceSetUp", k => new LanmeLor.ucHAC101ElevatorDeviceSetUp());
+            Add("tsmElevator", "tsmAddFloorNo", k => new LanmeLor.frmAddFloorNo("new", "", ""));
+            Add("tsmElevator", "tsbElevatorGroup", k => new LanmeLor.frmElevatorGroupSetUp());
+            Add("tsmElevator", "tsmComboAuthDoorElevator", k => new LanmeLor.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
+            Add("tsmElevator", "tsmElevatorDownloadHDE100", k => new LanmeLor.ucElevatorAADownload());
+            Add("tsmElevator", "tsmElevatorDownloadHAC101", k => new LanmeLor.ucElevatorAADownload("'HAC-101PE','HAC-101PM','HDE-120'"));
+            // 022: device set-up (the device tree and the selected device's settings).
+            Add("tsmDevice", "tsmDevice19", k => new FendaLin.ucDevice19());
             // 025: device utility forms: Mifare/DESFire parameters, fingerprint readers, time groups, door authority.
             Add("tsmDevice", "tsmDeviceMifare", k => new SyviDex.frmDeviceMifare());
             Add("tsmDevice", "tsbAutoAddUser", k => new SyviDex.frmFPReaderSet());
@@ -64,6 +75,8 @@ namespace HAMS
 
         public frmMain()
         {
+            // The department filters of the screens (AccessDB.strUser, strUserId) for the account.
+            ConnectionData.AccessDB.GetUserDeptRight();
             Name = "frmMain";
             Text = Caption("frmMain");
             ClientSize = new Size(1024, 700);
