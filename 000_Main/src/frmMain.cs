@@ -52,6 +52,8 @@ namespace HAMS
             Add("tsmAuthority", "tsmComboAuthDoorRAC960", k => new WCLAccessAuthority.RAC960.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
             Add("tsmAuthority", "tsmComboAuthDoorRAC2000", k => new WCLAccessAuthority.RAC2000.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
             Add("tsmAuthority", "tsmComboAuthDoorRAC2000PK", k => new WCLAccessAuthority.RAC2000PK.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
+            // 027: the live access monitor (unattended when the program starts with an AUTO argument).
+            Add("tsmMonitor", "tsmAccessMonitor", k => new CaldeVik.ucAccessMonitorV23(clHamsInfo.strAuto.Length > 0));
             // 026: elevator control: controllers and floors, authority groups, downloads.
             Add("tsmElevator", "tsmHAC101ElevatorDeviceSetUp", k => new LanmeLor.ucHAC101ElevatorDeviceSetUp());
             Add("tsmElevator", "tsmAddFloorNo", k => new LanmeLor.frmAddFloorNo("new", "", ""));
@@ -97,6 +99,9 @@ namespace HAMS
                 Screen screen = s;
                 menu.DropDownItems.Add(new ToolStripMenuItem(Caption(s.Key), null, (o, e) => Open(screen)) { Name = s.Key });
             }
+            // Unattended mode (clHamsInfo.strAuto): the monitor opens at once and runs its scheduled jobs.
+            if (clHamsInfo.strAuto.Length > 0)
+                Open(Screens.Find(x => x.Key == "tsmAccessMonitor"));
         }
 
         /// <summary>

@@ -29,5 +29,27 @@ namespace SDKLibrary.CommunicateTools
                 Marshal.FreeHGlobal(structPtr);
             }
         }
+
+        /// <summary>
+        /// An ASCII text field of a record, one character per byte (so 0xFF reads as 'ÿ').
+        /// </summary>
+        public static string ByteArrayToString(byte[] bytes)
+        {
+            if (bytes == null) return string.Empty;
+            char[] chars = new char[bytes.Length];
+            for (int i = 0; i < bytes.Length; i++) chars[i] = (char)bytes[i];
+            return new string(chars);
+        }
+
+        /// <summary>
+        /// The event code field of a RAC-2000G record: the text up to its first NUL (the field is
+        /// not cleared behind a shorter code).
+        /// </summary>
+        public static string ByteArrayToStringFor2000G(byte[] bytes)
+        {
+            string s = ByteArrayToString(bytes);
+            int end = s.IndexOf('\0');
+            return end >= 0 ? s.Substring(0, end) : s;
+        }
     }
 }
