@@ -239,5 +239,25 @@ namespace Tests
                 Assert.True(text.IndexOf("00012345") > 0 && text.IndexOf("00067890") > text.IndexOf("00012345"), BitConverter.ToString(batch, 0, len));
             }
         }
+
+        [Fact]
+        public void Direct_download_rebuilds_a_flagged_groups_merged_authority_and_closes_when_its_download_ends()
+        {
+            Controller("0000000001", "RAC-2400N-4", 4660);
+            Insert("AuthGroupDU", "pkey", "0000000007", "pkeyname", "Staff", "ChkAuthByEmp", "1");
+            Insert("AuthGroupDoors", "pkey", "0000000001", "Aut_Pkey", "0000000007", "DeployDevice_Id", "0000000001", "DoorSerial", "1",
+                "TimeSecGP_Id", 3, "TimeSecEx1", 3, "TimeSecEx2", -1, "TimeSecEx3", -1, "TimeSecEx4", -1, "TimeSecEx5", -1, "TimeSecEx6", -1, "TimeSecEx7", -1, "TimeSecEx8", -1);
+            Insert("AuthGroupUsers", "pkey", "0000000001", "aut_pkey", "0000000007", "emp_id", "0000000001");
+            Insert("emp", "Emp_Id", "0000000001", "Emp_No", "E1", "Emp_CName", "Amy", "IsDelete", "1");
+            using (frmDirectDownload f = new frmDirectDownload("HAMS-24", true, false))
+            {
+                f.doDownloadJob();
+                f.ShowDialog();   // the GCU download starts by itself and its end closes the form
+            }
+            DataRow row = op.ExecuteQuery("SELECT * FROM AuthGroupDUMerge").Tables[0].Rows.Cast<DataRow>().Single();
+            Assert.Equal(new[] { "0000000001", "1", "0000000001", "0000000007", "3", "3,-1,-1,-1,-1,-1,-1,-1" },
+                new[] { row["DeployDevice_Id"], row["DoorSerial"], row["Emp_Id"], row["PkeyAGUD"], row["TimeSecGP_Id"], row["TimeSecEx"] }.Select(x => x.ToString()).ToArray());
+            Assert.Equal("0", op.ExecuteQuery("SELECT ChkAuthByEmp FROM AuthGroupDU").Tables[0].Rows[0][0].ToString());
+        }
     }
 }
