@@ -10,9 +10,7 @@ using MultiLanguage;
 using CommLibrary;
 using HAMSCommData;
 
-#if SYVIDEX
 using SyviDex;
-#endif
 using EvbeVex;
 using BusinessObjectAccess;
 

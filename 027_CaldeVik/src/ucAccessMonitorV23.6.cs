@@ -12,9 +12,7 @@ using ConnectionData;
 using SDKLibrary;
 using SDKLibrary.CommunicateTools;
 using WCLPatrol;
-#if SYVIDEX
 using SyviDex;
-#endif
 using EvbeVex;
 
 namespace CaldeVik
@@ -578,7 +576,6 @@ namespace CaldeVik
             }
         }
 
-#if SYVIDEX
         /// <summary>
         /// Runs a scheduled permission download in a modal form. It returns a text summary, or a
         /// reason the download was skipped. When a download form is already open, it returns
@@ -635,7 +632,6 @@ namespace CaldeVik
             else return "Download" + sType +" -frmDL is not null";
         }
 
-#endif
         /// <summary>
         /// Creates the client once and checks it with a system-info request. On failure the client
         /// is cleared, so the next call tries again. The port is always forced to 5500.

@@ -15,9 +15,7 @@ using SDKLibrary.CommunicateTools;
 using ConnectionData;
 using WCLPatrol;
 using System.Globalization;
-#if SYVIDEX
 using SyviDex;
-#endif
 using EvbeVex;
 
 namespace CaldeVik
@@ -72,9 +70,7 @@ namespace CaldeVik
         int flag = 0;
         readonly int dgvRowsHeight = 25;
 
-#if SYVIDEX
         SyviDex.frmDirectDownload frmDL;
-#endif
         ToolStripControlHost tschActiveSyncTime;
 
         string ErrorMsg = "";
