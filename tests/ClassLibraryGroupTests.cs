@@ -21,26 +21,11 @@ namespace Tests
     /// ClassLibraryGroup's device tree and device rows on the empty database the build makes,
     /// copied to a temp folder that clHAMSConnection points at.
     /// </summary>
-    public class ClassLibraryGroupTests : IDisposable
+    public class ClassLibraryGroupTests : TempDatabase
     {
-        private readonly Dictionary<FieldInfo, object> saved;
-        private readonly string dir;
-
         public ClassLibraryGroupTests()
+            : base("clg_", false)
         {
-            saved = typeof(clHAMSConnection).GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static)
-                .ToDictionary(f => f, f => f.GetValue(null));
-            dir = Path.Combine(Path.GetTempPath(), "clg_" + Guid.NewGuid().ToString("N")) + "/";
-            Directory.CreateDirectory(dir);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HAMS.mdb"), dir + "HAMS.mdb");
-            clHAMSConnection.HamsPath = dir;
-            clHAMSConnection.DbPass = "";
-        }
-
-        public void Dispose()
-        {
-            foreach (var kv in saved) kv.Key.SetValue(null, kv.Value);
-            Directory.Delete(dir, true);
         }
 
         private static DeployDevice Row(string id, string type, string name, int sortNo, string parent = "")

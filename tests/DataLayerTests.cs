@@ -17,27 +17,11 @@ namespace Tests
     /// The data layer (001, 008, 010) on the empty databases the build makes from the schema,
     /// copied to a temp folder that clHAMSConnection points at.
     /// </summary>
-    public class DataLayerTests : IDisposable
+    public class DataLayerTests : TempDatabase
     {
-        private readonly Dictionary<FieldInfo, object> saved;
-        private readonly string dir;
-
         public DataLayerTests()
+            : base("hams_", false, "HAMS_.mdb")
         {
-            saved = typeof(clHAMSConnection).GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static)
-                .ToDictionary(f => f, f => f.GetValue(null));
-            dir = Path.Combine(Path.GetTempPath(), "hams_" + Guid.NewGuid().ToString("N")) + "/";
-            Directory.CreateDirectory(dir);
-            foreach (string f in new[] { "HAMS.mdb", "HAMS_.mdb" })
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, f), dir + f);
-            clHAMSConnection.HamsPath = dir;
-            clHAMSConnection.DbPass = "";
-        }
-
-        public void Dispose()
-        {
-            foreach (var kv in saved) kv.Key.SetValue(null, kv.Value);
-            Directory.Delete(dir, true);
         }
 
         [Fact]

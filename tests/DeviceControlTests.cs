@@ -17,34 +17,23 @@ namespace Tests
     /// 024's device settings controls through their own handlers, on the database the build makes
     /// (copied to a temp folder) and against the TCP device stand-in on 127.0.0.1.
     /// </summary>
-    public class DeviceControlTests : IDisposable
+    public class DeviceControlTests : TempDatabase
     {
-        private readonly Dictionary<FieldInfo, object> saved;
-        private readonly string dir;
-        private readonly Operation op;
         private readonly DeviceStandIn.Device device = new DeviceStandIn.Device();
         private readonly int port;
 
         public DeviceControlTests()
+            : base("dct_", true)
         {
-            saved = typeof(clHAMSConnection).GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static)
-                .ToDictionary(f => f, f => f.GetValue(null));
-            dir = Path.Combine(Path.GetTempPath(), "dct_" + Guid.NewGuid().ToString("N")) + "/";
-            Directory.CreateDirectory(dir);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HAMS.mdb"), dir + "HAMS.mdb");
-            clHAMSConnection.HamsPath = dir;
-            clHAMSConnection.DbPass = "";
-            op = new Operation();
             port = device.Start(0)[0];
             // as the host does before it shows a device's screen
             MultiLanguage.HDLanguageResource.XmlHashtable = MultiLanguage.HDLanguageResource.ReadResource("Forms", "UI") ?? new System.Collections.Hashtable();
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             device.Dispose();
-            foreach (var kv in saved) kv.Key.SetValue(null, kv.Value);
-            Directory.Delete(dir, true);
+            base.Dispose();
         }
 
         private TreeNodeDeviceProfile Controller(string type, int inPort)
@@ -66,11 +55,6 @@ namespace Tests
             uc.BytesDataInput(tn);
             Invoke(uc, "ucRac4600_Load");
             return uc;
-        }
-
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
         }
 
         /// <summary>Runs a handler of the control, closing each message box it opens; gives the boxes' texts.</summary>

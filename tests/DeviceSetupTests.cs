@@ -19,28 +19,13 @@ namespace Tests
     /// DeviceSettingsForm's jobs against the HAC-990 web API stand-in, which 022 always reaches
     /// on port 5500 of the device row's address.
     /// </summary>
-    public class DeviceSetupTests : IDisposable
+    public class DeviceSetupTests : TempDatabase
     {
-        readonly Dictionary<FieldInfo, object> saved;
-        readonly string dir;
-
         public DeviceSetupTests()
+            : base("hams_", false)
         {
-            saved = typeof(clHAMSConnection).GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static)
-                .ToDictionary(f => f, f => f.GetValue(null));
-            dir = Path.Combine(Path.GetTempPath(), "hams_" + Guid.NewGuid().ToString("N")) + "/";
-            Directory.CreateDirectory(dir);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HAMS.mdb"), dir + "HAMS.mdb");
-            clHAMSConnection.HamsPath = dir;
-            clHAMSConnection.DbPass = "";
             // the texts the device forms read, as frmDS leaves them when it opens
             MultiLanguage.HDLanguageResource.XmlHashtable = MultiLanguage.HDLanguageResource.ReadResource("Forms", "UI");
-        }
-
-        public void Dispose()
-        {
-            foreach (var kv in saved) kv.Key.SetValue(null, kv.Value);
-            Directory.Delete(dir, true);
         }
 
         static DeviceProfile AddDevice(string id, string type, string port, string param1)

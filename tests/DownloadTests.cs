@@ -20,28 +20,11 @@ namespace Tests
     /// them, on a copy of the empty HAMS.mdb with employees, cards and grants for one device row
     /// at 127.0.0.1 (the RAC-2000 family through HDACS.dll's stand-in, HAC-100 over TCP).
     /// </summary>
-    public class DownloadTests : IDisposable
+    public class DownloadTests : TempDatabase
     {
-        private readonly string dir;
-        private readonly Dictionary<FieldInfo, object> saved;
-        private readonly Operation op;
-
         public DownloadTests()
+            : base("hams_dl_", true)
         {
-            saved = typeof(clHAMSConnection).GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static)
-                .ToDictionary(f => f, f => f.GetValue(null));
-            dir = Path.Combine(Path.GetTempPath(), "hams_dl_" + Guid.NewGuid().ToString("N")) + "/";
-            Directory.CreateDirectory(dir);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HAMS.mdb"), dir + "HAMS.mdb");
-            clHAMSConnection.HamsPath = dir;
-            clHAMSConnection.DbPass = "";
-            op = new Operation();
-        }
-
-        public void Dispose()
-        {
-            foreach (var kv in saved) kv.Key.SetValue(null, kv.Value);
-            Directory.Delete(dir, true);
         }
 
         private void Device(string type, int port, string parent)

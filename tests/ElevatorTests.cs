@@ -19,33 +19,11 @@ namespace Tests
     /// 026 elevator control on the empty database the build makes (copied to a temp folder) and
     /// the device stand-in.
     /// </summary>
-    public class ElevatorTests : IDisposable
+    public class ElevatorTests : TempDatabase
     {
-        private readonly Dictionary<FieldInfo, object> saved;
-        private readonly string dir;
-        private readonly Operation op;
-
         public ElevatorTests()
+            : base("elv_", true)
         {
-            saved = typeof(clHAMSConnection).GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static)
-                .ToDictionary(f => f, f => f.GetValue(null));
-            dir = Path.Combine(Path.GetTempPath(), "elv_" + Guid.NewGuid().ToString("N")) + "/";
-            Directory.CreateDirectory(dir);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HAMS.mdb"), dir + "HAMS.mdb");
-            clHAMSConnection.HamsPath = dir;
-            clHAMSConnection.DbPass = "";
-            op = new Operation();
-        }
-
-        public void Dispose()
-        {
-            foreach (var kv in saved) kv.Key.SetValue(null, kv.Value);
-            Directory.Delete(dir, true);
-        }
-
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
         }
 
         private static object Call(object o, string name, params object[] args)

@@ -19,25 +19,14 @@ namespace Tests
     /// 027's live access monitor (ucAccessMonitorV23) on a copy of the empty databases, polling the
     /// device stand-in and the HAC-990 API stand-in.
     /// </summary>
-    public class MonitorTests : IDisposable
+    public class MonitorTests : TempDatabase
     {
-        private readonly Dictionary<FieldInfo, object> saved;
-        private readonly string dir;
-        private readonly string exportFile;
-        private readonly Operation op;
+        // read before the base makes the temp database
+        private readonly string exportFile = clHamsConfig.ScheduleExportFile;
 
         public MonitorTests()
+            : base("mon_", true, "HAMS_.mdb")
         {
-            saved = typeof(clHAMSConnection).GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static)
-                .ToDictionary(f => f, f => f.GetValue(null));
-            exportFile = clHamsConfig.ScheduleExportFile;
-            dir = Path.Combine(Path.GetTempPath(), "mon_" + Guid.NewGuid().ToString("N")) + "/";
-            Directory.CreateDirectory(dir);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HAMS.mdb"), dir + "HAMS.mdb");
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HAMS_.mdb"), dir + "HAMS_.mdb");
-            clHAMSConnection.HamsPath = dir;
-            clHAMSConnection.DbPass = "";
-            op = new Operation();
             // the card holder, her door and the two event codes of the GCU swipes
             op.ExecuteNoQuery("INSERT INTO dept (code,name,parentCode,IsDelete) VALUES ('D01','Sales','D00','1')");
             op.ExecuteNoQuery("INSERT INTO emp (Emp_Id,Emp_No,Emp_CName,dep_id,Emp_Photo,IsDelete) VALUES ('E01','001','Alice','D01','','1')");
@@ -48,12 +37,11 @@ namespace Tests
             EventCode("HMS", "0002", "0002", "Refused", "0");
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             clHamsInfo.strAuto = "";
             clHamsConfig.ScheduleExportFile = exportFile;
-            foreach (var kv in saved) kv.Key.SetValue(null, kv.Value);
-            Directory.Delete(dir, true);
+            base.Dispose();
         }
 
         private void EventCode(string product, string code, string newCode, string name, string type)
@@ -79,11 +67,6 @@ namespace Tests
                 (byte)(t.Second | (t.Minute & 3) << 6), (byte)((t.Minute >> 2) | (t.Hour & 0xF) << 4),
                 (byte)((t.Hour >> 4) | t.Day << 1 | (t.Month & 3) << 6), (byte)((t.Month >> 2) | y << 2),
                 0x01, 0x88, 0x12, 0xAB, 0xCD, 0xEF };
-        }
-
-        private static T Field<T>(ucAccessMonitorV23 mon, string name)
-        {
-            return (T)typeof(ucAccessMonitorV23).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(mon);
         }
 
         private static void Click(ucAccessMonitorV23 mon, string item)

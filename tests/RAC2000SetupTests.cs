@@ -19,25 +19,14 @@ namespace Tests
     /// 023 ucRAC2000 on a form, on a copy of the schema's HAMS.mdb with one RAC-2000P device type;
     /// message boxes are answered OK by a timer on the UI thread.
     /// </summary>
-    public class RAC2000SetupTests : IDisposable
+    public class RAC2000SetupTests : TempDatabase
     {
-        private readonly Dictionary<FieldInfo, object> saved;
-        private readonly string dir;
-        private readonly Operation op;
         private readonly List<string> boxes = new List<string>();
         private readonly Timer okTimer = new Timer { Interval = 50 };
 
         public RAC2000SetupTests()
+            : base("hams_", true, "HAMS_.mdb")
         {
-            saved = typeof(clHAMSConnection).GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static)
-                .ToDictionary(f => f, f => f.GetValue(null));
-            dir = Path.Combine(Path.GetTempPath(), "hams_" + Guid.NewGuid().ToString("N")) + "/";
-            Directory.CreateDirectory(dir);
-            foreach (string f in new[] { "HAMS.mdb", "HAMS_.mdb" })
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, f), dir + f);
-            clHAMSConnection.HamsPath = dir;
-            clHAMSConnection.DbPass = "";
-            op = new Operation();
             op.ExecuteNoQuery("insert into CustomDevice (CustomDevice_ID, DraromexDevice, CustomDevice) values (7, 'RAC-2000P', 'RAC-2000P')");
             okTimer.Tick += (s, e) =>
             {
@@ -50,16 +39,10 @@ namespace Tests
             okTimer.Start();
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             okTimer.Dispose();
-            foreach (var kv in saved) kv.Key.SetValue(null, kv.Value);
-            Directory.Delete(dir, true);
-        }
-
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+            base.Dispose();
         }
 
         static void Click(object o, string handler)

@@ -18,27 +18,18 @@ namespace Tests
     /// 025's device utility forms on a copy of the empty database, against the device stand-in;
     /// message boxes are answered OK as they come.
     /// </summary>
-    public class SyviDexTests : IDisposable
+    public class SyviDexTests : TempDatabase
     {
-        private readonly Dictionary<FieldInfo, object> saved;
-        private readonly string dir;
-        private readonly Operation op;
+        // the statics besides clHAMSConnection's the forms change, read before the base makes the temp database
+        private readonly Dictionary<FieldInfo, object> saved = typeof(clHamsConfig).GetFields(BindingFlags.Public | BindingFlags.Static)
+            .Concat(typeof(ConnectionData.AccessDB).GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => !f.IsLiteral && !f.IsInitOnly))
+            .Concat(new[] { typeof(CommMsg).GetField("xmlhamslang") })
+            .ToDictionary(f => f, f => f.GetValue(null));
         private readonly Timer okTimer = new Timer { Interval = 50 };
 
         public SyviDexTests()
+            : base("syvi_", true, "HAMS_.mdb")
         {
-            saved = typeof(clHAMSConnection).GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static)
-                .Concat(typeof(clHamsConfig).GetFields(BindingFlags.Public | BindingFlags.Static))
-                .Concat(typeof(ConnectionData.AccessDB).GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => !f.IsLiteral && !f.IsInitOnly))
-                .Concat(new[] { typeof(CommMsg).GetField("xmlhamslang") })
-                .ToDictionary(f => f, f => f.GetValue(null));
-            dir = Path.Combine(Path.GetTempPath(), "syvi_" + Guid.NewGuid().ToString("N")) + "/";
-            Directory.CreateDirectory(dir);
-            foreach (string f in new[] { "HAMS.mdb", "HAMS_.mdb" })
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, f), dir + f);
-            clHAMSConnection.HamsPath = dir;
-            clHAMSConnection.DbPass = "";
-            op = new Operation();
             okTimer.Tick += (s, e) =>
             {
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToArray())
@@ -47,16 +38,11 @@ namespace Tests
             okTimer.Start();
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             okTimer.Dispose();
             foreach (var kv in saved) kv.Key.SetValue(null, kv.Value);
-            Directory.Delete(dir, true);
-        }
-
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+            base.Dispose();
         }
 
         static void Click(object o, string handler)

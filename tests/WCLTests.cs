@@ -25,34 +25,13 @@ namespace Tests
     /// them, on the empty database the build makes (copied to a temp folder) and, for 017, the
     /// HAC-990 web API stand-in on 127.0.0.1:5500, the port the download forces.
     /// </summary>
-    public class WCLTests : IDisposable
+    public class WCLTests : TempDatabase
     {
         const string Login = "{\"userID\":\"admin\",\"pwd\":\"admin\"}";
-        private readonly Dictionary<FieldInfo, object> saved;
-        private readonly string dir;
-        private readonly Operation op;
 
         public WCLTests()
+            : base("wcl_", true)
         {
-            saved = typeof(clHAMSConnection).GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static)
-                .ToDictionary(f => f, f => f.GetValue(null));
-            dir = Path.Combine(Path.GetTempPath(), "wcl_" + Guid.NewGuid().ToString("N")) + "/";
-            Directory.CreateDirectory(dir);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HAMS.mdb"), dir + "HAMS.mdb");
-            clHAMSConnection.HamsPath = dir;
-            clHAMSConnection.DbPass = "";
-            op = new Operation();
-        }
-
-        public void Dispose()
-        {
-            foreach (var kv in saved) kv.Key.SetValue(null, kv.Value);
-            Directory.Delete(dir, true);
-        }
-
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
         }
 
         /// <summary>A call of the API client off the UI thread, whose synchronization context nothing pumps while it waits.</summary>
