@@ -69,6 +69,11 @@ namespace Tests
             foreach (string[] s in new[] { new[] { "03", "08:12:00" }, new[] { "03", "17:05:00" }, new[] { "04", "07:55:00" }, new[] { "04", "17:02:00" }, new[] { "05", "07:50:00" } })
                 Exec(year, ins, Year + "/03/" + s[0], s[1], "C9001", "RPT01", "Amy", "RD1", "Sales", "");
             Exec(year, ins, Year + "/03/04", "12:30:00", "C9001", "", "", "", "", "");
+            // A second person, for the first/last report's export: two swipes on Tuesday.
+            Exec(main, "INSERT INTO emp (Emp_Id, Emp_No, Emp_CName, Dep_Id, IsDelete, IsAttend, ClassTypeNo) VALUES (?,?,?,?,?,?,?)",
+                "RPT02", "R002", "Bob", "RD1", "1", "1", "RC");
+            foreach (string t in new[] { "08:30:00", "18:00:00" })
+                Exec(year, ins, Year + "/03/04", t, "C9002", "RPT02", "Bob", "RD1", "Sales", "");
         }
 
         private void Fill()
@@ -244,6 +249,36 @@ namespace Tests
                 Assert.Equal(31, Grid(uc).Columns.Cast<DataGridViewColumn>().Count(c => c.Name.StartsWith("Day")));
                 Assert.Equal(new[] { "08:12\r\n17:05", "07:55\r\n17:02", "07:50\r\n--:--", "--:--\r\n--:--" },
                     new[] { "Day2", "Day3", "Day4", "Day5" }.Select(c => row.Cells[c].Value.ToString()));
+            }
+        }
+
+        [Fact]
+        public void First_last_report_of_two_people_exports_their_rows_as_text_and_spreadsheet()
+        {
+            ZenviRex.ucSwipCardFirstLast uc = new ZenviRex.ucSwipCardFirstLast();
+            using (Host(uc, "", ""))
+            {
+                Field<ComboBox>(uc, "cboxMonth").Text = "2031/03";
+                Assert.Empty(Run(uc, "btnSearch_Click"));
+                Assert.Equal(2, Grid(uc).Rows.Count);
+
+                // text: a header line, then each person's number, name, department and days
+                string file = Path.Combine(Path.GetTempPath(), "firstlast_" + Guid.NewGuid().ToString("N") + ".txt");
+                Field<CheckBox>(uc, "ckbTxt").Checked = true;
+                Field<TextBox>(uc, "txtSaveFile").Text = file;
+                Assert.Single(Run(uc, "btnExport_Click"));
+                string[] lines = File.ReadAllLines(file);
+                File.Delete(file);
+                Assert.Equal(3, lines.Length);
+                Assert.StartsWith("R001,Amy,Sales,--:-- --:--,--:-- --:--,08:12 17:05,07:55 17:02,07:50 --:--,", lines[1]);
+                Assert.StartsWith("R002,Bob,Sales,--:-- --:--,--:-- --:--,--:-- --:--,08:30 18:00,--:-- --:--,", lines[2]);
+
+                Field<CheckBox>(uc, "ckbExcel").Checked = true;
+                Field<TextBox>(uc, "txtSaveFile").Text = Path.ChangeExtension(file, ".xls");
+                Assert.Single(Run(uc, "btnExport_Click"));
+                string xls = File.ReadAllText(Path.ChangeExtension(file, ".xls"));
+                File.Delete(Path.ChangeExtension(file, ".xls"));
+                Assert.True(xls.IndexOf(">Amy<") > 0 && xls.IndexOf(">Bob<") > xls.IndexOf(">Amy<"), xls);
             }
         }
 

@@ -435,21 +435,20 @@ namespace ZenviRex
                         c.Caption = c.Caption.Replace("]", "");
                     }
                     else
-                        c.Caption = dgvReport.Columns["rpt" + c.ColumnName].HeaderText;
+                        c.Caption = dgvReport.Columns.Cast<DataGridViewColumn>().First(g => string.Equals(g.Name, "rpt" + c.ColumnName, StringComparison.OrdinalIgnoreCase)).HeaderText;
                 }
+                // emp_id is removed from a copy: the grid stays bound to dsRpt, and Mono's grid
+                // fails to paint once a column it is bound to is gone.
+                DataSet dsNew = dsRpt.Copy();
                 try
                 {
-                    // Removing emp_id changes dsRpt itself, so later exports from the same search
-                    // no longer have that column; the empty catch covers a second export where it
-                    // is already gone.
-                    dsRpt.Tables[0].Columns.Remove("emp_id");
+                    dsNew.Tables[0].Columns.Remove("emp_id");
                 }
                 catch
                 { }
 
-                // A copy is flattened so that the two-line cells, first and last time, become one
+                // The copy is flattened so that the two-line cells, first and last time, become one
                 // line in the text file while the grid keeps its line breaks.
-                DataSet dsNew = dsRpt.Copy();
                 foreach (DataRow r in dsNew.Tables[0].Rows)
                 {
                     for (int i = 0; i < dsNew.Tables[0].Columns.Count; i++)
@@ -487,15 +486,16 @@ namespace ZenviRex
                         c.Caption = c.Caption.Replace("]", "");
                     }
                     else
-                        c.Caption = dgvReport.Columns["rpt" + c.ColumnName].HeaderText;
+                        c.Caption = dgvReport.Columns.Cast<DataGridViewColumn>().First(g => string.Equals(g.Name, "rpt" + c.ColumnName, StringComparison.OrdinalIgnoreCase)).HeaderText;
                 }
+                DataSet dsNew = dsRpt.Copy();
                 try
                 {
-                    dsRpt.Tables[0].Columns.Remove("emp_id");
+                    dsNew.Tables[0].Columns.Remove("emp_id");
                 }
                 catch
                 { }
-                if (!AccessDB.SaveDataToExcel(dsRpt, saveFile.FileName, ref sSaveMsg))
+                if (!AccessDB.SaveDataToExcel(dsNew, saveFile.FileName, ref sSaveMsg))
                     MessageBox.Show(sSaveMsg);
                 else
                 {
