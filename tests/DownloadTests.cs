@@ -10,6 +10,7 @@ using System.Text;
 using System.Windows.Forms;
 using BusinessObjectAccess;
 using CommLibrary;
+using EvbeVex;
 using SDKLibrary;
 using Xunit;
 
@@ -96,6 +97,46 @@ namespace Tests
                     Press(uc, "tsbDownLoad");
                     Assert.Equal(new[] { "11110003" }, Rac2000Cards());
                 }
+            }
+        }
+
+        [Fact]
+        public void HDE120_full_download_of_every_table_puts_the_cards_and_the_week_times_into_the_controller()
+        {
+            using (DeviceStandIn.Device dev = new DeviceStandIn.Device())
+            {
+                int port = dev.Start(0)[0];
+                Device("HDE-120WS", port, "");
+                Grant("E1", "11110001");
+                Grant("E2", "11110002");
+                op.ExecuteNoQuery("INSERT INTO TimeSec (TimeSec_Id,ModuleType,TimeSecStart1,timeSecEnd1,TimeSecStart2,timeSecEnd2) VALUES (1,'0','0800','1200','1330','1730')");
+                op.ExecuteNoQuery("INSERT INTO TimeGroup (TimeSecGP_Id,TimeSecGpName,TSG1,TSG2,TSG3,TSG4,TSG5,TSG6,TSG0,TSG7,ModuleType) VALUES (1,'Office',1,1,1,1,1,1,1,1,'0')");
+                LorsaTia.ucHDE120Download uc = new LorsaTia.ucHDE120Download();
+                using (Form f = Host(uc))
+                using (Timer t = new Timer { Interval = 200 })
+                {
+                    // closes the wait box that a full download shows after clearing the cards
+                    t.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(o => o.GetType().Name == "frmWorking").ToList().ForEach(o => o.Close());
+                    t.Start();
+                    ((CheckBox)uc.GetType().GetField("ckbAll", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(uc)).Checked = true;
+                    ((RadioButton)uc.GetType().GetField("rdbAllDownLoad", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(uc)).Checked = true;
+                    Press(uc, "tsbDownLoad");
+                }
+                clDeviceCommunicationInfo info = new clDeviceCommunicationInfo { Address = "127.0.0.1", AddressExt = port.ToString(), Nodeid = 1 };
+                SDKLibrary.CommunicateTools.LinkDeviceCommand link = new SDKLibrary.CommunicateTools.LinkDeviceCommand();
+                byte[] reply = new byte[2048];
+                int len = 0, err = 0;
+                Assert.Equal(0, link.doUniCommnad(info, UniCommandList.Cmd.CMD_GETONE_FP_INDEX, new byte[16], 16, reply, ref len, ref err));
+                clUniCardAccess[] list = null;
+                Assert.True(new clUniRAC510().doREADCARD2203(reply.Take(len).ToArray(), ref list, ref err));
+                Assert.Equal(new[] { "11110001", "11110002" }, list.Select(c => c.Cardno).OrderBy(c => c));
+
+                // group 1's record: number, 01-01 to 12-31, then per day eight slots of start and end in BCD
+                Assert.Equal(0, link.doUniCommnad(info, UniCommandList.Cmd.READWEEK, new byte[0], 0, reply, ref len, ref err));
+                byte[] week = reply.Skip(1).Take(len - 1).ToArray();
+                Assert.Equal(264, week.Length);
+                Assert.Equal(new byte[] { 1, 0, 0x01, 0x01, 0x12, 0x31, 0x08, 0x00, 0x12, 0x00, 0x13, 0x30, 0x17, 0x30, 0xFF }, week.Take(15));
+                Assert.Equal(new byte[] { 0x08, 0x00, 0x12, 0x00 }, week.Skip(6 + 7 * 32).Take(4));
             }
         }
 

@@ -490,7 +490,7 @@ namespace LorsaTia
                             }
                             DataRow dr = dsTimeGp.Tables[0].Rows[i];
 
-                            byte[] timeGpByte = FillByte(new byte[1 + 8 * 32 + 2], 255);
+                            byte[] timeGpByte = FillByte(new byte[256 + 6 + 2], 255);
 
                             // Record header: the group number (starting at 1) as low byte then
                             // high byte, followed by the validity range 01-01 to 12-31 written in
