@@ -151,19 +151,20 @@ namespace Tests
                 Application.DoEvents();
                 Assert.Equal("Office", Field<TextBox>(f, "txtTimeName").Text);
                 Assert.Equal("08:00", Field<DateTimePicker>(f, "dtStart1").Value.ToString("HH:mm"));
-                // shift 1 becomes 07:30-11:30 on every day; a page change keeps it for the save
-                for (int day = 1; day <= 8; day++)
-                {
-                    Field<DateTimePicker>(f, "dtStart" + day).Value = DateTime.Today.AddHours(7.5);
-                    Field<DateTimePicker>(f, "dtEnd" + day).Value = DateTime.Today.AddHours(11.5);
-                }
+                // shift 1 becomes 07:30-11:30 in the first row; a page change keeps it
+                Field<DateTimePicker>(f, "dtStart1").Value = DateTime.Today.AddHours(7.5);
+                Field<DateTimePicker>(f, "dtEnd1").Value = DateTime.Today.AddHours(11.5);
                 Field<Button>(f, "btnShift_2").PerformClick();
                 Assert.Equal("13:00", Field<DateTimePicker>(f, "dtStart1").Value.ToString("HH:mm"));
+                // shift 2 starts at 14:00 (third row), saved from the page shown
+                Field<DateTimePicker>(f, "dtStart3").Value = DateTime.Today.AddHours(14);
                 Field<ComboBox>(f, "cbHoliday").SelectedValue = "0000000005";
                 Field<ToolStripButton>(f, "tsbSaveGroup").PerformClick();
+                Field<Button>(f, "btnShift_1").PerformClick();
+                Assert.Equal("07:30", Field<DateTimePicker>(f, "dtStart1").Value.ToString("HH:mm"));
             }
             DataRow sec = op.ExecuteQuery("SELECT * FROM TimeSec WHERE TimeSec_Id=1").Tables[0].Rows[0];
-            Assert.Equal(new[] { "0730", "1130", "1300", "1700" }, new[] { "TimeSecStart1", "timeSecEnd1", "TimeSecStart2", "timeSecEnd2" }.Select(c => sec[c].ToString()));
+            Assert.Equal(new[] { "0730", "1130", "1400", "1700" }, new[] { "TimeSecStart1", "timeSecEnd1", "TimeSecStart2", "timeSecEnd2" }.Select(c => sec[c].ToString()));
             Assert.Equal("0000000005", op.ExecuteScalar("SELECT Holiday_ID FROM TimeGroup WHERE TimeSecGP_Id=1").ToString());
         }
 

@@ -237,6 +237,34 @@ namespace WCLAPIDevice
             }
         }
         /// <summary>
+        /// Writes the picker values back into dsTimeSec under the page they show. The eight rows
+        /// all show the one TimeSec row's shift of that page, so a row whose value was changed is
+        /// the one kept; unchanged rows leave the stored value.
+        /// </summary>
+        private void SaveTimeSec()
+        {
+            string sStart = dsTimeSec.Rows[0]["TimeSecStart" + iTimePage.ToString()].ToString();
+            string sEnd = dsTimeSec.Rows[0]["TimeSecEnd" + iTimePage.ToString()].ToString();
+            for (int i = 1; i <= 8; i++)
+            {
+                Control[] object1 = this.Controls.Find("dtStart" + i.ToString(), true);
+                if (object1.Length != 0)
+                {
+                    // Stored as four-digit 24-hour text, e.g. 08:30 becomes "0830".
+                    string sTime = ((DateTimePicker)object1[0]).Value.ToString("HHmm");
+                    if (sTime != sStart) dsTimeSec.Rows[0]["TimeSecStart" + iTimePage.ToString()] = sTime;
+                }
+
+                Control[] object2 = this.Controls.Find("dtEnd" + i.ToString(), true);
+                if (object2.Length != 0)
+                {
+                    string sTime = ((DateTimePicker)object2[0]).Value.ToString("HHmm");
+                    if (sTime != sEnd) dsTimeSec.Rows[0]["TimeSecEnd" + iTimePage.ToString()] = sTime;
+                }
+            }
+        }
+
+        /// <summary>
         /// Shows shift page iTimeInx (1 to 8) from dsTimeSec. Before switching, the picker values
         /// are written back into dsTimeSec under the page being left, so a page's edits survive a
         /// page change and can reach the save.
@@ -247,25 +275,7 @@ namespace WCLAPIDevice
             // iTimePage to 1 before clicking btnShift_1, so a freshly loaded row is not
             // overwritten with the previous group's picker values.
             if (iTimePage != iTimeInx) //SAVE
-            {
-                for (int i = 1; i <= 8; i++)
-                {
-                    Control[] object1 = this.Controls.Find("dtStart" + i.ToString(), true);
-                    if (object1.Length != 0)
-                    {
-                        // Stored as four-digit 24-hour text, e.g. 08:30 becomes "0830".
-                        string sTime = ((DateTimePicker)object1[0]).Value.ToString("HHmm");
-                        dsTimeSec.Rows[0]["TimeSecStart" + iTimePage.ToString()] = sTime;
-                    }
-
-                    Control[] object2 = this.Controls.Find("dtEnd" + i.ToString(), true);
-                    if (object2.Length != 0)
-                    {
-                        string sTime = ((DateTimePicker)object2[0]).Value.ToString("HHmm");
-                        dsTimeSec.Rows[0]["TimeSecEnd" + iTimePage.ToString()] = sTime;
-                    }
-                }
-            }
+                SaveTimeSec();
 
             iTimePage = iTimeInx;
 
@@ -484,8 +494,9 @@ namespace WCLAPIDevice
                         + " and ModuleType='" + CommLibrary.clHamsInfo.sTimeModuleAPI + "'";
                     arrSql.Add(sSql);
 
-                    // Times come from dsTimeSec, not from the pickers. Picker values reach
-                    // dsTimeSec only in ShowTimeSec when the shift page changes.
+                    // Times come from dsTimeSec, with the shown page's picker values written
+                    // into it first.
+                    SaveTimeSec();
                     sSql = "update TimeSec set "
                           + string.Format("TimeSecStart1='{0}',timeSecEnd1='{1}',", dsTimeSec.Rows[0]["TimeSecStart1"], dsTimeSec.Rows[0]["TimeSecEnd1"])
                           + string.Format("TimeSecStart2='{0}',timeSecEnd2='{1}',", dsTimeSec.Rows[0]["TimeSecStart2"], dsTimeSec.Rows[0]["TimeSecEnd2"])
