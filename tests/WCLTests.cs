@@ -76,8 +76,9 @@ namespace Tests
         {
             op.ExecuteNoQuery("INSERT INTO TimeSec (TimeSec_Id,ModuleType,TimeSecStart1,timeSecEnd1,TimeSecStart2,timeSecEnd2) VALUES (1,'API','0800','1200','1300','1700')");
             op.ExecuteNoQuery("INSERT INTO TimeSec (TimeSec_Id,ModuleType,TimeSecStart1,timeSecEnd1) VALUES (2,'API','0000','2359')");
-            op.ExecuteNoQuery("INSERT INTO TimeGroup (TimeSecGP_Id,TimeSecGpName,TSG1,TSG2,TSG3,TSG4,TSG5,TSG6,TSG0,TSG7,Holiday_ID,Makeup_Id,ModuleType) VALUES (1,'Office',1,1,1,1,1,0,0,2,'1','1','API')");
-            op.ExecuteNoQuery("INSERT INTO TimeGroup (TimeSecGP_Id,TimeSecGpName,TSG1,TSG2,TSG3,TSG4,TSG5,TSG6,TSG0,TSG7,Holiday_ID,Makeup_Id,ModuleType) VALUES (2,'Night',2,2,2,2,2,2,2,2,'1','1','API')");
+            // group ids as a user's own numbering may be: not 1..n
+            op.ExecuteNoQuery("INSERT INTO TimeGroup (TimeSecGP_Id,TimeSecGpName,TSG1,TSG2,TSG3,TSG4,TSG5,TSG6,TSG0,TSG7,Holiday_ID,Makeup_Id,ModuleType) VALUES (11,'Office',1,1,1,1,1,0,0,2,'1','1','API')");
+            op.ExecuteNoQuery("INSERT INTO TimeGroup (TimeSecGP_Id,TimeSecGpName,TSG1,TSG2,TSG3,TSG4,TSG5,TSG6,TSG0,TSG7,Holiday_ID,Makeup_Id,ModuleType) VALUES (12,'Night',2,2,2,2,2,2,2,2,'1','1','API')");
         }
 
         void Employee(string id, string name, string card)
@@ -135,7 +136,7 @@ namespace Tests
                     Field<Button>(f, "btn_ok").PerformClick();
                     Assert.Equal(DialogResult.OK, f.DialogResult);
                 }
-                Assert.Equal(clear ? "-1" : "2", stored(front)["TimeSecEx1"].ToString());
+                Assert.Equal(clear ? "-1" : "12", stored(front)["TimeSecEx1"].ToString());
                 Assert.Equal("-1", stored(back)["TimeSecEx1"].ToString());
             }
         }
@@ -165,7 +166,7 @@ namespace Tests
             }
             DataRow sec = op.ExecuteQuery("SELECT * FROM TimeSec WHERE TimeSec_Id=1").Tables[0].Rows[0];
             Assert.Equal(new[] { "0730", "1130", "1400", "1700" }, new[] { "TimeSecStart1", "timeSecEnd1", "TimeSecStart2", "timeSecEnd2" }.Select(c => sec[c].ToString()));
-            Assert.Equal("0000000005", op.ExecuteScalar("SELECT Holiday_ID FROM TimeGroup WHERE TimeSecGP_Id=1").ToString());
+            Assert.Equal("0000000005", op.ExecuteScalar("SELECT Holiday_ID FROM TimeGroup WHERE TimeSecGP_Id=11").ToString());
         }
 
         [Fact]
@@ -179,8 +180,8 @@ namespace Tests
             string device = AddTerminal("T1", Login);
             Employee("0000000001", "Amy", "00012345");
             Employee("0000000002", "Bob", "00012346");
-            Grant(device, "0000000001", 1);
-            Grant(device, "0000000002", 2);
+            Grant(device, "0000000001", 11);
+            Grant(device, "0000000002", 12);
 
             using (ApiServer api = Api5500.Start("admin", "admin"))
             using (HAC990ApiClient client = new HAC990ApiClient("http://127.0.0.1:5500", Login))
@@ -194,6 +195,7 @@ namespace Tests
                 Assert.Equal(new[] { year + "-01-01", "9999-12-25" }, Api(() => client.GetHolidaysAll()).Data.Holidays.Single().Holidays);
                 Assert.Equal(new[] { year + "-02-08 SAT" }, Api(() => client.GetMakeupDaysAll()).Data.MakeupDays.Single().MakeupDays.Select(d => d.Date + " " + d.Weekday));
                 var users = Api(() => client.GetUserALL()).Data.Users;
+                // each user points at the week table of its group (11 Office, 12 Night) as the terminal numbers it
                 Assert.Equal(new[] { "00012345 Amy week 1 E0000000001", "00012346 Bob week 2 E0000000002" },
                     users.OrderBy(u => u.CardId).Select(u => u.CardId + " " + u.Username + " week " + u.WeekId + " " + u.PersonId));
                 Assert.Equal("OK", op.ExecuteScalar("SELECT DLFlag FROM AuthDevice WHERE Card_Id='00012345'").ToString());
@@ -201,7 +203,7 @@ namespace Tests
                 // changes only: Bob's right is gone, Carol's is new, Amy's is unchanged (not sent)
                 op.ExecuteNoQuery("DELETE FROM AuthGroupDUMerge WHERE emp_id='0000000002'");
                 Employee("0000000003", "Carol", "00012347");
-                Grant(device, "0000000003", 1);
+                Grant(device, "0000000003", 11);
                 Api(() => client.UpdateUser(new HAC990APIClient.Users.mdUserRequest { Username = "Amy on the device" }, "00012345"));
                 Download(full: false);
                 users = Api(() => client.GetUserALL()).Data.Users;
@@ -217,7 +219,7 @@ namespace Tests
             string t1 = AddTerminal("T1", Login);
             AddTerminal("T2", Login);
             Employee("0000000001", "Amy", "00012345");
-            Grant(t1, "0000000001", 1);
+            Grant(t1, "0000000001", 11);
             using (ApiServer api = Api5500.Start("admin", "admin"))
             using (HAC990ApiClient client = new HAC990ApiClient("http://127.0.0.1:5500", Login))
             using (Form host = new Form())

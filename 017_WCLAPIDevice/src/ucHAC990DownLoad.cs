@@ -214,14 +214,17 @@ namespace WCLAPIDevice
                 List<MakeupDay> lstMUDAY = new List<MakeupDay>();
                 List<string> lstHoliday = new List<string>();
 
+                // Only groups with at least one non-zero weekday or holiday ID are sent. Read
+                // whether or not week tables are ticked: a card's weekId is its group's position
+                // in this list (lstWeekGP), the number its week table has on the terminal.
+                System.Data.DataSet dsTimeGroup = ConnectionData.AccessDB.Query("select TimeSecGP_Id,TimeSecGpName,TSG1,TSG2,TSG3,TSG4,TSG5,TSG6,TSG0,TSG7,Holiday_ID,Makeup_ID from TimeGroup " +
+                                                                                  "  where ModuleType='" + clHamsInfo.sTimeModuleAPI + "' and TSG1+TSG2+TSG3+TSG4+TSG5+TSG6+TSG0+TSG7 >0 " +
+                                                                                  "  order by TimeSecGP_id");
+                List<string> lstWeekGP = dsTimeGroup.Tables[0].Rows.Cast<DataRow>().Select(r => r["TimeSecGP_Id"].ToString()).ToList();
                 if (ckbZone.Checked)
                 {
                     sDLType += "1";
 
-                    // Only groups with at least one non-zero weekday or holiday ID are sent.
-                    System.Data.DataSet dsTimeGroup = ConnectionData.AccessDB.Query("select TimeSecGP_Id,TimeSecGpName,TSG1,TSG2,TSG3,TSG4,TSG5,TSG6,TSG0,TSG7,Holiday_ID,Makeup_ID from TimeGroup " +
-                                                                                      "  where ModuleType='" + clHamsInfo.sTimeModuleAPI + "' and TSG1+TSG2+TSG3+TSG4+TSG5+TSG6+TSG0+TSG7 >0 " +
-                                                                                      "  order by TimeSecGP_id");
                     string sqlTimeSec = "select TimeSec_Id,TimeSecStart1,timeSecEnd1,TimeSecStart2,timeSecEnd2,TimeSecStart3,timeSecEnd3,TimeSecStart4,timeSecEnd4,TimeSecStart5,timeSecEnd5,TimeSecStart6,timeSecEnd6,TimeSecStart7,timeSecEnd7,TimeSecStart8, timeSecEnd8 from Timesec ";
                     for (int i = 0; i < dsTimeGroup.Tables[0].Rows.Count; i++)
                     {
@@ -577,6 +580,10 @@ namespace WCLAPIDevice
                         #endregion
                         cGetDeviceCard.SDeviceType = hinfo.DeviceType;
                         hinfo.DoorCard = cGetDeviceCard.doGetDeviceAuth(dr.Row["DeployDevice_iD"].ToString(), this.rdbAllDownLoad.Checked, iPinTimeMode, iPinTimeMode);
+                        // The card's time group (a TimeSecGP_Id) goes to the terminal as the
+                        // number of that group's week table; 0 when none is sent for it.
+                        for (int iCard = 0; iCard < hinfo.DoorCard.Length; iCard++)
+                            hinfo.DoorCard[iCard].timeIndex = lstWeekGP.IndexOf(hinfo.DoorCard[iCard].timeIndex.ToString()) + 1;
                     }
                     else
                         sDLType += "0";
