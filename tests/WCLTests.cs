@@ -170,6 +170,36 @@ namespace Tests
         }
 
         [Fact]
+        public void API_make_up_date_entered_in_the_time_group_form_reaches_the_terminals_make_up_days()
+        {
+            int year = DateTime.Now.Year;
+            TimeGroups();
+            op.ExecuteNoQuery("INSERT INTO Holiday (Holiday_id,Holiday_Name,Holiday_Date,ModuleType) VALUES ('0000000005','Days','" + year + "0213','API')");
+            AddTerminal("T1", Login);
+            using (Form f = (Form)Open("tsmTimeGroupAPI"))
+            {
+                f.Show();
+                Application.DoEvents();
+                Field<TabControl>(f, "tabControl1").SelectedIndex = 1;
+                Application.DoEvents();
+                Field<ToolStripButton>(f, "tsbModifyGroup").PerformClick();
+                DataGridView days = Field<DataGridView>(f, "dgvHoliday");
+                Assert.Equal(year + "0213", days.Rows[0].Cells["Holiday_Date"].Value.ToString());
+                days.Rows[0].Cells["Makeup_Date"].Value = year + "0207";
+                Field<ToolStripButton>(f, "tsbSaveGroup").PerformClick();
+            }
+            using (ApiServer api = Api5500.Start("admin", "admin"))
+            using (HAC990ApiClient client = new HAC990ApiClient("http://127.0.0.1:5500", Login))
+            {
+                Download(full: false);
+                // the make-up date is worked as the holiday's weekday
+                string weekday = new DateTime(year, 2, 13).DayOfWeek.ToString().ToUpper().Substring(0, 3);
+                Assert.Equal(new[] { year + "-02-07 " + weekday }, Api(() => client.GetMakeupDaysAll()).Data.MakeupDays.Single().MakeupDays.Select(d => d.Date + " " + d.Weekday));
+                Assert.Equal(new[] { year + "-02-13" }, Api(() => client.GetHolidaysAll()).Data.Holidays.Single().Holidays);
+            }
+        }
+
+        [Fact]
         public void HAC990_full_then_changes_only_download_sends_the_users_week_tables_and_holidays()
         {
             int year = DateTime.Now.Year;

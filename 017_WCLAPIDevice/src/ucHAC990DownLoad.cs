@@ -456,6 +456,9 @@ namespace WCLAPIDevice
                     }
                     dsMakeup = ConnectionData.AccessDB.Query(string.Format("select distinct Holiday_Date,Makeup_Date from Holiday where Holiday_Date>='{0}0101' and Holiday_Date<='{1}1231' and  (ModuleType='{2}_Makeup' ) and len(Holiday_Date)=8 ", iNowYr, iNowYr,clHamsInfo.sTimeModuleAPI) +
                                                                            "union select '9999'+Holiday_Date,Makeup_Date from Holiday where Holiday_Date>='0101' and Holiday_Date<='1231' and  (ModuleType='" + clHamsInfo.sTimeModuleAPI + "_Makeup' ) and len(Holiday_Date)=4 " +
+                                                                           // xfrmTimeGroupAPI keeps a make-up date on its holiday's row (yyyyMMdd each):
+                                                                           // that date is worked as the holiday's weekday.
+                                                                           string.Format("union select Makeup_Date,Holiday_Date from Holiday where Makeup_Date>='{0}0101' and Makeup_Date<='{0}1231' and ModuleType='{1}' and len(Makeup_Date)=8 ", iNowYr, clHamsInfo.sTimeModuleAPI) +
                                                                            " order by Holiday_Date");
                     for (int i = 0; i < dsMakeup.Tables[0].Rows.Count; i++)
                     {
@@ -473,7 +476,9 @@ namespace WCLAPIDevice
                             myd.Date = sHolidayDate;
                             // Makeup_Date is a weekday number. 0 and 7 both map to "SUN"; 1 to 6
                             // give the first three letters of the DayOfWeek name in upper case,
-                            // e.g. 3 becomes "WED". A non-number skips the row.
+                            // e.g. 3 becomes "WED". A non-number skips the row. From
+                            // xfrmTimeGroupAPI's rows it is the holiday's date: its weekday.
+                            if (sMakeupDate.Length == 8) sMakeupDate = ((int)DateTime.ParseExact(sMakeupDate, "yyyyMMdd", null).DayOfWeek).ToString();
                             if (Convert.ToInt16(sMakeupDate) == 7)
                                 myd.Weekday = "SUN";
                             else
