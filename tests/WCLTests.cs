@@ -142,6 +142,36 @@ namespace Tests
         }
 
         [Fact]
+        public void HAC990_authority_group_given_one_of_two_doors_grants_its_cards_on_that_door_only()
+        {
+            TimeGroups();
+            string front = AddTerminal("Front", Login);
+            string back = AddTerminal("Back", Login);
+            Employee("0000000001", "Amy", "00012345");
+            op.ExecuteNoQuery("INSERT INTO AuthGroupDU (pkey,pkeyname,ChkAuthByEmp) VALUES ('0000000007','Staff','1')");
+            op.ExecuteNoQuery("INSERT INTO AuthGroupUsers (pkey,aut_pkey,emp_id) VALUES ('0000000001','0000000007','0000000001')");
+            using (Form f = (Form)Open("tsmComboAuthDoorHAC990", "0000000007"))
+            {
+                f.Show();
+                Application.DoEvents();
+                DataGridView groups = Field<DataGridView>(f, "dgvTimeGroup"), doors = Field<DataGridView>(f, "dgvDoorList");
+                groups.CurrentCell = groups.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["TimeSecGpName"].Value.ToString() == "Night").Cells["TimeSecGpName"];
+                doors.ClearSelection();
+                doors.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Holiday_Id"].Value.ToString() == front).Selected = true;
+                Field<ToolStripButton>(f, "toolStripButton1").PerformClick();
+                Field<Button>(f, "btn_ok").PerformClick();
+            }
+            using (ApiServer api = Api5500.Start("admin", "admin"))
+            using (SyviDex.frmDirectDownload dl = new SyviDex.frmDirectDownload("HAC-990", true, true))
+            {
+                dl.doDownloadJob();
+                dl.ShowDialog();   // the download starts by itself and its end closes the form
+            }
+            Assert.Equal(new[] { front + " 00012345 OK" }, op.ExecuteQuery("SELECT DeployDevice_id, Card_Id, DLFlag FROM AuthDevice").Tables[0].Rows.Cast<DataRow>()
+                .Select(r => r[0] + " " + r[1] + " " + r[2]));
+        }
+
+        [Fact]
         public void API_time_group_edited_in_its_form_saves_the_shift_times_and_holiday_table()
         {
             TimeGroups();
