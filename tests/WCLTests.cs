@@ -191,8 +191,11 @@ namespace Tests
                 Field<DateTimePicker>(f, "dtStart3").Value = DateTime.Today.AddHours(14);
                 Field<ComboBox>(f, "cbHoliday").SelectedValue = "0000000005";
                 Field<ToolStripButton>(f, "tsbSaveGroup").PerformClick();
+                // both shown again after page changes
                 Field<Button>(f, "btnShift_1").PerformClick();
-                Assert.Equal("07:30", Field<DateTimePicker>(f, "dtStart1").Value.ToString("HH:mm"));
+                Assert.Equal("07:30", Field<DateTimePicker>(f, "dtStart5").Value.ToString("HH:mm"));
+                Field<Button>(f, "btnShift_2").PerformClick();
+                Assert.Equal("14:00", Field<DateTimePicker>(f, "dtStart1").Value.ToString("HH:mm"));
             }
             DataRow sec = op.ExecuteQuery("SELECT * FROM TimeSec WHERE TimeSec_Id=1").Tables[0].Rows[0];
             Assert.Equal(new[] { "0730", "1130", "1400", "1700" }, new[] { "TimeSecStart1", "timeSecEnd1", "TimeSecStart2", "timeSecEnd2" }.Select(c => sec[c].ToString()));

@@ -495,8 +495,9 @@ namespace WCLAPIDevice
                     arrSql.Add(sSql);
 
                     // Times come from dsTimeSec, with the shown page's picker values written
-                    // into it first.
+                    // into it first; the page is shown again, every row with the kept value.
                     SaveTimeSec();
+                    ShowTimeSec(iTimePage);
                     sSql = "update TimeSec set "
                           + string.Format("TimeSecStart1='{0}',timeSecEnd1='{1}',", dsTimeSec.Rows[0]["TimeSecStart1"], dsTimeSec.Rows[0]["TimeSecEnd1"])
                           + string.Format("TimeSecStart2='{0}',timeSecEnd2='{1}',", dsTimeSec.Rows[0]["TimeSecStart2"], dsTimeSec.Rows[0]["TimeSecEnd2"])
