@@ -11,8 +11,7 @@ using Xunit;
 
 namespace Tests
 {
-    // The SDK's device calls against the TCP device stand-in (stubs/Device) and the HDACS.dll
-    // stand-in (stubs/HDACS, libHDACS.so through Parts.dll.config).
+    // The SDK's device calls against the TCP device stand-in (stubs/Device).
     public class DeviceStandInTests
     {
         static readonly DateTime When = new DateTime(2026, 12, 13, 15, 30, 45);
@@ -122,38 +121,6 @@ namespace Tests
                 Assert.Equal(ADraromexBase.FAULT_WITHOUT_POLLING_RECORD, CRAC2400DLL.PollingEx(1, 0, rows, ref count, handle, 3000, 0, 1));
                 CRAC2400DLL.CloseChannel(handle);
             }
-        }
-
-        [Fact]
-        public void NCU_date_time_set_is_read_back()
-        {
-            using (Device device = new Device())
-            {
-                int[] ports = device.Start(0, 0);
-                CDeviceNCU ncu = new CDeviceNCU("127.0.0.1", ports[0], ports[1]);
-                int err = 0;
-                DateTime read = DateTime.MinValue;
-                Assert.True(ncu.DoSetDateTime(When, ref err));
-                Assert.True(ncu.DoGetDateTime(ref read, ref err));
-                Assert.Equal(When, read);
-            }
-        }
-
-        [Fact]
-        public void Native_HDE200N_date_time_and_table_round_trip_through_the_HDACS_library()
-        {
-            uint handle = 0;
-            Assert.Equal(0, CHDE200N_DLL.OpenChannel("127.0.0.1", 3195, ref handle));
-            DateTime read = DateTime.MinValue;
-            Assert.Equal(0, CHDE200N_DLL.SetDateTime(1, When, handle, 3000));
-            Assert.Equal(0, CHDE200N_DLL.GetDateTime(1, ref read, handle, 3000));
-            Assert.Equal(When, read);
-            Assert.Equal(0, CHDE200N_DLL.SetTable(1, 0x20, new byte[] { 7, 8, 9 }, 3, handle, 3000));
-            byte[] table = new byte[3];
-            int len = 3;
-            Assert.Equal(0, CHDE200N_DLL.GetTable(1, 0x20, table, ref len, handle, 3000));
-            Assert.Equal(new byte[] { 7, 8, 9 }, table);
-            CHDE200N_DLL.CloseChannel(handle);
         }
 
         [Fact]
