@@ -133,5 +133,13 @@ namespace Tests
                 db.ExecuteQuery("select name from Dept where " + filter, CommandType.Text, null, ref ds);
             Assert.Equal("Plant", ds.Tables[0].Rows[0][0]);
         }
+
+        [Fact]
+        public void TorleRel_database_reads_the_holidays_of_the_programs_database()
+        {
+            new Operation().ExecuteNoQuery("insert into Holiday (Holiday_Id, Holiday_Name, Holiday_Date, ModuleType, Holiday_TimeSec) values ('1', 'New Year', '20310101', '4', '0')");
+            DataSet ds = TorleRel.FactoryDataBase.GetDatabase().ExecuteQuery(string.Format(new TorleRel.DataSourceAccessCmd().sHoliday, "4", "2031"));
+            Assert.Equal("New Year", ds.Tables[0].Rows[0]["Holiday_Name"]);
+        }
     }
 }

@@ -33,7 +33,7 @@ namespace TorleRel
             }
             else if (dbType.Equals("ACCESS"))
             {
-                connstr = ini.GetKey("ConnStrAccess", "");
+                connstr = ini.GetKey("ConnStrAccess", CommLibrary.clHAMSConnection.HAMSString);
                 return new DataSourceAccess(connstr);
             }
             else
