@@ -60,6 +60,13 @@ namespace Tests
         /// <summary>Runs a handler of the control, closing each message box it opens; gives the boxes' texts.</summary>
         private static List<string> Invoke(object o, string handler)
         {
+            return Press(() => o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
+                .Invoke(o, new object[] { null, EventArgs.Empty }));
+        }
+
+        /// <summary>Presses a button (runs the action), closing each message box it opens; gives the boxes' texts.</summary>
+        private static List<string> Press(Action press)
+        {
             List<string> texts = new List<string>();
             using (Timer timer = new Timer { Interval = 50 })
             {
@@ -73,8 +80,7 @@ namespace Tests
                     }
                 };
                 timer.Start();
-                o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
-                    .Invoke(o, new object[] { null, EventArgs.Empty });
+                press();
             }
             return texts;
         }
@@ -151,10 +157,15 @@ namespace Tests
         {
             ucHAC4200N uc = Hac(Controller("HAC-4200N", port));
             var values = (Dictionary<string, byte[]>)typeof(DeviceStandIn.Device).GetField("values", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(device);
-            Invoke(uc, "btnAntiOff_Click");
-            Assert.Equal(new byte[] { 0 }, values["T23"]);
-            Invoke(uc, "btnResetAnti_Click");
-            Assert.Equal(new byte[] { 1 }, values["T23"]);
+            using (Form f = new Form { Size = new System.Drawing.Size(1000, 700) })
+            {
+                f.Controls.Add(uc);
+                f.Show();
+                Press(() => Field<Button>(uc, "btnAntiOff").PerformClick());
+                Assert.Equal(new byte[] { 0 }, values["T23"]);
+                Press(() => Field<Button>(uc, "btnResetAnti").PerformClick());
+                Assert.Equal(new byte[] { 1 }, values["T23"]);
+            }
         }
 
         [Fact]

@@ -58,6 +58,15 @@ namespace WCLDevice24
             this.txtLoginUser = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
             this.button1 = new System.Windows.Forms.Button();
+            this.btnGcuAuthDownload = new System.Windows.Forms.Button();
+            this.btnTimeHoliday = new System.Windows.Forms.Button();
+            this.btnVersion = new System.Windows.Forms.Button();
+            this.btnAGCode = new System.Windows.Forms.Button();
+            this.btnAntiOn = new System.Windows.Forms.Button();
+            this.btnAntiOff = new System.Windows.Forms.Button();
+            this.btnResetAnti = new System.Windows.Forms.Button();
+            this.btnAutoDect = new System.Windows.Forms.Button();
+            this.btnExit = new System.Windows.Forms.Button();
             this.tabPage4 = new System.Windows.Forms.TabPage();
             this.dataGridView1 = new System.Windows.Forms.DataGridView();
             this.tabPage3 = new System.Windows.Forms.TabPage();
@@ -587,6 +596,24 @@ namespace WCLDevice24
             this.button1.Text = "button1";
             this.button1.Location = new System.Drawing.Point(8, 168);
             this.button1.Click += new System.EventHandler(this.button1_Click_1);
+            // 
+            // the controller's buttons: GCU authority download, time tables and holidays, version,
+            // agent code, anti-passback off/on/reset, reader detection, exit
+            // 
+            System.Windows.Forms.Button[] ctlButtons = { this.btnGcuAuthDownload, this.btnTimeHoliday, this.btnVersion, this.btnAGCode,
+                this.btnAntiOn, this.btnAntiOff, this.btnResetAnti, this.btnAutoDect, this.btnExit };
+            System.EventHandler[] ctlHandlers = { this.button1_Click, this.btnTimeHoliday_Click, this.btnVersion_Click, this.btnAGCode_Click,
+                this.btnAntiOn_Click, this.btnAntiOff_Click, this.btnResetAnti_Click, this.btnAutoDect_Click, this.btnExit_Click };
+            string[] ctlNames = { "btnGcuAuthDownload", "btnTimeHoliday", "btnVersion", "btnAGCode", "btnAntiOn", "btnAntiOff", "btnResetAnti", "btnAutoDect", "btnExit" };
+            for (int i = 0; i < ctlButtons.Length; i++)
+            {
+                ctlButtons[i].Name = ctlNames[i];
+                ctlButtons[i].Text = ctlNames[i];
+                ctlButtons[i].Location = new System.Drawing.Point(600 + 150 * (i / 5), 28 + 28 * (i % 5));
+                ctlButtons[i].Size = new System.Drawing.Size(140, 23);
+                ctlButtons[i].Click += ctlHandlers[i];
+                this.tabPage1.Controls.Add(ctlButtons[i]);
+            }
             // 
             // tabPage4
             // 
@@ -1592,5 +1619,15 @@ namespace WCLDevice24
             this.ResumeLayout(false);
             this.PerformLayout();
         }
+
+        private System.Windows.Forms.Button btnGcuAuthDownload;
+        private System.Windows.Forms.Button btnTimeHoliday;
+        private System.Windows.Forms.Button btnVersion;
+        private System.Windows.Forms.Button btnAGCode;
+        private System.Windows.Forms.Button btnAntiOn;
+        private System.Windows.Forms.Button btnAntiOff;
+        private System.Windows.Forms.Button btnResetAnti;
+        private System.Windows.Forms.Button btnAutoDect;
+        private System.Windows.Forms.Button btnExit;
     }
 }
