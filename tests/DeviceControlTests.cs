@@ -198,6 +198,68 @@ namespace Tests
             Assert.Equal("Morning", Field<TextBox>(back, "txtShift3").Text);
         }
 
+        /// <summary>The HTA-500's USB page: the choice, its file (in the USB folder), then Execute.</summary>
+        private void UsbExecute(TreeNodeDeviceProfile tn, string choice, string fileBox, string file)
+        {
+            clHAMSConnection.HamsUSBPath = dir + "USB";
+            ucHTA500 uc = new ucHTA500();
+            uc.BytesDataInput(tn);
+            Field<RadioButton>(uc, choice).Checked = true;
+            Field<TextBox>(uc, fileBox).Text = file;
+            Press(() => Field<ToolStripButton>(uc, "toolStripButton1").PerformClick());
+        }
+
+        [Fact]
+        public void HTA500_USB_access_authority_file_holds_the_granted_cards_as_2201_records()
+        {
+            TreeNodeDeviceProfile tn = Controller("HTA-500", port);
+            foreach (string n in new[] { "1", "2" })
+            {
+                op.ExecuteNoQuery("INSERT INTO Emp (Emp_Id, Emp_No, Emp_CName, IsDelete) VALUES (?, ?, ?, '1')",
+                    Operation.NewParameter("@e", "E" + n), Operation.NewParameter("@no", n), Operation.NewParameter("@name", "P" + n));
+                op.ExecuteNoQuery("INSERT INTO Card (Card_Id, Card_Type, Card_Status, IsDelete) VALUES (?, '1', '1', '1')", Operation.NewParameter("@c", "100" + n));
+                op.ExecuteNoQuery("INSERT INTO Card_Emp (Card_Id, Emp_Id, IsDelete) VALUES (?, ?, '1')", Operation.NewParameter("@c", "100" + n), Operation.NewParameter("@e", "E" + n));
+                op.ExecuteNoQuery("INSERT INTO AuthGroupDUMerge (DeployDevice_Id, DoorSerial, Emp_Id, TimeSecGP_Id, TimeSecEx) VALUES ('0000000001', '1', ?, 1, '0,-1,-1,-1,-1,-1,-1,-1')",
+                    Operation.NewParameter("@e", "E" + n));
+            }
+            UsbExecute(tn, "rbUSB1", "txtFile1", "auth.dat");
+
+            // each record: 1, the 16-byte card, item count, items (code, length low first, value), a reserved byte
+            byte[] file = File.ReadAllBytes(dir + "USB/auth.dat");
+            List<string> cards = new List<string>();
+            for (int at = 0; at < file.Length; )
+            {
+                Assert.Equal(1, file[at]);
+                cards.Add(System.Text.Encoding.ASCII.GetString(file, at + 1, 16).TrimEnd('\0'));
+                int end = at + 18;
+                for (int i = 0; i < file[at + 17]; i++) end += 3 + (file[end + 1] | file[end + 2] << 8);
+                at = end + 1;
+            }
+            Assert.Equal(new[] { "1001", "1002" }, cards);
+        }
+
+        /// <summary>A 2204 reply of one swipe: status, count, columns, then date-time (BCD), event type 00, card.</summary>
+        private static byte[] Swipe2204(string card, DateTime t)
+        {
+            return new byte[] { 0, 1, 3, 0x01, 7 }.Concat(CommMsg.HexStrToBytes(t.ToString("yyyyMMddHHmmss"))).Concat(new byte[] { 0x02, 1, 0, 0x08, 16 })
+                .Concat(System.Text.Encoding.ASCII.GetBytes(card.PadRight(16, '\0'))).ToArray();
+        }
+
+        [Fact]
+        public void HTA500_USB_swipe_file_of_two_2204_records_adds_two_PubEvent_rows_of_their_year()
+        {
+            TreeNodeDeviceProfile tn = Controller("HTA-500", port);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HAMS_.mdb"), dir + "HAMS_.mdb");
+            Directory.CreateDirectory(dir + "USB");
+            File.WriteAllBytes(dir + "USB/swipes.dat", Swipe2204("1001", new DateTime(2031, 3, 1, 8, 0, 0)).Concat(Swipe2204("1002", new DateTime(2031, 3, 1, 8, 5, 0))).ToArray());
+            UsbExecute(tn, "rbUSB4", "txtFile3", "swipes.dat");
+
+            System.Data.DataTable rows = new Operation { ConnStr = string.Format(clHAMSConnection.HAMSYearString, "2031") }
+                .ExecuteQuery("SELECT eventCard, eventDate, eventTime FROM PubEvent ORDER BY eventTime").Tables[0];
+            Assert.Equal(new[] { "1001 2031/03/01 08:00:00", "1002 2031/03/01 08:05:00" },
+                rows.Rows.Cast<System.Data.DataRow>().Select(r => r["eventCard"] + " " + r["eventDate"] + " " + r["eventTime"]).ToArray());
+        }
+
         [Fact]
         public void HDE200_parameters_saved_to_the_controller_row_load_back_with_it()
         {

@@ -1,5 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
 using System.Text;
+using BusinessObjectAccess;
+using ClassLibraryGroup.AuthDownload;
 using System.Windows.Forms;
 using CommLibrary;
 using EvbeVex;
@@ -270,14 +275,15 @@ namespace WCLDevice24
         private void rbUSB4_CheckedChanged(object sender, EventArgs e) { txtFile3.Enabled = btnUSB4.Enabled = rbUSB4.Checked; }
         private void rbUSB2_CheckedChanged(object sender, EventArgs e) { txtFile4.Enabled = btnUSB2.Enabled = rbUSB2.Checked; }
 
-        private void btnUSB1_Click(object sender, EventArgs e) { PickFile(txtFile1, true); }
-        private void btnUSB3_Click(object sender, EventArgs e) { PickFile(txtFile2, true); }
-        private void btnUSB4_Click(object sender, EventArgs e) { PickFile(txtFile3, false); }
-        private void btnUSB2_Click(object sender, EventArgs e) { PickFile(txtFile4, false); }
+        private void btnUSB1_Click(object sender, EventArgs e) { PickFile(txtFile1, false); }
+        private void btnUSB3_Click(object sender, EventArgs e) { PickFile(txtFile2, false); }
+        private void btnUSB4_Click(object sender, EventArgs e) { PickFile(txtFile3, true); }
+        private void btnUSB2_Click(object sender, EventArgs e) { PickFile(txtFile4, true); }
 
-        /// <summary>The file of a choice: one to read (to the device) or one to write (from the device).</summary>
+        /// <summary>The file of a choice, in the USB folder: one to write (to the device) or one to read (from the device).</summary>
         private void PickFile(TextBox ioFile, bool inMustExist)
         {
+            openFileDialog1.InitialDirectory = USBFile("");
             openFileDialog1.CheckFileExists = inMustExist;
             openFileDialog1.FileName = ioFile.Text;
             if (openFileDialog1.ShowDialog(this) == DialogResult.OK)
@@ -285,11 +291,106 @@ namespace WCLDevice24
         }
 
         /// <summary>
-        /// 執行: the USB file transfer itself. The files' layouts are not in the code base, so
-        /// nothing is written or read here.
+        /// 執行: the chosen USB file transfer; a file holds records back to back as the Universal
+        /// commands carry them. To the device: Access Authority, the cards granted to the terminal
+        /// as 2201 records; Device Parameter, the blocks _eeData, _eeBell, _eeShift, _eeTimeCal,
+        /// _eeDaySave. From the device: Card-Swiping Records, 2204 replies, saved to PubEvent as
+        /// the monitor saves them; User Data, 2203 replies, each user stored as a fingerprint read.
         /// </summary>
         private void toolStripButton1_Click(object sender, EventArgs e)
         {
+            if (_DeviceProfile == null)
+                return;
+            try
+            {
+                if (rbUSB1.Checked)
+                {
+                    List<byte> file = new List<byte>();
+                    foreach (NormalCard card in new clGetDeviceAuthInfo { SDeviceType = _DeviceProfile.DeviceProfile.Devicetype_id }.doGetDeviceAuth(_DeviceProfile.DeviceProfile.Objid, true, 0, 0))
+                        file.AddRange(obj510.doCMD_ADDCARD_2201(card, 4096));
+                    File.WriteAllBytes(USBFile(txtFile1.Text), file.ToArray());
+                }
+                else if (rbUSB3.Checked)
+                {
+                    List<byte> file = new List<byte>();
+                    foreach (byte[] block in new[] { _eeData, _eeBell, _eeShift, _eeTimeCal, _eeDaySave })
+                        file.AddRange(block);
+                    File.WriteAllBytes(USBFile(txtFile2.Text), file.ToArray());
+                }
+                else if (rbUSB4.Checked)
+                    ReadSwipes(File.ReadAllBytes(USBFile(txtFile3.Text)));
+                else if (rbUSB2.Checked)
+                    ReadUsers(File.ReadAllBytes(USBFile(txtFile4.Text)));
+                else
+                    return;
+                CommMsg.Myinformation(HDLanguageResource.GetControlText(Name, "uc68E004", "OK"));
+            }
+            catch (Exception ex)
+            {
+                CommMsg.Myinformation($"{CommMsg.GetUniqueText("APP_Forms_Class_UI_Text_Control_uc68E005")}, {ex.Message}");
+            }
+        }
+
+        /// <summary>A file name of the USB page; one without a folder is in clHAMSConnection.HamsUSBPath.</summary>
+        private static string USBFile(string inName)
+        {
+            Directory.CreateDirectory(clHAMSConnection.HamsUSBPath);
+            return Path.Combine(clHAMSConnection.HamsUSBPath, inName.Trim());
+        }
+
+        /// <summary>2204 replies: status, count, columns, then count × columns items (opcode, length, value).</summary>
+        private void ReadSwipes(byte[] inData)
+        {
+            for (int at = 0; at + 3 <= inData.Length; )
+            {
+                int end = at + 3;
+                for (int i = 0; i < inData[at + 1] * inData[at + 2] && end + 2 <= inData.Length; i++)
+                    end += 2 + inData[end + 1];
+                byte[] reply = new byte[Math.Min(end, inData.Length) - at];
+                Array.Copy(inData, at, reply, 0, reply.Length);
+                at = end;
+                clUniSwip[] swips = new clUniSwip[0];
+                int err = 0;
+                obj510.doREADTRANS2204(reply, ref swips, ref err);
+                foreach (clUniSwip swip in swips)
+                    if (swip != null)
+                        SaveSwip(swip);
+            }
+        }
+
+        /// <summary>One swipe to PubEvent of its year (CaldeVik.clSaveEvent), with the card's holder, from this terminal.</summary>
+        private void SaveSwip(clUniSwip inSwip)
+        {
+            string card = inSwip.Cardno ?? "";
+            DataSet dsEmp = op.ExecuteQuery("SELECT a.emp_ID, a.Emp_CName, b.code, b.Name, b.parentCode FROM emp AS a LEFT JOIN dept AS b ON a.dep_id = b.code " +
+                "WHERE a.emp_id In (select emp_Id from Card_Emp where IsDelete='1' and card_id=?) AND a.IsDelete='1'", Operation.NewParameter("@card", card));
+            ClassLibraryGroup.DeviceProfiles.DeviceProfile dev = _DeviceProfile.DeviceProfile;
+            string code = inSwip.Eventtype == "01" ? inSwip.Eventcode : inSwip.Cardevent;
+            new CaldeVik.clSaveEvent().doSave(dsEmp, "", inSwip.Swipdate.ToString("HH:mm:ss"), "", code, card, dev.Deploydevicename,
+                dev.Objid, dev.Deploydevicename, dev.Devicetype_id, dev.Objid, dev.Deploydevicename, inSwip.Swipdate.ToString("yyyy/MM/dd"), "1",
+                inSwip.Shiftcode, inSwip.Inout, "", inSwip.Shiftcode, "", "", "", "", "");
+        }
+
+        /// <summary>2203 replies: status, count, then per user a 16-byte number, an item count and items (opcode, length low first, value).</summary>
+        private void ReadUsers(byte[] inData)
+        {
+            for (int at = 0; at + 2 <= inData.Length; )
+            {
+                int count = inData[at + 1];
+                at += 2;
+                for (int i = 0; i < count && at + 17 <= inData.Length; i++)
+                {
+                    int end = at + 17;
+                    for (int j = 0; j < inData[at + 16] && end + 3 <= inData.Length; j++)
+                        end += 3 + inData[end + 1] + 256 * inData[end + 2];
+                    end = Math.Min(end, inData.Length);
+                    byte[] user = new byte[2 + end - at];
+                    user[1] = 1;
+                    Array.Copy(inData, at, user, 2, end - at);
+                    doInsetFP500(user);
+                    at = end;
+                }
+            }
         }
         #endregion
     }
