@@ -291,15 +291,16 @@ namespace WCLDevice24
         }
 
         /// <summary>
-        /// 執行: the chosen USB file transfer; a file holds records back to back as the Universal
-        /// commands carry them. To the device: Access Authority, the cards granted to the terminal
-        /// as 2201 records; Device Parameter, the blocks _eeData, _eeBell, _eeShift, _eeTimeCal,
-        /// _eeDaySave. From the device: Card-Swiping Records, 2204 replies, saved to PubEvent as
-        /// the monitor saves them; User Data, 2203 replies, each user stored as a fingerprint read.
+        /// 執行: the USB file transfers chosen (one in each group may be); a file holds records back
+        /// to back as the Universal commands carry them. To the device: Access Authority, the cards
+        /// granted to the terminal as 2201 records; Device Parameter, the blocks _eeData, _eeBell,
+        /// _eeShift, _eeTimeCal, _eeDaySave. From the device: Card-Swiping Records, 2204 replies,
+        /// saved to PubEvent as the monitor saves them; User Data, 2203 replies, each user stored
+        /// as a fingerprint read.
         /// </summary>
         private void toolStripButton1_Click(object sender, EventArgs e)
         {
-            if (_DeviceProfile == null)
+            if (_DeviceProfile == null || !(rbUSB1.Checked || rbUSB3.Checked || rbUSB4.Checked || rbUSB2.Checked))
                 return;
             try
             {
@@ -310,19 +311,17 @@ namespace WCLDevice24
                         file.AddRange(obj510.doCMD_ADDCARD_2201(card, 4096));
                     File.WriteAllBytes(USBFile(txtFile1.Text), file.ToArray());
                 }
-                else if (rbUSB3.Checked)
+                if (rbUSB3.Checked)
                 {
                     List<byte> file = new List<byte>();
                     foreach (byte[] block in new[] { _eeData, _eeBell, _eeShift, _eeTimeCal, _eeDaySave })
                         file.AddRange(block);
                     File.WriteAllBytes(USBFile(txtFile2.Text), file.ToArray());
                 }
-                else if (rbUSB4.Checked)
+                if (rbUSB4.Checked)
                     ReadSwipes(File.ReadAllBytes(USBFile(txtFile3.Text)));
-                else if (rbUSB2.Checked)
+                if (rbUSB2.Checked)
                     ReadUsers(File.ReadAllBytes(USBFile(txtFile4.Text)));
-                else
-                    return;
                 CommMsg.Myinformation(HDLanguageResource.GetControlText(Name, "uc68E004", "OK"));
             }
             catch (Exception ex)
