@@ -129,12 +129,13 @@ namespace Tests
                 Controller("RAC-960PE", device.Start(0)[0]);
                 using (ucAccessMonitorV23 mon = new ucAccessMonitorV23(false))
                 {
-                    // untick "0002" in the event list, as the user does
+                    // untick "0002" in the event list, as the user does: a click on its check box (the grid's content click)
                     DataGridView list = Field<DataGridView>(mon, "EventList_DGV");
                     DataGridViewRow row = list.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[2].Value.ToString() == "0002");
-                    row.Cells[1].Value = false;
-                    typeof(ucAccessMonitorV23).GetMethod("EventList_DGV_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                        .Invoke(mon, new object[] { list, new DataGridViewCellEventArgs(1, row.Index) });
+                    list.CurrentCell = row.Cells[1];
+                    typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(list, new object[] { new DataGridViewCellEventArgs(1, row.Index) });
+                    Assert.Equal("Disable", op.ExecuteScalar("SELECT COMPANYID FROM EventCode WHERE NewEventCode_Id='0002'").ToString());
 
                     Poll(mon, at.Year, 1);
                     Thread.Sleep(500);

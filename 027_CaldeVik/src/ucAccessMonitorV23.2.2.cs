@@ -37,7 +37,7 @@ namespace CaldeVik
 
             EventList_DGV.Enabled = false;
             String fullData = EventList_DGV.Rows[e.RowIndex].Cells[2].Value.ToString();
-            Boolean Is_Enabled = Boolean.Parse(EventList_DGV.Rows[e.RowIndex].Cells[1].Value.ToString());
+            Boolean Is_Enabled = Boolean.Parse(EventList_DGV.Rows[e.RowIndex].Cells[1].EditedFormattedValue.ToString());
             string sql = @"update EventCode set COMPANYID='{0}' where 1=1 And NewEventCode_Id='{1}'";
             if (Is_Enabled)
             {
