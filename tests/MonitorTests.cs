@@ -77,7 +77,8 @@ namespace Tests
         private static void WaitFor(Func<bool> done, int seconds = 20)
         {
             DateTime end = DateTime.Now.AddSeconds(seconds);
-            while (!done() && DateTime.Now < end) Thread.Sleep(100);
+            // a shown monitor's grids change on this (UI) thread: its messages are handled meanwhile
+            while (!done() && DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(100); }
             Assert.True(done());
         }
 
@@ -87,12 +88,17 @@ namespace Tests
             return new Operation { ConnStr = string.Format(clHAMSConnection.HAMSYearString, year) }.ExecuteQuery("SELECT * FROM PubEvent").Tables[0];
         }
 
-        /// <summary>Receive All, until the yearly PubEvent holds n rows, then Stop All.</summary>
-        private static void Poll(ucAccessMonitorV23 mon, int year, int n)
+        /// <summary>Receive All, until the yearly PubEvent holds n rows (and some seconds more), then Stop All.</summary>
+        private static void Poll(ucAccessMonitorV23 mon, int year, int n, int moreSeconds = 0)
         {
             Click(mon, "tsmReceiveAll");
             System.Threading.Tasks.Task polling = Field<System.Threading.Tasks.Task>(mon, "tdTask");
-            try { WaitFor(() => Events(year).Rows.Count >= n); }
+            try
+            {
+                WaitFor(() => Events(year).Rows.Count >= n);
+                DateTime more = DateTime.Now.AddSeconds(moreSeconds);
+                WaitFor(() => DateTime.Now >= more, moreSeconds + 1);
+            }
             finally
             {
                 Click(mon, "tsmStopAll");
@@ -201,7 +207,7 @@ namespace Tests
         }
 
         [Fact]
-        public void HAC990_events_from_the_API_are_saved_with_their_photo()
+        public void HAC990_events_from_the_API_are_saved_once_each_with_their_photo()
         {
             string photo;
             using (Bitmap bmp = new Bitmap(4, 4))
@@ -211,16 +217,26 @@ namespace Tests
                 photo = Convert.ToBase64String(ms.ToArray());
             }
             DateTime at = DateTime.Now.AddHours(-1);
-            string data = "{\"events\":[{\"event_time\":\"" + at.ToString("yyyy-MM-dd HH:mm:ss") + "\",\"door_id\":0,\"reader_id\":\"01\",\"card_id\":\"12ABCDEF\",\"event_code\":\"0101\",\"logPic\":\"" + photo + "\"}]}";
+            string data = "{\"events\":[{\"event_time\":\"" + at.ToString("yyyy-MM-dd HH:mm:ss") + "\",\"door_id\":0,\"reader_id\":\"01\",\"card_id\":\"12ABCDEF\",\"event_code\":\"0101\",\"logPic\":\"" + photo + "\"}," +
+                "{\"event_time\":\"" + at.AddMinutes(1).ToString("yyyy-MM-dd HH:mm:ss") + "\",\"door_id\":0,\"reader_id\":\"01\",\"card_id\":\"12ABCDEF\",\"event_code\":\"0101\"}]}";
             File.WriteAllText(dir + "hac990.json", data);
             EventCode("UNI", "0101", "0001", "Normal", "0");
             Controller("HAC-990PE", 5500, "{\"userID\":\"admin\",\"pwd\":\"admin\"}");
             HAC990Api.ApiServer server = Api5500.Start("admin", "admin", dir + "hac990.json");
             using (server)
             {
+                // shown, as in the program: the polling thread changes the grids through the UI thread
+                using (Form f = new Form())
                 using (ucAccessMonitorV23 mon = new ucAccessMonitorV23(false))
-                    Poll(mon, at.Year, 1);
+                {
+                    f.Controls.Add(mon);
+                    f.Show();
+                    // further passes ask for the events after the last one saved: none is saved twice
+                    Poll(mon, at.Year, 2, 3);
+                    Assert.Equal(2, ((DataTable)Field<DataGridViewPlus>(mon, "dfvEventRecord").DataSource).Rows.Count);
+                }
             }
+            Assert.Equal(2, Events(at.Year).Rows.Count);
             DataRow saved = Events(at.Year).Rows[0];
             Assert.Equal(new[] { "12ABCDEF", "Alice", "Front door", at.ToString("HH:mm:ss") }, new[] { "eventCard", "personName", "doorName", "eventTime" }.Select(c => saved[c].ToString()));
             string pic = saved["logpic"].ToString();

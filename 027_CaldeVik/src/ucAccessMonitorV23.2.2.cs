@@ -144,6 +144,7 @@ namespace CaldeVik
                         break;
                     }
 
+                    OnUIThread(() => {
                     if (dt.Rows.Count > 5)
                     {                        
                         irowdt1 = 0;
@@ -160,6 +161,7 @@ namespace CaldeVik
                         irowdt3 = 0;
                         dt2.Rows.Clear();
                     }
+                    });
                     resultCode = -1;
                     lstEvent.Clear();
                     for (int i = 0; i < dataBuffer.Length; i++)

@@ -66,6 +66,7 @@ namespace CaldeVik
             {
                 if (bIsSchedulActive) { break; }
                 if (!startPolling) { break; }
+                OnUIThread(() => {
                 if (dt.Rows.Count > 5)
                 {
                     irowdt1 = 0;
@@ -82,6 +83,7 @@ namespace CaldeVik
                     irowdt3 = 0;
                     dt2.Rows.Clear();
                 }
+                });
 
                 resultCode = -1;
                 pubEventList.Clear();

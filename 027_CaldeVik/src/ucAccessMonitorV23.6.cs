@@ -86,6 +86,7 @@ namespace CaldeVik
                     // This caps the on-screen tables so they do not grow without bound during a
                     // long dump. dt1 keeps its last row, and irowdt2 is set to 1 to match. The
                     // other two tables are emptied and their row index is reset to 0.
+                    OnUIThread(() => {
                     if (dt.Rows.Count > 5)
                     {
                         irowdt1 = 0;
@@ -102,6 +103,7 @@ namespace CaldeVik
                         irowdt3 = 0;
                         dt2.Rows.Clear();
                     }
+                    });
                     // The default is failure. Only a successful command with zero reply length
                     // sets this back to 0 below. A nonzero reply length therefore ends the loop
                     // after this batch unless the retry branch resets it.
@@ -358,6 +360,8 @@ namespace CaldeVik
         /// </summary>
         private void doRefreshScreen(string strDeviceType)
         {
+            // The polling thread calls this: the grid tables change on the UI thread.
+            if (this.InvokeRequired) { this.Invoke((MethodInvoker)(() => doRefreshScreen(strDeviceType))); return; }
             if (this.NewEventCode_Type == "1")
             {
                 try
@@ -530,6 +534,12 @@ namespace CaldeVik
                 }
             }
 
+        }
+
+        /// <summary>Runs a change of the grid tables (dt, dt1, dt2) on the UI thread.</summary>
+        private void OnUIThread(MethodInvoker job)
+        {
+            if (this.InvokeRequired) this.Invoke(job); else job();
         }
 
         private void ckOpenAndAdjTime_CheckedChanged(object sender, EventArgs e)

@@ -63,6 +63,7 @@ namespace CaldeVik
                         break;
                     }
 
+                    OnUIThread(() => {
                     if (dt.Rows.Count > 5)
                     {
                         irowdt1 = 0;
@@ -80,6 +81,7 @@ namespace CaldeVik
                         irowdt3 = 0;
                         dt2.Rows.Clear();
                     }
+                    });
                     resultCode = -1;
                     lsPubEvent.Clear();
                     EventQueryRequest objQ = new EventQueryRequest();

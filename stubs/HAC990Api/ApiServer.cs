@@ -342,7 +342,7 @@ namespace HAC990Api
             return Ok(data);
         }
 
-        /// <summary>Events in time order matching every filter given: inclusive time range, card number prefix, name, one of the comma-separated codes.</summary>
+        /// <summary>Events in time order matching every filter given: after the start time (the caller asks from its last event's time) up to the end time, card number prefix, name, one of the comma-separated codes.</summary>
         Reply SearchEvents(JObject req)
         {
             DateTime? from = Time(req["startTime"]), to = Time(req["endTime"]);
@@ -357,7 +357,7 @@ namespace HAC990Api
                 DateTime at = Time(ev["event_time"]).Value;
                 string evCard = (string)ev["card_id"] ?? "";
                 if (ev["username"] == null) ev["username"] = users.Find(evCard)?["username"];
-                if (from != null && at < from || to != null && at > to) continue;
+                if (from != null && at <= from || to != null && at > to) continue;
                 if (card != null && !evCard.StartsWith(card)) continue;
                 if (name != null && (string)ev["username"] != name) continue;
                 if (codes != null && !codes.Contains((string)ev["event_code"])) continue;
