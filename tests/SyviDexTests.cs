@@ -99,6 +99,23 @@ namespace Tests
         }
 
         [Fact]
+        public void Event_message_tabs_list_the_controllers_of_their_models()
+        {
+            Controller("0000000001", "RAC-960PM", 4660);
+            Controller("0000000002", "HAC-971PM", 4660);
+            using (frmDeviceMifare f = new frmDeviceMifare())
+            {
+                f.Show();
+                TabControl tabs = Field<TabControl>(f, "tbMifareParam");
+                CheckedListBox devices = Field<CheckedListBox>(f, "ckboxDevice");
+                tabs.SelectedTab = Field<TabPage>(f, "tabEventMsg1");
+                Assert.Equal(new[] { "0000000001" }, devices.Items.Cast<clDeviceCommunicationInfo>().Select(d => d.Controllerid));
+                tabs.SelectedTab = Field<TabPage>(f, "tabEventMsg2");
+                Assert.Equal(new[] { "0000000002" }, devices.Items.Cast<clDeviceCommunicationInfo>().Select(d => d.Controllerid));
+            }
+        }
+
+        [Fact]
         public void Time_group_form_saves_time_sections_and_week_groups_and_loads_them_back()
         {
             for (int i = 1; i <= 2; i++)

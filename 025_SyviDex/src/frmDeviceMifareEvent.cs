@@ -139,12 +139,12 @@ namespace SyviDex
                     s += "'RAC-971PE','RAC-971PM','RAC-971PEF','RAC-971PMF',";
                     s += "'HTA-860PE','HTA-860PM','HTA-860PEF','HTA-860PMF',";
                     s += "'HTA-870PE','HTA-870PM','HTA-870PEF','HTA-870PMF',";
-                    s += "'HTA-871PE','HTA-871PM','HTA-871PEF','HTA-871PMF',";
+                    s += "'HTA-871PE','HTA-871PM','HTA-871PEF','HTA-871PMF'";
                     x = false;
                     sCurrentPage = "tabEventMsg1";
                     break;
                 case "tabEventMsg2":
-                    s = "'HAC-300QM','HAC-971PM','HAC-971PE','HAC-971PMFA','HAC-971PEFA','HAC-971PMF','HAC-971PEF','HAC-971QM',";
+                    s = "'HAC-300QM','HAC-971PM','HAC-971PE','HAC-971PMFA','HAC-971PEFA','HAC-971PMF','HAC-971PEF','HAC-971QM'";
                     tsbGetFPex.Enabled = false;
                     x = false;
                     sCurrentPage = "tabEventMsg2";
