@@ -16,9 +16,10 @@
 //             -> 42 PK NODE 00 CMD 00 STATUS ~LEN LEN DATA 03 CRCL CRCH
 //   NCU       02 19 91 07 LEN(4, low first) PK CMD SUB STATUS DATA -> same head, reply data
 //
-//   mono Device.exe [--agent HEX6] [--event HEX]... [port...]      (ports: 4660 3195 3196)
+//   mono Device.exe [--agent HEX6] [--event HEX]... [--card HEX]... [port...]      (ports: 4660 3195 3196)
 // --agent is the controller's agent code as the SDK holds it (3 bytes, default 000000); each
-// --event is one event record, in the layout the polled device type uses.
+// --event is one event record, in the layout the polled device type uses; each --card one record
+// of the GCU card table (Device.GcuCards.cs), as GCU function 5 adds it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -28,7 +29,7 @@ using System.Threading;
 
 namespace DeviceStandIn
 {
-    public class Device : IDisposable
+    public partial class Device : IDisposable
     {
         // Universal get -> the set whose values it reads back.
         static readonly Dictionary<int, int> UniGets = new Dictionary<int, int> {
@@ -95,6 +96,7 @@ namespace DeviceStandIn
             {
                 if (args[i] == "--agent") agentCode = Hex(args[++i]);
                 else if (args[i] == "--event") records.Add(Hex(args[++i]));
+                else if (args[i] == "--card") StartCards.Add(Hex(args[++i]));
                 else ports.Add(int.Parse(args[i]));
             }
             if (ports.Count == 0) ports.AddRange(new[] { 4660, 3195, 3196 });
@@ -189,7 +191,10 @@ namespace DeviceStandIn
             byte cmd = f[6];
             byte[] data = Data(f, 8);
             byte[] answer = { 0 };
-            if (cmd >= 0x20 && cmd <= 0x26 && data.Length > 0)
+            byte[] cardAnswer = GcuCards(cmd, data);   // the GCU card table: Device.GcuCards.cs
+            if (cardAnswer != null)
+                answer = cardAnswer;
+            else if (cmd >= 0x20 && cmd <= 0x26 && data.Length > 0)
                 answer = Universal(cmd << 8 | data[0], data.Skip(1).ToArray());
             else if (cmd == 0x00 && data.Length > 0 && data[0] == 11)
                 answer = ee.Skip(eeAt).Take(eeLen).ToArray();
