@@ -16,6 +16,8 @@ namespace Tests
                 {
                     ToolStripMenuItem menu = (ToolStripMenuItem)main.MainMenuStrip.Items[s.Menu];
                     Assert.NotNull(menu.DropDownItems[s.Key]);
+                    // the direct download's answer names a model and runs its download (SyviDexTests runs it)
+                    if (s.Ask == "HamsModel") continue;
                     using (Control screen = s.Create("1"))
                         Assert.NotNull(screen);
                 }

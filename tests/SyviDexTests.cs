@@ -244,23 +244,37 @@ namespace Tests
         }
 
         [Fact]
-        public void Direct_download_rebuilds_a_flagged_groups_merged_authority_and_closes_when_its_download_ends()
+        public void Direct_download_from_the_main_menu_rebuilds_a_flagged_groups_merged_authority_and_sends_its_cards()
         {
-            Controller("0000000001", "RAC-2400N-4", 4660);
-            Insert("AuthGroupDU", "pkey", "0000000007", "pkeyname", "Staff", "ChkAuthByEmp", "1");
-            Insert("AuthGroupDoors", "pkey", "0000000001", "Aut_Pkey", "0000000007", "DeployDevice_Id", "0000000001", "DoorSerial", "1",
-                "TimeSecGP_Id", 3, "TimeSecEx1", 3, "TimeSecEx2", -1, "TimeSecEx3", -1, "TimeSecEx4", -1, "TimeSecEx5", -1, "TimeSecEx6", -1, "TimeSecEx7", -1, "TimeSecEx8", -1);
-            Insert("AuthGroupUsers", "pkey", "0000000001", "aut_pkey", "0000000007", "emp_id", "0000000001");
-            Insert("emp", "Emp_Id", "0000000001", "Emp_No", "E1", "Emp_CName", "Amy", "IsDelete", "1");
-            using (frmDirectDownload f = new frmDirectDownload("HAMS-24", true, false))
+            using (DeviceStandIn.Device device = new DeviceStandIn.Device())
             {
-                f.doDownloadJob();
-                f.ShowDialog();   // the GCU download starts by itself and its end closes the form
+                clDeviceCommunicationInfo controller = new clDeviceCommunicationInfo { Address = "127.0.0.1", AddressExt = device.Start(0)[0].ToString(), Nodeid = 1, ControllerTimeout = 1000 };
+                Controller("0000000001", "RAC-2400-4", int.Parse(controller.AddressExt));
+                // the controller's system parameters (GCU function 2): its card records hold a 15-character card number
+                byte[] param = new byte[16];
+                param[2] = 15;
+                int err = 0;
+                Assert.Equal(0, new SDKLibrary.CommunicateTools.LinkDeviceCommand().doOnceCommandWrite(controller, 2, param, param.Length, ref err));
+                Insert("AuthGroupDU", "pkey", "0000000007", "pkeyname", "Staff", "ChkAuthByEmp", "1");
+                Insert("AuthGroupDoors", "pkey", "0000000001", "Aut_Pkey", "0000000007", "DeployDevice_Id", "0000000001", "DoorSerial", "1",
+                    "TimeSecGP_Id", 3, "TimeSecEx1", 3, "TimeSecEx2", -1, "TimeSecEx3", -1, "TimeSecEx4", -1, "TimeSecEx5", -1, "TimeSecEx6", -1, "TimeSecEx7", -1, "TimeSecEx8", -1);
+                Insert("AuthGroupUsers", "pkey", "0000000001", "aut_pkey", "0000000007", "emp_id", "0000000001");
+                Insert("emp", "Emp_Id", "0000000001", "Emp_No", "E1", "Emp_CName", "Amy", "IsDelete", "1");
+                Insert("card", "Card_Id", "00012345", "Card_Type", "1", "Card_Status", "1", "IsDelete", "1");
+                Insert("Card_Emp", "Card_Id", "00012345", "Emp_Id", "0000000001", "IsDelete", "1");
+
+                // the main menu's entry asks the model key and runs the monitor's DownloadAuto: the GCU download starts by itself and its end closes its form
+                using (Control monitor = HAMS.frmMain.Screens.Single(x => x.Key == "tsmDirectDownload").Create("HAMS-24")) { }
+
+                DataRow row = op.ExecuteQuery("SELECT * FROM AuthGroupDUMerge").Tables[0].Rows.Cast<DataRow>().Single();
+                Assert.Equal(new[] { "0000000001", "1", "0000000001", "0000000007", "3", "3,-1,-1,-1,-1,-1,-1,-1" },
+                    new[] { row["DeployDevice_Id"], row["DoorSerial"], row["Emp_Id"], row["PkeyAGUD"], row["TimeSecGP_Id"], row["TimeSecEx"] }.Select(x => x.ToString()).ToArray());
+                Assert.Equal("0", op.ExecuteQuery("SELECT ChkAuthByEmp FROM AuthGroupDU").Tables[0].Rows[0][0].ToString());
+                // the controller holds the merged card: read back as its card list
+                List<string> held = new List<string>();
+                Assert.Equal(0, SDKLibrary.CommunicateTools.CHTA_DLL.DumpCardOnly("127.0.0.1", int.Parse(controller.AddressExt), 1, false, held, 16, "RAC-960"));
+                Assert.Equal(new[] { "00012345" }, held);
             }
-            DataRow row = op.ExecuteQuery("SELECT * FROM AuthGroupDUMerge").Tables[0].Rows.Cast<DataRow>().Single();
-            Assert.Equal(new[] { "0000000001", "1", "0000000001", "0000000007", "3", "3,-1,-1,-1,-1,-1,-1,-1" },
-                new[] { row["DeployDevice_Id"], row["DoorSerial"], row["Emp_Id"], row["PkeyAGUD"], row["TimeSecGP_Id"], row["TimeSecEx"] }.Select(x => x.ToString()).ToArray());
-            Assert.Equal("0", op.ExecuteQuery("SELECT ChkAuthByEmp FROM AuthGroupDU").Tables[0].Rows[0][0].ToString());
         }
     }
 }

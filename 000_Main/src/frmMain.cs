@@ -66,6 +66,8 @@ namespace HAMS
             Add("tsmDownload", "tsmHDE120Download", k => new LorsaTia.ucHDE120Download());
             Add("tsmDownload", "tsmRAC2000DownLoad", k => new ElvaNex.ucRAC2000DownLoad("DR"));
             Add("tsmDownload", "tsmRAC2000PKDownLoad", k => new ElvaNex.frmDownLoad2000("PK"));
+            // 027 DownloadAuto: 025's direct download of a model family's merged authority (HAMS-10/19/20/24, HDE-200/960/100/UNI, HAC-990), then the monitor.
+            Add("tsmDownload", "tsmDirectDownload", k => { CaldeVik.ucAccessMonitorV23 mon = new CaldeVik.ucAccessMonitorV23(false); mon.DownloadAuto(k, "", false); return mon; }, "HamsModel");
             // 026: elevator control: controllers and floors, authority groups, downloads.
             Add("tsmElevator", "tsmHAC101ElevatorDeviceSetUp", k => new LanmeLor.ucHAC101ElevatorDeviceSetUp());
             Add("tsmElevator", "tsmAddFloorNo", k => new LanmeLor.frmAddFloorNo("new", "", ""));
