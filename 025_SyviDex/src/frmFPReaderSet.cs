@@ -502,7 +502,7 @@ namespace SyviDex
             this.tsbGetFPex.Size = new System.Drawing.Size(37, 33);
             this.tsbGetFPex.Text = "執行";
             this.tsbGetFPex.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.tsbGetFPex.Visible = false;
+            this.tsbGetFPex.Visible = true;
             this.tsbGetFPex.Click += new System.EventHandler(this.tsbGetFP_Click);
             // 
             // tsBtnNew
