@@ -57,9 +57,10 @@ namespace FendaLin
 
         /// <summary>
         /// The settings screen of the device's type, holding the device; null for a type with no
-        /// screen here.
+        /// screen here. A 024 control is put in inHost (when given) before it takes the device, so
+        /// that its Load has filled the lists the device's settings select from.
         /// </summary>
-        public static Control CreateDeviceScreen(TreeNodeDeviceProfile inNode)
+        public static Control CreateDeviceScreen(TreeNodeDeviceProfile inNode, Control inHost = null)
         {
             string sType = inNode.DeviceProfile.Devicetype_id ?? string.Empty;
             frmTemplate frm = null;
@@ -91,6 +92,8 @@ namespace FendaLin
             if (uc == null)
                 return null;
             uc.DeviceProfile = inNode;
+            if (inHost != null)
+                inHost.Controls.Add(uc);
             uc.BytesDataInput(inNode);
             if (uc is ClassLibraryGroup.DraromexUC.ucTemplate24)
                 ((ClassLibraryGroup.DraromexUC.ucTemplate24)uc).ShowucReaderDoor(inNode);
@@ -101,7 +104,7 @@ namespace FendaLin
         {
             TreeNodeDeviceProfile node = e.Node as TreeNodeDeviceProfile;
             if (node == null) return;
-            Control screen = CreateDeviceScreen(node);
+            Control screen = CreateDeviceScreen(node, pnlDevice);
             if (screen is ClassLibraryGroup.DraromexUC.ucTemplate)
                 ((ClassLibraryGroup.DraromexUC.ucTemplate)screen).appshowmsg += doShowMsg;
             ShowDeviceScreen(screen);

@@ -29,7 +29,8 @@ namespace FendaLin
             // otherwise Controls.Add throws.
             acForm19.TopLevel = false;
             acForm19.FormBorderStyle = FormBorderStyle.None;
-            acForm19.WindowState = FormWindowState.Maximized;
+            // fills the panel as a maximized child form does on .NET (Mono leaves a maximized child form unpainted in places)
+            acForm19.Dock = DockStyle.Fill;
             acForm19.StartPosition = FormStartPosition.Manual;
             acForm19.Location = new Point(1, 1);
             acForm19.Size = panel1.Size;

@@ -80,6 +80,9 @@ namespace ClassLibraryGroup.DeviceProfiles
                     if (Convert.ToInt32(dr["DeployDevice_No"]) % 2 == 1)
                         list.Add(dr["EEMessage"].ToString());
                 }
+                // one text per door of the screen's four; a door with no reader row yet is not in use
+                while (list.Count < 4)
+                    list.Add(string.Empty);
                 StringList = list;
             }
             catch (Exception e)
