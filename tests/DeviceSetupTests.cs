@@ -123,6 +123,64 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// Runs act; the device profile dialog it opens gets the name and the type (null: kept)
+        /// and OK, any other box OK.
+        /// </summary>
+        static void WithProfile(Action act, string name, string type)
+        {
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                    {
+                        if (!(f is frmDeviceProfile)) { f.DialogResult = DialogResult.OK; continue; }
+                        Find<TextBox>(f, "txtDeployDeviceName").Text = name;
+                        if (type != null) Find<ComboBox>(f, "cboDeviceType").SelectedItem = type;
+                        Find<TextBox>(f, "txtDeployDevice_IP").Text = "127.0.0.1";
+                        Find<Button>(f, "btnOK").PerformClick();
+                    }
+                };
+                timer.Start();
+                act();
+            }
+        }
+
+        static string[] Names(string sql)
+        {
+            return new Operation().ExecuteQuery(sql).Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => r[0].ToString()).ToArray();
+        }
+
+        [Fact]
+        public void frmDS_adds_renames_and_deletes_devices_with_their_door_and_reader_rows()
+        {
+            new Operation().ExecuteNoQuery("insert into CustomDevice (CustomDevice_ID, DraromexDevice, CustomDevice) values (1, 'HAC-990PE', 'HAC-990PE'), (2, 'HAC-2100', 'HAC-2100')");
+            using (frmDS frm = new frmDS())
+            {
+                frm.Show();
+                TreeView tv = Find<TreeView>(frm, "tvDevice");
+                WithProfile(() => Item(frm, "tsbAdd").PerformClick(), "Gate", "HAC-990PE");
+                WithProfile(() => Item(frm, "tsbAdd").PerformClick(), "Lift", "HAC-2100");
+                Assert.Equal(new[] { "Gate", "Lift" }, tv.Nodes.Cast<TreeNode>().Select(n => n.Text));
+
+                // a HAC-2100 with no reader rows yet opens its screen
+                tv.SelectedNode = tv.Nodes[1];
+                Assert.IsType<WCLDevice24.ucHAC4200N>(Find<Panel>(frm, "pnlDevice").Controls.Cast<Control>().Single());
+
+                tv.SelectedNode = tv.Nodes[0];
+                string id = ((TreeNodeDeviceProfile)tv.Nodes[0]).DeviceProfile.Objid;
+                WithProfile(() => Item(frm, "tsbEdit").PerformClick(), "Gate 2", null);
+                Assert.Equal(new[] { "Gate 2", "Gate 2" }, Names("select DeployDeviceName from DeployDevice where DeployDevice_Id='" + id + "' or Dep_DeployDevice_Id='" + id + "'"));
+                Assert.Equal(new[] { "Gate 2" }, Names("select DoorName from Door where Holiday_ID='" + id + "'"));
+
+                tv.SelectedNode = tv.Nodes.Cast<TreeNode>().First(n => n.Text == "Gate 2");
+                WithProfile(() => Item(frm, "tsbDelete").PerformClick(), null, null);
+                Assert.Empty(Names("select DeployDeviceName from DeployDevice where DeployDevice_Id='" + id + "'"));
+                Assert.Equal(new[] { "Lift" }, tv.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            }
+        }
+
         [Fact]
         public void DeviceSettingsForm_sets_and_reads_the_clock_and_a_shift_table_through_the_API()
         {

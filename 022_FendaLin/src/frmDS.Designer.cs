@@ -17,6 +17,9 @@ namespace FendaLin
         {
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
             this.tsbReload = new System.Windows.Forms.ToolStripButton();
+            this.tsbAdd = new System.Windows.Forms.ToolStripButton();
+            this.tsbEdit = new System.Windows.Forms.ToolStripButton();
+            this.tsbDelete = new System.Windows.Forms.ToolStripButton();
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
             this.tvDevice = new System.Windows.Forms.TreeView();
             this.pnlDevice = new System.Windows.Forms.Panel();
@@ -31,7 +34,7 @@ namespace FendaLin
             // 
             // toolStrip1
             // 
-            this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.tsbReload });
+            this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.tsbReload, this.tsbAdd, this.tsbEdit, this.tsbDelete });
             this.toolStrip1.Location = new System.Drawing.Point(0, 0);
             this.toolStrip1.Name = "toolStrip1";
             this.toolStrip1.Size = new System.Drawing.Size(1000, 25);
@@ -43,6 +46,24 @@ namespace FendaLin
             this.tsbReload.Size = new System.Drawing.Size(60, 22);
             this.tsbReload.Text = "tsbReload";
             this.tsbReload.Click += new System.EventHandler(this.tsbReload_Click);
+            // 
+            // tsbAdd
+            // 
+            this.tsbAdd.Name = "tsbAdd";
+            this.tsbAdd.Text = "tsbAdd";
+            this.tsbAdd.Click += new System.EventHandler(this.tsbAdd_Click);
+            // 
+            // tsbEdit
+            // 
+            this.tsbEdit.Name = "tsbEdit";
+            this.tsbEdit.Text = "tsbEdit";
+            this.tsbEdit.Click += new System.EventHandler(this.tsbEdit_Click);
+            // 
+            // tsbDelete
+            // 
+            this.tsbDelete.Name = "tsbDelete";
+            this.tsbDelete.Text = "tsbDelete";
+            this.tsbDelete.Click += new System.EventHandler(this.tsbDelete_Click);
             // 
             // splitContainer1
             // 
@@ -110,6 +131,9 @@ namespace FendaLin
 
         private System.Windows.Forms.ToolStrip toolStrip1;
         private System.Windows.Forms.ToolStripButton tsbReload;
+        private System.Windows.Forms.ToolStripButton tsbAdd;
+        private System.Windows.Forms.ToolStripButton tsbEdit;
+        private System.Windows.Forms.ToolStripButton tsbDelete;
         private System.Windows.Forms.SplitContainer splitContainer1;
         private System.Windows.Forms.TreeView tvDevice;
         private System.Windows.Forms.Panel pnlDevice;

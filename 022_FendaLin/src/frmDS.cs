@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using ClassLibraryGroup.DeviceProfiles;
 using ClassLibraryGroup.Forms;
 using ClassLibraryGroup.TreeNodes;
+using CommLibrary;
 using MultiLanguage;
 using WCLAPIDevice;
 
@@ -31,6 +33,13 @@ namespace FendaLin
             new CAdd2Db_HTA(),
             new CAdd2Db_RAC510(),
             new CAdd2DB_HDE(),
+        };
+
+        // The device types of each family above, as their DeviceType_Id starts.
+        private static readonly string[][] FamilyTypes =
+        {
+            new[] { "HAC-990" }, new[] { "HAC-100", "HAC-710" }, new[] { "HAC-4200", "HAC-2100" },
+            new[] { "HTA-" }, new[] { "RAC-51", "HAC-51" }, new[] { "HDE-200" },
         };
 
         private Control _Screen = null;
@@ -135,6 +144,55 @@ namespace FendaLin
         public void doShowMsg(string sMsg)
         {
             lblMsg.Text = sMsg;
+        }
+
+        /// <summary>
+        /// Has the device family of the tree's selected node carry out the action on its device
+        /// (the DeployDevice row and the family's door and reader rows), then reloads the tree.
+        /// </summary>
+        private void SaveDevice(TreeView inTree, TreeAction inAction)
+        {
+            DeviceProfile dp = ((TreeNodeDeviceProfile)inTree.SelectedNode).DeviceProfile;
+            int i = Array.FindIndex(FamilyTypes, t => t.Any(x => dp.Devicetype_id.StartsWith(x)));
+            if (i < 0) return;
+            dp.Action = inAction;
+            lstFamily[i].SaveControllerToDB(inTree);
+            ShowDeviceScreen(null);
+            LoadDeviceTree();
+        }
+
+        /// <summary>The device profile dialog, offering the types of the families in the tree.</summary>
+        private static bool EditProfile(DeviceProfile dp)
+        {
+            dp.Sqlwhere = "(" + string.Join(" or ", FamilyTypes.SelectMany(t => t).Select(x => "DraromexDevice like '" + x + "%'")) + ")";
+            using (frmDeviceProfile frm = new frmDeviceProfile(dp))
+                return frm.ShowDialog() == DialogResult.OK;
+        }
+
+        private void tsbAdd_Click(object sender, EventArgs e)
+        {
+            DeviceProfile dp = new DeviceProfile();
+            if (!EditProfile(dp)) return;
+            // the new node is saved from a tree of its own, so that no screen opens for it before its row is there
+            using (TreeView tv = new TreeView())
+            {
+                tv.SelectedNode = AddToTreeNode.AddDeviceProfile2TreeNode(tv, dp);
+                SaveDevice(tv, TreeAction.Insert);
+            }
+        }
+
+        private void tsbEdit_Click(object sender, EventArgs e)
+        {
+            TreeNodeDeviceProfile node = tvDevice.SelectedNode as TreeNodeDeviceProfile;
+            if (node != null && EditProfile(node.DeviceProfile))
+                SaveDevice(tvDevice, TreeAction.Modify);
+        }
+
+        private void tsbDelete_Click(object sender, EventArgs e)
+        {
+            TreeNodeDeviceProfile node = tvDevice.SelectedNode as TreeNodeDeviceProfile;
+            if (node != null && CommMsg.MyQuestion(tsbDelete.Text + " [" + node.Text + "] ?"))
+                SaveDevice(tvDevice, TreeAction.Delete);
         }
 
         private void tsbReload_Click(object sender, EventArgs e)
