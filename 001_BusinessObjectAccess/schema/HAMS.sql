@@ -1355,3 +1355,26 @@ INSERT INTO [CustomDevice] ([CustomDevice_ID], [DraromexDevice], [CustomDevice])
   (161, 'RAC-A20PE', 'RAC-A20PE'),
   (162, 'RAC-A20PM', 'RAC-A20PM'),
   (163, 'SHR-100', 'SHR-100');
+
+-- Parameter: the categories that frmParameter lists (paramGroup empty; ParamId 30 holds its own
+-- value) and the rows that the code reads, by group and id or code as the code names them, with
+-- the values the code falls back to where it has one.
+INSERT INTO [parameter] ([ParamId], [paramGroup], [ParamCode], [paramName], [ParamValue]) VALUES
+  ('5', '', 'CardKey', 'Card keys', ''),
+  ('13', '', 'Folder', 'Files and folders', ''),
+  ('15', '', 'Model', 'Elevator model', ''),
+  ('17', '', 'Mail', 'Mail', ''),
+  ('27', '', 'Hours', 'Visit hours', ''),
+  ('30', '', 'ShowMode', 'Attendance display mode', '1'),
+  ('16', '15', 'ELVModel', 'Elevator model', 'HDE-100'),
+  ('18', '17', 'SmtpServer', 'SMTP server', ''),
+  ('19', '17', 'SmtpPort', 'SMTP port', '25'),
+  ('20', '17', 'LoginID', 'Login', ''),
+  ('21', '17', 'LoginPass', 'Password', ''),
+  ('22', '17', 'MailAddr', 'Mail address', ''),
+  ('23', '17', 'MailFrom', 'From', ''),
+  ('24', '17', 'Subject', 'Subject', ''),
+  ('25', '5', 'McardKey', 'Card key', ''),
+  ('26', '5', 'VerifyKey', 'Fingerprint key', ''),
+  ('28', '27', 'StartTime', 'Visit start', '00:00'),
+  ('29', '27', 'EndTime', 'Visit end', '23:59');
