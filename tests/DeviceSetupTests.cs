@@ -155,7 +155,6 @@ namespace Tests
         [Fact]
         public void frmDS_adds_renames_and_deletes_devices_with_their_door_and_reader_rows()
         {
-            new Operation().ExecuteNoQuery("insert into CustomDevice (CustomDevice_ID, DraromexDevice, CustomDevice) values (1, 'HAC-990PE', 'HAC-990PE'), (2, 'HAC-2100', 'HAC-2100')");
             using (frmDS frm = new frmDS())
             {
                 frm.Show();

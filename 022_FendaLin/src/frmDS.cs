@@ -58,6 +58,8 @@ namespace FendaLin
         public void LoadDeviceTree()
         {
             tvDevice.BeginUpdate();
+            // Mono selects another node when the selected one is cleared, and opens its screen
+            tvDevice.SelectedNode = null;
             tvDevice.Nodes.Clear();
             foreach (IAddToDatabase family in lstFamily)
                 family.LoadControllerFromDB(tvDevice);
