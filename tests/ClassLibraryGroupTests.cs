@@ -121,7 +121,8 @@ namespace Tests
             byte[] data = new byte[512];
             load.LoadParameterFromDB(tn, ref data);
             Assert.Equal(new byte[] { 0xA5, 0x01 }, data);
-            Assert.Equal(new[] { "01:door 1", "02:door two" }, load.StringList);
+            // a text for each of the screen's four doors: the two saved, two not in use
+            Assert.Equal(new[] { "01:door 1", "02:door two", "", "" }, load.StringList);
             // one reader row per door, in-readers 1 and 3
             Assert.Equal(2L, Convert.ToInt64(new Operation().ExecuteScalar("SELECT COUNT(*) FROM DeployDevice WHERE Dep_DeployDevice_Id='0000000001' AND DeployDevice_No IN (1,3)")));
         }
