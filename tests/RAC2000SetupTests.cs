@@ -16,7 +16,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// 023 ucRAC2000 on a form, on a copy of the schema's HAMS.mdb with one RAC-2000P device type;
+    /// 023 ucRAC2000 on a form, on a copy of the schema's HAMS.mdb (its CustomDevice rows give the RAC-2000 types);
     /// message boxes are answered OK by a timer on the UI thread.
     /// </summary>
     public class RAC2000SetupTests : TempDatabase
@@ -27,7 +27,6 @@ namespace Tests
         public RAC2000SetupTests()
             : base("hams_", true, "HAMS_.mdb")
         {
-            op.ExecuteNoQuery("insert into CustomDevice (CustomDevice_ID, DraromexDevice, CustomDevice) values (7, 'RAC-2000P', 'RAC-2000P')");
             okTimer.Tick += (s, e) =>
             {
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToArray())
@@ -59,9 +58,11 @@ namespace Tests
             return uc;
         }
 
-        /// <summary>Add, the fields of a TCP controller with door 1 (both readers) and door 2 (in reader only), Save.</summary>
+        /// <summary>Type RAC-2000P, Add, the fields of a TCP controller with door 1 (both readers) and door 2 (in reader only), Save.</summary>
         static string AddController(ucRAC2000 uc, string port)
         {
+            ComboBox types = Field<ToolStripComboBox>(uc, "tspCmbDeviceType_Id").ComboBox;
+            types.SelectedIndex = types.FindStringExact("RAC-2000P");
             Click(uc, "stpBtnAdd_Click");
             Field<TextBox>(uc, "txtDeployDeviceName").Text = "Gate";
             Field<TextBox>(uc, "txtDeployDevice_No").Text = "1";
