@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using ClassLibraryGroup.DeviceProfiles;
 using ClassLibraryGroup.Forms;
 using ClassLibraryGroup.TreeNodes;
+using CommLibrary;
 using MultiLanguage;
 using WCLAPIDevice;
 
@@ -33,6 +35,13 @@ namespace FendaLin
             new CAdd2DB_HDE(),
         };
 
+        // The device types of each family above, as their DeviceType_Id starts.
+        private static readonly string[][] FamilyTypes =
+        {
+            new[] { "HAC-990" }, new[] { "HAC-100", "HAC-710" }, new[] { "HAC-4200", "HAC-2100" },
+            new[] { "HTA-" }, new[] { "RAC-51", "HAC-51" }, new[] { "HDE-200" },
+        };
+
         private Control _Screen = null;
 
         public frmDS()
@@ -49,6 +58,8 @@ namespace FendaLin
         public void LoadDeviceTree()
         {
             tvDevice.BeginUpdate();
+            // Mono selects another node when the selected one is cleared, and opens its screen
+            tvDevice.SelectedNode = null;
             tvDevice.Nodes.Clear();
             foreach (IAddToDatabase family in lstFamily)
                 family.LoadControllerFromDB(tvDevice);
@@ -57,9 +68,10 @@ namespace FendaLin
 
         /// <summary>
         /// The settings screen of the device's type, holding the device; null for a type with no
-        /// screen here.
+        /// screen here. A 024 control is put in inHost (when given) before it takes the device, so
+        /// that its Load has filled the lists the device's settings select from.
         /// </summary>
-        public static Control CreateDeviceScreen(TreeNodeDeviceProfile inNode)
+        public static Control CreateDeviceScreen(TreeNodeDeviceProfile inNode, Control inHost = null)
         {
             string sType = inNode.DeviceProfile.Devicetype_id ?? string.Empty;
             frmTemplate frm = null;
@@ -91,6 +103,8 @@ namespace FendaLin
             if (uc == null)
                 return null;
             uc.DeviceProfile = inNode;
+            if (inHost != null)
+                inHost.Controls.Add(uc);
             uc.BytesDataInput(inNode);
             if (uc is ClassLibraryGroup.DraromexUC.ucTemplate24)
                 ((ClassLibraryGroup.DraromexUC.ucTemplate24)uc).ShowucReaderDoor(inNode);
@@ -101,7 +115,7 @@ namespace FendaLin
         {
             TreeNodeDeviceProfile node = e.Node as TreeNodeDeviceProfile;
             if (node == null) return;
-            Control screen = CreateDeviceScreen(node);
+            Control screen = CreateDeviceScreen(node, pnlDevice);
             if (screen is ClassLibraryGroup.DraromexUC.ucTemplate)
                 ((ClassLibraryGroup.DraromexUC.ucTemplate)screen).appshowmsg += doShowMsg;
             ShowDeviceScreen(screen);
@@ -132,6 +146,55 @@ namespace FendaLin
         public void doShowMsg(string sMsg)
         {
             lblMsg.Text = sMsg;
+        }
+
+        /// <summary>
+        /// Has the device family of the tree's selected node carry out the action on its device
+        /// (the DeployDevice row and the family's door and reader rows), then reloads the tree.
+        /// </summary>
+        private void SaveDevice(TreeView inTree, TreeAction inAction)
+        {
+            DeviceProfile dp = ((TreeNodeDeviceProfile)inTree.SelectedNode).DeviceProfile;
+            int i = Array.FindIndex(FamilyTypes, t => t.Any(x => dp.Devicetype_id.StartsWith(x)));
+            if (i < 0) return;
+            dp.Action = inAction;
+            lstFamily[i].SaveControllerToDB(inTree);
+            ShowDeviceScreen(null);
+            LoadDeviceTree();
+        }
+
+        /// <summary>The device profile dialog, offering the types of the families in the tree.</summary>
+        private static bool EditProfile(DeviceProfile dp)
+        {
+            dp.Sqlwhere = "(" + string.Join(" or ", FamilyTypes.SelectMany(t => t).Select(x => "DraromexDevice like '" + x + "%'")) + ")";
+            using (frmDeviceProfile frm = new frmDeviceProfile(dp))
+                return frm.ShowDialog() == DialogResult.OK;
+        }
+
+        private void tsbAdd_Click(object sender, EventArgs e)
+        {
+            DeviceProfile dp = new DeviceProfile();
+            if (!EditProfile(dp)) return;
+            // the new node is saved from a tree of its own, so that no screen opens for it before its row is there
+            using (TreeView tv = new TreeView())
+            {
+                tv.SelectedNode = AddToTreeNode.AddDeviceProfile2TreeNode(tv, dp);
+                SaveDevice(tv, TreeAction.Insert);
+            }
+        }
+
+        private void tsbEdit_Click(object sender, EventArgs e)
+        {
+            TreeNodeDeviceProfile node = tvDevice.SelectedNode as TreeNodeDeviceProfile;
+            if (node != null && EditProfile(node.DeviceProfile))
+                SaveDevice(tvDevice, TreeAction.Modify);
+        }
+
+        private void tsbDelete_Click(object sender, EventArgs e)
+        {
+            TreeNodeDeviceProfile node = tvDevice.SelectedNode as TreeNodeDeviceProfile;
+            if (node != null && CommMsg.MyQuestion(tsbDelete.Text + " [" + node.Text + "] ?"))
+                SaveDevice(tvDevice, TreeAction.Delete);
         }
 
         private void tsbReload_Click(object sender, EventArgs e)
