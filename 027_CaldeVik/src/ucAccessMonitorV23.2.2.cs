@@ -37,7 +37,7 @@ namespace CaldeVik
 
             EventList_DGV.Enabled = false;
             String fullData = EventList_DGV.Rows[e.RowIndex].Cells[2].Value.ToString();
-            Boolean Is_Enabled = Boolean.Parse(EventList_DGV.Rows[e.RowIndex].Cells[1].Value.ToString());
+            Boolean Is_Enabled = Boolean.Parse(EventList_DGV.Rows[e.RowIndex].Cells[1].EditedFormattedValue.ToString());
             string sql = @"update EventCode set COMPANYID='{0}' where 1=1 And NewEventCode_Id='{1}'";
             if (Is_Enabled)
             {
@@ -144,6 +144,7 @@ namespace CaldeVik
                         break;
                     }
 
+                    OnUIThread(() => {
                     if (dt.Rows.Count > 5)
                     {                        
                         irowdt1 = 0;
@@ -160,6 +161,7 @@ namespace CaldeVik
                         irowdt3 = 0;
                         dt2.Rows.Clear();
                     }
+                    });
                     resultCode = -1;
                     lstEvent.Clear();
                     for (int i = 0; i < dataBuffer.Length; i++)
