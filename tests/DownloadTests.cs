@@ -109,8 +109,9 @@ namespace Tests
                 Device("HDE-120WS", port, "");
                 Grant("E1", "11110001");
                 Grant("E2", "11110002");
-                op.ExecuteNoQuery("INSERT INTO TimeSec (TimeSec_Id,ModuleType,TimeSecStart1,timeSecEnd1,TimeSecStart2,timeSecEnd2) VALUES (1,'0','0800','1200','1330','1730')");
-                op.ExecuteNoQuery("INSERT INTO TimeGroup (TimeSecGP_Id,TimeSecGpName,TSG1,TSG2,TSG3,TSG4,TSG5,TSG6,TSG0,TSG7,ModuleType) VALUES (1,'Office',1,1,1,1,1,1,1,1,'0')");
+                // time section 1 and week group 2 of the slots the database ships
+                op.ExecuteNoQuery("UPDATE TimeSec SET TimeSecStart1='0800',timeSecEnd1='1200',TimeSecStart2='1330',timeSecEnd2='1730' WHERE TimeSec_Id=1 AND ModuleType='0'");
+                op.ExecuteNoQuery("UPDATE TimeGroup SET TimeSecGpName='Office',TSG1=1,TSG2=1,TSG3=1,TSG4=1,TSG5=1,TSG6=1,TSG0=1,TSG7=1 WHERE TimeSecGP_Id=2 AND ModuleType='0'");
                 LorsaTia.ucHDE120Download uc = new LorsaTia.ucHDE120Download();
                 using (Form f = Host(uc))
                 using (Timer t = new Timer { Interval = 200 })
@@ -131,11 +132,11 @@ namespace Tests
                 Assert.True(new clUniRAC510().doREADCARD2203(reply.Take(len).ToArray(), ref list, ref err));
                 Assert.Equal(new[] { "11110001", "11110002" }, list.Select(c => c.Cardno).OrderBy(c => c));
 
-                // group 1's record: number, 01-01 to 12-31, then per day eight slots of start and end in BCD
-                Assert.Equal(0, link.doUniCommnad(info, UniCommandList.Cmd.READWEEK, new byte[0], 0, reply, ref len, ref err));
+                // group 2's record: number, 01-01 to 12-31, then per day eight slots of start and end in BCD
+                Assert.Equal(0, link.doUniCommnad(info, UniCommandList.Cmd.READWEEK, new byte[] { 2, 0 }, 2, reply, ref len, ref err));
                 byte[] week = reply.Skip(1).Take(len - 1).ToArray();
                 Assert.Equal(264, week.Length);
-                Assert.Equal(new byte[] { 1, 0, 0x01, 0x01, 0x12, 0x31, 0x08, 0x00, 0x12, 0x00, 0x13, 0x30, 0x17, 0x30, 0xFF }, week.Take(15));
+                Assert.Equal(new byte[] { 2, 0, 0x01, 0x01, 0x12, 0x31, 0x08, 0x00, 0x12, 0x00, 0x13, 0x30, 0x17, 0x30, 0xFF }, week.Take(15));
                 Assert.Equal(new byte[] { 0x08, 0x00, 0x12, 0x00 }, week.Skip(6 + 7 * 32).Take(4));
             }
         }

@@ -220,6 +220,9 @@ namespace DeviceStandIn
         byte[] Universal(int code, byte[] p)
         {
             byte[] ok = { 0 };
+            byte[] weekAnswer = WeekTables(code, p);   // week tables by group: Device.Weeks.cs
+            if (weekAnswer != null)
+                return weekAnswer;
             switch (code)
             {
                 case 0x2200:   // totals: status, cards (4, low first), records (4, low first)
