@@ -164,6 +164,24 @@ namespace Tests
             return Field<DataGridView>(uc, "dgvReport");
         }
 
+        /// <summary>Exports the shown report as text, then in the default spreadsheet format; gives the text's lines and the spreadsheet.</summary>
+        private static Tuple<string[], string> Export(Control uc)
+        {
+            string file = Path.Combine(Path.GetTempPath(), "rpt_" + Guid.NewGuid().ToString("N") + ".txt");
+            Field<CheckBox>(uc, "ckbTxt").Checked = true;
+            Field<TextBox>(uc, "txtSaveFile").Text = file;
+            Assert.Single(Run(uc, "btnExport_Click"));
+            string[] lines = File.ReadAllLines(file);
+            File.Delete(file);
+            file = Path.ChangeExtension(file, ".xls");
+            Field<CheckBox>(uc, "ckbExcel").Checked = true;
+            Field<TextBox>(uc, "txtSaveFile").Text = file;
+            Assert.Single(Run(uc, "btnExport_Click"));
+            string xls = File.ReadAllText(file);
+            File.Delete(file);
+            return Tuple.Create(lines, xls);
+        }
+
         private DataRow Day(string date)
         {
             return data.Report.Select("AttendDate='" + date + "'").Single();
@@ -201,22 +219,11 @@ namespace Tests
                 Assert.Equal(new[] { "R001", "12", "0", "0", "12", "1" },
                     new[] { "rptEmp_No", "Day0", "Day1", "Day2", "rptLateMins", "rptLateTimes" }.Select(c => row.Cells[c].Value.ToString()));
 
-                string file = Path.Combine(Path.GetTempPath(), "late_" + Guid.NewGuid().ToString("N") + ".txt");
-                Field<CheckBox>(uc, "ckbTxt").Checked = true;
-                Field<TextBox>(uc, "txtSaveFile").Text = file;
-                Assert.Single(Run(uc, "btnExport_Click"));
-                string[] lines = File.ReadAllLines(file);
-                File.Delete(file);
-                Assert.Equal(2, lines.Length);
-                Assert.Equal("Sales,R001,Amy,12,0,0,12,1", lines[1]);
-
+                Tuple<string[], string> export = Export(uc);
+                Assert.Equal(2, export.Item1.Length);
+                Assert.Equal("Sales,R001,Amy,12,0,0,12,1", export.Item1[1]);
                 // The spreadsheet heads its columns with the grid's headers too.
-                Field<CheckBox>(uc, "ckbExcel").Checked = true;
-                Field<TextBox>(uc, "txtSaveFile").Text = Path.ChangeExtension(file, ".xls");
-                Assert.Single(Run(uc, "btnExport_Click"));
-                string xls = File.ReadAllText(Path.ChangeExtension(file, ".xls"));
-                File.Delete(Path.ChangeExtension(file, ".xls"));
-                Assert.Contains(">03Mon<", xls);
+                Assert.Contains(">03Mon<", export.Item2);
             }
         }
 
@@ -263,21 +270,11 @@ namespace Tests
                 Assert.Equal(2, Grid(uc).Rows.Count);
 
                 // text: a header line, then each person's number, name, department and days
-                string file = Path.Combine(Path.GetTempPath(), "firstlast_" + Guid.NewGuid().ToString("N") + ".txt");
-                Field<CheckBox>(uc, "ckbTxt").Checked = true;
-                Field<TextBox>(uc, "txtSaveFile").Text = file;
-                Assert.Single(Run(uc, "btnExport_Click"));
-                string[] lines = File.ReadAllLines(file);
-                File.Delete(file);
-                Assert.Equal(3, lines.Length);
-                Assert.StartsWith("R001,Amy,Sales,--:-- --:--,--:-- --:--,08:12 17:05,07:55 17:02,07:50 --:--,", lines[1]);
-                Assert.StartsWith("R002,Bob,Sales,--:-- --:--,--:-- --:--,--:-- --:--,08:30 18:00,--:-- --:--,", lines[2]);
-
-                Field<CheckBox>(uc, "ckbExcel").Checked = true;
-                Field<TextBox>(uc, "txtSaveFile").Text = Path.ChangeExtension(file, ".xls");
-                Assert.Single(Run(uc, "btnExport_Click"));
-                string xls = File.ReadAllText(Path.ChangeExtension(file, ".xls"));
-                File.Delete(Path.ChangeExtension(file, ".xls"));
+                Tuple<string[], string> export = Export(uc);
+                Assert.Equal(3, export.Item1.Length);
+                Assert.StartsWith("R001,Amy,Sales,--:-- --:--,--:-- --:--,08:12 17:05,07:55 17:02,07:50 --:--,", export.Item1[1]);
+                Assert.StartsWith("R002,Bob,Sales,--:-- --:--,--:-- --:--,--:-- --:--,08:30 18:00,--:-- --:--,", export.Item1[2]);
+                string xls = export.Item2;
                 Assert.True(xls.IndexOf(">Amy<") > 0 && xls.IndexOf(">Bob<") > xls.IndexOf(">Amy<"), xls);
             }
         }
