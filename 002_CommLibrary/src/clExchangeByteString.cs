@@ -8,7 +8,8 @@ namespace CommLibrary
     {
         public static string ByteToString(byte[] buffer)
         {
-            return CommMsg.ByteArrayToString(buffer);
+            // The text ends before its first 0 byte, which ByteArrayToString keeps.
+            return CommMsg.ByteArrayToString(buffer).TrimEnd('\0');
         }
 
         public static string Bytes2HexStr(byte[] bData, bool haveSpace)
