@@ -475,6 +475,7 @@ namespace HAMSDBManager
             // 
             this.tstxtFile.Name = "tstxtFile";
             this.tstxtFile.Size = new System.Drawing.Size(250, 25);
+            this.tstxtFile.TextBox.MinimumSize = new System.Drawing.Size(250, 0);
             this.tstxtFile.DoubleClick += new System.EventHandler(this.toolStripTextBox1_DoubleClick);
             // 
             // toolStripButton2

@@ -220,7 +220,7 @@ namespace MultiLanguage
             // 
             // msHDMS203302
             // 
-            this.msHDMS203302.Dock = System.Windows.Forms.DockStyle.None;
+            this.msHDMS203302.Dock = System.Windows.Forms.DockStyle.Top;
             this.msHDMS203302.Font = new System.Drawing.Font("新細明體", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
             this.msHDMS203302.ImageScalingSize = new System.Drawing.Size(20, 20);
             this.msHDMS203302.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -1384,7 +1384,6 @@ namespace MultiLanguage
             // toolStripContainer1.TopToolStripPanel
             // 
             this.toolStripContainer1.TopToolStripPanel.Controls.Add(this.bnResource);
-            this.toolStripContainer1.TopToolStripPanel.Controls.Add(this.msHDMS203302);
             // 
             // ssHDMS203302
             // 
@@ -1478,6 +1477,7 @@ namespace MultiLanguage
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1056, 716);
             this.Controls.Add(this.toolStripContainer1);
+            this.Controls.Add(this.msHDMS203302);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Margin = new System.Windows.Forms.Padding(5);
             this.Name = "HDMS203302";
