@@ -111,6 +111,23 @@ namespace Tests
             Assert.Equal("Guardar all", CurrentValue(1));
             Assert.Equal("Close", CurrentValue(2));
         }
+
+        // The EXCEL menu's export writes a sheet to a new .xls and its load reads the first sheet back (stubs/OleDb on NPOI).
+        [Fact]
+        public void Excel_export_writes_the_resource_rows_to_an_xls_that_the_excel_load_reads_back()
+        {
+            System.Data.DataSet sds = new System.Data.DataSet();
+            sds.Tables.Add(Field<System.Data.DataSet>("_dstNewDataset").Tables["Resource"].Copy());
+            object[] save = { sds, Path.Combine(dir, "untranslated"), "" };
+            Assert.True((bool)typeof(HDMS203302).GetMethod("doSaveEXCEL", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, save));
+            object[] load = { Path.Combine(dir, "untranslated.xls"), true, "" };
+            System.Data.DataTable back = ((System.Data.DataSet)typeof(HDMS203302).GetMethod("GetDataFromExcel", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, load)).Tables[0];
+            Assert.Equal(new object[] { "", "", "Resource$" }, new[] { save[2], load[2], back.TableName });
+            Assert.Equal(sds.Tables[0].Columns.Cast<System.Data.DataColumn>().Select(c => c.Caption), back.Columns.Cast<System.Data.DataColumn>().Select(c => c.ColumnName));
+            Assert.Equal(sds.Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => string.Join("|", r.ItemArray)),
+                back.Rows.Cast<System.Data.DataRow>().Select(r => string.Join("|", r.ItemArray)));
+            Assert.Contains("Save file", back.Rows.Cast<System.Data.DataRow>().Select(r => r["RefResValue"]));
+        }
     }
 }
 

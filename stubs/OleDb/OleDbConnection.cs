@@ -1,7 +1,8 @@
 // Stand-in for the framework's System.Data.OleDb connection to Access (Jet/ACE OLE DB), whose
 // engine is not here (Mono's OleDb throws NotImplementedException). The "Data Source" of the
-// connection string names a SQLite file that Mono.Data.Sqlite opens; the password clause and the
-// provider are ignored. Compiled into Parts so it takes the framework's place.
+// connection string names a SQLite file that Mono.Data.Sqlite opens (with "Extended Properties=Excel
+// ...", a workbook: ExcelWorkbook.cs); the password clause and the provider are ignored.
+// Compiled into Parts so it takes the framework's place.
 using System.Collections.Generic;
 using System.Data.Common;
 using System.IO;
@@ -14,6 +15,7 @@ namespace System.Data.OleDb
         private string _connectionString = string.Empty;
         private SqliteConnection _inner;
         internal OleDbTransaction OpenTransaction;
+        private ExcelWorkbook _excel;
 
         static OleDbConnection()
         {
@@ -113,23 +115,28 @@ namespace System.Data.OleDb
             string file = DataSource;
             if (string.IsNullOrEmpty(file))
                 throw new OleDbException("No Data Source was given in the connection string.", null);
-            // Like Jet, a missing file is an error, not a new empty database.
-            if (!File.Exists(file))
+            // Like Jet, a missing file is an error, not a new empty database (an Excel workbook is made).
+            bool excel = ExcelWorkbook.IsExcel(_connectionString);
+            if (!excel && !File.Exists(file))
                 throw new OleDbException("Could not find file '" + file + "'.", null);
-            _inner = new SqliteConnection("Data Source=" + file + ";Version=3;Default Timeout=30");
+            _inner = new SqliteConnection(excel ? "Data Source=:memory:;Version=3" : "Data Source=" + file + ";Version=3;Default Timeout=30");
             try
             {
                 _inner.Open();
+                if (excel) _excel = new ExcelWorkbook(file, _inner);
             }
-            catch (SqliteException e)
+            catch (Exception e) when (e is SqliteException || e is OleDbException)
             {
                 _inner = null;
-                throw new OleDbException(e.Message, e);
+                throw e as OleDbException ?? new OleDbException(e.Message, e);
             }
         }
 
         public override void Close()
         {
+            ExcelWorkbook book = _excel;
+            _excel = null;
+            if (book != null && _inner != null) book.Save(_inner);
             if (OpenTransaction != null)
             {
                 OpenTransaction.Dispose();
