@@ -170,9 +170,11 @@ namespace SyviDex
             this.MainToolStrip.Name = "MainToolStrip";
             this.MainToolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.tsbGetFPex, this.tsBtnExit });
             this.tsbGetFPex.Name = "tsbGetFPex";
+            this.tsbGetFPex.Image = global::SyviDex.Properties.Resources._03;
             this.tsbGetFPex.Text = "tsbGetFPex";
             this.tsbGetFPex.Click += new System.EventHandler(this.tsbGetFP_ClickAsync);
             this.tsBtnExit.Name = "tsBtnExit";
+            this.tsBtnExit.Image = global::SyviDex.Properties.Resources._87;
             this.tsBtnExit.Text = "tsBtnExit";
             this.tsBtnExit.Click += new System.EventHandler(this.tsBtnExit_Click);
             // pnlDevice: the devices of the current page and the results
@@ -406,12 +408,15 @@ namespace SyviDex
             this.toolStrip3.Name = "toolStrip3";
             this.toolStrip3.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.tsbEmgDL, this.tsbEmgDelAll, this.tsbEmgRead, this.toolStripLabel1 });
             this.tsbEmgDL.Name = "tsbEmgDL";
+            this.tsbEmgDL.Image = global::SyviDex.Properties.Resources._76;
             this.tsbEmgDL.Text = "tsbEmgDL";
             this.tsbEmgDL.Click += new System.EventHandler(this.tsbEmgDL_Click);
             this.tsbEmgDelAll.Name = "tsbEmgDelAll";
+            this.tsbEmgDelAll.Image = global::SyviDex.Properties.Resources._21;
             this.tsbEmgDelAll.Text = "tsbEmgDelAll";
             this.tsbEmgDelAll.Click += new System.EventHandler(this.tsbEmgDelAll_Click);
             this.tsbEmgRead.Name = "tsbEmgRead";
+            this.tsbEmgRead.Image = global::SyviDex.Properties.Resources._75;
             this.tsbEmgRead.Text = "tsbEmgRead";
             this.tsbEmgRead.Click += new System.EventHandler(this.tsbEmgRead_Click);
             this.toolStripLabel1.Name = "toolStripLabel1";
@@ -453,9 +458,11 @@ namespace SyviDex
             this.toolStrip1.Name = "toolStrip1";
             this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.tsbEmgAddList, this.tsbEmgDelList });
             this.tsbEmgAddList.Name = "tsbEmgAddList";
+            this.tsbEmgAddList.Image = global::SyviDex.Properties.Resources._20;
             this.tsbEmgAddList.Text = "tsbEmgAddList";
             this.tsbEmgAddList.Click += new System.EventHandler(this.tsbEmgAddList_Click);
             this.tsbEmgDelList.Name = "tsbEmgDelList";
+            this.tsbEmgDelList.Image = global::SyviDex.Properties.Resources._21;
             this.tsbEmgDelList.Text = "tsbEmgDelList";
             this.tsbEmgDelList.Click += new System.EventHandler(this.tsbEmgDelList_Click);
             this.dgvEmgCardList.Name = "dgvEmgCardList";

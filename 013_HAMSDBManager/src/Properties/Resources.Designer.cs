@@ -1,7 +1,7 @@
 namespace HAMSDBManager.Properties
 {
     /// <summary>
-    /// 工具列圖示。Resources.resx 不帶圖檔：GetObject 傳回 null，按鈕只顯示文字。
+    /// 工具列圖示。Resources.resx 各項指向空白佔位圖 (Resources/blank.png)。
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]

@@ -1,7 +1,7 @@
 namespace MultiLanguage.Properties
 {
     /// <summary>
-    /// 工具列圖示. Resources.resx 不含圖片, 取不到時為 null (按鈕只顯示文字).
+    /// 工具列圖示. Resources.resx 各項指向空白佔位圖 (Resources/blank.png).
     /// </summary>
     internal class Resources
     {

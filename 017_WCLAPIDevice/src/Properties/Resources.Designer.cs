@@ -1,5 +1,5 @@
 namespace WCLAPIDevice.Properties {
-    // Strongly typed access to WCLAPIDevice.Properties.Resources (Resources.resx); images missing from it read as null.
+    // Strongly typed access to WCLAPIDevice.Properties.Resources (Resources.resx); its images are the blank placeholder (Resources/blank.png).
     internal class Resources {
         private static global::System.Resources.ResourceManager resourceMan;
         private static global::System.Globalization.CultureInfo resourceCulture;

@@ -1,7 +1,7 @@
 namespace SydeLia.Properties {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
-    ///   The toolbar images are not shipped: GetObject gives null and the buttons show text only.
+    ///   The toolbar images are the blank placeholder (Resources/blank.png).
     /// </summary>
     internal class Resources {
         

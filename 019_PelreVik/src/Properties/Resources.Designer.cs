@@ -1,6 +1,6 @@
 // Written in place of the lost generated file: the resource class of PelreVik.Properties.Resources
 // (Resources.resx, embedded as PelreVik.Properties.Resources.resources). The toolbar images are
-// left out of the .resx, so these properties give null and the buttons show their text.
+// the blank placeholder (Resources/blank.png).
 namespace PelreVik.Properties {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -1,6 +1,6 @@
 namespace ElvaNex.Properties {
     /// <summary>
-    ///   The images of ElvaNex (Properties/Resources.resx); the .resx holds none, so each is null.
+    ///   The images of ElvaNex (Properties/Resources.resx); each is the blank placeholder (Resources/blank.png).
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     internal class Resources {
