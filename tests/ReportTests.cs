@@ -4,7 +4,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Resources;
 using System.Windows.Forms;
 using BusinessObjectAccess;
 using CommLibrary;
@@ -174,20 +173,13 @@ namespace Tests
             Assert.Equal(new object[] { "07:50", "", "00", "05" }, new object[] { missing["DutyOnTime"], missing["DutyOffTime"].ToString(), missing["Status_am"], missing["Status_all"] });
         }
 
-        /// <summary>Gives the weekday names the late report's day headers take apart.</summary>
-        private class DayNames : ResourceManager
-        {
-            public override string GetString(string name)
-            {
-                return "Mon,Tue,Wed,Thu,Fri,Sat,Sun";
-            }
-        }
-
         [Fact]
         public void Late_report_search_sums_the_late_minutes_by_day_and_exports_the_rows_as_text_and_spreadsheet()
         {
+            // the weekday names the day headers take apart come from the shipped language file, loaded as HAMS.exe loads it
+            clHamsInfo.pLanguage = CommMsg.Language();
+            MultiLanguage.HDLanguageResource.doLoadLangXml();
             SydeLia.ucAttendRptbyLate uc = new SydeLia.ucAttendRptbyLate();
-            uc.RMMessageResource = new DayNames();
             using (Host(uc, "2031/03/03", "2031/03/05"))
             {
                 Field<TextBox>(uc, "txtWork1").Text = "R001";
@@ -211,7 +203,7 @@ namespace Tests
                 Assert.Single(Run(uc, "btnExport_Click"));
                 string xls = File.ReadAllText(Path.ChangeExtension(file, ".xls"));
                 File.Delete(Path.ChangeExtension(file, ".xls"));
-                Assert.Contains(">03Mon<", xls);
+                Assert.Contains(">03星期一<", xls);
             }
         }
 

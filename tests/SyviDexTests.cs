@@ -106,12 +106,15 @@ namespace Tests
                 Insert("timesec", "TimeSec_Id", i, "ModuleType", "4", "TimeSecStart1", "", "timeSecEnd1", "");
                 Insert("TimeGroup", "TimeSecGP_Id", i, "ModuleType", "4", "TSG1", 0);
             }
-            // the make-up day column lists the weekday names of the language file (seven, ';'-separated)
-            CommMsg.xmlhamslang = new System.Xml.XmlDocument();
-            CommMsg.xmlhamslang.LoadXml("<HUN-LANGUAGE><APP Name='WCLPatrolV4'><Class Name='ucPatrolSchedule'><Text><Control ID='cmbWeek' Value='1;2;3;4;5;6;7' /></Text></Class></APP></HUN-LANGUAGE>");
+            // the make-up day column lists the weekday names of the shipped language file, loaded as HAMS.exe loads it
+            clHamsInfo.pLanguage = CommMsg.Language();
+            MultiLanguage.HDLanguageResource.doLoadLangXml();
+            CommMsg.xmlhamslang = MultiLanguage.HDLanguageResource._xmllang;
             using (SyviDex.frmTimeGroup24 f = new SyviDex.frmTimeGroup24("4"))
             {
                 f.Show();
+                DataGridViewComboBoxColumn weekday = (DataGridViewComboBoxColumn)Field<DataGridView>(f, "dgvMakeupUNI").Columns["ReplaceWeekday"];
+                Assert.Equal(new[] { "Monday", "Sunday" }, new[] { 0, 6 }.Select(i => ((List<WeekdayItem>)weekday.DataSource)[i].Text));
                 DataGridView time = Field<DataGridView>(f, "dgvTime");
                 time.CurrentCell = time.Rows[1].Cells[0];
                 time.Rows[1].Selected = true;
