@@ -1194,7 +1194,7 @@ namespace SyviDex
         {
             if (CommMsg.MyQuestionQuit(ErrorMsg, bIsModify) == true)
             {
-                this.Dispose();
+                this.Close();
             }
         }
 
