@@ -77,7 +77,7 @@ namespace MultiLanguage
         public static string ResourceFile
         {
             // With no stored path, the file follows Language and therefore GetCurrentLanguage,
-            // which defaults to "en".
+            // which defaults to "EN".
             get { return HDLanguageResource._resourceFile == string.Empty ? (AppDomain.CurrentDomain.BaseDirectory.ToString() + @"\Language\" + HDLanguageResource.Language + @"\" + _languageFile) : HDLanguageResource._resourceFile; }
         }
         public static string PubResourceFile
@@ -89,7 +89,7 @@ namespace MultiLanguage
         }
         public static XmlDocument _xmllang = null;
         /// <summary>
-        /// An empty pLanguage falls back to "en".
+        /// An empty pLanguage falls back to "EN", the folder CommMsg picks too.
         /// </summary>
         public static string GetCurrentLanguage()
         {
@@ -98,7 +98,7 @@ namespace MultiLanguage
                 return clHamsInfo.pLanguage;
             }
 
-            return "en";
+            return "EN";
         }
         /// <summary>
         /// Stores ActiveLanguage in LanguageSet.xml, creating the file and root if the file is
