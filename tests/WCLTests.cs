@@ -162,9 +162,9 @@ namespace Tests
                 Field<ComboBox>(f, "cbHoliday").SelectedValue = "0000000005";
                 Field<ToolStripButton>(f, "tsbSaveGroup").PerformClick();
             }
-            DataRow sec = op.ExecuteQuery("SELECT * FROM TimeSec WHERE TimeSec_Id=1").Tables[0].Rows[0];
+            DataRow sec = op.ExecuteQuery("SELECT * FROM TimeSec WHERE TimeSec_Id=1 AND ModuleType='API'").Tables[0].Rows[0];
             Assert.Equal(new[] { "0730", "1130", "1300", "1700" }, new[] { "TimeSecStart1", "timeSecEnd1", "TimeSecStart2", "timeSecEnd2" }.Select(c => sec[c].ToString()));
-            Assert.Equal("0000000005", op.ExecuteScalar("SELECT Holiday_ID FROM TimeGroup WHERE TimeSecGP_Id=1").ToString());
+            Assert.Equal("0000000005", op.ExecuteScalar("SELECT Holiday_ID FROM TimeGroup WHERE TimeSecGP_Id=1 AND ModuleType='API'").ToString());
         }
 
         [Fact]
