@@ -4,7 +4,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Resources;
 using System.Windows.Forms;
 using BusinessObjectAccess;
 using CommLibrary;
@@ -197,20 +196,13 @@ namespace Tests
             Assert.Equal(new object[] { "07:50", "", "00", "05" }, new object[] { missing["DutyOnTime"], missing["DutyOffTime"].ToString(), missing["Status_am"], missing["Status_all"] });
         }
 
-        /// <summary>Gives the weekday names the late report's day headers take apart.</summary>
-        private class DayNames : ResourceManager
-        {
-            public override string GetString(string name)
-            {
-                return "Mon,Tue,Wed,Thu,Fri,Sat,Sun";
-            }
-        }
-
         [Fact]
         public void Late_report_search_sums_the_late_minutes_by_day_and_exports_the_rows_as_text_and_spreadsheet()
         {
+            // the weekday names the day headers take apart come from the shipped language file, loaded as HAMS.exe loads it
+            clHamsInfo.pLanguage = CommMsg.Language();
+            MultiLanguage.HDLanguageResource.doLoadLangXml();
             SydeLia.ucAttendRptbyLate uc = new SydeLia.ucAttendRptbyLate();
-            uc.RMMessageResource = new DayNames();
             using (Host(uc, "2031/03/03", "2031/03/05"))
             {
                 Field<TextBox>(uc, "txtWork1").Text = "R001";
@@ -223,7 +215,7 @@ namespace Tests
                 Assert.Equal(2, export.Item1.Length);
                 Assert.Equal("Sales,R001,Amy,12,0,0,12,1", export.Item1[1]);
                 // The spreadsheet heads its columns with the grid's headers too.
-                Assert.Contains(">03Mon<", export.Item2);
+                Assert.Contains(">03星期一<", export.Item2);
             }
         }
 
