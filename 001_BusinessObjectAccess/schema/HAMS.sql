@@ -1380,10 +1380,12 @@ INSERT INTO [parameter] ([ParamId], [paramGroup], [ParamCode], [paramName], [Par
   ('29', '27', 'EndTime', 'Visit end', '23:59');
 
 -- TimeSec and TimeGroup: the slots of the module type that HAMS.xml's Time_ModuleType names ('0',
--- the one the RAC-9xx/RAC-2000/HAC downloads send, up to 128 each, numbered from 1 as the HAC
--- week table numbers them). The time-group screen (025 frmTimeGroup24) only updates and clears
--- slots; empty slots are what its clear leaves.
-WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 128)
+-- the one the RAC-9xx/RAC-2000/HAC downloads send, 128 each). Time sections are numbered 0-127:
+-- the downloads send them by position and the week groups name them by id, 0 being the empty one
+-- that frmTimeGroup24 does not list. Week groups are numbered from 1 as the HAC week table numbers
+-- them. The time-group screen (025 frmTimeGroup24) only updates and clears slots; empty slots are
+-- what its clear leaves.
+WITH RECURSIVE n(i) AS (SELECT 0 UNION ALL SELECT i + 1 FROM n WHERE i < 127)
 INSERT INTO [timesec] ([TimeSec_Id], [ModuleType], [TimeSecStart1], [timeSecEnd1], [TimeSecStart2], [timeSecEnd2], [TimeSecStart3], [timeSecEnd3], [TimeSecStart4], [timeSecEnd4],
   [TimeSecStart5], [timeSecEnd5], [TimeSecStart6], [timeSecEnd6], [TimeSecStart7], [timeSecEnd7], [TimeSecStart8], [timeSecEnd8])
   SELECT i, '0', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '' FROM n;
