@@ -156,17 +156,28 @@ namespace Tests
         [Fact]
         public void The_set_up_control_saves_a_controller_and_its_floors_and_loads_them_back()
         {
+            op.ExecuteNoQuery("insert into CustomDevice(CustomDevice_ID,DraromexDevice,CustomDevice) values(1,'HAC-101PE','HAC-101PE')");
             using (ucHAC101ElevatorDeviceSetUp uc = new ucHAC101ElevatorDeviceSetUp())
             {
                 uc.CreateControl();
-                Field<TextBox>(uc, "txtDeployDeviceId").Text = "0000000007";
-                uc.GetType().GetField("myDeviceProfile", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(uc, new ClassLibraryGroup.DeviceProfiles.DeviceProfile
+                // The first controller, from the new-device dialog while the tree is still empty.
+                using (Timer timer = new Timer { Interval = 100 })
                 {
-                    Objid = "0000000007", Deploydevicename = "Lift C", Devicetype_id = "HAC-101PE", Deploydevice_no = 2,
-                    Deployconntype = "0", Deploydevice_ip = "127.0.0.1", Ip_port = "4660"
-                });
-                Assert.True((bool)Call(uc, "Save", true, false, false));
-                Call(uc, "GetDeployDeviceList");
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (ClassLibraryGroup.DeviceProfiles.frmDeviceProfile f in Application.OpenForms.OfType<ClassLibraryGroup.DeviceProfiles.frmDeviceProfile>().Where(f => f.Visible).ToList())
+                        {
+                            Field<TextBox>(f, "txtDeployDeviceName").Text = "Lift C";
+                            Field<NumericUpDown>(f, "nudDeployDevice_No").Value = 2;
+                            Field<TextBox>(f, "txtDeployDevice_IP").Text = "127.0.0.1";
+                            Field<TextBox>(f, "txtAddressExt").Text = "4660";
+                            Field<Button>(f, "btnOK").PerformClick();
+                        }
+                    };
+                    timer.Start();
+                    Call(uc, "tsbNewDevice_Click", uc, EventArgs.Empty);
+                }
+                Assert.Equal("0000000001", Field<TextBox>(uc, "txtDeployDeviceId").Text);
                 TreeView tree = Field<TreeView>(uc, "tvwOSL9603");
                 Assert.Equal(new[] { "Lift C" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
                 tree.SelectedNode = tree.Nodes[0];
@@ -180,7 +191,7 @@ namespace Tests
                 grid["IsHolidayControl", 4].Value = "1";
                 AnswerMessageBoxes(() => Call(uc, "tsbSave_Click", uc, EventArgs.Empty));
             }
-            Assert.Equal(new[] { "1:Lobby", "5:Gym" }, op.ExecuteQueryDataTable("select RelayNo,FloorName from ElevatorRelay where DeployDevice_Id='0000000007' and IsUse='1' order by FloorName desc")
+            Assert.Equal(new[] { "1:Lobby", "5:Gym" }, op.ExecuteQueryDataTable("select RelayNo,FloorName from ElevatorRelay where DeployDevice_Id='0000000001' and IsUse='1' order by FloorName desc")
                 .Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1]).ToArray());
 
             using (ucHAC101ElevatorDeviceSetUp uc = new ucHAC101ElevatorDeviceSetUp())

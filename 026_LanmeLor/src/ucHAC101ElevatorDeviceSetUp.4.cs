@@ -26,7 +26,7 @@ namespace LanmeLor
         private DeployDevice DD = new DeployDevice();
         private Door dr = new Door();
         private Operation op = new Operation();
-        private DeviceProfile myDeviceProfile = null;
+        private DeviceProfile myDeviceProfile = new DeviceProfile();
         private TreeNode selectNode = null;
         private TabPage currentPage = null;
         private AddToDatabaseELV _IAddToDatabase = new AddToDatabaseELV();
