@@ -245,6 +245,27 @@ namespace Tests
         }
 
         [Fact]
+        public void Cancelling_a_master_card_batch_gives_the_window_behind_it_back()
+        {
+            using (Form owner = new Form())
+            using (frmAddMasCard frm = new frmAddMasCard(true, "EVSdraromex", 1900000100))
+            {
+                owner.Show();
+                frm.Shown += (s, e) =>
+                {
+                    Field<TextBox>(frm, "txtIssue_PreValue").Text = "77";
+                    Field<Button>(frm, "btnContinueTest").PerformClick();
+                    Field<Button>(frm, "btnCancel").PerformClick();
+                    if (!frm.IsDisposed && frm.Visible && frm.DialogResult == DialogResult.None)
+                        frm.DialogResult = DialogResult.Abort;   // Cancel did nothing
+                };
+                Assert.Equal(DialogResult.Cancel, frm.ShowDialog(owner));
+                Assert.True(owner.Enabled);
+            }
+            Assert.Equal("0", One("select count(*) from card where card_id like '77%'"));
+        }
+
+        [Fact]
         public void A_batch_stops_at_a_card_that_is_in_use()
         {
             Sql("insert into card(card_id,Card_Type,Card_Status,IsDelete) values('77000008','1','1','1')");

@@ -386,7 +386,7 @@ namespace WCLAPIDevice
         {
             if (CommLibrary.CommMsg.MyQuestionQuit("", bIsModify))
             {
-                this.Dispose();
+                this.Close();
             }
         }
 

@@ -302,7 +302,7 @@ namespace PelreVik
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            this.Dispose();
+            this.Close();
         }
 
         private static string SqlText(object value)

@@ -582,8 +582,7 @@ namespace PelreVik
         {
             if (CommLibrary.CommMsg.MyQuestionQuit("", true))//是否要結束此功能?
             {
-                // After the confirmation, the form is disposed directly, which also closes it.
-                Dispose();
+                Close();
             }
 
         }

@@ -346,7 +346,7 @@ namespace PelreVik
 
 		private void btnCancel_Click(object sender, System.EventArgs e)
 		{
-			this.Dispose();
+			this.Close();
 		}
 
         // 删除离线时间 上传的数据

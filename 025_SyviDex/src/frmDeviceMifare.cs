@@ -372,7 +372,7 @@ namespace SyviDex
         {
             if (CommMsg.MyQuestionQuit("", false))
             {
-                Dispose();
+                Close();
             }
         }
     }

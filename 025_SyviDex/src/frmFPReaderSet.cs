@@ -81,13 +81,13 @@ namespace SyviDex
         {
             if (CommLibrary.CommMsg.MyQuestionQuit("", false))
             {
-                this.Dispose();
+                this.Close();
             }
         }
 
         /// <summary>
         /// Exit stays disabled until the end because Application.DoEvents below lets clicks through
-        /// mid-run, and Exit disposes the form. Any exception skips straight to re-enabling it,
+        /// mid-run, and Exit closes the form. Any exception skips straight to re-enabling it,
         /// with no message.
         /// </summary>
         private void tsbGetFP_Click(object sender, EventArgs e)

@@ -1188,13 +1188,13 @@ namespace SyviDex
         }
 
         /// <summary>
-        /// The close confirmation depends on bIsModify. The form closes through Dispose.
+        /// The close confirmation depends on bIsModify.
         /// </summary>
         private void tsbExit_Click(object sender, EventArgs e)
         {
             if (CommMsg.MyQuestionQuit(ErrorMsg, bIsModify) == true)
             {
-                this.Dispose();
+                this.Close();
             }
         }
 
