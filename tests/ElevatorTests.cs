@@ -191,7 +191,7 @@ namespace Tests
                 grid["IsHolidayControl", 4].Value = "1";
                 AnswerMessageBoxes(() => Call(uc, "tsbSave_Click", uc, EventArgs.Empty));
             }
-            Assert.Equal(new[] { "1:Lobby", "5:Gym" }, op.ExecuteQueryDataTable("select RelayNo,FloorName from ElevatorRelay where DeployDevice_Id='0000000001' and IsUse='1' order by FloorName desc")
+            Assert.Equal(new[] { "1:Lobby", "5:Gym" }, op.ExecuteQueryDataTable("select RelayNo,FloorName from ElevatorRelay where DeployDevice_Id='0000000002' and IsUse='1' order by FloorName desc")
                 .Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1]).ToArray());
 
             using (ucHAC101ElevatorDeviceSetUp uc = new ucHAC101ElevatorDeviceSetUp())

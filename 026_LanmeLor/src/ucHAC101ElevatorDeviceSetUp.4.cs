@@ -47,8 +47,9 @@ namespace LanmeLor
         }
 
         /// <summary>
-        /// blNew: adds the controller of myDeviceProfile (id txtDeployDeviceId) with one floor row
-        /// per relay; blEdit: writes myDeviceProfile's name, number and connection to its row;
+        /// blNew: adds the controller of myDeviceProfile (id txtDeployDeviceId) and its child
+        /// device No 1 (InserMasterReader, the next id), which holds one floor row per relay;
+        /// blEdit: writes myDeviceProfile's name, number and connection to its row;
         /// blSaveParam: writes the floor grid (names, in use, floor parameters) and the parameter
         /// blocks to the selected controller. False when the database refuses.
         /// </summary>
@@ -71,11 +72,13 @@ namespace LanmeLor
                     device.Iselevator = "1";
                     device.Sortno = Convert.ToInt32(getNextDeviceSortNo());
                     if (device.DoInsert() <= 0) return false;
+                    device.Dep_deploydevice_id = BuildId((Convert.ToInt32(device.Deploydevice_id) + 1).ToString());
+                    InserMasterReader(device);
                     int iElevatorRelayNo = GetElevatorRelayNo();
                     for (int i = 0; i < FLOORCOUNT; i++)
                     {
                         op.ExecuteNoQuery("insert into ElevatorRelay(DeployDevice_Id,ElevatorRelayNo,RelayNo,FloorName,IsUse) values(?,?,?,?,?)",
-                            Operation.NewParameter("@DeployDevice_Id", device.Deploydevice_id), Operation.NewParameter("@ElevatorRelayNo", GetElevatorRelayNo(iElevatorRelayNo + i)),
+                            Operation.NewParameter("@DeployDevice_Id", device.Dep_deploydevice_id), Operation.NewParameter("@ElevatorRelayNo", GetElevatorRelayNo(iElevatorRelayNo + i)),
                             Operation.NewParameter("@RelayNo", (i + 1).ToString()), Operation.NewParameter("@FloorName", (i + 1).ToString()), Operation.NewParameter("@IsUse", "0"));
                     }
                 }
@@ -94,7 +97,7 @@ namespace LanmeLor
                 }
                 if (blSaveParam)
                 {
-                    string id = txtDeployDeviceId.Text;
+                    string id = txtDeployDeviceId.Text, relayDevice = GetEveDeployDeviceID();
                     // 樓層參數: each floor's time group (its place in the combo list) and holiday
                     // control, in the layout SET_FLRPARAM sends.
                     obj.listUniFlrParam = new System.Collections.Generic.List<strUniFlrParam>();
@@ -109,7 +112,7 @@ namespace LanmeLor
                         if (row.Cells["id"].Value == null) continue;
                         op.ExecuteNoQuery("update ElevatorRelay set FloorName=?,IsUse=? where DeployDevice_Id=? and ElevatorRelayNo=?",
                             Operation.NewParameter("@FloorName", Convert.ToString(row.Cells["iFloorName"].Value)), Operation.NewParameter("@IsUse", Convert.ToString(row.Cells["IsUse"].Value) == "1" ? "1" : "0"),
-                            Operation.NewParameter("@DeployDevice_Id", id), Operation.NewParameter("@ElevatorRelayNo", row.Cells["id"].Value.ToString()));
+                            Operation.NewParameter("@DeployDevice_Id", relayDevice), Operation.NewParameter("@ElevatorRelayNo", row.Cells["id"].Value.ToString()));
                     }
                     _eeAnti = obj.doSET_FLRPARAM2602();
                     DeployDevice device = new DeployDevice();
@@ -133,7 +136,7 @@ namespace LanmeLor
 
         /// <summary>
         /// Loads the selected controller: its profile and connection, the parameter blocks of its
-        /// last save, and its floors into the floor grid.
+        /// last save, and its child device's floors (the node's ToolTipText) into the floor grid.
         /// </summary>
         private void GetSelectMes()
         {
@@ -152,7 +155,7 @@ namespace LanmeLor
             _eeMessage = FromHex(DD.Eemessage) ?? obj.doSET_FLOOCTRL2600();
 
             DataSet ds = op.ExecuteQuery("select ElevatorRelayNo,RelayNo,FloorName,IsUse from ElevatorRelay where DeployDevice_Id=?",
-                Operation.NewParameter("@DeployDevice_Id", myDeviceProfile.Objid));
+                Operation.NewParameter("@DeployDevice_Id", selectNode.ToolTipText));
             foreach (DataRow row in ds.Tables[0].Rows)
             {
                 int i;
