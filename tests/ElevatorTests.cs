@@ -120,6 +120,50 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void The_HDE100_download_sends_each_cards_floors()
+        {
+            using (DeviceStandIn.Device device = new DeviceStandIn.Device())
+            {
+                int port = device.Start(0)[0];
+                Device("0000000001", "HDE-100", "Lift H", 1, "", port.ToString());
+                Device("0000000002", "MCU0016", "MCU0016-3", 3, "0000000001");
+                Device("0000000003", "MCU0016", "MCU0016-4", 4, "0000000001");
+                foreach (string[] p in new[] { new[] { "E1", "Ann", "1001" }, new[] { "E2", "Bob", "1002" } })
+                {
+                    op.ExecuteNoQuery("insert into emp(Emp_Id,Emp_No,Emp_CName,IsDelete) values(?,?,?,'1')", Operation.NewParameter("@e", p[0]), Operation.NewParameter("@n", p[0]), Operation.NewParameter("@c", p[1]));
+                    op.ExecuteNoQuery("insert into card(Card_Id,Card_Type,Card_Status,IsDelete) values(?,'1','1','1')", Operation.NewParameter("@c", p[2]));
+                    op.ExecuteNoQuery("insert into Card_Emp(Card_Id,Emp_Id,IsDelete) values(?,?,'1')", Operation.NewParameter("@c", p[2]), Operation.NewParameter("@e", p[0]));
+                }
+                // Ann: floors 1 and 3 of the first board, floor 2 of the second (relay 18);
+                // Bob: floor 16 of the first board.
+                foreach (string[] a in new[] { new[] { "E1", "0000000002", "1" }, new[] { "E1", "0000000002", "3" }, new[] { "E1", "0000000003", "2" }, new[] { "E2", "0000000002", "16" } })
+                    op.ExecuteNoQuery("insert into ElevatorAuth(EMP_ID,DeployDevice_Id,RelayNo,TimeGroup,IsAuth,Holiday_Id) values(?,?,?,'1','1','0')",
+                        Operation.NewParameter("@e", a[0]), Operation.NewParameter("@d", a[1]), Operation.NewParameter("@r", a[2]));
+
+                bool finished = false;
+                using (ucElevatorAADownload uc = new ucElevatorAADownload())
+                {
+                    uc.finishjobok += () => finished = true;
+                    uc.doDirectDL("'HDE-100'", false, true);
+                }
+                Assert.True(finished);
+
+                Assert.Equal(new byte[] { 0x05, 0x00, 0x02, 0, 0, 0, 0, 0 }, HdeFloors(port, "1001"));
+                Assert.Equal(new byte[] { 0x00, 0x80, 0, 0, 0, 0, 0, 0 }, HdeFloors(port, "1002"));
+            }
+        }
+
+        /// <summary>The 8 floor bytes of a card as the HDE-100 stand-in holds it, asked through the HDE-960 single query.</summary>
+        private static byte[] HdeFloors(int port, string cardId)
+        {
+            byte[] reply = new byte[64];
+            int len = 0;
+            Assert.Equal(0, CHDE960_DLL.SingleQueryCard("127.0.0.1", port, 1, cardId, reply, ref len, 3000));
+            Assert.Equal(23, len);
+            return reply.Skip(15).Take(8).ToArray();
+        }
+
         /// <summary>The floor bits of a card as the stand-in holds it (its item 13, the card control options).</summary>
         private static byte[] Floors(int port, string cardId)
         {

@@ -7,7 +7,8 @@
 // (GCU function 12 writes address low, high, length, data; 11 sets address and length, and the
 // read of 11 answers those bytes; once function 1, its date-time, has been set, the read of 1
 // answers it with the function byte first), and hands out the event
-// records queued at start to polls (GCU 10/1F, Universal 2204, NCU 05). Nothing else.
+// records queued at start to polls (GCU 10/1F, Universal 2204, NCU 05); the HDE-100 cards: see
+// Device.Hde100.cs. Nothing else.
 //
 //   GCU/AGC   19 PK NODE A2 A1 A0 CMD ~LEN LEN [lo hi] DATA CRCL CRCH 03
 //             -> 91 PK NODE A2 A1 A0 CMD STATUS ~LEN LEN [lo hi] DATA CRCL CRCH 03
@@ -28,7 +29,7 @@ using System.Threading;
 
 namespace DeviceStandIn
 {
-    public class Device : IDisposable
+    public partial class Device : IDisposable
     {
         // Universal get -> the set whose values it reads back.
         static readonly Dictionary<int, int> UniGets = new Dictionary<int, int> {
@@ -202,6 +203,7 @@ namespace DeviceStandIn
                 int func = data[0];
                 byte[] payload = data.Skip(1).ToArray();
                 if (func == 0x42) answer = agent.ToArray();
+                else if (Hde100(func, payload, ref answer)) { }   // Device.Hde100.cs
                 else if (func == 11 && payload.Length == 3) { eeAt = payload[0] | payload[1] << 8; eeLen = payload[2] == 0 ? 256 : payload[2]; }
                 else if (func == 12 && payload.Length > 3) Array.Copy(payload, 3, ee, payload[0] | payload[1] << 8, payload.Length - 3);
                 else if (payload.Length > 0) values["T" + func] = payload;
