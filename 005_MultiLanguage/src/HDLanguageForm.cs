@@ -41,6 +41,7 @@ namespace MultiLanguage
         {
             if (!DesignMode)
                 TranslateForm();
+            CheckBoxValueCell.Use(this);
             base.OnLoad(e);
         }
     }

@@ -30,6 +30,7 @@ namespace MultiLanguage
         {
             if (!DesignMode)
                 TranslateForm();
+            CheckBoxValueCell.Use(this);
             base.OnLoad(e);
         }
     }
