@@ -41,6 +41,8 @@ namespace LanmeLor
 		/// </summary>
 		private int status = -1;
 
+		private DataGridViewRow selectedGroupRow;
+
 		private ArrayList SqlList;
 
 		private bool Boolerr = true;
@@ -529,6 +531,10 @@ namespace LanmeLor
 
 		private void dgvElevatorGroup_SelectionChanged(object sender, EventArgs e)
 		{
+			// Mono raises this also when the current cell moves within the row (as Save and Edit
+			// move it); only another row counts, as on .NET.
+			if (dgvElevatorGroup.CurrentRow == selectedGroupRow) return;
+			selectedGroupRow = dgvElevatorGroup.CurrentRow;
 			// Changing rows during an add or edit abandons it. Reloading the groups drops the
 			// unsaved row and leaves edit mode.
 			if (status != -1)
