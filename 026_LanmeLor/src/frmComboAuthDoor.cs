@@ -81,8 +81,6 @@ namespace LanmeLor
 
             try
             {
-                // Both loads share one try, so if no time group exists and SelectedIndex = 0
-                // throws, the reader list is not loaded either.
                 LoadTimeGroup();
 
                 LoadHDE200_ReaderMifare();
@@ -159,10 +157,8 @@ namespace LanmeLor
             // AND binds before OR, so the name condition does not apply to groups with a null
             // moduleType; they are always listed.
             string strSQL = "select TimeSecGP_Id,TimeSecGpName from TimeGroup where TimeSecGpName<>null and moduleType='" + this.sTimeModuleType + "' or moduleType is null";
+            // ComboxBing selects the first group when there is one.
             op.ComboxBing(strSQL, "TimeSecGpName", "TimeSecGP_Id", this.cbTimeGroup, false);
-
-
-            this.cbTimeGroup.SelectedIndex = 0;
         }
 
         private void LoadDoorList()
