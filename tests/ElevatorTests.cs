@@ -200,7 +200,6 @@ namespace Tests
         [Fact]
         public void The_set_up_control_saves_a_controller_and_its_floors_and_loads_them_back()
         {
-            op.ExecuteNoQuery("insert into CustomDevice(CustomDevice_ID,DraromexDevice,CustomDevice) values(1,'HAC-101PE','HAC-101PE')");
             using (ucHAC101ElevatorDeviceSetUp uc = new ucHAC101ElevatorDeviceSetUp())
             {
                 uc.CreateControl();
