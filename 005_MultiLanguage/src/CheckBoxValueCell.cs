@@ -15,10 +15,21 @@ namespace MultiLanguage
     {
         private bool Ticked
         {
-            get { return Value is bool ? (bool)Value : Value != null && Convert.ToString(Value) == Convert.ToString(TrueValue); }
+            get { return Tick(Value); }
         }
 
-        // What an edit of the cell commits: its value as it is (the click has set it).
+        private bool Tick(object value)
+        {
+            return value is bool ? (bool)value : value != null && Convert.ToString(value) == Convert.ToString(TrueValue);
+        }
+
+        // The formatted value is the tick; an edit commits it as TrueValue or FalseValue.
+        protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter valueTypeConverter,
+            System.ComponentModel.TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+        {
+            return Tick(value);
+        }
+
         public override object GetEditingCellFormattedValue(DataGridViewDataErrorContexts context)
         {
             return Ticked;
@@ -29,10 +40,14 @@ namespace MultiLanguage
             return formattedValue is bool && (bool)formattedValue ? TrueValue : FalseValue;
         }
 
+        // A click writes the other value; a bound row takes it at once (Mono leaves the row's edit
+        // open, where a view of the table does not see it).
         protected override void OnContentClick(DataGridViewCellEventArgs e)
         {
-            if (!ReadOnly)
-                Value = Ticked ? FalseValue : TrueValue;
+            if (ReadOnly) return;
+            Value = Ticked ? FalseValue : TrueValue;
+            System.ComponentModel.IEditableObject item = OwningRow.DataBoundItem as System.ComponentModel.IEditableObject;
+            if (item != null) item.EndEdit();
         }
 
         protected override void Paint(Graphics graphics, Rectangle clipBounds, Rectangle cellBounds, int rowIndex, DataGridViewElementStates elementState, object value, object formattedValue,

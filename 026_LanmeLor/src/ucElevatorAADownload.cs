@@ -78,6 +78,10 @@ namespace LanmeLor
 
             if (dsDevice != null)
                 bindingSourceElv.DataSource = dsDevice.Tables[0];
+            // Mono binds the grid's columns when the grid takes its source, so the grid takes it
+            // again now that the source has its table.
+            dgvElvList.DataSource = null;
+            dgvElvList.DataSource = bindingSourceElv;
 
             XmlINI Ini = new XmlINI();
             string cHCOS = Ini.GetKey("HCOSCheck", "");
