@@ -266,6 +266,28 @@ namespace Tests
         }
 
         [Fact]
+        public void A_visit_hours_change_is_saved()
+        {
+            string start = One("select ParamValue from parameter where ParamId='28'");
+            try
+            {
+                using (frmParameter f = new frmParameter())
+                using (new Dialogs(null))
+                {
+                    f.Show();
+                    Field<ComboBox>(f, "cmbParam").SelectedValue = "27";
+                    Field<DataGridView>(f, "dgvParam").Rows[0].Cells[3].Value = "09:15";
+                    Field<ToolStripButton>(f, "tsbSave").PerformClick();
+                }
+                Assert.Equal("09:15", One("select ParamValue from parameter where ParamId='28'"));
+            }
+            finally
+            {
+                Sql("update parameter set ParamValue=? where ParamId='28'", start);
+            }
+        }
+
+        [Fact]
         public void A_batch_stops_at_a_card_that_is_in_use()
         {
             Sql("insert into card(card_id,Card_Type,Card_Status,IsDelete) values('77000008','1','1','1')");

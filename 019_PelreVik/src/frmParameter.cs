@@ -21,6 +21,9 @@ namespace PelreVik
         public frmParameter()
         {
             InitializeComponent();
+            // The grid's first cell is paramid, the column .NET generates ahead of the designer's
+            // (Mono appends generated columns), as the save reads it.
+            dgvParam.Columns.Insert(0, new DataGridViewTextBoxColumn { Name = "paramid", DataPropertyName = "paramid", HeaderText = "paramid", ReadOnly = true });
             //工具列change
             CommLibrary.clToolStripText.doChange(this.tspParameter, CommLibrary.clHamsConfig.ShowToopStripText);
             //欄位說明
@@ -202,8 +205,8 @@ namespace PelreVik
                 }
 
                 // This compares the typed McardKey and VerifyKey, or their mask placeholders when
-                // a key was left masked.
-                if (McardKey == VerifyKey)
+                // a key was left masked; only the card-key category (5) holds them.
+                if (cmbParam.SelectedValue.ToString() == "5" && McardKey == VerifyKey)
                 {
                     MessageBox.Show(GetString("STR_PelreVik_125"), GetString("STR_PelreVik_036"));//"磁卡金鑰及指紋不可與IC卡密碼重覆，請重新輸入"
                     return;
