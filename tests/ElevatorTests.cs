@@ -97,27 +97,38 @@ namespace Tests
                 Device("0000000001", "HAC-101PE", "Lift B", 1, "", port.ToString());
                 Device("0000000002", "MCU0016", "Lift B board 1", 1, "0000000001");
                 Device("0000000003", "MCU0016", "Lift B board 2", 2, "0000000001");
-                op.ExecuteNoQuery("insert into emp(Emp_Id,Emp_No,Emp_CName,IsDelete) values('E1','001','Ann','1')");
-                op.ExecuteNoQuery("insert into emp(Emp_Id,Emp_No,Emp_CName,IsDelete) values('E2','002','Bob','1')");
-                op.ExecuteNoQuery("insert into Card_Emp(Card_Id,Emp_Id,IsDelete) values('1001','E1','1')");
-                op.ExecuteNoQuery("insert into Card_Emp(Card_Id,Emp_Id,IsDelete) values('1002','E2','1')");
-                // Ann: floors 1 and 3 of the first board, floor 2 of the second (relay 18);
-                // Bob: floor 16 of the first board.
-                foreach (string[] a in new[] { new[] { "E1", "0000000002", "1" }, new[] { "E1", "0000000002", "3" }, new[] { "E1", "0000000003", "2" }, new[] { "E2", "0000000002", "16" } })
-                    op.ExecuteNoQuery("insert into ElevatorAuth(EMP_ID,DeployDevice_Id,RelayNo,TimeGroup,IsAuth,Holiday_Id) values(?,?,?,'1','1','0')",
-                        Operation.NewParameter("@e", a[0]), Operation.NewParameter("@d", a[1]), Operation.NewParameter("@r", a[2]));
-
-                bool finished = false;
-                using (ucElevatorAADownload uc = new ucElevatorAADownload())
-                {
-                    uc.finishjobok += () => finished = true;
-                    uc.doDirectDL("'HAC-101PE'", false, true);
-                }
-                Assert.True(finished);
+                DownloadTwoPeople("'HAC-101PE'");
 
                 Assert.Equal(new byte[] { 0x05, 0x00, 0x02 }, Floors(port, "1001").Take(3).ToArray());
                 Assert.Equal(new byte[] { 0x00, 0x80, 0x00 }, Floors(port, "1002").Take(3).ToArray());
             }
+        }
+
+        /// <summary>
+        /// Ann (card 1001) and Bob (card 1002) with their floors on the boards 0000000002 and
+        /// 0000000003, then the unattended full download to the controllers of the given types.
+        /// </summary>
+        private void DownloadTwoPeople(string types)
+        {
+            foreach (string[] p in new[] { new[] { "E1", "Ann", "1001" }, new[] { "E2", "Bob", "1002" } })
+            {
+                op.ExecuteNoQuery("insert into emp(Emp_Id,Emp_No,Emp_CName,IsDelete) values(?,?,?,'1')", Operation.NewParameter("@e", p[0]), Operation.NewParameter("@n", p[0]), Operation.NewParameter("@c", p[1]));
+                op.ExecuteNoQuery("insert into card(Card_Id,Card_Type,Card_Status,IsDelete) values(?,'1','1','1')", Operation.NewParameter("@c", p[2]));
+                op.ExecuteNoQuery("insert into Card_Emp(Card_Id,Emp_Id,IsDelete) values(?,?,'1')", Operation.NewParameter("@c", p[2]), Operation.NewParameter("@e", p[0]));
+            }
+            // Ann: floors 1 and 3 of the first board, floor 2 of the second (relay 18);
+            // Bob: floor 16 of the first board.
+            foreach (string[] a in new[] { new[] { "E1", "0000000002", "1" }, new[] { "E1", "0000000002", "3" }, new[] { "E1", "0000000003", "2" }, new[] { "E2", "0000000002", "16" } })
+                op.ExecuteNoQuery("insert into ElevatorAuth(EMP_ID,DeployDevice_Id,RelayNo,TimeGroup,IsAuth,Holiday_Id) values(?,?,?,'1','1','0')",
+                    Operation.NewParameter("@e", a[0]), Operation.NewParameter("@d", a[1]), Operation.NewParameter("@r", a[2]));
+
+            bool finished = false;
+            using (ucElevatorAADownload uc = new ucElevatorAADownload())
+            {
+                uc.finishjobok += () => finished = true;
+                uc.doDirectDL(types, false, true);
+            }
+            Assert.True(finished);
         }
 
         [Fact]
@@ -129,25 +140,7 @@ namespace Tests
                 Device("0000000001", "HDE-100", "Lift H", 1, "", port.ToString());
                 Device("0000000002", "MCU0016", "MCU0016-3", 3, "0000000001");
                 Device("0000000003", "MCU0016", "MCU0016-4", 4, "0000000001");
-                foreach (string[] p in new[] { new[] { "E1", "Ann", "1001" }, new[] { "E2", "Bob", "1002" } })
-                {
-                    op.ExecuteNoQuery("insert into emp(Emp_Id,Emp_No,Emp_CName,IsDelete) values(?,?,?,'1')", Operation.NewParameter("@e", p[0]), Operation.NewParameter("@n", p[0]), Operation.NewParameter("@c", p[1]));
-                    op.ExecuteNoQuery("insert into card(Card_Id,Card_Type,Card_Status,IsDelete) values(?,'1','1','1')", Operation.NewParameter("@c", p[2]));
-                    op.ExecuteNoQuery("insert into Card_Emp(Card_Id,Emp_Id,IsDelete) values(?,?,'1')", Operation.NewParameter("@c", p[2]), Operation.NewParameter("@e", p[0]));
-                }
-                // Ann: floors 1 and 3 of the first board, floor 2 of the second (relay 18);
-                // Bob: floor 16 of the first board.
-                foreach (string[] a in new[] { new[] { "E1", "0000000002", "1" }, new[] { "E1", "0000000002", "3" }, new[] { "E1", "0000000003", "2" }, new[] { "E2", "0000000002", "16" } })
-                    op.ExecuteNoQuery("insert into ElevatorAuth(EMP_ID,DeployDevice_Id,RelayNo,TimeGroup,IsAuth,Holiday_Id) values(?,?,?,'1','1','0')",
-                        Operation.NewParameter("@e", a[0]), Operation.NewParameter("@d", a[1]), Operation.NewParameter("@r", a[2]));
-
-                bool finished = false;
-                using (ucElevatorAADownload uc = new ucElevatorAADownload())
-                {
-                    uc.finishjobok += () => finished = true;
-                    uc.doDirectDL("'HDE-100'", false, true);
-                }
-                Assert.True(finished);
+                DownloadTwoPeople("'HDE-100'");
 
                 Assert.Equal(new byte[] { 0x05, 0x00, 0x02, 0, 0, 0, 0, 0 }, HdeFloors(port, "1001"));
                 Assert.Equal(new byte[] { 0x00, 0x80, 0, 0, 0, 0, 0, 0 }, HdeFloors(port, "1002"));
