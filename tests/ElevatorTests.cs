@@ -97,27 +97,64 @@ namespace Tests
                 Device("0000000001", "HAC-101PE", "Lift B", 1, "", port.ToString());
                 Device("0000000002", "MCU0016", "Lift B board 1", 1, "0000000001");
                 Device("0000000003", "MCU0016", "Lift B board 2", 2, "0000000001");
-                op.ExecuteNoQuery("insert into emp(Emp_Id,Emp_No,Emp_CName,IsDelete) values('E1','001','Ann','1')");
-                op.ExecuteNoQuery("insert into emp(Emp_Id,Emp_No,Emp_CName,IsDelete) values('E2','002','Bob','1')");
-                op.ExecuteNoQuery("insert into Card_Emp(Card_Id,Emp_Id,IsDelete) values('1001','E1','1')");
-                op.ExecuteNoQuery("insert into Card_Emp(Card_Id,Emp_Id,IsDelete) values('1002','E2','1')");
-                // Ann: floors 1 and 3 of the first board, floor 2 of the second (relay 18);
-                // Bob: floor 16 of the first board.
-                foreach (string[] a in new[] { new[] { "E1", "0000000002", "1" }, new[] { "E1", "0000000002", "3" }, new[] { "E1", "0000000003", "2" }, new[] { "E2", "0000000002", "16" } })
-                    op.ExecuteNoQuery("insert into ElevatorAuth(EMP_ID,DeployDevice_Id,RelayNo,TimeGroup,IsAuth,Holiday_Id) values(?,?,?,'1','1','0')",
-                        Operation.NewParameter("@e", a[0]), Operation.NewParameter("@d", a[1]), Operation.NewParameter("@r", a[2]));
-
-                bool finished = false;
-                using (ucElevatorAADownload uc = new ucElevatorAADownload())
-                {
-                    uc.finishjobok += () => finished = true;
-                    uc.doDirectDL("'HAC-101PE'", false, true);
-                }
-                Assert.True(finished);
+                DownloadTwoPeople("'HAC-101PE'");
 
                 Assert.Equal(new byte[] { 0x05, 0x00, 0x02 }, Floors(port, "1001").Take(3).ToArray());
                 Assert.Equal(new byte[] { 0x00, 0x80, 0x00 }, Floors(port, "1002").Take(3).ToArray());
             }
+        }
+
+        /// <summary>
+        /// Ann (card 1001) and Bob (card 1002) with their floors on the boards 0000000002 and
+        /// 0000000003, then the unattended full download to the controllers of the given types.
+        /// </summary>
+        private void DownloadTwoPeople(string types)
+        {
+            foreach (string[] p in new[] { new[] { "E1", "Ann", "1001" }, new[] { "E2", "Bob", "1002" } })
+            {
+                op.ExecuteNoQuery("insert into emp(Emp_Id,Emp_No,Emp_CName,IsDelete) values(?,?,?,'1')", Operation.NewParameter("@e", p[0]), Operation.NewParameter("@n", p[0]), Operation.NewParameter("@c", p[1]));
+                op.ExecuteNoQuery("insert into card(Card_Id,Card_Type,Card_Status,IsDelete) values(?,'1','1','1')", Operation.NewParameter("@c", p[2]));
+                op.ExecuteNoQuery("insert into Card_Emp(Card_Id,Emp_Id,IsDelete) values(?,?,'1')", Operation.NewParameter("@c", p[2]), Operation.NewParameter("@e", p[0]));
+            }
+            // Ann: floors 1 and 3 of the first board, floor 2 of the second (relay 18);
+            // Bob: floor 16 of the first board.
+            foreach (string[] a in new[] { new[] { "E1", "0000000002", "1" }, new[] { "E1", "0000000002", "3" }, new[] { "E1", "0000000003", "2" }, new[] { "E2", "0000000002", "16" } })
+                op.ExecuteNoQuery("insert into ElevatorAuth(EMP_ID,DeployDevice_Id,RelayNo,TimeGroup,IsAuth,Holiday_Id) values(?,?,?,'1','1','0')",
+                    Operation.NewParameter("@e", a[0]), Operation.NewParameter("@d", a[1]), Operation.NewParameter("@r", a[2]));
+
+            bool finished = false;
+            using (ucElevatorAADownload uc = new ucElevatorAADownload())
+            {
+                uc.finishjobok += () => finished = true;
+                uc.doDirectDL(types, false, true);
+            }
+            Assert.True(finished);
+        }
+
+        [Fact]
+        public void The_HDE100_download_sends_each_cards_floors()
+        {
+            using (DeviceStandIn.Device device = new DeviceStandIn.Device())
+            {
+                int port = device.Start(0)[0];
+                Device("0000000001", "HDE-100", "Lift H", 1, "", port.ToString());
+                Device("0000000002", "MCU0016", "MCU0016-3", 3, "0000000001");
+                Device("0000000003", "MCU0016", "MCU0016-4", 4, "0000000001");
+                DownloadTwoPeople("'HDE-100'");
+
+                Assert.Equal(new byte[] { 0x05, 0x00, 0x02, 0, 0, 0, 0, 0 }, HdeFloors(port, "1001"));
+                Assert.Equal(new byte[] { 0x00, 0x80, 0, 0, 0, 0, 0, 0 }, HdeFloors(port, "1002"));
+            }
+        }
+
+        /// <summary>The 8 floor bytes of a card as the HDE-100 stand-in holds it, asked through the HDE-960 single query.</summary>
+        private static byte[] HdeFloors(int port, string cardId)
+        {
+            byte[] reply = new byte[64];
+            int len = 0;
+            Assert.Equal(0, CHDE960_DLL.SingleQueryCard("127.0.0.1", port, 1, cardId, reply, ref len, 3000));
+            Assert.Equal(23, len);
+            return reply.Skip(15).Take(8).ToArray();
         }
 
         /// <summary>The floor bits of a card as the stand-in holds it (its item 13, the card control options).</summary>
@@ -159,14 +196,24 @@ namespace Tests
             using (ucHAC101ElevatorDeviceSetUp uc = new ucHAC101ElevatorDeviceSetUp())
             {
                 uc.CreateControl();
-                Field<TextBox>(uc, "txtDeployDeviceId").Text = "0000000007";
-                uc.GetType().GetField("myDeviceProfile", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(uc, new ClassLibraryGroup.DeviceProfiles.DeviceProfile
+                // The first controller, from the new-device dialog while the tree is still empty.
+                using (Timer timer = new Timer { Interval = 100 })
                 {
-                    Objid = "0000000007", Deploydevicename = "Lift C", Devicetype_id = "HAC-101PE", Deploydevice_no = 2,
-                    Deployconntype = "0", Deploydevice_ip = "127.0.0.1", Ip_port = "4660"
-                });
-                Assert.True((bool)Call(uc, "Save", true, false, false));
-                Call(uc, "GetDeployDeviceList");
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (ClassLibraryGroup.DeviceProfiles.frmDeviceProfile f in Application.OpenForms.OfType<ClassLibraryGroup.DeviceProfiles.frmDeviceProfile>().Where(f => f.Visible).ToList())
+                        {
+                            Field<TextBox>(f, "txtDeployDeviceName").Text = "Lift C";
+                            Field<NumericUpDown>(f, "nudDeployDevice_No").Value = 2;
+                            Field<TextBox>(f, "txtDeployDevice_IP").Text = "127.0.0.1";
+                            Field<TextBox>(f, "txtAddressExt").Text = "4660";
+                            Field<Button>(f, "btnOK").PerformClick();
+                        }
+                    };
+                    timer.Start();
+                    Call(uc, "tsbNewDevice_Click", uc, EventArgs.Empty);
+                }
+                Assert.Equal("0000000001", Field<TextBox>(uc, "txtDeployDeviceId").Text);
                 TreeView tree = Field<TreeView>(uc, "tvwOSL9603");
                 Assert.Equal(new[] { "Lift C" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
                 tree.SelectedNode = tree.Nodes[0];
@@ -180,7 +227,7 @@ namespace Tests
                 grid["IsHolidayControl", 4].Value = "1";
                 AnswerMessageBoxes(() => Call(uc, "tsbSave_Click", uc, EventArgs.Empty));
             }
-            Assert.Equal(new[] { "1:Lobby", "5:Gym" }, op.ExecuteQueryDataTable("select RelayNo,FloorName from ElevatorRelay where DeployDevice_Id='0000000007' and IsUse='1' order by FloorName desc")
+            Assert.Equal(new[] { "1:Lobby", "5:Gym" }, op.ExecuteQueryDataTable("select RelayNo,FloorName from ElevatorRelay where DeployDevice_Id='0000000002' and IsUse='1' order by FloorName desc")
                 .Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1]).ToArray());
 
             using (ucHAC101ElevatorDeviceSetUp uc = new ucHAC101ElevatorDeviceSetUp())

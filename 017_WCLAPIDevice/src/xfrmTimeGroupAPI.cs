@@ -396,7 +396,7 @@ namespace WCLAPIDevice
         {
             if (CommLibrary.CommMsg.MyQuestionQuit("", bIsModify))
             {
-                this.Dispose();
+                this.Close();
             }
         }
 

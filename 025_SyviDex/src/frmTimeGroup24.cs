@@ -1188,7 +1188,7 @@ namespace SyviDex
         }
 
         /// <summary>
-        /// The close confirmation depends on bIsModify. The form closes through Dispose.
+        /// The close confirmation depends on bIsModify.
         /// </summary>
         private void tsbExit_Click(object sender, EventArgs e)
         {

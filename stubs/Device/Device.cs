@@ -7,7 +7,8 @@
 // (GCU function 12 writes address low, high, length, data; 11 sets address and length, and the
 // read of 11 answers those bytes; once function 1, its date-time, has been set, the read of 1
 // answers it with the function byte first), and hands out the event
-// records queued at start to polls (GCU 10/1F, Universal 2204, NCU 05). Nothing else.
+// records queued at start to polls (GCU 10/1F, Universal 2204, NCU 05); the HDE-100 cards: see
+// Device.Hde100.cs. Nothing else.
 //
 //   GCU/AGC   19 PK NODE A2 A1 A0 CMD ~LEN LEN [lo hi] DATA CRCL CRCH 03
 //             -> 91 PK NODE A2 A1 A0 CMD STATUS ~LEN LEN [lo hi] DATA CRCL CRCH 03
@@ -191,7 +192,7 @@ namespace DeviceStandIn
             byte cmd = f[6];
             byte[] data = Data(f, 8);
             byte[] answer = { 0 };
-            byte[] cardAnswer = GcuCards(cmd, data);   // the GCU card table: Device.GcuCards.cs
+            byte[] cardAnswer = Hde100(cmd, data) ?? GcuCards(cmd, data);   // the card table: Device.Hde100.cs, Device.GcuCards.cs
             if (cardAnswer != null)
                 answer = cardAnswer;
             else if (cmd >= 0x20 && cmd <= 0x26 && data.Length > 0)
