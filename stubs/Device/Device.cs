@@ -1,8 +1,9 @@
 // Stand-in for the access controllers, readers and NCUs that 015_SDKLibrary (and 031's Universal
 // commands) reach over TCP (default ports 4660, 3195, 3196). It listens on loopback, reads the
 // command frames the SDK writes and answers each with a reply of the shape the SDK's decoders
-// check. It keeps what set commands send and answers get commands with it (zeros until then) in
-// the layout each reader takes, bells and shifts per entry,
+// check. It keeps what set commands send and answers get commands with it (until then what a
+// fresh controller holds, Device.Params.cs, else zeros) in the layout each reader takes, bells and
+// shifts per entry, door tables per door,
 // keeps the cards that Universal 2201/2202 add and delete for 2200/2203, keeps a RAC-2000 EEPROM
 // (GCU function 12 writes address low, high, length, data; 11 sets address and length, and the
 // read of 11 answers those bytes; once function 1, its date-time, has been set, the read of 1
@@ -28,7 +29,7 @@ using System.Threading;
 
 namespace DeviceStandIn
 {
-    public class Device : IDisposable
+    public partial class Device : IDisposable
     {
         // Universal get -> the set whose values it reads back.
         static readonly Dictionary<int, int> UniGets = new Dictionary<int, int> {
@@ -181,7 +182,7 @@ namespace DeviceStandIn
         byte[] Get(string key, int length = ZeroLength)
         {
             byte[] v;
-            return values.TryGetValue(key, out v) ? v : new byte[length];
+            return values.TryGetValue(key, out v) ? v : Fresh(key, length);
         }
 
         byte[] Gcu(byte[] f)
@@ -202,6 +203,7 @@ namespace DeviceStandIn
                 int func = data[0];
                 byte[] payload = data.Skip(1).ToArray();
                 if (func == 0x42) answer = agent.ToArray();
+                else if (Memory(func, payload, ref answer)) { }   // HDE-200 tables and parameters (Device.Params.cs)
                 else if (func == 11 && payload.Length == 3) { eeAt = payload[0] | payload[1] << 8; eeLen = payload[2] == 0 ? 256 : payload[2]; }
                 else if (func == 12 && payload.Length > 3) Array.Copy(payload, 3, ee, payload[0] | payload[1] << 8, payload.Length - 3);
                 else if (payload.Length > 0) values["T" + func] = payload;
@@ -245,6 +247,9 @@ namespace DeviceStandIn
                     events.Clear();
                     return ok.Concat(new[] { (byte)recs.Length }).Concat(recs.SelectMany(r => r)).ToArray();
             }
+            byte[] held = Held(code, p);   // system information, door tables (Device.Params.cs)
+            if (held != null)
+                return held;
             if (UniGets.ContainsKey(code))
             {
                 byte[] v = Get("U" + UniGets[code].ToString("X4"));
