@@ -105,14 +105,22 @@ namespace Tests
         }
 
         [Fact]
-        public void HAC4200N_writes_the_door_IO_and_reads_it_back()
+        public void HAC4200N_writes_each_doors_IO_and_reads_it_back()
         {
             TreeNodeDeviceProfile tn = Controller("HAC-4200N", port);
+            // its four doors' master readers
+            for (int i = 1; i <= 7; i += 2)
+                op.ExecuteNoQuery("INSERT INTO DeployDevice (DeployDevice_Id, Dep_DeployDevice_Id, DeployDevice_No, EEMessage) VALUES (?, '0000000001', ?, '')",
+                    Operation.NewParameter("@id", "000000010" + i), Operation.NewParameter("@no", i.ToString()));
             ucHAC4200N uc = Hac(tn);
             Field<ComboBox>(uc, "uni2104_02_0").SelectedIndex = 1;
             Field<NumericUpDown>(uc, "uni2104_02_1").Value = 3.5m;
             Field<ComboBox>(uc, "uni2107_06").SelectedIndex = 5;
+            Field<CheckBox>(uc, "uni2107_15").Checked = false;
+            Field<ToolStripComboBox>(uc, "tsbSelectDoorNumber").SelectedIndex = 1;
+            Field<ComboBox>(uc, "uni2107_06").SelectedIndex = 7;
             Field<CheckBox>(uc, "uni2107_15").Checked = true;
+            Field<ComboBox>(uc, "comboBox1").SelectedIndex = 1;
             Invoke(uc, "tsbSetDoor_Click");
 
             ucHAC4200N back = Hac(tn);
@@ -120,6 +128,10 @@ namespace Tests
             Assert.Equal(1, Field<ComboBox>(back, "uni2104_02_0").SelectedIndex);
             Assert.Equal(3.5m, Field<NumericUpDown>(back, "uni2104_02_1").Value);
             Assert.Equal(5, Field<ComboBox>(back, "uni2107_06").SelectedIndex);
+            Assert.False(Field<CheckBox>(back, "uni2107_15").Checked);
+            Assert.Equal(1, Field<ComboBox>(back, "comboBox1").SelectedIndex);
+            Field<ToolStripComboBox>(back, "tsbSelectDoorNumber").SelectedIndex = 1;
+            Assert.Equal(7, Field<ComboBox>(back, "uni2107_06").SelectedIndex);
             Assert.True(Field<CheckBox>(back, "uni2107_15").Checked);
         }
 
@@ -201,6 +213,102 @@ namespace Tests
             back.BytesDataInput(CELV_Controller.Load("0000000001"));
             Assert.Equal(2, Field<ComboBox>(back, "OverWrite_CBox").SelectedIndex);
             Assert.Equal(1, Field<ComboBox>(back, "NotCardOpen_CBox").SelectedIndex);
+        }
+
+        /// <summary>
+        /// A screen of a fresh controller reads it, is changed by change and sets it; a second
+        /// screen of the controller, changed by reset, reads it back.
+        /// </summary>
+        private T SetAndReadBack<T>(string type, Action<T> change, Action<T> reset = null) where T : ClassLibraryGroup.DraromexUC.ucTemplate, new()
+        {
+            TreeNodeDeviceProfile tn = Controller(type, port);
+            T uc = new T();
+            uc.BytesDataInput(tn);
+            Invoke(uc, "btnGetOtherParam_Click");
+            change(uc);
+            Invoke(uc, "btnOtherParam_Click");
+            T back = new T();
+            back.BytesDataInput(tn);
+            if (reset != null)
+                reset(back);
+            Invoke(back, "btnGetOtherParam_Click");
+            return back;
+        }
+
+        [Fact]
+        public void HTA500_sets_its_parameters_on_a_fresh_terminal_and_reads_them_back()
+        {
+            // the second screen shows what the set stored, so it is put back before its read
+            ucHTA500 back = SetAndReadBack<ucHTA500>("HTA-500", uc =>
+            {
+                Field<NumericUpDown>(uc, "uni2103_0001").Value = 3.5m;
+                Field<NumericUpDown>(uc, "uni2007_0006").Value = 30;
+                Field<ComboBox>(uc, "uni2509_0002").SelectedIndex = 1;
+                Field<NumericUpDown>(uc, "uni2005_0001").Value = 5;
+            }, uc =>
+            {
+                Field<NumericUpDown>(uc, "uni2103_0001").Value = 1;
+                Field<NumericUpDown>(uc, "uni2007_0006").Value = 10;
+                Field<ComboBox>(uc, "uni2509_0002").SelectedIndex = 0;
+                Field<NumericUpDown>(uc, "uni2005_0001").Value = 0;
+            });
+            Assert.Equal(3.5m, Field<NumericUpDown>(back, "uni2103_0001").Value);
+            Assert.Equal(30, Field<NumericUpDown>(back, "uni2007_0006").Value);
+            Assert.Equal(1, Field<ComboBox>(back, "uni2509_0002").SelectedIndex);
+            Assert.Equal(5, Field<NumericUpDown>(back, "uni2005_0001").Value);
+        }
+
+        [Fact]
+        public void RAC510_sets_the_door_and_display_parameters_and_reads_them_back()
+        {
+            ucRAC510 back = SetAndReadBack<ucRAC510>("RAC-510", uc =>
+            {
+                Field<NumericUpDown>(uc, "uni2104_0002").Value = 6;
+                Field<ComboBox>(uc, "uni2104_0005").SelectedIndex = 2;
+                Field<ComboBox>(uc, "uni2007_0007").SelectedIndex = 1;
+                Field<NumericUpDown>(uc, "uni2107_0019").Value = 12;
+            });
+            Assert.Equal(6, Field<NumericUpDown>(back, "uni2104_0002").Value);
+            Assert.Equal(2, Field<ComboBox>(back, "uni2104_0005").SelectedIndex);
+            Assert.Equal(1, Field<ComboBox>(back, "uni2007_0007").SelectedIndex);
+            Assert.Equal(12, Field<NumericUpDown>(back, "uni2107_0019").Value);
+        }
+
+        [Fact]
+        public void RAC512_sets_the_door_parameters_and_reads_them_back()
+        {
+            ucRAC512 back = SetAndReadBack<ucRAC512>("HAC-512", uc =>
+            {
+                Field<ComboBox>(uc, "uni2104_0005").SelectedIndex = 2;
+                Field<ComboBox>(uc, "uni2107_0010").SelectedIndex = 1;
+                Field<ComboBox>(uc, "uni2107_0018").SelectedIndex = 0;
+            });
+            Assert.Equal(2, Field<ComboBox>(back, "uni2104_0005").SelectedIndex);
+            Assert.Equal(1, Field<ComboBox>(back, "uni2107_0010").SelectedIndex);
+            Assert.Equal(0, Field<ComboBox>(back, "uni2107_0018").SelectedIndex);
+        }
+
+        [Fact]
+        public void HDE200_sets_its_parameters_and_reader_open_time_and_reads_them_back()
+        {
+            Controller("HDE-200", port);
+            op.ExecuteNoQuery("INSERT INTO DeployDevice (DeployDevice_Id, Dep_DeployDevice_Id, DeployDevice_No, DeployDeviceName) VALUES ('0000000002', '0000000001', 2, 'R2')");
+            CELV_Controller controller = CELV_Controller.Load("0000000001");
+            controller.ReaderList[0].KeepOpenTime = 25;
+            ucHDE200 uc = new ucHDE200();
+            uc.BytesDataInput(controller);
+            Field<ComboBox>(uc, "OverWrite_CBox").SelectedIndex = 2;
+            Field<ComboBox>(uc, "NotCardOpen_CBox").SelectedIndex = 1;
+            Invoke(uc, "btnOtherParam_Click");
+
+            CELV_Controller again = CELV_Controller.Load("0000000001");
+            again.EE_Data = null;
+            ucHDE200 back = new ucHDE200();
+            back.BytesDataInput(again);
+            Assert.Equal(new[] { "Read OK" }, Invoke(back, "btnGetOtherParam_Click"));
+            Assert.Equal(2, Field<ComboBox>(back, "OverWrite_CBox").SelectedIndex);
+            Assert.Equal(1, Field<ComboBox>(back, "NotCardOpen_CBox").SelectedIndex);
+            Assert.Equal(25, again.ReaderList[0].KeepOpenTime);
         }
 
         [Fact]

@@ -204,10 +204,9 @@ namespace Tests
                 using (Hac100Form frm = new Hac100Form { DeviceProfile = new TreeNodeDeviceProfile(dp) })
                 {
                     frm.Show();
-                    // a fresh stand-in holds zeros, which the form's read refuses (relay time 0 is
-                    // under its minimum), so the first set is built from the controls alone
-                    foreach (string c in new[] { "DoorOutputModeCombo", "DoorTypeCombo", "DoorLockModeCombo", "DoorLinkCombo", "DoorScheduleCombo", "DoorGroupCombo" })
-                        Find<ComboBox>(frm, c).SelectedIndex = 0;
+                    // what a fresh controller holds, read first: its OK box alone, no error before it
+                    Assert.Single(RunJob(() => Item(frm, "tsbGetDoor").PerformClick()));
+                    Find<ComboBox>(frm, "DoorLockModeCombo").SelectedIndex = 1;
                     Find<ComboBox>(frm, "DoorRelayModeCombo").SelectedIndex = 1;
                     Find<NumericUpDown>(frm, "DoorRelayTimeUpDown").Value = 3.5m;
                     Find<ComboBox>(frm, "DoorSensorModeCombo").SelectedIndex = 1;
@@ -215,11 +214,13 @@ namespace Tests
                     Find<CheckBox>(frm, "DoorAutoCheck").Checked = true;
                     RunJob(() => Item(frm, "tsbSetDoor").PerformClick());
 
+                    Find<ComboBox>(frm, "DoorLockModeCombo").SelectedIndex = 0;
                     Find<ComboBox>(frm, "DoorRelayModeCombo").SelectedIndex = 0;
                     Find<ComboBox>(frm, "DoorSensorModeCombo").SelectedIndex = 0;
                     Find<NumericUpDown>(frm, "DoorOutputTimeUpDown").Value = 1;
                     Find<CheckBox>(frm, "DoorAutoCheck").Checked = false;
                     RunJob(() => Item(frm, "tsbGetDoor").PerformClick());
+                    Assert.Equal(1, Find<ComboBox>(frm, "DoorLockModeCombo").SelectedIndex);
                     Assert.Equal(1, Find<ComboBox>(frm, "DoorRelayModeCombo").SelectedIndex);
                     Assert.Equal(3.5m, Find<NumericUpDown>(frm, "DoorRelayTimeUpDown").Value);
                     Assert.Equal(1, Find<ComboBox>(frm, "DoorSensorModeCombo").SelectedIndex);

@@ -101,7 +101,7 @@ namespace FendaLin
 				// Index goes out as four hex digits with the low byte first, so index 5 becomes
 				// "0500" and 300 (0x012C) becomes "2C01"; lines 92-94 use the same order.
 				RacDevice.dicDoorPorperty["0002"] = DoorTypeCombo.SelectedIndex.ToString("X4").Substring(2, 2) + DoorTypeCombo.SelectedIndex.ToString("X4").Substring(0, 2);
-				RacDevice.dicDoorPorperty["0006"] = DoorLockModeCombo.SelectedIndex.Equals(0x81) ? "FFFF" : DoorLockModeCombo.SelectedIndex.ToString("X4").Substring(2, 2) + DoorTypeCombo.SelectedIndex.ToString("X4").Substring(0, 2);
+				RacDevice.dicDoorPorperty["0006"] = DoorLockModeCombo.SelectedIndex.Equals(0x81) ? "FFFF" : DoorLockModeCombo.SelectedIndex.ToString("X4").Substring(2, 2) + DoorLockModeCombo.SelectedIndex.ToString("X4").Substring(0, 2);
 				RacDevice.dicDoorPorperty["0018"] = DoorLinkCombo.SelectedIndex.ToString("X4").Substring(2, 2) + DoorLinkCombo.SelectedIndex.ToString("X4").Substring(0, 2);
 				RacDevice.dicDoorPorperty["0009"] = DoorScheduleCombo.SelectedIndex.ToString("X4").Substring(2, 2) + DoorScheduleCombo.SelectedIndex.ToString("X4").Substring(0, 2);
 				RacDevice.dicDoorPorperty["0010"] = DoorGroupCombo.SelectedIndex.ToString("X4").Substring(2, 2) + DoorGroupCombo.SelectedIndex.ToString("X4").Substring(0, 2);

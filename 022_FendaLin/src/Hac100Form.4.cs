@@ -303,10 +303,10 @@ namespace FendaLin
                     // to "0003", which is index 3.
                     DoorTypeCombo.SelectedIndex = Convert.ToInt16(RacDevice.dicDoorPorperty["0002"].Substring(2, 2) + RacDevice.dicDoorPorperty["0002"].Substring(0, 2), 16);
 
-                    // Any "FF" in property 0006 selects index 0x81. Otherwise the index combines
-                    // the high byte of 0006 with the low byte of 0008.
+                    // Any "FF" in property 0006 selects index 0x81. Otherwise it is read low byte
+                    // first, as the other two-byte properties.
                     DoorLockModeCombo.SelectedIndex = RacDevice.dicDoorPorperty["0006"].IndexOf("FF") > -1 ? 0x81 :
-                        Convert.ToInt16(RacDevice.dicDoorPorperty["0006"].Substring(2, 2) + RacDevice.dicDoorPorperty["0008"].Substring(0, 2), 16);
+                        Convert.ToInt16(RacDevice.dicDoorPorperty["0006"].Substring(2, 2) + RacDevice.dicDoorPorperty["0006"].Substring(0, 2), 16);
 
                     DoorLinkCombo.SelectedIndex = Convert.ToInt16(RacDevice.dicDoorPorperty["0018"].Substring(2, 2) + RacDevice.dicDoorPorperty["0018"].Substring(0, 2), 16);
 

@@ -41,6 +41,14 @@ namespace WCLDevice24
             }
         }
 
+        /// <summary>主/副讀頭 進出 stored as LoadInOut reads them.</summary>
+        public static void SaveInOut(string inObjid, ComboBox inReader0, ComboBox inReader1)
+        {
+            new Operation().ExecuteNoQuery("update DeployDevice set R0INOUT=?, R1INOUT=? where DeployDevice_Id=?",
+                Operation.NewParameter("@R0INOUT", inReader0.SelectedIndex.ToString()),
+                Operation.NewParameter("@R1INOUT", inReader1.SelectedIndex.ToString()), Operation.NewParameter("@DeployDevice_Id", inObjid));
+        }
+
         /// <summary>
         /// A reader's stored blocks (door IO, MCODE, UI format) and its user password switch into
         /// ioUserPW; the door IO block is parsed into inObj for the next save.

@@ -150,6 +150,8 @@ namespace WCLDevice24
             {
                 lnkComm.doCloseChannel(myhandle);
             }
+            // the readers' in/out, which the door read shows from the database
+            clUniReaderSetting.SaveInOut(_DeviceProfile.DeviceProfile.Objid, comboBox1, comboBox2);
             CommMsg.Myinformation(HDLanguageResource.GetControlText(Name, "uc68E004", "OK"));
         }
     }

@@ -426,9 +426,9 @@ namespace WCLDevice24
             if (uni2007_0004_1.Checked)
                 flag = 0x01;
             obj510.dicUI05["0004"] = flag.ToString("X2");
-            // The value is stored as two hex digits, so 30 becomes "1E". This matches the hex
-            // parse on read.
-            obj510.dicUI05["0006"] = Convert.ToInt16(uni2007_0006.Value).ToString("X2");
+            // The value goes in as decimal text, as the 2006 encoder reads it; the 2007 decoder
+            // gives it back as hex, which the read parses as hex.
+            obj510.dicUI05["0006"] = Convert.ToInt16(uni2007_0006.Value).ToString();
             obj510.dicUI05["0007"] = uni2007_0007.Checked ? "01" : "00";
             obj510.dicUI05["0008"] = uni2007_0008.Checked ? "01" : "00";
             obj510.doSET_UIFORMAT2006(ref _eeBell);
@@ -526,9 +526,9 @@ namespace WCLDevice24
                 var sqlns = new System.Collections.ArrayList();
                 foreach (var item in obj510.dicHTABell)
                 {
-                    // On insert, bell_second is stored as the hex-parsed number of sActionMS, so
-                    // "0A" is written as 10. A non-hex value throws here.
-                    string sqlui = $" insert into UniBell( DeployDevice_Id,Bell_No,bell_time,bell_second,bell_w1,bell_w2,bell_w3,bell_w4,bell_w5,bell_w6,bell_w7 ) values ( '{objid}',{item.Key},'{item.Value.sActionTime?.Replace("'", "''")}',{Convert.ToInt32(item.Value.sActionMS, 16)},'{item.Value.iW1}','{item.Value.iW2}','{item.Value.iW3}','{item.Value.iW4}','{item.Value.iW5}','{item.Value.iW6}','{item.Value.iW7}' )";
+                    // bell_second is the length as the update above stores it: decimal text, -1
+                    // for a bell with none.
+                    string sqlui = $" insert into UniBell( DeployDevice_Id,Bell_No,bell_time,bell_second,bell_w1,bell_w2,bell_w3,bell_w4,bell_w5,bell_w6,bell_w7 ) values ( '{objid}',{item.Key},'{item.Value.sActionTime?.Replace("'", "''")}',{Convert.ToInt32(item.Value.sActionMS)},'{item.Value.iW1}','{item.Value.iW2}','{item.Value.iW3}','{item.Value.iW4}','{item.Value.iW5}','{item.Value.iW6}','{item.Value.iW7}' )";
                     sqlns.Add(sqlui);
                 }
 

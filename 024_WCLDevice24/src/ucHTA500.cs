@@ -332,11 +332,11 @@ namespace WCLDevice24 {
                 return;
 
             this._DeviceProfile = inTN_DP;
-            this._eeBell = this._IAddToDatabase.GetEE_Bell(this._DeviceProfile.DeviceProfile);
-            this._eeShift = this._IAddToDatabase.GetEE_Shift(this._DeviceProfile.DeviceProfile);
-            this._eeDaySave = this._IAddToDatabase.GetEE_DaySave(this._DeviceProfile.DeviceProfile);
-            this._eeData = this._IAddToDatabase.GetEE_Data(this._DeviceProfile.DeviceProfile);
-            this._eeTimeCal = this._IAddToDatabase.GetEE_TimeCal(this._DeviceProfile.DeviceProfile);
+            this._eeBell = this._IAddToDatabase.GetEE_Bell(this._DeviceProfile.DeviceProfile) ?? this._eeBell;
+            this._eeShift = this._IAddToDatabase.GetEE_Shift(this._DeviceProfile.DeviceProfile) ?? this._eeShift;
+            this._eeDaySave = this._IAddToDatabase.GetEE_DaySave(this._DeviceProfile.DeviceProfile) ?? this._eeDaySave;
+            this._eeData = this._IAddToDatabase.GetEE_Data(this._DeviceProfile.DeviceProfile) ?? this._eeData;
+            this._eeTimeCal = this._IAddToDatabase.GetEE_TimeCal(this._DeviceProfile.DeviceProfile) ?? this._eeTimeCal;
 
             string strCtrlName = this._DeviceProfile.DeviceProfile.Deploydevicename + "(" +
                                                       this._DeviceProfile.DeviceProfile.Address + ":" +
@@ -449,35 +449,35 @@ namespace WCLDevice24 {
 
                     // At most one of these radios ends up checked. A value outside "00" to "02"
                     // leaves all three unchecked.
-                    uni2007_0002_0.Checked = obj510.dicUI05["0003"] == "00";
-                    uni2007_0002_1.Checked = obj510.dicUI05["0003"] == "01";
-                    uni2007_0002_2.Checked = obj510.dicUI05["0003"] == "02";
+                    uni2007_0002_0.Checked = obj510.dicUI05["0002"] == "00";
+                    uni2007_0002_1.Checked = obj510.dicUI05["0002"] == "01";
+                    uni2007_0002_2.Checked = obj510.dicUI05["0002"] == "02";
 
 
                     // Same rule for the six options: anything other than "00" to "05" leaves none
                     // selected.
-                    uni2007_0003_0.Checked = obj510.dicUI05["0004"] == "00";
-                    uni2007_0003_1.Checked = obj510.dicUI05["0004"] == "01";
-                    uni2007_0003_2.Checked = obj510.dicUI05["0004"] == "02";
-                    uni2007_0003_3.Checked = obj510.dicUI05["0004"] == "03";
-                    uni2007_0003_4.Checked = obj510.dicUI05["0004"] == "04";
-                    uni2007_0003_5.Checked = obj510.dicUI05["0004"] == "05";
+                    uni2007_0003_0.Checked = obj510.dicUI05["0003"] == "00";
+                    uni2007_0003_1.Checked = obj510.dicUI05["0003"] == "01";
+                    uni2007_0003_2.Checked = obj510.dicUI05["0003"] == "02";
+                    uni2007_0003_3.Checked = obj510.dicUI05["0003"] == "03";
+                    uni2007_0003_4.Checked = obj510.dicUI05["0003"] == "04";
+                    uni2007_0003_5.Checked = obj510.dicUI05["0003"] == "05";
 
                     // This value is hex text, unlike the neighbouring keys, which are compared as
                     // strings. For example, "1E" gives 30, while anything below 5, such as "03",
                     // is shown as 10.
-                    int ibackLedtime=Convert.ToInt16(obj510.dicUI05["0007"], 16);
+                    int ibackLedtime=Convert.ToInt16(obj510.dicUI05["0006"], 16);
                     // A value above the NumericUpDown's Maximum throws, so the remaining radios
                     // and checkboxes in this block are not set.
                     uni2007_0006.Value = ibackLedtime < 5 ? 10 : ibackLedtime;
 
 
-                    uni2007_0004_0.Checked = obj510.dicUI05["0005"] == "00";
-                    uni2007_0004_1.Checked = obj510.dicUI05["0005"] == "01";
+                    uni2007_0004_0.Checked = obj510.dicUI05["0004"] == "00";
+                    uni2007_0004_1.Checked = obj510.dicUI05["0004"] == "01";
                     // Only "01" counts as on. Any other text, including unexpected values, shows
                     // as off.
-                    uni2007_0007.Checked = (obj510.dicUI05["0008"] == "01");
-                    uni2007_0008.Checked = (obj510.dicUI05["0009"] == "01");
+                    uni2007_0007.Checked = (obj510.dicUI05["0007"] == "01");
+                    uni2007_0008.Checked = (obj510.dicUI05["0008"] == "01");
                 }
                 catch
                 {

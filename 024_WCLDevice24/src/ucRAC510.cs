@@ -235,8 +235,7 @@ namespace WCLDevice24
             // The last list entry maps to 255 on the device. Reading does the reverse by clamping
             // any value of 2 or more back to index 2.
             obj510.stUniDoorIO[0].iDoorPush = (uni2104_0004.SelectedIndex == 2) ? 255 : uni2104_0004.SelectedIndex;
-            // For this field the second entry, index 1, stands for 255.
-            obj510.stUniDoorIO[0].iDoorCase = (uni2104_0005.SelectedIndex == 1) ? 255 : uni2104_0005.SelectedIndex;
+            obj510.stUniDoorIO[0].iDoorCase = (uni2104_0005.SelectedIndex == 2) ? 255 : uni2104_0005.SelectedIndex;
             obj510.stUniDoorIO[0].iDoorSensor = (uni2104_0006.SelectedIndex == 2) ? 255 : uni2104_0006.SelectedIndex;
             obj510.stUniDoorIO[0].iDoorDetectTime = (int)(uni2104_0007.Value * 10);
             // The device value is one-based, so list index 0 is stored as 1.
@@ -336,7 +335,7 @@ namespace WCLDevice24
                 this.uni2104_0002.Value = System.Convert.ToDecimal((int)obj510.stUniDoorIO[0].iDoorRelay) / 10;
                 this.uni2104_0003.Value = System.Convert.ToDecimal((int)obj510.stUniDoorIO[0].iDoorAlarm) / 10;
                 this.uni2104_0004.SelectedIndex = (obj510.stUniDoorIO[0].iDoorPush < 2) ? obj510.stUniDoorIO[0].iDoorPush : 2;
-                this.uni2104_0005.SelectedIndex = (obj510.stUniDoorIO[0].iDoorCase < 1) ? obj510.stUniDoorIO[0].iDoorCase : 1;
+                this.uni2104_0005.SelectedIndex = (obj510.stUniDoorIO[0].iDoorCase < 2) ? obj510.stUniDoorIO[0].iDoorCase : 2;
                 this.uni2104_0006.SelectedIndex = (obj510.stUniDoorIO[0].iDoorSensor < 2) ? obj510.stUniDoorIO[0].iDoorSensor : 2;
                 this.uni2104_0007.Value = System.Convert.ToDecimal((int)obj510.stUniDoorIO[0].iDoorDetectTime) / 10;
                 // Reverses the one-based store. A device value of 0 gives an index of -1, which
@@ -356,9 +355,9 @@ namespace WCLDevice24
             if (intCmdRet == 0)
             {
                 Array.Resize(ref _eeBell, Len);
-                // The UI format reply is copied starting at outData[1], skipping the first byte.
-                // Len bytes are read from there, so the last byte taken is outData[Len].
-                Array.Copy(outData, 1, _eeBell, 0, Len);
+                // The UI format reply is copied without its status and count bytes, as the other
+                // 2007 readers take it.
+                Array.Copy(outData, 2, _eeBell, 0, Len);
                 obj510.doGET_UIFORMAT2007(_eeBell, ref ErrorCode);
 
                 try
@@ -386,15 +385,15 @@ namespace WCLDevice24
                 Array.Copy(_eeData, 2, out5, 0, _eeData.Length - 2);
                 obj510.doGET_MCODE2107(out5, out5.Length, ref ErrorCode);
 
-                uni2107_0004.SelectedIndex = (int)System.Convert.ToInt16(obj510.dicDoorPorperty["0004"]);
+                uni2107_0004.SelectedIndex = (int)System.Convert.ToInt16(obj510.dicDoorPorperty["0004"], 16);
                 // Decoded text has NULs and all spaces removed, so any spaces in the stored text
                 // are lost on reading.
                 uni2107_0011.Text = (CommMsg.ByteArrayToString(CommMsg.HexStrToBytes(obj510.dicDoorPorperty["0011"]))).Replace('\0', ' ').Replace(" ", "");
                 uni2107_0012.Text = (CommMsg.ByteArrayToString(CommMsg.HexStrToBytes(obj510.dicDoorPorperty["0012"]))).Replace('\0', ' ').Replace(" ", "");
                 uni2107_0013.Text = (CommMsg.ByteArrayToString(CommMsg.HexStrToBytes(obj510.dicDoorPorperty["0013"]))).Replace('\0', ' ').Replace(" ", "");
-                uni2107_0014.SelectedIndex = (int)System.Convert.ToInt16(obj510.dicDoorPorperty["0014"]);
-                uni2107_0016.SelectedIndex = (int)System.Convert.ToInt16(obj510.dicDoorPorperty["0016"]);
-                uni2107_0017.SelectedIndex = (int)System.Convert.ToInt16(obj510.dicDoorPorperty["0017"]);
+                uni2107_0014.SelectedIndex = (int)System.Convert.ToInt16(obj510.dicDoorPorperty["0014"], 16);
+                uni2107_0016.SelectedIndex = (int)System.Convert.ToInt16(obj510.dicDoorPorperty["0016"], 16);
+                uni2107_0017.SelectedIndex = (int)System.Convert.ToInt16(obj510.dicDoorPorperty["0017"], 16);
                 // Only this field is parsed as hex. The other Convert.ToInt16 calls here read
                 // their strings as decimal, so values of 0A or above would throw.
                 uni2107_0019.Value = System.Convert.ToInt32(obj510.dicDoorPorperty["0019"], 16);
@@ -424,7 +423,7 @@ namespace WCLDevice24
                 }
                 try
                 {
-                    uni2107_0022.SelectedIndex = (int)System.Convert.ToInt16(obj510.dicDoorPorperty["0022"]);
+                    uni2107_0022.SelectedIndex = (int)System.Convert.ToInt16(obj510.dicDoorPorperty["0022"], 16);
                 }
                 catch { }
             }

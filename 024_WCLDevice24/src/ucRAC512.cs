@@ -262,7 +262,7 @@
               //出門按鈕狀態
               obj510.stUniDoorIO[0].iDoorPush = uni2104_0004.SelectedIndex == 2 ? 255 : uni2104_0004.SelectedIndex;
               //手把信號狀態
-              obj510.stUniDoorIO[0].iDoorCase = uni2104_0005.SelectedIndex == 1 ? 255 : uni2104_0005.SelectedIndex;
+              obj510.stUniDoorIO[0].iDoorCase = uni2104_0005.SelectedIndex == 2 ? 255 : uni2104_0005.SelectedIndex;
               //門磁開關狀態
               obj510.stUniDoorIO[0].iDoorSensor = uni2104_0006.SelectedIndex == 2 ? 255 : uni2104_0006.SelectedIndex;
               //開門信號偵測時間(1-255)
@@ -373,7 +373,7 @@
                   //出門按鈕狀態
                   uni2104_0004.SelectedIndex = obj510.stUniDoorIO[0].iDoorPush < 2 ? obj510.stUniDoorIO[0].iDoorPush : 2;
                   //手把信號狀態
-                  uni2104_0005.SelectedIndex = obj510.stUniDoorIO[0].iDoorCase < 1 ? obj510.stUniDoorIO[0].iDoorCase : 1;
+                  uni2104_0005.SelectedIndex = obj510.stUniDoorIO[0].iDoorCase < 2 ? obj510.stUniDoorIO[0].iDoorCase : 2;
                   //門磁開關狀態
                   uni2104_0006.SelectedIndex = obj510.stUniDoorIO[0].iDoorSensor < 2 ? obj510.stUniDoorIO[0].iDoorSensor : 2;
                   //開門信號偵測時間(1-255)
@@ -426,15 +426,15 @@
                   byte[] tmpData = new byte[ORetnDataLen - 2];
                   Array.Copy(eeData, 2, tmpData, 0, ORetnDataLen - 2);
                   obj510.doGET_MCODE2107(tmpData, tmpData.Length, ref ORetnCmdStatus);
-                  uni2107_0004.SelectedIndex = Convert.ToInt16(obj510.dicDoorPorperty["0004"]);
+                  uni2107_0004.SelectedIndex = Convert.ToInt16(obj510.dicDoorPorperty["0004"], 16);
                   // Zero bytes and all spaces are removed from the decoded text, so any inner
                   // spaces are lost as well.
                   uni2107_0011.Text = CommMsg.ByteArrayToString(CommMsg.HexStrToBytes(obj510.dicDoorPorperty["0011"])).Replace('\0', ' ').Replace(" ", "");
                   uni2107_0012.Text = CommMsg.ByteArrayToString(CommMsg.HexStrToBytes(obj510.dicDoorPorperty["0012"])).Replace('\0', ' ').Replace(" ", "");
                   uni2107_0013.Text = CommMsg.ByteArrayToString(CommMsg.HexStrToBytes(obj510.dicDoorPorperty["0013"])).Replace('\0', ' ').Replace(" ", "");
-                  uni2107_0014.SelectedIndex = Convert.ToInt16(obj510.dicDoorPorperty["0014"]);
-                  uni2107_0016.SelectedIndex = Convert.ToInt16(obj510.dicDoorPorperty["0016"]);
-                  uni2107_0017.SelectedIndex = Convert.ToInt16(obj510.dicDoorPorperty["0017"]);
+                  uni2107_0014.SelectedIndex = Convert.ToInt16(obj510.dicDoorPorperty["0014"], 16);
+                  uni2107_0016.SelectedIndex = Convert.ToInt16(obj510.dicDoorPorperty["0016"], 16);
+                  uni2107_0017.SelectedIndex = Convert.ToInt16(obj510.dicDoorPorperty["0017"], 16);
                   uni2107_0019.Value = Convert.ToInt32(obj510.dicDoorPorperty["0019"], 16);
 
                   switch (Convert.ToInt16(obj510.dicDoorPorperty["0020"]))
@@ -479,7 +479,10 @@
                           uni2107_0022_1.Checked = true;
                           break;
                   }
-                  uni2107_0023.SelectedIndex = Convert.ToInt16(obj510.dicDoorPorperty["0023"]);
+                  uni2107_0023.SelectedIndex = Convert.ToInt16(obj510.dicDoorPorperty["0023"], 16);
+                  // 0010 and 0018 go out as "0000" (index 0) or "FFFF".
+                  uni2107_0010.SelectedIndex = obj510.dicDoorPorperty["0010"] == "0000" ? 0 : 1;
+                  uni2107_0018.SelectedIndex = obj510.dicDoorPorperty["0018"] == "0000" ? 0 : 1;
               }
               else
               {
