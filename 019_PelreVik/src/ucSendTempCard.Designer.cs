@@ -484,7 +484,7 @@ namespace PelreVik
             this.dgvTempCardManage.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvTempCardManage.Size = new System.Drawing.Size(263, 502);
             this.dgvTempCardManage.TabIndex = 6;
-            this.dgvTempCardManage.VirtualMode = true;
+            this.dgvTempCardManage.VirtualMode = false;
             this.dgvTempCardManage.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.dgvTempCardManage_CellBeginEdit);
             this.dgvTempCardManage.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvTempCardManage_CellEndEdit);
             this.dgvTempCardManage.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dgvTempCardManage_DataError);

@@ -135,7 +135,9 @@ namespace PelreVik
 
             strSql = string.Format(" select card_id, switch(Card_Status='0','" + GetString("STR_PelreVik_011") + "',Card_Status='1','" + GetString("STR_PelreVik_010") + "') as Status,Card_UseNo from card where Card_Type='2' and IsDelete='1' order by card_id");
             ds = ConnectionData.AccessDB.Query(strSql);
-            dgvTempCardManage.DataSource = ds.Tables[0];
+            // The rows are filled, not bound: Mono's grid adds rows of its own to a bound table when its new row is entered.
+            dgvTempCardManage.Rows.Clear();
+            foreach (DataRow dr in ds.Tables[0].Rows) dgvTempCardManage.Rows.Add(dr.ItemArray);
         }
 
         #endregion
@@ -488,7 +490,7 @@ namespace PelreVik
             // is executed below.
             dgvTempCardManage.CurrentCell = dgvTempCardManage.CurrentRow.Cells[1];
             dgvTempCardManage.BeginEdit(true);
-            if (dgvTempCardManage.CurrentRow.Cells[0].Value.ToString() != "")
+            if (Convert.ToString(dgvTempCardManage.CurrentRow.Cells[0].Value) != "")
             {
                 if (status == 0)//新增
                 {
@@ -701,8 +703,10 @@ namespace PelreVik
         //取消
         private void tspCancel_Click(object sender, EventArgs e)
         {
-            // The grid is rebound from the database, so unsaved new rows and edits are discarded.
+            // The grid is filled again from the database, so unsaved new rows and edits are discarded.
             // ListSql is not cleared here; tsbChange resets it on the next edit.
+            // The edit ends first: Mono's grid, left editing its new row, opens none on the next add.
+            dgvTempCardManage.CancelEdit();
             UseStatus(true);
             CardBind();
         }
