@@ -308,6 +308,32 @@ namespace Tests
             Assert.Equal("0", One("select [Action] from UploadData where CardId=?", Card));
         }
 
+        [Fact]
+        public void Temporary_cards_typed_in_the_management_tab_are_saved()
+        {
+            using (Form host = new Form())
+            using (ucSendTempCard uc = new ucSendTempCard { Dock = DockStyle.Fill })
+            using (new Dialogs(null))
+            {
+                host.Controls.Add(uc);
+                host.Show();
+                Field<TabControl>(uc, "tbcTempCard").SelectedIndex = 1;
+                DataGridView dgv = Field<DataGridView>(uc, "dgvTempCardManage");
+                // An add cancelled, then two numbers typed into the new row, Enter between them.
+                Field<ToolStripButton>(uc, "tsbAdd").PerformClick();
+                Field<ToolStripButton>(uc, "tspCancel").PerformClick();
+                Field<ToolStripButton>(uc, "tsbAdd").PerformClick();
+                dgv.EditingControl.Text = "1900000301";
+                dgv.NotifyCurrentCellDirty(true);
+                typeof(DataGridView).GetMethod("ProcessEnterKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dgv, new object[] { Keys.Enter });
+                dgv.BeginEdit(true);
+                dgv.EditingControl.Text = "1900000302";
+                dgv.NotifyCurrentCellDirty(true);
+                Field<ToolStripButton>(uc, "tspSave").PerformClick();
+            }
+            Assert.Equal("1900000301,1900000302", string.Join(",", op.ExecuteQuery("select card_id from card where card_id like '19000003%' and Card_Type='2' order by card_id").Tables[0].Rows.Cast<DataRow>().Select(r => r[0])));
+        }
+
         /// <summary>
         /// Answers the modal windows a screen opens while it works: message boxes get Yes (or OK),
         /// any other dialog is handed to the test's action.
