@@ -394,8 +394,6 @@ namespace WCLDevice24
                 uni2107_0014.SelectedIndex = (int)System.Convert.ToInt16(obj510.dicDoorPorperty["0014"], 16);
                 uni2107_0016.SelectedIndex = (int)System.Convert.ToInt16(obj510.dicDoorPorperty["0016"], 16);
                 uni2107_0017.SelectedIndex = (int)System.Convert.ToInt16(obj510.dicDoorPorperty["0017"], 16);
-                // Only this field is parsed as hex. The other Convert.ToInt16 calls here read
-                // their strings as decimal, so values of 0A or above would throw.
                 uni2107_0019.Value = System.Convert.ToInt32(obj510.dicDoorPorperty["0019"], 16);
                 switch (System.Convert.ToInt16(obj510.dicDoorPorperty["0020"]))
                 {
