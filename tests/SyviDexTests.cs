@@ -208,6 +208,30 @@ namespace Tests
             new WCLAccessAuthority.clDoFPReaderAuth().doSyncAll();
             Assert.Empty(op.ExecuteQuery("SELECT * FROM Card_FPReader").Tables[0].Rows);
         }
+
+        [Fact]
+        public void Auto_add_users_links_a_holder_to_each_unknown_card_of_a_controller_once()
+        {
+            using (DeviceStandIn.Device device = new DeviceStandIn.Device())
+            {
+                int port = device.Start(0)[0];
+                Controller("0000000001", "RAC-960PM", port);
+                Insert("dept", "code", "D1", "parentCode", "", "name", "Sales", "IsDelete", "1");
+                // the controller holds two cards (GCU function 5: count, 16-byte records of status and number)
+                byte[] cards = new byte[] { 2 }.Concat(new[] { "00012345", "00067890" }.SelectMany(c => new byte[] { 1 }.Concat(System.Text.Encoding.ASCII.GetBytes(c)).Concat(new byte[7]))).ToArray();
+                int err = 0;
+                new SDKLibrary.CommunicateTools.LinkDeviceCommand().doOnceCommandWrite(new clDeviceCommunicationInfo { Address = "127.0.0.1", AddressExt = port.ToString(), Nodeid = 1, ControllerTimeout = 1000 }, 5, cards, cards.Length, ref err);
+                for (int run = 0; run < 2; run++)
+                    using (frmFPReaderSet f = new frmFPReaderSet())
+                    {
+                        f.Show();
+                        Click(f, "tsbGetFP_Click");
+                    }
+            }
+            Assert.Equal(new[] { "00012345", "00067890" }, op.ExecuteQuery("SELECT Card.Card_Id FROM (Card INNER JOIN Card_Emp ON Card.Card_Id = Card_Emp.Card_Id) INNER JOIN Emp ON Card_Emp.Emp_Id = Emp.Emp_Id " +
+                "WHERE Card.IsDelete='1' AND Card_Emp.IsDelete='1' ORDER BY Card.Card_Id").Tables[0].Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+            Assert.Equal(2, op.ExecuteQuery("SELECT * FROM Emp").Tables[0].Rows.Count);
+        }
     
         /// <summary>ucDownloadCombine as its host hands it a controller (its DeviceCommunication).</summary>
         class CombineOn : ucDownloadCombine

@@ -3,6 +3,7 @@
 -- INTEGER, DOUBLE, DATETIME, the COUNTER key as INTEGER PRIMARY KEY AUTOINCREMENT); text
 -- compares without regard to case, as in Access. The build makes HAMS.mdb from it with sqlite3
 -- (Parts.csproj, MakeAccessDatabases); the Access stand-in (stubs/OleDb) opens it.
+-- IsDelete of card and Card_Emp defaults to '1' (in use): several INSERTs leave it out.
 
 CREATE TABLE [AttendAbsentDetail] (
   [parentautoid] INTEGER,
@@ -399,7 +400,7 @@ CREATE TABLE [card] (
   [MODIFYDATE] TEXT(255) COLLATE NOCASE,
   [MODIFYTIME] TEXT(255) COLLATE NOCASE,
   [Card_UseNo] TEXT(255) COLLATE NOCASE,
-  [IsDelete] TEXT(255) COLLATE NOCASE,
+  [IsDelete] TEXT(255) COLLATE NOCASE DEFAULT '1',
   [cardGroup] TEXT(255) COLLATE NOCASE,
   [Need_MainCard] TEXT(255) COLLATE NOCASE,
   [VisitorCard] TEXT(255) COLLATE NOCASE
@@ -408,7 +409,7 @@ CREATE TABLE [card] (
 CREATE TABLE [Card_Emp] (
   [Card_Id] TEXT(255) COLLATE NOCASE,
   [Emp_Id] TEXT(255) COLLATE NOCASE,
-  [IsDelete] TEXT(255) COLLATE NOCASE,
+  [IsDelete] TEXT(255) COLLATE NOCASE DEFAULT '1',
   [MODIFYMAN] TEXT(255) COLLATE NOCASE,
   [MODIFYDATE] TEXT(255) COLLATE NOCASE,
   [MODIFYTIME] TEXT(255) COLLATE NOCASE,

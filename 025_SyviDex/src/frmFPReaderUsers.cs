@@ -510,13 +510,14 @@ ORDER BY Emp.dep_id, Emp.emp_no";
         /// <summary>
         /// Draws the 1-based display position in the row header, 10 px right of and 4 px below the
         /// row's corner. The numbers follow the current sort and filter, not the data.
+        /// Under Mono the inherited row style has no font; the grid's font is used then.
         /// </summary>
         private void SetDataGridViewRowXh(DataGridViewRowPostPaintEventArgs e, DataGridView dataGridView)
         {
 
             var brush = new SolidBrush(dataGridView.RowHeadersDefaultCellStyle.ForeColor);
             int sjisfont = e.RowIndex + 1;
-            e.Graphics.DrawString(sjisfont.ToString(CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font, brush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 4);
+            e.Graphics.DrawString(sjisfont.ToString(CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font ?? dataGridView.Font, brush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 4);
 
         }
         /// <summary>
