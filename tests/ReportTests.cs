@@ -181,6 +181,22 @@ namespace Tests
             return Tuple.Create(lines, xls);
         }
 
+        /// <summary>Exports the shown report in the EXCEL format; gives the .xls sheet's rows, cells joined by "|".</summary>
+        private static string[] Xls(Control uc)
+        {
+            string file = Path.Combine(Path.GetTempPath(), "rpt_" + Guid.NewGuid().ToString("N") + ".xls");
+            Field<CheckBox>(uc, "ckbExcel").Checked = true;
+            Field<TextBox>(uc, "txtSaveFile").Text = file;
+            List<string> shown = Run(uc, "btnExport_Click");
+            Assert.True(File.Exists(file), string.Join("; ", shown));
+            using (FileStream fs = File.OpenRead(file))
+            {
+                NPOI.SS.UserModel.ISheet sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(fs).GetSheetAt(0);
+                File.Delete(file);
+                return Enumerable.Range(0, sheet.LastRowNum + 1).Select(r => string.Join("|", sheet.GetRow(r).Cells.Select(c => c.StringCellValue))).ToArray();
+            }
+        }
+
         private DataRow Day(string date)
         {
             return data.Report.Select("AttendDate='" + date + "'").Single();
@@ -268,6 +284,43 @@ namespace Tests
                 Assert.StartsWith("R002,Bob,Sales,--:-- --:--,--:-- --:--,--:-- --:--,08:30 18:00,--:-- --:--,", export.Item1[2]);
                 string xls = export.Item2;
                 Assert.True(xls.IndexOf(">Amy<") > 0 && xls.IndexOf(">Bob<") > xls.IndexOf(">Amy<"), xls);
+            }
+        }
+
+        [Fact]
+        public void Late_and_first_last_reports_export_their_rows_to_an_xls_in_the_EXCEL_format()
+        {
+            // the sheet's column names are the grid captions of the shipped language file, loaded as HAMS.exe loads it
+            clHamsInfo.pLanguage = CommMsg.Language();
+            MultiLanguage.HDLanguageResource.doLoadLangXml();
+            System.Xml.XmlDocument lang = CommMsg.xmlhamslang;
+            CommMsg.xmlhamslang = MultiLanguage.HDLanguageResource._xmllang;
+            clHamsConfig.EnumExcelDataFormat format = clHamsConfig.ExcelDataFormat;
+            clHamsConfig.ExcelDataFormat = clHamsConfig.EnumExcelDataFormat.EXCEL;
+            try
+            {
+                SydeLia.ucAttendRptbyLate late = new SydeLia.ucAttendRptbyLate();
+                using (Host(late, "2031/03/03", "2031/03/05"))
+                {
+                    Assert.Empty(Run(late, "btnSearch_Click"));
+                    Assert.Equal(new[] { "DepName|Emp_No|Emp_cName|03星期一|04星期二|05星期三|LateMins|LateTimes", "Sales|R001|Amy|12|0|0|12|1", "Sales|R002|Bob|0|0|0|0|0" }, Xls(late));
+                }
+                ZenviRex.ucSwipCardFirstLast firstLast = new ZenviRex.ucSwipCardFirstLast();
+                using (Host(firstLast, "", ""))
+                {
+                    Field<ComboBox>(firstLast, "cboxMonth").Text = "2031/03";
+                    Assert.Empty(Run(firstLast, "btnSearch_Click"));
+                    string[] rows = Xls(firstLast);
+                    Assert.Equal(3, rows.Length);
+                    Assert.StartsWith("Emp_No|Emp_cName|DepName|01|02|03|04|05|06|", rows[0]);
+                    Assert.StartsWith("R001|Amy|Sales|--:--\r\n--:--|--:--\r\n--:--|08:12\r\n17:05|07:55\r\n17:02|07:50\r\n--:--|", rows[1]);
+                    Assert.StartsWith("R002|Bob|Sales|--:--\r\n--:--|--:--\r\n--:--|--:--\r\n--:--|08:30\r\n18:00|", rows[2]);
+                }
+            }
+            finally
+            {
+                clHamsConfig.ExcelDataFormat = format;
+                CommMsg.xmlhamslang = lang;
             }
         }
 

@@ -151,7 +151,7 @@ namespace LanmeLor
 			dataSet.Tables[0].Rows.InsertAt(drow, 0);
 			tsbCBElv.ComboBox.DisplayMember = "DeployDeviceName";
 			tsbCBElv.ComboBox.ValueMember = "DeployDevice_Id";
-			tsbCBElv.SelectedIndex = 0;
+			tsbCBElv.ComboBox.SelectedIndex = 0;
 		}
 
 		public void Enable(bool Bool)
