@@ -165,6 +165,29 @@ namespace Tests
         }
 
         [Fact]
+        public void HAC4200N_reader_options_set_on_all_readers_come_back_from_one()
+        {
+            TreeNodeDeviceProfile tn = Controller("HAC-4200N", port);
+            ucHAC4200N uc = Hac(tn);
+            Field<CheckBox>(uc, "ucReaderW4_012").Checked = true;
+            Field<CheckBox>(uc, "ucReaderW4_017").Checked = true;
+            Field<NumericUpDown>(uc, "ucReaderW24").Value = 7;
+            Field<NumericUpDown>(uc, "ucReaderW25").Value = 9;
+            Field<TextBox>(uc, "ucReaderW22").Text = "1234567890";
+            Invoke(uc, "tsbReaderSetAll_Click");
+
+            ucHAC4200N back = Hac(tn);
+            Field<ToolStripComboBox>(back, "tsbCombReader").SelectedIndex = 7;
+            Assert.Equal(new[] { "Read OK" }, Invoke(back, "tsbReaderGet_Click"));
+            Assert.True(Field<CheckBox>(back, "ucReaderW4_012").Checked);
+            Assert.True(Field<CheckBox>(back, "ucReaderW4_017").Checked);
+            Assert.False(Field<CheckBox>(back, "ucReaderW4_010").Checked);
+            Assert.Equal(7, Field<NumericUpDown>(back, "ucReaderW24").Value);
+            Assert.Equal(9, Field<NumericUpDown>(back, "ucReaderW25").Value);
+            Assert.Equal("1234567890", Field<TextBox>(back, "ucReaderW22").Text);
+        }
+
+        [Fact]
         public void HAC4200N_anti_passback_reset_turns_it_off_then_on()
         {
             ucHAC4200N uc = Hac(Controller("HAC-4200N", port));

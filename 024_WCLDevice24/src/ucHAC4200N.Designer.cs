@@ -282,6 +282,8 @@ namespace WCLDevice24
             // 
             this.tabControl1.Name = "tabControl1";
             this.tabControl1.Dock = System.Windows.Forms.DockStyle.Fill;
+            // Mono sizes the tab strip by the first page's text (empty while its language text is missing) or the image list
+            this.tabControl1.ImageList = this.imageList1;
             this.tabControl1.Controls.Add(this.tabPage1);
             this.tabControl1.Controls.Add(this.tabDoor14);
             this.tabControl1.Controls.Add(this.tabDoor58);

@@ -9,7 +9,7 @@
 // read of 11 answers those bytes; once function 1, its date-time, has been set, the read of 1
 // answers it with the function byte first), and hands out the event
 // records queued at start to polls (GCU 10/1F, Universal 2204, NCU 05); the HDE-100 cards: see
-// Device.Hde100.cs. Nothing else.
+// Device.Hde100.cs; the HAC-4200N readers' options (Universal 200F): Device.Readers.cs. Nothing else.
 //
 //   GCU/AGC   19 PK NODE A2 A1 A0 CMD ~LEN LEN [lo hi] DATA CRCL CRCH 03
 //             -> 91 PK NODE A2 A1 A0 CMD STATUS ~LEN LEN [lo hi] DATA CRCL CRCH 03
@@ -223,9 +223,9 @@ namespace DeviceStandIn
         byte[] Universal(int code, byte[] p)
         {
             byte[] ok = { 0 };
-            byte[] weekAnswer = WeekTables(code, p);   // week tables by group: Device.Weeks.cs
-            if (weekAnswer != null)
-                return weekAnswer;
+            byte[] keptAnswer = WeekTables(code, p) ?? ReaderOptions(code, p);   // week tables by group: Device.Weeks.cs; readers' options: Device.Readers.cs
+            if (keptAnswer != null)
+                return keptAnswer;
             switch (code)
             {
                 case 0x2200:   // totals: status, cards (4, low first), records (4, low first)
