@@ -142,6 +142,29 @@ namespace Tests
         }
 
         [Fact]
+        public void HTA860_full_download_of_every_table_to_a_HAC100_puts_the_cards_and_the_week_table_into_the_controller()
+        {
+            Device("HAC-100PE", 0, "");
+            Grant("E1", "11110001");
+            Grant("E2", "11110002");
+            op.ExecuteNoQuery("UPDATE TimeSec SET TimeSecStart1='0800',timeSecEnd1='1200' WHERE TimeSec_Id=1 AND ModuleType='0'");
+            op.ExecuteNoQuery("UPDATE TimeGroup SET TSG1=1,TSG2=1,TSG3=1,TSG4=1,TSG5=1,TSG6=3,TSG0=2,TSG7=1 WHERE TimeSecGP_Id=2 AND ModuleType='0'");
+            LorsaTia.ucHTA860DownLoad uc = new LorsaTia.ucHTA860DownLoad("DR");
+            using (Form f = Host(uc))
+            {
+                ((CheckBox)uc.GetType().GetField("ckbAll", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(uc)).Checked = true;
+                ((RadioButton)uc.GetType().GetField("rdbAllDownLoad", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(uc)).Checked = true;
+                Press(uc, "tsbDownLoad");
+            }
+            Assert.Equal(new[] { "11110001", "11110002" }, Rac2000Cards().OrderBy(c => c));
+            // group 2's week table (HDACS.dll, 7 bytes a group from EE 256): its time sections Monday to Sunday
+            byte[] week = new byte[7];
+            int len = 0;
+            Assert.Equal(0, THDACS.GetEEData(1, week, ref len, 256 + 7, 7, 0, 1000));
+            Assert.Equal(new byte[] { 1, 1, 1, 1, 1, 3, 2 }, week);
+        }
+
+        [Fact]
         public void HAC100_download_to_a_device_that_does_not_answer_ends_in_the_open_failure()
         {
             TcpListener closed = new TcpListener(IPAddress.Loopback, 0);

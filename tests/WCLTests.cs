@@ -276,6 +276,26 @@ namespace Tests
         }
 
         [Fact]
+        public void HAC990_week_tables_name_the_holiday_and_make_up_tables_the_download_sends()
+        {
+            TimeGroups();
+            // Office has the holiday and make-up tables its form saved, Night none
+            op.ExecuteNoQuery("UPDATE TimeGroup SET Holiday_ID='0000000005',Makeup_Id='0000000006' WHERE TimeSecGP_Id=11");
+            op.ExecuteNoQuery("UPDATE TimeGroup SET Holiday_ID='0',Makeup_Id='' WHERE TimeSecGP_Id=12");
+            op.ExecuteNoQuery("INSERT INTO Holiday (Holiday_id,Holiday_Name,Holiday_Date,ModuleType) VALUES ('0000000005','Days','" + DateTime.Now.Year + "0101','API')");
+            AddTerminal("T1", Login);
+            using (ApiServer api = Api5500.Start("admin", "admin"))
+            using (HAC990ApiClient client = new HAC990ApiClient("http://127.0.0.1:5500", Login))
+            {
+                Download(full: true);
+                string holidays = Api(() => client.GetHolidaysAll()).Data.Holidays.Single().HolidayId;
+                string makeup = Api(() => client.GetMakeupDaysAll()).Data.MakeupDays.Single().MakeupId;
+                Assert.Equal(new[] { "1:" + holidays + ":" + makeup, "2::" },
+                    Api(() => client.GetWeekTableALL()).Data.WeekTables.Select(w => w.WeekId + ":" + w.HolidayId + ":" + w.MakeupId));
+            }
+        }
+
+        [Fact]
         public void HAC990_direct_download_as_025_starts_it_sends_only_the_named_terminals_changes()
         {
             TimeGroups();

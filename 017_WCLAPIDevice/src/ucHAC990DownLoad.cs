@@ -234,8 +234,10 @@ namespace WCLAPIDevice
                         // database ID. Card rights on the device must refer to the same numbering.
                         wtr1.WeekId = (i + 1).ToString();
                         wtr1.Name = dsTimeGroup.Tables[0].Rows[i]["TimeSecGpName"].ToString();
-                        wtr1.HolidayId = dsTimeGroup.Tables[0].Rows[i]["Holiday_ID"].ToString();
-                        wtr1.MakeupId = dsTimeGroup.Tables[0].Rows[i]["Makeup_ID"].ToString();
+                        // The download sends all holidays as table "1" and all make-up days as
+                        // table "1": a group that has a table points at that one, else none ("").
+                        wtr1.HolidayId = dsTimeGroup.Tables[0].Rows[i]["Holiday_ID"].ToString().Trim('0') == "" ? "" : "1";
+                        wtr1.MakeupId = dsTimeGroup.Tables[0].Rows[i]["Makeup_ID"].ToString().Trim('0') == "" ? "" : "1";
                         wtr1.Schedules = new WeekSchedules();
                         wtr1.Schedules.Mon = new List<WeekTimeRange>();
                         // Each TSG column holds a TimeSec_Id for one weekday. Convert.ToByte

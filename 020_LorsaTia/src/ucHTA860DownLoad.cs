@@ -503,7 +503,7 @@ namespace LorsaTia
                             }
                             DataRow drTimeGroup = dsTimeGroup2.Tables[0].Rows[i];
                             //傳輸字冊填充數值為FF
-                            byte[] HACWeek = FillByte(new byte[32 * 8 + 4], (byte)0xFF);
+                            byte[] HACWeek = FillByte(new byte[32 * 8 + 6 + 2], (byte)0xFF);
                             //設置時段碼，每個連續數字增加1 2016/11/15                            
                             string SQLSecCode = Convert.ToString(i + 1).PadLeft(4, '0');
                             HACWeek[0] = (byte)(i + 1);
