@@ -309,7 +309,7 @@ namespace Tests
         }
 
         [Fact]
-        public void HTA500_sets_its_parameters_on_a_fresh_terminal_and_reads_them_back()
+        public void HTA500_sets_its_parameters_and_daylight_saving_on_a_fresh_terminal_and_reads_them_back()
         {
             // the second screen shows what the set stored, so it is put back before its read
             ucHTA500 back = SetAndReadBack<ucHTA500>("HTA-500", uc =>
@@ -318,17 +318,28 @@ namespace Tests
                 Field<NumericUpDown>(uc, "uni2007_0006").Value = 30;
                 Field<ComboBox>(uc, "uni2509_0002").SelectedIndex = 1;
                 Field<NumericUpDown>(uc, "uni2005_0001").Value = 5;
+                // daylight saving on from 30 March 02:00 to 26 October
+                Field<ComboBox>(uc, "uni2504_0001").SelectedIndex = 1;
+                Field<DateTimePicker>(uc, "uni2504_0002_1").Value = new DateTime(2000, 3, 30);
+                Field<DateTimePicker>(uc, "uni2504_0002_2").Value = new DateTime(2000, 1, 1, 2, 0, 0);
+                Field<DateTimePicker>(uc, "uni2504_0006_1").Value = new DateTime(2000, 10, 26);
             }, uc =>
             {
                 Field<NumericUpDown>(uc, "uni2103_0001").Value = 1;
                 Field<NumericUpDown>(uc, "uni2007_0006").Value = 10;
                 Field<ComboBox>(uc, "uni2509_0002").SelectedIndex = 0;
                 Field<NumericUpDown>(uc, "uni2005_0001").Value = 0;
+                Field<ComboBox>(uc, "uni2504_0001").SelectedIndex = 0;
+                Field<DateTimePicker>(uc, "uni2504_0002_1").Value = Field<DateTimePicker>(uc, "uni2504_0002_2").Value = Field<DateTimePicker>(uc, "uni2504_0006_1").Value = new DateTime(2000, 1, 1);
             });
             Assert.Equal(3.5m, Field<NumericUpDown>(back, "uni2103_0001").Value);
             Assert.Equal(30, Field<NumericUpDown>(back, "uni2007_0006").Value);
             Assert.Equal(1, Field<ComboBox>(back, "uni2509_0002").SelectedIndex);
             Assert.Equal(5, Field<NumericUpDown>(back, "uni2005_0001").Value);
+            Assert.Equal(1, Field<ComboBox>(back, "uni2504_0001").SelectedIndex);
+            Assert.Equal(new DateTime(2000, 3, 30), Field<DateTimePicker>(back, "uni2504_0002_1").Value);
+            Assert.Equal(2, Field<DateTimePicker>(back, "uni2504_0002_2").Value.Hour);
+            Assert.Equal(new DateTime(2000, 10, 26), Field<DateTimePicker>(back, "uni2504_0006_1").Value);
         }
 
         [Fact]

@@ -288,6 +288,27 @@ namespace Tests
         }
 
         [Fact]
+        public void Hac100Form_bell_duration_set_on_the_device_is_read_back_on_a_fresh_screen()
+        {
+            using (DeviceStandIn.Device device = new DeviceStandIn.Device())
+            {
+                DeviceProfile dp = AddDevice("0000000002", "HAC-100", device.Start(0)[0].ToString(), "");
+                using (Hac100Form frm = new Hac100Form { DeviceProfile = new TreeNodeDeviceProfile(dp) })
+                {
+                    frm.Show();
+                    Find<NumericUpDown>(frm, "BellDurationUpDown").Value = 30;
+                    RunJob(() => Item(frm, "tsbSetSysParam").PerformClick());
+                }
+                using (Hac100Form frm = new Hac100Form { DeviceProfile = new TreeNodeDeviceProfile(dp) })
+                {
+                    frm.Show();
+                    RunJob(() => Item(frm, "tsbGetSysParam").PerformClick());
+                    Assert.Equal(30, Find<NumericUpDown>(frm, "BellDurationUpDown").Value);
+                }
+            }
+        }
+
+        [Fact]
         public void Hac100Form_sets_and_reads_the_clock_through_the_device()
         {
             using (DeviceStandIn.Device device = new DeviceStandIn.Device())

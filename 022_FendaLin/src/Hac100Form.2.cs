@@ -503,7 +503,7 @@ namespace FendaLin
 					groupLanguage.Focus();
 					// The up-down throws if the device value is outside its Minimum and Maximum,
 					// which ends the remaining updates through the catch.
-					BellDurationUpDown.Value = Convert.ToInt32(RacDevice.dicUI05["0006"]);
+					BellDurationUpDown.Value = Convert.ToInt32(RacDevice.dicUI05["0006"], 16);
 					switch (Convert.ToInt16(RacDevice.dicUI05["0007"]))
 					{
 						case 0:

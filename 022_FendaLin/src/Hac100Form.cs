@@ -98,7 +98,7 @@ namespace FendaLin {
 
                     // A value outside the control's Minimum to Maximum range throws and stops all
                     // later sections from loading.
-                    this.BellDurationUpDown.Value = (decimal)Convert.ToInt16(this.RacDevice.dicUI05["0006"]);
+                    this.BellDurationUpDown.Value = (decimal)Convert.ToInt16(this.RacDevice.dicUI05["0006"], 16);
 
                     switch(Convert.ToInt16(this.RacDevice.dicUI05["0007"])) {
                     case 0:

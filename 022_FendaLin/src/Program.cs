@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using MultiLanguage;
 
 namespace FendaLin
 {
@@ -14,7 +15,11 @@ namespace FendaLin
             Application.EnableVisualStyles();
             // This must come before any window is created, or it throws.
             Application.SetCompatibleTextRenderingDefault(false);
-
+            CommLibrary.clHamsInfo.pLanguage = CommLibrary.CommMsg.Language(CommLibrary.clHAMSConnection.HamsPath + "Language\\LanguageSet.xml") ?? CommLibrary.CommMsg.Language();
+            CommLibrary.clHamsInfo.doLoadpublang();
+            CommLibrary.clHamsConfig.doLoadConfig();
+            HDLanguageResource.doLoadLangXml();
+            CommLibrary.CommMsg.xmlhamslang = HDLanguageResource._xmllang;
             Application.Run(new frmDS());
 
         }

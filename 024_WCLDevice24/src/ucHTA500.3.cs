@@ -299,7 +299,7 @@ namespace WCLDevice24
         private bool tsbSetOtherParam_Click_1(object sender, EventArgs e)
         {
             bool re1 = true;
-            // Saves to the database first. This rebuilds _eeShift, _eeData, _eeBell and _eeTimeCal
+            // Saves to the database first. This rebuilds _eeShift, _eeData, _eeBell, _eeTimeCal and _eeDaySave
             // from the controls, so the device receives exactly what was stored. Those buffers
             // need a prior read or load to have their expected length.
             btnSave_Click_1(sender, e);
@@ -361,6 +361,17 @@ namespace WCLDevice24
             fundat = new byte[_eeTimeCal.Length - 1];
             Array.Copy(_eeTimeCal, 1, fundat, 0, _eeTimeCal.Length - 1);
             err2 = lnkComm.doUniCommnad(clDeviceInfo, UniCommandList.Cmd.C_SET_TIMECAL, fundat, fundat.Length, rdata, ref rLength, ref funcode);
+            if ((err2 != 0) | (rdata[1] != 0))
+            {
+                lnkComm.doCloseChannel(handle);
+                resetProgress();
+                re1 = false;
+                return re1;
+            }
+            //0x2503
+            fundat = new byte[_eeDaySave.Length - 1];
+            Array.Copy(_eeDaySave, 1, fundat, 0, _eeDaySave.Length - 1);
+            err2 = lnkComm.doUniCommnad(clDeviceInfo, UniCommandList.Cmd.SETDAYSAVE, fundat, fundat.Length, rdata, ref rLength, ref funcode);
             if ((err2 != 0) | (rdata[1] != 0))
             {
                 lnkComm.doCloseChannel(handle);
