@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using HAMS;
 using Xunit;
@@ -22,6 +23,21 @@ namespace Tests
                         Assert.NotNull(screen);
                 }
             }
+        }
+
+        [Fact]
+        public void Direct_download_refuses_an_empty_or_unknown_model_key_with_a_message()
+        {
+            frmMain.Screen dl = frmMain.Screens.Single(x => x.Key == "tsmDirectDownload");
+            int boxes = 0;
+            using (Timer ok = new Timer { Interval = 50 })
+            {
+                ok.Tick += (s, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToArray()) { boxes++; box.DialogResult = DialogResult.OK; } };
+                ok.Start();
+                foreach (string key in new[] { "", "HAC-99" })
+                    Assert.Null(dl.Create(key));
+            }
+            Assert.Equal(2, boxes);
         }
     }
 }

@@ -153,6 +153,35 @@ namespace Tests
         }
 
         [Fact]
+        public void Ticking_a_controller_in_the_receive_group_polls_it_and_keeps_the_tick_unticking_stops_it()
+        {
+            DateTime at = new DateTime(DateTime.Now.Year - 1, 3, 15, 10, 30, 45);
+            using (DeviceStandIn.Device device = new DeviceStandIn.Device(null, new[] { Swipe(0x01, at) }))
+            {
+                // a controller the device set-up added: no DeviceOnLine
+                Controller("RAC-960PE", device.Start(0)[0]);
+                op.ExecuteNoQuery("UPDATE DeployDevice SET DeviceOnLine=NULL");
+                using (ucAccessMonitorV23 mon = new ucAccessMonitorV23(false))
+                {
+                    // a click on the controller's tick, as the user does
+                    DataGridView grid = Field<DataGridView>(mon, "dgvReceiveGroup");
+                    Action click = () => typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(grid, new object[] { new DataGridViewCellEventArgs(1, 0) });
+                    click();
+                    Poll(mon, at.Year, 1);
+                    Assert.Equal("1", op.ExecuteScalar("SELECT DeviceOnLine FROM DeployDevice WHERE DeployDevice_Id='C01'").ToString());
+                    using (ucAccessMonitorV23 again = new ucAccessMonitorV23(false))
+                        Assert.Equal(true, Field<DataGridView>(again, "dgvReceiveGroup").Rows[0].Cells[1].Value);
+
+                    click();
+                    Assert.Equal(false, grid.Rows[0].Cells[1].Value);
+                    Assert.Equal("0", op.ExecuteScalar("SELECT DeviceOnLine FROM DeployDevice WHERE DeployDevice_Id='C01'").ToString());
+                    Assert.Empty(Field<List<string>>(mon, "_ActiveList"));
+                }
+            }
+        }
+
+        [Fact]
         public void Alarm_event_marked_for_mail_sends_mail_to_the_users_with_an_address()
         {
             DateTime at = new DateTime(DateTime.Now.Year - 1, 3, 15, 10, 30, 45);

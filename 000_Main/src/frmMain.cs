@@ -35,6 +35,9 @@ namespace HAMS
         /// <summary>The HAC-990 models, as ucHAC990DownLoad.strDeviceTypeAPI lists them: the doors the HAC-990 authority dialog offers.</summary>
         const string HAC990Models = "('HAC-990PE','HAC-990PM','HAC-990PMFA', 'HAC-990PEFA')";
 
+        /// <summary>The model keys 025's frmDirectDownload.doDownloadJob has a download for (another leaves it without one).</summary>
+        static readonly string[] HamsModels = { "HAMS-10", "HAMS-19", "HAMS-20", "HAMS-24", "HDE-200", "HDE-960", "HDE-100", "HDE-UNI", "HAC-990" };
+
         static frmMain()
         {
             // 023: RAC-2000 device set-up.
@@ -67,7 +70,9 @@ namespace HAMS
             Add("tsmDownload", "tsmRAC2000DownLoad", k => new ElvaNex.ucRAC2000DownLoad("DR"));
             Add("tsmDownload", "tsmRAC2000PKDownLoad", k => new ElvaNex.frmDownLoad2000("PK"));
             // 027 DownloadAuto: 025's direct download of a model family's merged authority (HAMS-10/19/20/24, HDE-200/960/100/UNI, HAC-990), then the monitor.
-            Add("tsmDownload", "tsmDirectDownload", k => { CaldeVik.ucAccessMonitorV23 mon = new CaldeVik.ucAccessMonitorV23(false); mon.DownloadAuto(k, "", false); return mon; }, "HamsModel");
+            // A key it does not know is refused with the keys it knows, and no screen opens.
+            Add("tsmDownload", "tsmDirectDownload", k => { if (Array.IndexOf(HamsModels, k) < 0) { CommMsg.Myinformation(Caption("HamsModel") + ": " + string.Join(", ", HamsModels)); return null; }
+                CaldeVik.ucAccessMonitorV23 mon = new CaldeVik.ucAccessMonitorV23(false); mon.DownloadAuto(k, "", false); return mon; }, "HamsModel");
             // 026: elevator control: controllers and floors, authority groups, downloads.
             Add("tsmElevator", "tsmHAC101ElevatorDeviceSetUp", k => new LanmeLor.ucHAC101ElevatorDeviceSetUp());
             Add("tsmElevator", "tsmAddFloorNo", k => new LanmeLor.frmAddFloorNo("new", "", ""));
@@ -157,6 +162,7 @@ namespace HAMS
                 }
             }
             Control screen = s.Create(answer);
+            if (screen == null) return;
             if (screen is Form)
             {
                 using (Form f = (Form)screen)

@@ -103,6 +103,19 @@ namespace CaldeVik
         }
         void dgvReceiveGroup_CellClick(object sender, DataGridViewCellEventArgs e)
         {
+            // 勾選欄: 勾選 -> 加入 _ActiveList, DeviceOnLine='1'; 取消勾選 -> 移出, DeviceOnLine='0'
+            if (e.ColumnIndex != 1 || e.RowIndex < 0)
+                return;
+
+            DataGridViewRow row = dgvReceiveGroup.Rows[e.RowIndex];
+            string sDeployDevice_Id = row.Cells[0].Value.ToString();
+            bool bOnLine = !(bool)row.Cells[1].Value;
+            row.Cells[1].Value = bOnLine;
+            _ActiveList.Remove(sDeployDevice_Id);
+            if (bOnLine)
+                _ActiveList.Add(sDeployDevice_Id);
+            new Operation().ExecuteNoQuery("update DeployDevice set DeviceOnLine=? where DeployDevice_Id=?",
+                Operation.NewParameter("@DeviceOnLine", bOnLine ? "1" : "0"), Operation.NewParameter("@DeployDevice_Id", sDeployDevice_Id));
         }
 
         #endregion

@@ -357,6 +357,9 @@ namespace CaldeVik
             var col = new DataGridViewCheckBoxColumn();
             col.HeaderText = "";
             col.Width = 30;
+            // The tick is set by dgvReceiveGroup_CellClick (a click anywhere in the cell), not by the
+            // cell's own edit, which would toggle it a second time.
+            col.ReadOnly = true;
             dgvReceiveGroup.Columns.Add(col);
 
             var col_1 = new DataGridViewTextBoxColumn();
@@ -387,8 +390,8 @@ namespace CaldeVik
                 list.Add(dsccmd.Tables[0].Rows[i]["conn"].ToString());
                 list.Add(dsccmd.Tables[0].Rows[i]["Status"].ToString());
 
-                // _ActiveList collects the ids of online controllers. It is only appended to, so
-                // calling this method again would add duplicates.
+                // _ActiveList collects the ids of online controllers (a click on the tick adds or
+                // removes one). Calling this method again would add duplicates.
                 if (dsccmd.Tables[0].Rows[i]["DeviceOnLine"].ToString() == "1")
                     _ActiveList.Add(dsccmd.Tables[0].Rows[i]["DeployDevice_Id"].ToString());
 
