@@ -2342,7 +2342,7 @@ namespace FendaLin
             DoorValueUpDown.Name = "DoorValueUpDown";
             DoorValueUpDown.Size = new System.Drawing.Size(116, 27);
             DoorValueUpDown.TabIndex = 151;
-            DoorValueUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            // No TextAlign Right on the up-downs: Mono draws right-aligned text under the spin buttons.
             // 
             // DoorCodeThreeText
             // 
@@ -2860,7 +2860,6 @@ namespace FendaLin
             DoorDetectTimeUpDown.Name = "DoorDetectTimeUpDown";
             DoorDetectTimeUpDown.Size = new System.Drawing.Size(170, 27);
             DoorDetectTimeUpDown.TabIndex = 138;
-            DoorDetectTimeUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // CaseAlarmMode_Lab
             // 
@@ -2947,7 +2946,6 @@ namespace FendaLin
             DoorOutputTimeUpDown.Name = "DoorOutputTimeUpDown";
             DoorOutputTimeUpDown.Size = new System.Drawing.Size(182, 27);
             DoorOutputTimeUpDown.TabIndex = 52;
-            DoorOutputTimeUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             DoorOutputTimeUpDown.Value = new decimal(new int[] { 1, 0, 0, 0 });
             // 
             // DoorOutputModeCombo
@@ -3035,7 +3033,6 @@ namespace FendaLin
             DoorAlarmTimeUpDown.Name = "DoorAlarmTimeUpDown";
             DoorAlarmTimeUpDown.Size = new System.Drawing.Size(170, 27);
             DoorAlarmTimeUpDown.TabIndex = 42;
-            DoorAlarmTimeUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             DoorAlarmTimeUpDown.Value = new decimal(new int[] { 1, 0, 0, 0 });
             // 
             // groupDoorAction
@@ -3094,7 +3091,6 @@ namespace FendaLin
             DoorRelayTimeUpDown.Name = "DoorRelayTimeUpDown";
             DoorRelayTimeUpDown.Size = new System.Drawing.Size(170, 27);
             DoorRelayTimeUpDown.TabIndex = 42;
-            DoorRelayTimeUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             DoorRelayTimeUpDown.Value = new decimal(new int[] { 1, 0, 0, 0 });
             // 
             // tabSystemParam
@@ -3163,7 +3159,6 @@ namespace FendaLin
             ndLCD.Name = "ndLCD";
             ndLCD.Size = new System.Drawing.Size(122, 27);
             ndLCD.TabIndex = 48;
-            ndLCD.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // grpVoice
             // 
@@ -3650,7 +3645,6 @@ namespace FendaLin
             BellDurationUpDown.Name = "BellDurationUpDown";
             BellDurationUpDown.Size = new System.Drawing.Size(122, 27);
             BellDurationUpDown.TabIndex = 44;
-            BellDurationUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // toolStrip3
             // 
