@@ -89,6 +89,26 @@ namespace Tests
         }
 
         [Fact]
+        public void An_elevator_group_opens_with_its_floors_ticked_when_only_HAC101s_are_set_up()
+        {
+            Device("0000000001", "HAC-101PE", "Lift E", 1, "");
+            Device("0000000002", "HAC-101PE", "Lift E", 1, "0000000001");
+            for (int relay = 1; relay <= 3; relay++)
+                Floor("0000000002", relay, relay + "F");
+            op.ExecuteNoQuery("insert into AuthGroup(AuthGroupId,GroupName) values('5','Staff')");
+            op.ExecuteNoQuery("insert into AuthGroupDetail(AuthGroupDetailId,AuthGroupId,DeployDevice_Id,SuyDeployDevice) values(1,5,'0000000001','0000000002')");
+
+            using (frmElevatorGroupSetUp f = new frmElevatorGroupSetUp())
+            {
+                f.Show();
+                // The elevator combo holds its blank "all" entry alone (it lists HDE-100s).
+                Assert.Equal(1, Field<ToolStripComboBox>(f, "tsbCBElv").Items.Count);
+                Assert.Equal(new[] { "1F:0", "2F:1", "3F:0" }, Field<DataGridView>(f, "dataGridView1").Rows.Cast<DataGridViewRow>()
+                    .Select(r => r.Cells["dataGridViewTextBoxColumn2"].Value + ":" + r.Cells["SelELVFloor"].Value).ToArray());
+            }
+        }
+
+        [Fact]
         public void A_full_download_sends_each_cards_floors()
         {
             using (DeviceStandIn.Device device = new DeviceStandIn.Device())

@@ -142,6 +142,11 @@ namespace LanmeLor
 		{
 			strSql = string.Format("select DeployDevice_Id,DeployDeviceName,DeviceType_Id from DeployDevice where (dep_deploydevice_id is null or dep_deploydevice_id='') and DeviceType_Id='HDE-100' and IsDelete='1'");
 			DataSet dataSet = ConnectionData.AccessDB.Query(strSql);
+			// The members come first: binding the table and inserting the blank row already select
+			// an entry and raise the handler (with the blank row alone, the insert is the only
+			// raise), which must read the value, not the row.
+			tsbCBElv.ComboBox.DisplayMember = "DeployDeviceName";
+			tsbCBElv.ComboBox.ValueMember = "DeployDevice_Id";
 			tsbCBElv.ComboBox.DataSource = dataSet.Tables[0];
 			// A blank first entry with value "-1" stands for all elevators. The floor queries drop
 			// the device filter when they see "-1".
@@ -149,8 +154,6 @@ namespace LanmeLor
 			drow["DeployDeviceName"] = "";
 			drow["DeployDevice_Id"] = "-1";
 			dataSet.Tables[0].Rows.InsertAt(drow, 0);
-			tsbCBElv.ComboBox.DisplayMember = "DeployDeviceName";
-			tsbCBElv.ComboBox.ValueMember = "DeployDevice_Id";
 			tsbCBElv.ComboBox.SelectedIndex = 0;
 		}
 
