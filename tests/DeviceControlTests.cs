@@ -188,6 +188,23 @@ namespace Tests
         }
 
         [Fact]
+        public void HAC4200N_door_names_saved_come_back_each_on_its_own_door()
+        {
+            TreeNodeDeviceProfile tn = Controller("HAC-4200N", port);
+            ucHAC4200N uc = Hac(tn);
+            uc.appshowmsg += s => { }; // as the host (frmDS) joins it
+            Field<ClassLibraryGroup.DraromexUC.NCUGCU.ucReaderDoor4200>(uc, "ucReaderDoor1").txtDoorName.Text = "Front";
+            Field<ClassLibraryGroup.DraromexUC.NCUGCU.ucReaderDoor4200>(uc, "ucReaderDoor3").txtDoorName.Text = "Store";
+            Field<ClassLibraryGroup.DraromexUC.NCUGCU.ucReaderDoor4200>(uc, "ucReaderDoor6").txtDoorName.Text = "Lab";
+            Invoke(uc, "btnSave_Click");
+
+            ucHAC4200N back = Hac(tn);
+            back.ShowucReaderDoor(tn);
+            string[] names = Enumerable.Range(1, 8).Select(i => Field<ClassLibraryGroup.DraromexUC.NCUGCU.ucReaderDoor4200>(back, "ucReaderDoor" + i).txtDoorName.Text).ToArray();
+            Assert.Equal(new[] { "Front", "", "Store", "", "", "Lab", "", "" }, names);
+        }
+
+        [Fact]
         public void HAC4200N_anti_passback_reset_turns_it_off_then_on()
         {
             ucHAC4200N uc = Hac(Controller("HAC-4200N", port));
@@ -231,6 +248,27 @@ namespace Tests
             Assert.Equal("11", Field<CheckBox>(back, "cbShift3").Text);
             Assert.Equal("08:30", Field<MaskedTextBox>(back, "mShift3").Text);
             Assert.Equal("Morning", Field<TextBox>(back, "txtShift3").Text);
+        }
+
+        [Fact]
+        public void HTA500_bell_and_shift_tab_sets_daylight_saving_and_its_read_shows_it()
+        {
+            TreeNodeDeviceProfile tn = Controller("HTA-500", port);
+            ucHTA500 uc = new ucHTA500();
+            uc.BytesDataInput(tn);
+            Field<ComboBox>(uc, "uni2504_0001").SelectedIndex = 1;
+            Field<DateTimePicker>(uc, "uni2504_0002_1").Value = new DateTime(2000, 3, 29);
+            Field<DateTimePicker>(uc, "uni2504_0002_2").Value = new DateTime(2000, 1, 1, 2, 0, 0);
+            Field<DateTimePicker>(uc, "uni2504_0006_1").Value = new DateTime(2000, 10, 25);
+            Field<DateTimePicker>(uc, "uni2504_0006_2").Value = new DateTime(2000, 1, 1, 3, 0, 0);
+            Invoke(uc, "tsbSetShift_Click");
+
+            ucHTA500 back = new ucHTA500();
+            back.BytesDataInput(tn);
+            Invoke(back, "tsbGetShift_Click");
+            Assert.Equal(1, Field<ComboBox>(back, "uni2504_0001").SelectedIndex);
+            Assert.Equal("03/29 02:00 10/25 03:00", string.Join(" ", new[] { "uni2504_0002_1", "uni2504_0002_2", "uni2504_0006_1", "uni2504_0006_2" }
+                .Select((n, i) => Field<DateTimePicker>(back, n).Value.ToString(i % 2 == 0 ? "MM/dd" : "HH:mm"))));
         }
 
         /// <summary>The HTA-500's USB page: the choice, its file (in the USB folder), then Execute.</summary>

@@ -263,12 +263,11 @@ namespace WCLDevice24
             {
                 MultiLang(this.XmlHashtable);
             }
-            // Each door control gets the odd reader index 1, 3, 5 or 7. These match the
-            // DeployDevice_No values queried in InitializeUI.
-            ucReaderDoor1.Readerindex = 1;
-            ucReaderDoor2.Readerindex = 3;
-            ucReaderDoor3.Readerindex = 5;
-            ucReaderDoor4.Readerindex = 7;
+            // Each door control gets the odd reader index 1, 3, 5, ... 31 in door order: the
+            // DeployDevice_No of the reader row its text is saved to and loaded from (doors 1-4:
+            // the numbers queried in InitializeUI).
+            for (int i = 1; i <= 16; i++)
+                Door(i).Readerindex = i * 2 - 1;
 
             // All four door controls share one handler, so a refresh in any door reloads the combo
             // boxes of all four.
@@ -303,6 +302,9 @@ namespace WCLDevice24
                 }
             }
         }
+
+        /// <summary>The door control ucReaderDoor1 ... ucReaderDoor16 of the number.</summary>
+        private ucReaderDoor4200 Door(int i) { return (ucReaderDoor4200)Controls.Find("ucReaderDoor" + i, true)[0]; }
 
         /// <summary>
         /// Refreshes the combo boxes of every door so that all four show the same choices.

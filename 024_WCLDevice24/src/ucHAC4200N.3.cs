@@ -173,11 +173,9 @@ namespace WCLDevice24
 
         public override void ShowucReaderDoor(ClassLibraryGroup.TreeNodes.TreeNodeDeviceProfile inDeviceProfile)
         {
-            // This expects at least four entries in StringList, in door order 1 to 4.
-            this.ucReaderDoor1.DataInput(_IAddToDatabase.StringList[0], inDeviceProfile);
-            this.ucReaderDoor2.DataInput(_IAddToDatabase.StringList[1], inDeviceProfile);
-            this.ucReaderDoor3.DataInput(_IAddToDatabase.StringList[2], inDeviceProfile);
-            this.ucReaderDoor4.DataInput(_IAddToDatabase.StringList[3], inDeviceProfile);
+            // StringList holds the texts of reader rows 1, 3, 5, ... in order: text i is door i + 1's.
+            for (int i = 0; i < 16 && i < _IAddToDatabase.StringList.Count; i++)
+                Door(i + 1).DataInput(_IAddToDatabase.StringList[i], inDeviceProfile);
             return;
         }
         private void StartucLoading(bool bShow)

@@ -369,10 +369,7 @@ namespace WCLDevice24
                 return re1;
             }
             //0x2503
-            fundat = new byte[_eeDaySave.Length - 1];
-            Array.Copy(_eeDaySave, 1, fundat, 0, _eeDaySave.Length - 1);
-            err2 = lnkComm.doUniCommnad(clDeviceInfo, UniCommandList.Cmd.SETDAYSAVE, fundat, fundat.Length, rdata, ref rLength, ref funcode);
-            if ((err2 != 0) | (rdata[1] != 0))
+            if (!doSendDaySave())
             {
                 lnkComm.doCloseChannel(handle);
                 resetProgress();
@@ -459,18 +456,7 @@ namespace WCLDevice24
             op.ExecuteNoQuery($"UPDATE DeployDevice SET EeShift='{hex2}' WHERE DeployDevice_Id='{SqlText(_DeviceProfile.DeviceProfile.Objid)}'");
 
             //3.
-            int iiiii = 0;
-            // Index 0 of uni2504_0001 means off and writes 0. Otherwise the sub-option index plus
-            // one is written, giving 1 or 2. The read side maps 0 to off, 1 to the first option
-            // and anything else to the second.
-            if (uni2504_0001.SelectedIndex != 0) //save all
-                iiiii = uni2504_0001_1.SelectedIndex + 1;
-            obj510.dicDaySave["0001-1"] = iiiii.ToString("X2");
-            // Stored as MMDDhhmm in decimal digits. The 30th of March at 02:00 becomes "03300200".
-            obj510.dicDaySave["0002-4"] = uni2504_0002_1.UI_Month.ToString("00") + uni2504_0002_1.UI_Day.ToString("00") + uni2504_0002_2.UI_Hour.ToString("00") + uni2504_0002_2.UI_Minute.ToString("00");
-            obj510.dicDaySave["0006-4"] = uni2504_0006_1.UI_Month.ToString("00") + uni2504_0006_1.UI_Day.ToString("00") + uni2504_0006_2.UI_Hour.ToString("00") + uni2504_0006_2.UI_Minute.ToString("00");
-            obj510.dicDaySave["000A-2"] = uni2504_000a.UI_Hour.ToString("00") + uni2504_000a.UI_Minute.ToString("00"); ;
-            obj510.doSETDAYSAVE2503(ref _eeDaySave);
+            doBuildDaySave();
             hex2 = CommMsg.Bytes2HexStr(_eeDaySave, false);
             op.ExecuteNoQuery(
                 $"UPDATE DeployDevice SET EEAlarmTime='{hex2}' WHERE DeployDevice_Id='{SqlText(_DeviceProfile.DeviceProfile.Objid)}'");
@@ -545,6 +531,32 @@ namespace WCLDevice24
 
                 op.ExecuteNoQuery(sqlns, true);
             }
+        }
+
+        /// <summary>Builds the daylight-saving block (2503) from the controls into _eeDaySave.</summary>
+        private void doBuildDaySave()
+        {
+            int iiiii = 0;
+            // Index 0 of uni2504_0001 means off and writes 0. Otherwise the sub-option index plus
+            // one is written, giving 1 or 2. The read side maps 0 to off, 1 to the first option
+            // and anything else to the second.
+            if (uni2504_0001.SelectedIndex != 0) //save all
+                iiiii = uni2504_0001_1.SelectedIndex + 1;
+            obj510.dicDaySave["0001-1"] = iiiii.ToString("X2");
+            // Stored as MMDDhhmm in decimal digits. The 30th of March at 02:00 becomes "03300200".
+            obj510.dicDaySave["0002-4"] = uni2504_0002_1.UI_Month.ToString("00") + uni2504_0002_1.UI_Day.ToString("00") + uni2504_0002_2.UI_Hour.ToString("00") + uni2504_0002_2.UI_Minute.ToString("00");
+            obj510.dicDaySave["0006-4"] = uni2504_0006_1.UI_Month.ToString("00") + uni2504_0006_1.UI_Day.ToString("00") + uni2504_0006_2.UI_Hour.ToString("00") + uni2504_0006_2.UI_Minute.ToString("00");
+            obj510.dicDaySave["000A-2"] = uni2504_000a.UI_Hour.ToString("00") + uni2504_000a.UI_Minute.ToString("00"); ;
+            obj510.doSETDAYSAVE2503(ref _eeDaySave);
+        }
+
+        /// <summary>Sends _eeDaySave without its status byte (2503); true when the device takes it.</summary>
+        private bool doSendDaySave()
+        {
+            byte[] rdata = new byte[256], fundat = new byte[_eeDaySave.Length - 1];
+            int rLength = 0, funcode = -1;
+            Array.Copy(_eeDaySave, 1, fundat, 0, fundat.Length);
+            return lnkComm.doUniCommnad(clDeviceInfo, UniCommandList.Cmd.SETDAYSAVE, fundat, fundat.Length, rdata, ref rLength, ref funcode) == 0 && rdata[1] == 0;
         }
 
         private void tsbGetShift_Click(object sender, EventArgs e)

@@ -215,13 +215,15 @@ namespace WCLDevice24
         }
 
         /// <summary>
-        /// Sends every bell (2500: number, 00, time, length as hhmm or FFFF, seven weekday bytes) and
-        /// every shift (2505: number, time, 16-byte name) of the tables; false at the first refusal.
+        /// Sends the tab's daylight saving (2503), every bell (2500: number, 00, time, length as hhmm
+        /// or FFFF, seven weekday bytes) and every shift (2505: number, time, 16-byte name) of the
+        /// tables; false at the first refusal.
         /// </summary>
         private bool tsbSetShift_Click_1(object sender, EventArgs e)
         {
             doSaveShift(idxshift);
             doSaveBell(idxbell);
+            doBuildDaySave();
             byte[] rdata = new byte[256];
             int rLength = 0, funcode = -1;
             setDeviceComm();
@@ -232,6 +234,8 @@ namespace WCLDevice24
             Encoding enc = Encoding.GetEncoding(clHamsConfig.bdlUsernameByOS & clHamsInfo.pLanguage == "ZH-CHS" ? "gb2312" : "big5");
             try
             {
+                if (!doSendDaySave())
+                    return false;
                 foreach (var item in obj510.dicHTABell)
                 {
                     int ms;
