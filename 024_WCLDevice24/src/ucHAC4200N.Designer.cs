@@ -321,55 +321,55 @@ namespace WCLDevice24
             // ucReaderDoor4
             // 
             this.ucReaderDoor4.Name = "ucReaderDoor4";
-            this.ucReaderDoor4.Location = new System.Drawing.Point(8, 28);
+            this.ucReaderDoor4.Location = new System.Drawing.Point(8, 1018);
             this.ucReaderDoor4.Size = new System.Drawing.Size(420, 200);
             // 
             // ucReaderDoor3
             // 
             this.ucReaderDoor3.Name = "ucReaderDoor3";
-            this.ucReaderDoor3.Location = new System.Drawing.Point(8, 358);
+            this.ucReaderDoor3.Location = new System.Drawing.Point(8, 688);
             this.ucReaderDoor3.Size = new System.Drawing.Size(420, 200);
             // 
             // ucReaderDoor2
             // 
             this.ucReaderDoor2.Name = "ucReaderDoor2";
-            this.ucReaderDoor2.Location = new System.Drawing.Point(8, 688);
+            this.ucReaderDoor2.Location = new System.Drawing.Point(8, 358);
             this.ucReaderDoor2.Size = new System.Drawing.Size(420, 200);
             // 
             // ucReaderDoor1
             // 
             this.ucReaderDoor1.Name = "ucReaderDoor1";
-            this.ucReaderDoor1.Location = new System.Drawing.Point(8, 1018);
+            this.ucReaderDoor1.Location = new System.Drawing.Point(8, 28);
             this.ucReaderDoor1.Size = new System.Drawing.Size(420, 200);
             // 
             // ucReaderDoor8
             // 
             this.ucReaderDoor8.Name = "ucReaderDoor8";
-            this.ucReaderDoor8.Location = new System.Drawing.Point(8, 28);
+            this.ucReaderDoor8.Location = new System.Drawing.Point(8, 1018);
             this.ucReaderDoor8.Size = new System.Drawing.Size(420, 200);
             // 
             // ucReaderDoor7
             // 
             this.ucReaderDoor7.Name = "ucReaderDoor7";
-            this.ucReaderDoor7.Location = new System.Drawing.Point(8, 358);
+            this.ucReaderDoor7.Location = new System.Drawing.Point(8, 688);
             this.ucReaderDoor7.Size = new System.Drawing.Size(420, 200);
             // 
             // ucReaderDoor6
             // 
             this.ucReaderDoor6.Name = "ucReaderDoor6";
-            this.ucReaderDoor6.Location = new System.Drawing.Point(8, 688);
+            this.ucReaderDoor6.Location = new System.Drawing.Point(8, 358);
             this.ucReaderDoor6.Size = new System.Drawing.Size(420, 200);
             // 
             // ucReaderDoor5
             // 
             this.ucReaderDoor5.Name = "ucReaderDoor5";
-            this.ucReaderDoor5.Location = new System.Drawing.Point(8, 1018);
+            this.ucReaderDoor5.Location = new System.Drawing.Point(8, 28);
             this.ucReaderDoor5.Size = new System.Drawing.Size(420, 200);
             // 
             // ucReaderDoor11
             // 
             this.ucReaderDoor11.Name = "ucReaderDoor11";
-            this.ucReaderDoor11.Location = new System.Drawing.Point(8, 28);
+            this.ucReaderDoor11.Location = new System.Drawing.Point(8, 688);
             this.ucReaderDoor11.Size = new System.Drawing.Size(420, 200);
             // 
             // ucReaderDoor10
@@ -381,7 +381,7 @@ namespace WCLDevice24
             // ucReaderDoor9
             // 
             this.ucReaderDoor9.Name = "ucReaderDoor9";
-            this.ucReaderDoor9.Location = new System.Drawing.Point(8, 688);
+            this.ucReaderDoor9.Location = new System.Drawing.Point(8, 28);
             this.ucReaderDoor9.Size = new System.Drawing.Size(420, 200);
             // 
             // ucReaderDoor12
@@ -393,25 +393,25 @@ namespace WCLDevice24
             // ucReaderDoor16
             // 
             this.ucReaderDoor16.Name = "ucReaderDoor16";
-            this.ucReaderDoor16.Location = new System.Drawing.Point(8, 28);
+            this.ucReaderDoor16.Location = new System.Drawing.Point(8, 1018);
             this.ucReaderDoor16.Size = new System.Drawing.Size(420, 200);
             // 
             // ucReaderDoor15
             // 
             this.ucReaderDoor15.Name = "ucReaderDoor15";
-            this.ucReaderDoor15.Location = new System.Drawing.Point(8, 358);
+            this.ucReaderDoor15.Location = new System.Drawing.Point(8, 688);
             this.ucReaderDoor15.Size = new System.Drawing.Size(420, 200);
             // 
             // ucReaderDoor14
             // 
             this.ucReaderDoor14.Name = "ucReaderDoor14";
-            this.ucReaderDoor14.Location = new System.Drawing.Point(8, 688);
+            this.ucReaderDoor14.Location = new System.Drawing.Point(8, 358);
             this.ucReaderDoor14.Size = new System.Drawing.Size(420, 200);
             // 
             // ucReaderDoor13
             // 
             this.ucReaderDoor13.Name = "ucReaderDoor13";
-            this.ucReaderDoor13.Location = new System.Drawing.Point(8, 1018);
+            this.ucReaderDoor13.Location = new System.Drawing.Point(8, 28);
             this.ucReaderDoor13.Size = new System.Drawing.Size(420, 200);
             // 
             // panel3
