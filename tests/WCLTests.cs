@@ -232,6 +232,93 @@ namespace Tests
             }
         }
 
+        /// <summary>Types a row in the grid's new row as a user would: each cell edited and left, then Enter onto the next new row.</summary>
+        static void TypeRow(DataGridView g, params string[] values)
+        {
+            int row = g.NewRowIndex;
+            for (int c = 0; c < values.Length; c++)
+            {
+                g.CurrentCell = g.Rows[row].Cells[c];
+                Assert.True(g.BeginEdit(false));
+                g.EditingControl.Text = values[c];
+                g.EndEdit();
+            }
+            g.CurrentCell = g.Rows[g.NewRowIndex].Cells[0];
+        }
+
+        [Fact]
+        public void API_time_group_tab_keeps_save_after_a_row_click_a_save_and_a_holiday_tab_visit()
+        {
+            TimeGroups();
+            using (Form f = (Form)Open("tsmTimeGroupAPI"))
+            {
+                f.Show();
+                Application.DoEvents();
+                DataGridView list = Field<DataGridView>(f, "dgvList");
+                foreach (var edit in new[] { Tuple.Create(1, "Late"), Tuple.Create(0, "Day") })
+                {
+                    list.Rows[edit.Item1].Selected = true;
+                    f.GetType().GetMethod("dgvList_CellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { list, new DataGridViewCellEventArgs(0, edit.Item1) });
+                    Field<TextBox>(f, "txtTimeName").Text = edit.Item2;
+                    Field<ToolStripButton>(f, "tsbSaveGroup").PerformClick();
+                    Field<TabControl>(f, "tabControl1").SelectedIndex = 1;
+                    Field<TabControl>(f, "tabControl1").SelectedIndex = 0;
+                }
+                Assert.True(Field<ToolStripButton>(f, "tsbCancelGroup").Enabled);
+            }
+            Assert.Equal(new[] { "Day", "Late" }, op.ExecuteQuery("SELECT TimeSecGpName FROM TimeGroup WHERE ModuleType='API' ORDER BY TimeSecGP_Id").Tables[0].Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+        }
+
+        [Fact]
+        public void API_time_group_make_up_combo_lists_the_holiday_tables_and_saves_the_chosen_one()
+        {
+            TimeGroups();
+            op.ExecuteNoQuery("INSERT INTO Holiday (Holiday_id,Holiday_Name,Holiday_Date,Makeup_Date,ModuleType) VALUES ('0000000006','Spring','20260216','20260221','API')");
+            using (Form f = (Form)Open("tsmTimeGroupAPI"))
+            {
+                f.Show();
+                Application.DoEvents();
+                Field<ComboBox>(f, "cbMakeup").SelectedValue = "0000000006";
+                Field<ToolStripButton>(f, "tsbSaveGroup").PerformClick();
+            }
+            Assert.Equal("0000000006", op.ExecuteScalar("SELECT Makeup_Id FROM TimeGroup WHERE TimeSecGP_Id=11 AND ModuleType='API'").ToString());
+        }
+
+        [Fact]
+        public void API_holiday_table_added_and_modified_saves_the_typed_dates_and_refuses_a_bad_one()
+        {
+            List<string> boxes = new List<string>();
+            using (Form f = (Form)Open("tsmTimeGroupAPI"))
+            using (System.Windows.Forms.Timer ok = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                ok.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToArray())
+                    {
+                        boxes.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                        box.DialogResult = DialogResult.OK;
+                    }
+                };
+                ok.Start();
+                f.Show();
+                Application.DoEvents();
+                Field<TabControl>(f, "tabControl1").SelectedIndex = 1;
+                DataGridView days = Field<DataGridView>(f, "dgvHoliday");
+                Field<ToolStripButton>(f, "tsbAddGroup").PerformClick();
+                Field<TextBox>(f, "txtHolidayName").Text = "New Year";
+                TypeRow(days, "20260101", "20260103");
+                Field<ToolStripButton>(f, "tsbSaveGroup").PerformClick();
+                Field<ToolStripButton>(f, "tsbModifyGroup").PerformClick();
+                TypeRow(days, "2026x", "20260110");
+                Field<ToolStripButton>(f, "tsbSaveGroup").PerformClick();
+                Assert.Equal(new[] { CommMsg.GetText("HAMS", "", "STRING", "STR_HDMS20_018") + ":2026x" }, boxes);
+                days.Rows[1].Cells["Holiday_Date"].Value = "20260102";
+                Field<ToolStripButton>(f, "tsbSaveGroup").PerformClick();
+            }
+            Assert.Equal(new[] { "New Year 20260101 20260103", "New Year 20260102 20260110" }, op.ExecuteQuery("SELECT Holiday_Name, Holiday_Date, Makeup_Date FROM Holiday WHERE ModuleType='API' ORDER BY Holiday_Date")
+                .Tables[0].Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1] + " " + r[2]));
+        }
+
         [Fact]
         public void HAC990_full_then_changes_only_download_sends_the_users_week_tables_and_holidays()
         {

@@ -89,6 +89,7 @@ namespace WCLAPIDevice
         private void frmTimeGroup_Load(object sender, EventArgs e)
         {
             getHolidayCB(cbHoliday, CommLibrary.clHamsInfo.sTimeModuleAPI);
+            getHolidayCB(cbMakeup, CommLibrary.clHamsInfo.sTimeModuleAPI);
             getdgvTime();
 
             MultiLanguage();
@@ -329,20 +330,19 @@ namespace WCLAPIDevice
 
         }
         /// <summary>
-        /// Blanks the holiday editor for a new table. The fresh DataTable has only a Holiday_Date
-        /// column.
+        /// Blanks the holiday editor for a new table: no dates, only the grid's new row.
         /// </summary>
         private void ClearHoliday()
         {
             txtHolidayId.Text = string.Empty;
             txtHolidayName.Text = string.Empty;
 
-            System.Data.DataTable ds0 = new System.Data.DataTable();
-            ds0.Columns.Add("Holiday_Date");
-            dgvHoliday.DataSource = ds0;
+            dgvHoliday.Rows.Clear();
         }
         /// <summary>
-        /// Loads the dates of the selected holiday table, ordered by Holiday_Date.
+        /// Loads the dates of the selected holiday table, ordered by Holiday_Date. The rows are
+        /// filled, not bound: Mono's grid adds rows of its own to a bound table when its new row is
+        /// entered.
         /// </summary>
         private void ShowHolidayDetail()
         {
@@ -355,13 +355,15 @@ namespace WCLAPIDevice
                 string sSql = "select Holiday_Date, Makeup_Date  from Holiday where ModuleType='" + CommLibrary.clHamsInfo.sTimeModuleAPI + "'"
                             + " and Holiday_id='" + txtHolidayId.Text + "' order by Holiday_Date";
                 System.Data.DataSet ds0 = op.ExecuteQuery(sSql);
-                dgvHoliday.DataSource = ds0.Tables[0];
+                dgvHoliday.Rows.Clear();
+                foreach (DataRow dr in ds0.Tables[0].Rows) dgvHoliday.Rows.Add(dr.ItemArray);
             }
         }
         /// <summary>
-        /// true enters edit mode (save and cancel enabled; add, modify and delete disabled), and
-        /// false reverses it. On the time-group tab (index 0) add, modify and delete are hidden
-        /// altogether, since groups are only edited there.
+        /// true enters edit mode (save and cancel enabled; add, modify and delete disabled; new
+        /// holiday rows can be typed), and false reverses it. On the time-group tab (index 0) add,
+        /// modify and delete are hidden altogether and save and cancel stay enabled, since groups
+        /// are only edited there.
         /// </summary>
         public void TimeEnable(bool Bool)
         {
@@ -373,6 +375,7 @@ namespace WCLAPIDevice
             switch (tabControl1.SelectedIndex)
             {
                 case 0:
+                    tsbSaveGroup.Enabled = tsbCancelGroup.Enabled = true;
                     tsbAddGroup.Visible = false;
                     tsbModifyGroup.Visible = false;
                     tsbDeleteGroup.Visible = false;
@@ -383,6 +386,11 @@ namespace WCLAPIDevice
 
                 case 1:
                 case 2:
+                    // The new row's edit ends first: Mono's grid, left on its new row, keeps its
+                    // new-row state and the next add opens no row (nor paints).
+                    dgvHoliday.CancelEdit();
+                    dgvHoliday.AllowUserToAddRows = Bool;
+                    Holiday_Date.ReadOnly = !Bool;
                     tsbAddGroup.Visible = true;
                     tsbModifyGroup.Visible = true;
                     tsbDeleteGroup.Visible = true;
@@ -414,8 +422,8 @@ namespace WCLAPIDevice
         }
 
         /// <summary>
-        /// Header clicks (RowIndex -1) are ignored. Picking a row leaves edit mode and reloads from
-        /// the database, dropping unsaved edits.
+        /// Header clicks (RowIndex -1) are ignored. Picking a row leaves edit mode (the group tab
+        /// keeps save and cancel) and reloads from the database, dropping unsaved edits.
         /// </summary>
         private void dgvList_CellClick(object sender, DataGridViewCellEventArgs e)
         {
@@ -434,7 +442,8 @@ namespace WCLAPIDevice
         }
         /// <summary>
         /// dgvList is shared by both tabs, so each switch rebinds it with that tab's query. The
-        /// holiday combo is refreshed too, since holiday tables may have changed on the other tab.
+        /// holiday and make-up combos are refreshed too, since holiday tables may have changed on
+        /// the other tab.
         /// </summary>
         private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -443,6 +452,7 @@ namespace WCLAPIDevice
             {
                 case 0:
                     getHolidayCB(cbHoliday, CommLibrary.clHamsInfo.sTimeModuleAPI);
+                    getHolidayCB(cbMakeup, CommLibrary.clHamsInfo.sTimeModuleAPI);
                     getdgvTime();
                     break;
                 case 1:
@@ -520,9 +530,10 @@ namespace WCLAPIDevice
 
                     foreach (DataGridViewRow dr in dgvHoliday.Rows)
                     {
-                        string Holiday_Date = dr.Cells["Holiday_Date"].Value.ToString();
-                        string Makeup_Date = dr.Cells["Makeup_Date"].Value.ToString();
-                        // Rows without a holiday date are dropped rather than rejected.
+                        string Holiday_Date = Convert.ToString(dr.Cells["Holiday_Date"].Value);
+                        string Makeup_Date = Convert.ToString(dr.Cells["Makeup_Date"].Value);
+                        // Rows without a holiday date (the grid's new row too) are dropped rather
+                        // than rejected.
                         if (Holiday_Date == string.Empty)
                             continue;
 
