@@ -287,10 +287,12 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void Late_and_first_last_reports_export_their_rows_to_an_xls_in_the_EXCEL_format()
+        /// <summary>
+        /// Runs the work with the EXCEL export format and the shipped language file, loaded as
+        /// HAMS.exe loads it: its grid captions name the sheet's columns.
+        /// </summary>
+        private static void InExcelFormat(Action work)
         {
-            // the sheet's column names are the grid captions of the shipped language file, loaded as HAMS.exe loads it
             clHamsInfo.pLanguage = CommMsg.Language();
             MultiLanguage.HDLanguageResource.doLoadLangXml();
             System.Xml.XmlDocument lang = CommMsg.xmlhamslang;
@@ -298,6 +300,20 @@ namespace Tests
             clHamsConfig.EnumExcelDataFormat format = clHamsConfig.ExcelDataFormat;
             clHamsConfig.ExcelDataFormat = clHamsConfig.EnumExcelDataFormat.EXCEL;
             try
+            {
+                work();
+            }
+            finally
+            {
+                clHamsConfig.ExcelDataFormat = format;
+                CommMsg.xmlhamslang = lang;
+            }
+        }
+
+        [Fact]
+        public void Late_and_first_last_reports_export_their_rows_to_an_xls_in_the_EXCEL_format()
+        {
+            InExcelFormat(() =>
             {
                 SydeLia.ucAttendRptbyLate late = new SydeLia.ucAttendRptbyLate();
                 using (Host(late, "2031/03/03", "2031/03/05"))
@@ -316,12 +332,31 @@ namespace Tests
                     Assert.StartsWith("R001|Amy|Sales|--:--\r\n--:--|--:--\r\n--:--|08:12\r\n17:05|07:55\r\n17:02|07:50\r\n--:--|", rows[1]);
                     Assert.StartsWith("R002|Bob|Sales|--:--\r\n--:--|--:--\r\n--:--|--:--\r\n--:--|08:30\r\n18:00|", rows[2]);
                 }
-            }
-            finally
+            });
+        }
+
+        [Fact]
+        public void Unknown_card_and_missing_swipe_reports_export_their_rows_to_an_xls_in_the_EXCEL_format()
+        {
+            InExcelFormat(() =>
             {
-                clHamsConfig.ExcelDataFormat = format;
-                CommMsg.xmlhamslang = lang;
-            }
+                // a swipe of a card that no one holds, on a day of its own; the sheet's first column is the grid's picture button
+                ReportData.Exec(string.Format(clHAMSConnection.HAMSFileString, ReportData.YearDb),
+                    "INSERT INTO PubEvent (eventType, eventDate, eventTime, eventCard, personID, deviceName, logpic) VALUES ('1',?,?,?,'','Door','')", "2031/03/06", "09:15:00", "C7777");
+                ZenviRex.ucUnknowReport unknown = new ZenviRex.ucUnknowReport("Unknown");
+                using (Host(unknown, "2031/03/06", "2031/03/06"))
+                {
+                    Assert.Empty(Run(unknown, "btnSearch_Click"));
+                    Assert.Equal(new[] { "|DepName|Emp_cName|eventCard|eventDate|eventTime", "|||C7777|2031/03/06|09:15:00" }, Xls(unknown));
+                }
+                SydeLia.ucAttendRptbyNoSwip noSwipe = new SydeLia.ucAttendRptbyNoSwip();
+                using (Host(noSwipe, "2031/03/03", "2031/03/05"))
+                {
+                    Field<CheckBox>(noSwipe, "ckbStatus2").Checked = true;
+                    Assert.Empty(Run(noSwipe, "btnSearch_Click"));
+                    Assert.Equal(new[] { "Emp_No|DepName|eventDate|Emp_cName|Status_am(1)|Status_all(1)|Status_am(2)|Status_all(2)", "R001|Sales|2031/03/05|Amy|S00|S05||" }, Xls(noSwipe));
+                }
+            });
         }
 
         [Fact]
