@@ -153,7 +153,7 @@ namespace BusinessObjectAccess
             SqlStr = @" UPDATE  AttendAbsentForm set emp_id=@emp_id,absent_code=@absent_code,absentmonth=@absentmonth,
                         absentstartdate=@absentstartdate,absentstarttime=@absentstarttime,absentstarttime2=@absentstarttime2,absentenddate=@absentenddate,
                         absentendtime=@absentendtime,absentendtime2=@absentendtime2,absentdays=@absentdays,absenthours=@absenthours,
-                        absentstatus=@absentstatus,modifyman=@modifyman,modifydate=@modifyman,modifytime=@modifytime where rowAutoID=" + _rowautoid.ToString();
+                        absentstatus=@absentstatus,modifyman=@modifyman,modifydate=@modifydate,modifytime=@modifytime where rowAutoID=" + _rowautoid.ToString();
 
        
              
