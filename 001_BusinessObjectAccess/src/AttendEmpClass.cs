@@ -102,8 +102,8 @@ namespace BusinessObjectAccess
         {
             base.DoUpdate();
             SqlStr = @" UPDATE  AttendEmpClass set emp_id=@emp_id,ClassDate=@classdate,ClassStartDate=@classstartdate,ClassStartTime=@classstarttime,
-                                           ClassEndDate=@classenddate,ClassEndTime=@classendtime,ApproveDate=@apprivedate,modifyman=@modifyman,modifydate=@modifyman,modifytime=@modifytime
-                                           where emp_id=@emp_id and monthdate=@monthdate)";
+                                           ClassEndDate=@classenddate,ClassEndTime=@classendtime,ApproveDate=@apprivedate,modifyman=@modifyman,modifydate=@modifydate,modifytime=@modifytime
+                                           where emp_id=@key_emp_id and ClassDate=@key_classdate";
 
 
              
@@ -118,7 +118,9 @@ namespace BusinessObjectAccess
                                           DBA.MakeInParam("@approvedate",OleDbType.VarChar,5,this._approvedate),
                                           DBA.MakeInParam("@modifyman",OleDbType.VarChar,10,this._modifyman),
                                           DBA.MakeInParam("@modifydate",OleDbType.VarChar,10,this._modifydate),
-                                          DBA.MakeInParam("@modifytime",OleDbType.VarChar,10,this._modifytime)
+                                          DBA.MakeInParam("@modifytime",OleDbType.VarChar,10,this._modifytime),
+                                          DBA.MakeInParam("@key_emp_id",OleDbType.VarChar,10,this._emp_id),
+                                          DBA.MakeInParam("@key_classdate",OleDbType.VarChar,10,this._classdate)
                                           };
                 int intRetVal = DBA.ExecuteNonQuery(SqlStr,CommandType.Text,parameters);
 
