@@ -71,7 +71,7 @@ namespace BusinessObjectAccess
         public override int DoUpdate()
         {
             base.DoUpdate();
-            SqlStr = " UPDATE  AttendHoliday set HolidayDate=@holidaydate,HolidayDesc=@holidaydesc,modifyman=@modifyman,modifydate=@modifyman,modifytime=@modifytime where rowAutoID=" + _rowautoid.ToString();
+            SqlStr = " UPDATE  AttendHoliday set HolidayDate=@holidaydate,HolidayDesc=@holidaydesc,modifyman=@modifyman,modifydate=@modifydate,modifytime=@modifytime where rowAutoID=" + _rowautoid.ToString();
 
 
              
