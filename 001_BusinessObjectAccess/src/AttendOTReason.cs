@@ -76,7 +76,7 @@ namespace BusinessObjectAccess
         {
             base.DoUpdate();
             SqlStr = @" UPDATE  AttendOTReason set OTReasonNo=@otreasonno,OTReasonCode=@otreasoncode,OTReasonName=@otreasonname,
-                                           modifyman=@modifyman,modifydate=@modifyman,modifytime=@modifytime 
+                                           modifyman=@modifyman,modifydate=@modifydate,modifytime=@modifytime 
                                            where OTReasonNo=@otreasonno ";
 
 
