@@ -726,8 +726,6 @@ namespace BusinessObjectAccess
 			       + " set  Emp_Id=@Emp_Id,Emp_CName=@Emp_CName,Address=@Address,AddressExt=@AddressExt,NODEID=@NODEID,ACT=@ACT,Emp_Pin=@Emp_Pin,MSG_ID=@MSG_ID,DualCard=@DualCard,Card_StartDate=@Card_StartDate,Card_EndDate=@Card_EndDate,HOILYDAY=@HOILYDAY,D1=@D1,D2=@D2,D3=@D3,D4=@D4,D5=@D5,D6=@D6,D7=@D7,D8=@D8,D9=@D9,D10=@D10,D11=@D11,D12=@D12,D13=@D13,D14=@D14,D15=@D15,D16=@D16,D17=@D17,D18=@D18,D19=@D19,D20=@D20,D21=@D21,D22=@D22,D23=@D23,D24=@D24,D25=@D25,D26=@D26,D27=@D27,D28=@D28,D29=@D29,D30=@D30,ISCHANGE=@ISCHANGE,NEWCARD_NO=@NEWCARD_NO,Dep_ID=@Dep_ID "
 			       + " where 1=1  and DeployDevice_Id=@DeployDevice_Id and Card_Id=@Card_Id ";
 			System.Data.OleDb.OleDbParameter[] parms = {
-				obj.MakeInParam("@deploydevice_id", System.Data.OleDb.OleDbType.VarChar, 20, _deploydevice_id),
-				obj.MakeInParam("@card_id", System.Data.OleDb.OleDbType.VarChar, 30, _card_id),
 				obj.MakeInParam("@emp_id", System.Data.OleDb.OleDbType.VarChar, 50, _emp_id),
 				obj.MakeInParam("@emp_cname", System.Data.OleDb.OleDbType.VarChar, 255, _emp_cname),
 				obj.MakeInParam("@address", System.Data.OleDb.OleDbType.VarChar, 30, _address),
@@ -772,7 +770,9 @@ namespace BusinessObjectAccess
 				obj.MakeInParam("@d30", System.Data.OleDb.OleDbType.Integer, 4, _d30),
 				obj.MakeInParam("@ischange", System.Data.OleDb.OleDbType.VarChar, 1, _ischange),
 				obj.MakeInParam("@newcard_no", System.Data.OleDb.OleDbType.VarChar, 30, _newcard_no),
-				obj.MakeInParam("@dep_id", System.Data.OleDb.OleDbType.VarChar, 50, _dep_id)
+				obj.MakeInParam("@dep_id", System.Data.OleDb.OleDbType.VarChar, 50, _dep_id),
+				obj.MakeInParam("@deploydevice_id", System.Data.OleDb.OleDbType.VarChar, 20, _deploydevice_id),
+				obj.MakeInParam("@card_id", System.Data.OleDb.OleDbType.VarChar, 30, _card_id)
 			};
 			int result = obj.ExecuteNonQuery(SqlStr, System.Data.CommandType.Text, parms);
 			obj.Dispose();
