@@ -292,7 +292,7 @@ namespace BusinessObjectAccess
         public override int DoSelectOne()
         {
             DBAccessor da = new DBAccessor(ConnStr);
-            SqlStr = " select * from AuthGroupDU ";
+            SqlStr = " select * from AuthGroupDoors ";
             SqlStr += " where 1=1 ";
             SqlStr += " and Pkey=@Pkey ";
             OleDbParameter[] Param = new OleDbParameter[]{
