@@ -243,9 +243,13 @@ namespace BusinessObjectAccess
                         " FROM CardCar INNER JOIN TimeGroup ON CardCar.TimeSecGP_Id = TimeGroup.TimeSecGP_Id " +
                         " WHERE (((TimeGroup.TimeSecGpName) Is Not Null) AND ((TimeGroup.ModuleType)=\"0\")) " +
                      " ";
-            // The base query already has a WHERE clause, so whatever BindWhere returns is appended
-            // after that condition.
-            SqlStr = SqlStr + BindWhere() + BindOrder();
+            // The base query already has a WHERE clause, so a leading WHERE in what BindWhere
+            // returns becomes AND and the rest is appended after that condition.
+            string joinWhere = BindWhere();
+            string trimmedWhere = joinWhere.TrimStart();
+            if (trimmedWhere.StartsWith("where", StringComparison.OrdinalIgnoreCase))
+                joinWhere = " and " + trimmedWhere.Substring(5);
+            SqlStr = SqlStr + joinWhere + BindOrder();
             int rowCount = dba.ExecuteQuery(SqlStr, CommandType.Text, (OleDbParameter[])null, ref ds);
             dba.Dispose();
             return rowCount;
