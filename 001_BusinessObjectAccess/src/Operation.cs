@@ -258,6 +258,8 @@ namespace BusinessObjectAccess
 
 					localOleDbTransaction.Rollback();
 					result = result;
+					localDBAccessor.Dispose();
+					return result;
 				}
 			}
 			localOleDbTransaction.Commit();
@@ -509,6 +511,9 @@ namespace BusinessObjectAccess
 				localDataRow[sValueField] = "-1";
 				localDataRow[sDisplayFiled] = "";
 				localDataSet.Tables[0].Rows.InsertAt(localDataRow, 0);
+				aCB.DataSource = localDataSet.Tables[0];
+				aCB.DisplayMember = sDisplayFiled;
+				aCB.ValueMember = sValueField;
 			}
 			if (aCB.Items.Count > 0)
 				aCB.SelectedIndex = 0;
