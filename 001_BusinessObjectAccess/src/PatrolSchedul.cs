@@ -203,7 +203,7 @@ namespace BusinessObjectAccess
         public override int DoUpdate()
         {
             SqlStr = " UPDATE  PatrolSchedul  SET " +
-                  "[SchedulWeek]=@SchedulWeek,[PatrolRotue_Id]=@PatrolRotue_Id,[PatrolPeople]=@PatrolPeople,[PatrolCard_Id]=@PatrolCard_Id,[StartPatrolTime]=@StartPatrolTime,[EndPatrolTime]=@EndPatrolTime,[IsDelete]=@IsDelete,[ModifyMan]=@ModifyMan,[ModifyDate]=@ModifyDate,[ModifyTime]=@ModifyTime ";
+                  "[SchedulWeek]=@SchedulWeek,[PatrolRotue_Id]=@PatrolRotue_Id,[PatrolPeople]=@PatrolPeople,[PatrolCard_Id]=@PatrolCard_Id,[StartPatrolTime]=@StartPatrolTime,[EndPatrolTime]=@EndPatrolTime,[IsOverNight]=@IsOverNight,[IsDelete]=@IsDelete,[ModifyMan]=@ModifyMan,[ModifyDate]=@ModifyDate,[ModifyTime]=@ModifyTime ";
             SqlStr = SqlStr + BindWhere() + BindOrder();
 
             //創建數據庫存取對象
@@ -214,6 +214,7 @@ namespace BusinessObjectAccess
                                        accessor.MakeInParam("@PatrolCard_Id", OleDbType.VarChar, 20, _PatrolCard_Id),   
                                        accessor.MakeInParam("@StartPatrolTime", OleDbType.VarChar, 5, _StartPatrolTime),     
                                        accessor.MakeInParam("@EndPatrolTime", OleDbType.VarChar, 5, _EndPatrolTime),     
+                                       accessor.MakeInParam("@IsOverNight", OleDbType.VarChar, 1, _IsOverNight),     
                                        accessor.MakeInParam("@IsDelete", OleDbType.VarChar, 1, _IsDelete),   
                                        accessor.MakeInParam("@ModifyMan", OleDbType.VarChar, 10, _ModifyMan),     
                                        accessor.MakeInParam("@ModifyDate", OleDbType.DBDate, 0, _ModifyDate),     
