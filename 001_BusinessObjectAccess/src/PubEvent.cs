@@ -356,7 +356,7 @@ namespace BusinessObjectAccess
 				return 0;
 			DataSet ds = new DataSet();
 			DBAccessor dbAccesser = new DBAccessor(this.ConnStr);
-			this.SqlStr  = " select rowAutoID,eventType,eventDate,eventTime,eventName,eventCode,eventCard,personID,personName,deptID,deptName,deptCode,deviceID,deviceName,deviceType,doorName,deviceL1ID,deviceL1Name,readerNo,IsKey,eventShift,Card_Type from PubEvent " +
+			this.SqlStr  = " select rowAutoID,eventType,eventDate,eventTime,eventName,eventCode,eventCard,personID,personName,deptID,deptName,deptCode,deviceID,deviceName,deviceType,doorName,deviceL1ID,deviceL1Name,readerNo,IsKey,InOut,TransMark,eventShift,Card_Type from PubEvent " +
 				" where 1=1  and rowAutoID=@rowAutoID ";
 			OleDbParameter[] parameters ={
 										 };
@@ -396,6 +396,7 @@ namespace BusinessObjectAccess
 				_devicel1name = ds.Tables[0].Rows[0]["devicel1name"].ToString ();
 				_readerno = ds.Tables[0].Rows[0]["readerno"].ToString ();
 				_iskey = ds.Tables[0].Rows[0]["iskey"].ToString ();
+				_inout = ds.Tables[0].Rows[0]["inout"].ToString ();
 				_transmark = ds.Tables[0].Rows[0]["transmark"].ToString ();
 				_eventshift = ds.Tables[0].Rows[0]["eventshift"].ToString ();
 				_card_type = ds.Tables[0].Rows[0]["card_type"].ToString();
