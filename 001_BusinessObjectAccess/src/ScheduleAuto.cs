@@ -180,7 +180,7 @@ namespace BusinessObjectAccess
 			OleDbParameter[] parameters ={
 											 dbAccesser.MakeInParam("@AutoStartDate", OleDbType.VarChar,10,this._AutoStartDate),
 											 dbAccesser.MakeInParam("@AutoStartTime", OleDbType.VarChar,5,this._AutoStartTime),
-											 dbAccesser.MakeInParam("@ActionType", OleDbType.VarChar,1,this._ActionType),
+											 dbAccesser.MakeInParam("@ActionType", OleDbType.VarChar,10,this._ActionType),
 											 dbAccesser.MakeInParam("@W1", OleDbType.VarChar,1,this._W1),
 											 dbAccesser.MakeInParam("@W2", OleDbType.VarChar,1,this._W2),
 											 dbAccesser.MakeInParam("@W3", OleDbType.VarChar,1,this._W3),
