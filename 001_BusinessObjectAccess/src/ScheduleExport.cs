@@ -148,10 +148,9 @@ objAccess.MakeInParam("@modifytime",System.Data.OleDb.OleDbType.VarChar, 10, _mo
             // be set, because it selects the row to change.
             base.DoUpdate();
 
-            SqlStr = " UPDATE  ScheduleExport set ExportFieldColumn=@ExportFieldColumn,ExportFunction=@ExportFunction,ExportFunctionPara=@ExportFunctionPara,ExportFieldValue=@ExportFieldValue,ExportFieldName=@ExportFieldName,ExportFieldLen=@ExportFieldLen,ExportFieldType=@ExportFieldType,modifyman=@modifyman,modifydate=@modifyman,modifytime=@modifytime where ScheduleExport_Id=@ScheduleExport_Id ";
+            SqlStr = " UPDATE  ScheduleExport set ExportFieldColumn=@ExportFieldColumn,ExportFunction=@ExportFunction,ExportFunctionPara=@ExportFunctionPara,ExportFieldValue=@ExportFieldValue,ExportFieldName=@ExportFieldName,ExportFieldLen=@ExportFieldLen,ExportFieldType=@ExportFieldType,modifyman=@modifyman,modifydate=@modifydate,modifytime=@modifytime where ScheduleExport_Id=@ScheduleExport_Id ";
             DBAccessor objAccess = new DBAccessor(this.ConnStr);
             OleDbParameter[] objParam=   {
-objAccess.MakeInParam("@ScheduleExport_Id",System.Data.OleDb.OleDbType.VarChar, 10, _ScheduleExport_Id),
 objAccess.MakeInParam("@ExportFieldColumn",System.Data.OleDb.OleDbType.VarChar, 20, _ExportFieldColumn),
 objAccess.MakeInParam("@ExportFunction",System.Data.OleDb.OleDbType.VarChar, 20, _ExportFunction),
 objAccess.MakeInParam("@ExportFunctionPara",System.Data.OleDb.OleDbType.VarChar, 20, _ExportFunctionPara),
@@ -161,7 +160,8 @@ objAccess.MakeInParam("@ExportFieldLen",System.Data.OleDb.OleDbType.VarChar, 5, 
 objAccess.MakeInParam("@ExportFieldType",System.Data.OleDb.OleDbType.VarChar, 1, _ExportFieldType),
 objAccess.MakeInParam("@modifyman",System.Data.OleDb.OleDbType.VarChar, 10, _modifyman),
 objAccess.MakeInParam("@modifydate",System.Data.OleDb.OleDbType.VarChar, 10, _modifydate),
-objAccess.MakeInParam("@modifytime",System.Data.OleDb.OleDbType.VarChar, 10, _modifytime)
+objAccess.MakeInParam("@modifytime",System.Data.OleDb.OleDbType.VarChar, 10, _modifytime),
+objAccess.MakeInParam("@ScheduleExport_Id",System.Data.OleDb.OleDbType.VarChar, 10, _ScheduleExport_Id)
                               };
             // A count of 0 means no row had that id.
             int iReturn = objAccess.ExecuteNonQuery(SqlStr, CommandType.Text,objParam);
