@@ -91,14 +91,14 @@ objAccess.MakeInParam("@modifytime",System.Data.OleDb.OleDbType.VarChar, 10, _mo
             // ScheduleDevice_Id must be set before calling, because it selects the row to update.
             base.DoUpdate();
 
-            SqlStr = " UPDATE  ScheduleExportDevice set ExportDevice_Id=@ExportDevice_Id,modifyman=@modifyman,modifydate=@modifyman,modifytime=@modifytime where ScheduleDevice_Id=@ScheduleDevice_Id ";
+            SqlStr = " UPDATE  ScheduleExportDevice set ExportDevice_Id=@ExportDevice_Id,modifyman=@modifyman,modifydate=@modifydate,modifytime=@modifytime where ScheduleDevice_Id=@ScheduleDevice_Id ";
             DBAccessor objAccess = new DBAccessor(this.ConnStr);
             OleDbParameter[] objParam=   {
-objAccess.MakeInParam("@ScheduleDevice_Id",System.Data.OleDb.OleDbType.VarChar, 10, _ScheduleDevice_Id),
 objAccess.MakeInParam("@ExportDevice_Id",System.Data.OleDb.OleDbType.VarChar, 10, _ExportDevice_Id),
 objAccess.MakeInParam("@modifyman",System.Data.OleDb.OleDbType.VarChar, 10, _modifyman),
 objAccess.MakeInParam("@modifydate",System.Data.OleDb.OleDbType.VarChar, 10, _modifydate),
-objAccess.MakeInParam("@modifytime",System.Data.OleDb.OleDbType.VarChar, 10, _modifytime)
+objAccess.MakeInParam("@modifytime",System.Data.OleDb.OleDbType.VarChar, 10, _modifytime),
+objAccess.MakeInParam("@ScheduleDevice_Id",System.Data.OleDb.OleDbType.VarChar, 10, _ScheduleDevice_Id)
                               };
             // A count of 0 means no link row had that id.
             int iReturn = objAccess.ExecuteNonQuery(SqlStr, CommandType.Text,objParam);
