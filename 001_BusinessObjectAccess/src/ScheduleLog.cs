@@ -124,10 +124,9 @@ objAccess.MakeInParam("@modifytime",System.Data.OleDb.OleDbType.VarChar, 10, _mo
             // LogId must be set, because it is the only key in the WHERE clause.
             base.DoUpdate();
 
-            SqlStr = " UPDATE  ScheduleLog set LogDate=@LogDate,LogTime=@LogTime,ActionJobCode=@ActionJobCode,ActionStatus=@ActionStatus,JobDesc=@JobDesc,modifyman=@modifyman,modifydate=@modifyman,modifytime=@modifytime where LogId=@LogId";
+            SqlStr = " UPDATE  ScheduleLog set LogDate=@LogDate,LogTime=@LogTime,ActionJobCode=@ActionJobCode,ActionStatus=@ActionStatus,JobDesc=@JobDesc,modifyman=@modifyman,modifydate=@modifydate,modifytime=@modifytime where LogId=@LogId";
             DBAccessor objAccess = new DBAccessor(this.ConnStr);
             OleDbParameter[] objParam=   {
-objAccess.MakeInParam("@LogId",System.Data.OleDb.OleDbType.VarChar, 10, _LogId),
 objAccess.MakeInParam("@LogDate",System.Data.OleDb.OleDbType.VarChar, 10, _LogDate),
 objAccess.MakeInParam("@LogTime",System.Data.OleDb.OleDbType.VarChar, 20, _LogTime),
 objAccess.MakeInParam("@ActionJobCode",System.Data.OleDb.OleDbType.VarChar, 1, _ActionJobCode),
@@ -135,7 +134,8 @@ objAccess.MakeInParam("@ActionStatus",System.Data.OleDb.OleDbType.VarChar, 1, _A
 objAccess.MakeInParam("@JobDesc",System.Data.OleDb.OleDbType.VarChar, 0, _JobDesc),
 objAccess.MakeInParam("@modifyman",System.Data.OleDb.OleDbType.VarChar, 10, _modifyman),
 objAccess.MakeInParam("@modifydate",System.Data.OleDb.OleDbType.VarChar, 10, _modifydate),
-objAccess.MakeInParam("@modifytime",System.Data.OleDb.OleDbType.VarChar, 10, _modifytime)
+objAccess.MakeInParam("@modifytime",System.Data.OleDb.OleDbType.VarChar, 10, _modifytime),
+objAccess.MakeInParam("@LogId",System.Data.OleDb.OleDbType.VarChar, 10, _LogId)
                               };
             // A count of 0 means no entry had that LogId.
             int iReturn = objAccess.ExecuteNonQuery(SqlStr, CommandType.Text,objParam);
