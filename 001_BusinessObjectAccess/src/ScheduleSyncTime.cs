@@ -91,14 +91,14 @@ objAccess.MakeInParam("@modifytime",System.Data.OleDb.OleDbType.VarChar, 10, _mo
             // ScheduleSync_Id must be set, because it selects the row to change.
             base.DoUpdate();
 
-            SqlStr = " UPDATE  ScheduleSyncTime set DeployDevice_Id=@DeployDevice_Id,modifyman=@modifyman,modifydate=@modifyman,modifytime=@modifytime where ScheduleSync_Id=@ScheduleSync_Id";
+            SqlStr = " UPDATE  ScheduleSyncTime set DeployDevice_Id=@DeployDevice_Id,modifyman=@modifyman,modifydate=@modifydate,modifytime=@modifytime where ScheduleSync_Id=@ScheduleSync_Id";
             DBAccessor objAccess = new DBAccessor(this.ConnStr);
             OleDbParameter[] objParam=   {
-objAccess.MakeInParam("@ScheduleSync_Id",System.Data.OleDb.OleDbType.VarChar, 10, _ScheduleSync_Id),
 objAccess.MakeInParam("@DeployDevice_Id",System.Data.OleDb.OleDbType.VarChar, 10, _DeployDevice_Id),
 objAccess.MakeInParam("@modifyman",System.Data.OleDb.OleDbType.VarChar, 10, _modifyman),
 objAccess.MakeInParam("@modifydate",System.Data.OleDb.OleDbType.VarChar, 10, _modifydate),
-objAccess.MakeInParam("@modifytime",System.Data.OleDb.OleDbType.VarChar, 10, _modifytime)
+objAccess.MakeInParam("@modifytime",System.Data.OleDb.OleDbType.VarChar, 10, _modifytime),
+objAccess.MakeInParam("@ScheduleSync_Id",System.Data.OleDb.OleDbType.VarChar, 10, _ScheduleSync_Id)
                               };
             // A count of 0 means no row had that id.
             int iReturn = objAccess.ExecuteNonQuery(SqlStr, CommandType.Text,objParam);
