@@ -15,7 +15,7 @@ namespace BusinessObjectAccess
 		public static DataSet GetTimeGroup()
 		{
 			Operation op = new Operation();
-			return op.ExecuteQuery("select TimeSecGP_Id,TimeSecGpName from TimeGroup where TimeSecGpName<>null and moduleType='0' or moduleType is null");
+			return op.ExecuteQuery("select TimeSecGP_Id,TimeSecGpName from TimeGroup where TimeSecGpName is not null and moduleType='0' or moduleType is null");
 		}
 
 		/// <summary>
@@ -26,7 +26,7 @@ namespace BusinessObjectAccess
 		public static DataSet GetTimeSecGP(string TimeSecGP_Id)
 		{
 			Operation op = new Operation();
-			return op.ExecuteQuery("select TSG1,TSG2,TSG3,TSG4,TSG5,TSG6,TSG0 from TimeGroup where TimeSecGP_Id =? and moduleType='0' or moduleType is null", Operation.NewParameter("@TimeSecGP_Id", TimeSecGP_Id));
+			return op.ExecuteQuery("select TSG1,TSG2,TSG3,TSG4,TSG5,TSG6,TSG0 from TimeGroup where TimeSecGP_Id =? and (moduleType='0' or moduleType is null)", Operation.NewParameter("@TimeSecGP_Id", TimeSecGP_Id));
 		}
 		public static DataSet GetTimeSec(string TimeSec_Id)
 		{
