@@ -563,7 +563,7 @@ namespace CommLibrary
         /// <summary>
         /// Rounds half away from zero to x decimals. It works on the absolute value and puts the
         /// sign back, so 1.25 and -1.25 with x = 1 give 1.3 and -1.3. y is an int, so x must stay
-        /// in 0..9. The work is done in double.
+        /// in 0..9. The work is done in decimal.
         /// </summary>
         public decimal Round(decimal v, int x)
         {
@@ -576,8 +576,8 @@ namespace CommLibrary
             int y = 1;
             for (int i = 1; i <= x; i++) { y = y * 10;}
 
-            double vt = Math.Floor(Convert.ToDouble(v) * y + 0.5);
-            v = Convert.ToDecimal(vt / y);
+            decimal vt = Math.Floor(v * y + 0.5m);
+            v = vt / y;
              
             if (flag)
             {
@@ -602,8 +602,8 @@ namespace CommLibrary
             int y = 1;
             for (int i = 1; i <= x; i++) { y = y * 10; }
 
-            double vt = Math.Floor(Convert.ToDouble(v) * y);
-            v = Convert.ToDecimal(vt / y);
+            decimal vt = Math.Floor(v * y);
+            v = vt / y;
              
             if (flag)
             {               
