@@ -37,8 +37,8 @@ namespace CommLibrary
             if (str.Contains("delete") && !str.Contains("isdelete"))
                 sMsg = "Error,Include 'Delete' in [" + str + "]";
 
-            // If any allowed pattern appears anywhere in the text, every "--" in it passes.
-            if (str.Contains("--") && !str.Contains("'--:--')") && !str.Contains("--'") && !str.Contains("-- '") && !str.Contains("-->"))
+            // Each allowed pattern is taken out before the test, so any other "--" in the text still fails.
+            if (str.Replace("'--:--')", "").Replace("--'", "").Replace("-- '", "").Replace("-->", "").Contains("--"))
                 sMsg = "Error,Include 'Remark' in [" + str + "]";
 
             if (str.Contains("update"))
