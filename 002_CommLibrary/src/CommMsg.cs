@@ -690,7 +690,7 @@ namespace CommLibrary
 
             for (int i = 0; i < length; i++)
             {
-                result += buffer[i] << (4 * i);
+                result += buffer[start + i] << (8 * i);
             }
             return result;
         }
@@ -705,9 +705,9 @@ namespace CommLibrary
             string result = "";
             for (int i = 0; i < buffer.Length; i++)
             {
-                result += Convert.ToChar(buffer[i]).ToString();
                 if (buffer[i] == 0)
                     return result;
+                result += Convert.ToChar(buffer[i]).ToString();
             }
             return result;
         }
@@ -778,7 +778,7 @@ namespace CommLibrary
         /// <returns>字符串的子字符串的个数</returns>
         public static int Pos(string SubStr, string MyString)
         {
-            var tmpRegex = new Regex(SubStr, RegexOptions.IgnoreCase);
+            var tmpRegex = new Regex(Regex.Escape(SubStr), RegexOptions.IgnoreCase);
             return tmpRegex.Matches(MyString).Count;
         }
 
@@ -797,10 +797,13 @@ namespace CommLibrary
                 {
                     if (ctrl.Name.ToUpper() == ControlName.ToUpper())
                     {
+                        result = ctrl;
                         break;
                     }
                 }
-                FindControlByName(ctrl.Controls, ControlName);
+                result = FindControlByName(ctrl.Controls, ControlName);
+                if (result != null)
+                    break;
             }
             return result;
         }
