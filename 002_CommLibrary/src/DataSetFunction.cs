@@ -218,7 +218,11 @@ namespace CommLibrary
             {
                 // Quit runs whether the export succeeded or failed. Without it, each call would
                 // leave an Excel process running.
+                if (worksheet != null) Marshal.ReleaseComObject(worksheet);
+                workbook.Close(false, Type.Missing, Type.Missing);
+                Marshal.ReleaseComObject(workbook);
                 application.Quit();
+                Marshal.ReleaseComObject(application);
                 workbook = null;
                 application = null;
             }

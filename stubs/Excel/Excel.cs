@@ -27,6 +27,7 @@ namespace Microsoft.Office.Interop.Excel
         void SaveAs(object Filename, object FileFormat, object Password, object WriteResPassword,
             object ReadOnlyRecommended, object CreateBackup, XlSaveAsAccessMode AccessMode,
             object ConflictResolution, object AddToMru, object TextCodepage, object TextVisualLayout, object Local);
+        void Close(object SaveChanges, object Filename, object RouteWorkbook);
     }
 
     public interface _Worksheet
