@@ -28,13 +28,14 @@ namespace CommLibrary
 
                 _productid = "";
                 // This is a substring search in a comma-joined list, and later lists override
-                // earlier ones. A partial model such as "RAC-2000" matches the HMS list, and an
+                // earlier ones, except that HMS does not override an exact R34 model. A partial
+                // model such as "RAC-2000" matches the HMS list, and an
                 // empty string matches every list and ends up as "8X0". A null model throws.
                 // Unmatched models give "".
                 if (strECU.IndexOf(_deviceModel) >= 0) _productid = "ECU";
                 if (strHTA.IndexOf(_deviceModel) >= 0) _productid = "HTA";
                 if (strR34.IndexOf(_deviceModel) >= 0) _productid = "R34";
-                if (strHMS.IndexOf(_deviceModel) >= 0) _productid = "HMS";
+                if (strHMS.IndexOf(_deviceModel) >= 0 && ("," + strR34 + ",").IndexOf("," + _deviceModel + ",") < 0) _productid = "HMS";
                 if (strELV.IndexOf(_deviceModel) >= 0) _productid = "ELV";
                 if (strNCU.IndexOf(_deviceModel) >= 0) _productid = "NCU";
                 if (str8X0.IndexOf(_deviceModel) >= 0) _productid = "8X0";
