@@ -172,6 +172,14 @@ namespace CommLibrary
                 // 如果是主節點就直接掛上起始端
                 if (string.IsNullOrEmpty(pCode))
                 {
+                    for (int i = tnTemps.Count - 1; i >= 0; i--)
+                    {
+                        if (tnDept.Code == tnTemps[i].ParentCode)
+                        {
+                            tnDept.Nodes.Add(tnTemps[i]);
+                            tnTemps.RemoveAt(i);
+                        }
+                    }
                     tnDept.IsRoot = true;                    
                     tvDept.Nodes.Add(tnDept);
                 }
