@@ -26,7 +26,7 @@ namespace CommLibrary
                     if (item.DisplayIndex == i & item.Visible)
                     {
                         {
-                            dgvDataTable.Columns.Add(item.HeaderText);
+                            dgvDataTable.Columns.Add(item.HeaderText).ExtendedProperties["GridColumnIndex"] = item.Index;
                         }
                     }
                 }
@@ -36,17 +36,18 @@ namespace CommLibrary
             object[] values = new object[dgvDataTable.Columns.Count];
             foreach (DataGridViewRow row in dgv.Rows)
             {
+                if (row.IsNewRow) continue;
                 int j = 0;
                 for (int i = 0; i < row.Cells.Count; i++)
                 {
                     if (dgv.Columns[i].Visible)
                     {
                         
-                        // Each cell goes to the table column whose name matches its header, so
+                        // Each cell goes to the table column built from its grid column, so
                         // grid index order and display order can differ safely.
                         for (j = 0; j < dgvDataTable.Columns.Count; j++)
                         {
-                            if (dgvDataTable.Columns[j].ColumnName == dgv.Columns[i].HeaderText)
+                            if (Equals(dgvDataTable.Columns[j].ExtendedProperties["GridColumnIndex"], i))
                             {
                                 break;
                             }
@@ -65,7 +66,6 @@ namespace CommLibrary
                         j++;
                     }
                 }
-                // Rows also includes the uncommitted new row when the grid allows adding rows.
                 dgvDataTable.Rows.Add(values);
             }
             return dgvDataTable;
