@@ -35,7 +35,7 @@ namespace CommLibrary
 
                 var frame = st.GetFrame(1);
                 // Returns the class that declares the calling method.
-                return (frame.GetMethod() as MethodInfo).DeclaringType;
+                return frame.GetMethod().DeclaringType;
             }     
     }
 }
