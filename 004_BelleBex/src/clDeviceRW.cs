@@ -190,6 +190,7 @@ namespace BelleBex
             }
             catch
             {
+                bResult = false;
             }
 
             return bResult;
