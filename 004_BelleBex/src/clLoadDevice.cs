@@ -23,7 +23,7 @@ namespace BelleBex
             }
             if (sinWhereDeviceId.Length > 0)
             {
-                sWhereDevice = " and DeployDevice_Id in(" + sinWhereDeviceId + ")";
+                sWhereDevice += " and DeployDevice_Id in(" + sinWhereDeviceId + ")";
             }
             
             string strSQL = null;
