@@ -254,9 +254,11 @@ namespace PersistentMSsql
         /// </summary>
         public void CommitTransaction()
         {
-            // Throws NullReferenceException without an earlier BeginTransaction. The field stays
-            // set afterwards, so later calls still take the transaction path.
+            // Throws NullReferenceException without an earlier BeginTransaction. The field is
+            // cleared afterwards, so later calls run outside a transaction.
             _transaction.Commit();
+            _transaction.Dispose();
+            _transaction = null;
         }
         /// <summary>
         /// RollsBack the specified transaction.
@@ -266,6 +268,8 @@ namespace PersistentMSsql
         public void RollBackTransaction()
         {
             _transaction.Rollback();
+            _transaction.Dispose();
+            _transaction = null;
         }
 
         /// <summary>
