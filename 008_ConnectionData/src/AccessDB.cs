@@ -282,7 +282,7 @@ namespace ConnectionData
 
         /// <summary>
         /// Unlike the other helpers, this does not run the SQL check. The caller owns the returned
-        /// reader and must close it. Closing the reader does not close the connection, because no
+        /// reader and must close it. Closing the reader also closes the connection, because
         /// CommandBehavior.CloseConnection is passed.
         /// </summary>
         public static OleDbDataReader ExecuteReader(string strSQL)
@@ -292,11 +292,12 @@ namespace ConnectionData
             try
             {
                 connection.Open();
-                OleDbDataReader myReader = cmd.ExecuteReader();
+                OleDbDataReader myReader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
                 return myReader;
             }
             catch (System.Data.OleDb.OleDbException e)
             {
+                connection.Close();
                 throw new Exception(e.Message);
             }
 
@@ -445,7 +446,7 @@ namespace ConnectionData
                             DataColumn myColumn = new DataColumn();
                             // An empty name makes DataTable assign its own default name, such as
                             // Column1. Only non-empty header names are checked for duplicates.
-                            if (cols[i] == "" || !ColumnLine) myColumn.ColumnName = cols[i];
+                            if (cols[i] == "" || !ColumnLine) myColumn.ColumnName = "";
                             else
                             {
                                 myColumn.ColumnName = cols[i];
@@ -516,12 +517,13 @@ namespace ConnectionData
         /// </summary>
         public static DataSet GetDataFromExcel(string excelFileName, Boolean check,ref string ErrorMsg)
         {
+            OleDbConnection myConnection = null;
             try
             {
                 //连结Excel的字符
                 string str = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + excelFileName + ";Extended Properties=Excel 12.0;";
 
-                OleDbConnection myConnection = new OleDbConnection(str);
+                myConnection = new OleDbConnection(str);
                 myConnection.Open();
                 string commandString = "";
                 DataTable tables = myConnection.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, new object[] { null, null, null, "Table" });
@@ -548,6 +550,12 @@ namespace ConnectionData
                     DataRow maNewRow = ds.Tables[0].NewRow();
                     if (!check)
                     {
+                        DataTable strTable = ds.Tables[0].Clone();
+                        foreach (DataColumn strColumn in strTable.Columns) strColumn.DataType = typeof(string);
+                        foreach (DataRow strRow in ds.Tables[0].Rows) strTable.ImportRow(strRow);
+                        ds.Tables.Clear();
+                        ds.Tables.Add(strTable);
+                        maNewRow = strTable.NewRow();
 
                         for (int i = 0; i < ds.Tables[0].Columns.Count; i++)
                         {
@@ -591,6 +599,10 @@ namespace ConnectionData
             {
                 ErrorMsg = ex.Message;
                 return null;
+            }
+            finally
+            {
+                if (myConnection != null) myConnection.Dispose();
             }
 
         }
