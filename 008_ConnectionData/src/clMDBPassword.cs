@@ -40,7 +40,7 @@ namespace ConnectionData
                 }
 
                 // The syntax is new password first, then old. NULL as the new value removes the
-                // password. A failure here is swallowed silently.
+                // password. A failure here is passed on to the caller.
                 using (OleDbCommand mOleDbComm = new OleDbCommand(string.Format("ALTER DATABASE PASSWORD NULL [{0}]", sOrginPassword), mOleDbCon))
                 {
                     try
@@ -48,7 +48,7 @@ namespace ConnectionData
                         mOleDbComm.ExecuteNonQuery();
                     }
                     catch
-                    { }
+                    { throw; }
                 }
             }
         }
@@ -93,7 +93,7 @@ namespace ConnectionData
                 }
                 using (OleDbCommand mOleDbComm = new OleDbCommand(sSql, mOleDbCon))
                 {
-                    // Unlike doClearPassword, errors here propagate to the caller.
+                    // As in doClearPassword, errors here propagate to the caller.
                     mOleDbComm.ExecuteNonQuery();
                 }
             }
