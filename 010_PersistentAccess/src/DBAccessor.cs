@@ -245,7 +245,8 @@ namespace PersistentAccess
             cmd.CommandTimeout = this._commandTimeout;
 
             this.AppendParameters(param, cmd);
-            // The reader is created without assigning the current transaction to the command.
+            // The current transaction, if any, is assigned to the command before the reader is created.
+            cmd.Transaction = this._transaction;
             OleDbDataReader result = cmd.ExecuteReader();
             cmd.Dispose();
             return result;
@@ -303,17 +304,21 @@ namespace PersistentAccess
         }
         /// <summary>
         /// Both RollBackTransaction and CommitTransaction require BeginTransaction to have been
-        /// called first; neither clears the stored transaction, so later calls still attach it to
-        /// commands.
+        /// called first; both clear the stored transaction, so later commands run without it and a
+        /// new transaction can be started.
         /// </summary>
         public void RollBackTransaction()
         {
             this._transaction.Rollback();
+            this._transaction.Dispose();
+            this._transaction = null;
         }
 
         public void CommitTransaction()
         {
             this._transaction.Commit();
+            this._transaction.Dispose();
+            this._transaction = null;
         }
 
         /// <summary>
