@@ -111,10 +111,10 @@ namespace HAC990APIClient.systeminfo
     public class SysInfo
     {
         /// <summary>
-        /// Non-nullable, so an update that sets only the card totals still sends a date, written as
-        /// "0001-01-01T00:00:00" when unset.
+        /// Non-nullable; when left at its default (unset) the date is not written, so an update that
+        /// sets only the card totals sends no date.
         /// </summary>
-        [JsonProperty("dateTime", NullValueHandling = NullValueHandling.Ignore)]
+        [JsonProperty("dateTime", NullValueHandling = NullValueHandling.Ignore, DefaultValueHandling = DefaultValueHandling.Ignore)]
         [JsonConverter(typeof(CustomDateTimeConverter))]
         public DateTime DateTime { get; set; }
         [JsonProperty("totalLegalCard", NullValueHandling = NullValueHandling.Ignore)]
