@@ -108,7 +108,7 @@ namespace HIMS101920222486
                     TempLen = (byte)Len;
                 for (int i = 0; i < TempLen; i++)
                 {
-                    bValue[i] = Convert.ToByte(sValue.Substring(i * 2, 2), 10);
+                    bValue[i] = Convert.ToByte(sValue.Substring(i * 2, 2), 16);
                 }
                 Array.ConstrainedCopy(bValue, 0, inBinary, address, Len);
             }
@@ -205,8 +205,6 @@ namespace HIMS101920222486
                 // An empty date is written as 0xff bytes instead of a packed date.
                 inBinary[address] = 0xff;
                 inBinary[address + 1] = 0xff;
-                inBinary[address + 2] = 0xff;
-                inBinary[address + 2] = 0xff;
                 return;
             }
             // The subtraction runs before the &, so the year is stored as (year - 2000) in 7 bits.
