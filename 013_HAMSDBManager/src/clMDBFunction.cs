@@ -225,7 +225,7 @@ namespace HAMSDBManager
                         break;
                     case @"float()":
                         strOut += "\r\n";
-                        strOut += "sSQLcmd[" + iCurpos.ToString() + "] = new SqlParameter(\"" + strParSrc + "\", SqlDbType.Double );";
+                        strOut += "sSQLcmd[" + iCurpos.ToString() + "] = new SqlParameter(\"" + strParSrc + "\", SqlDbType.Float );";
                         strOut += "\r\n";
                         strOut += "sSQLcmd[" + iCurpos.ToString() + "].Value = txt_" + strParSrc + ".Text;";
                         break;
@@ -330,28 +330,28 @@ namespace HAMSDBManager
                         break;
 
                     case @"20":
-                    case @"bigint()":
+                    case @"bigint":
                         strOut += "\r\n";
                         strOut += "sSQLcmd[" + iCurpos.ToString() + "] = new OleDbParameter(\"" + strParSrc + "\", OleDbType.BigInt );";
                         strOut += "\r\n";
                         strOut += "sSQLcmd[" + iCurpos.ToString() + "].Value = " + sPreFix + strParSrc + sSufFix + ";";
                         break;
                     case @"3":
-                    case @"int()":
+                    case @"int":
                         strOut += "\r\n";
                         strOut += "sSQLcmd[" + iCurpos.ToString() + "] = new OleDbParameter(\"" + strParSrc + "\", OleDbType.Integer );";
                         strOut += "\r\n";
                         strOut += "sSQLcmd[" + iCurpos.ToString() + "].Value = " + sPreFix + strParSrc + sSufFix + ";";
                         break;
                     case @"14":
-                    case @"decimal()":
+                    case @"decimal":
                         strOut += "\r\n";
                         strOut += "sSQLcmd[" + iCurpos.ToString() + "] = new OleDbParameter(\"" + strParSrc + "\", OleDbType.Decimal );";
                         strOut += "\r\n";
                         strOut += "sSQLcmd[" + iCurpos.ToString() + "].Value = " + sPreFix + strParSrc + sSufFix + ";";
                         break;
                     case @"133":
-                    case @"datetime()":
+                    case @"datetime":
                         strOut += "\r\n";
                         // Code 133 and datetime both map to DBDate, and code 134 maps to DBTime.
                         strOut += "sSQLcmd[" + iCurpos.ToString() + "] = new OleDbParameter(\"" + strParSrc + "\", OleDbType.DBDate );";
@@ -365,19 +365,19 @@ namespace HAMSDBManager
                         strOut += "sSQLcmd[" + iCurpos.ToString() + "].Value = " + sPreFix + strParSrc + sSufFix + ";";
                         break;
                     case @"2":
-                    case @"smallint()":
+                    case @"smallint":
                         strOut += "\r\n";
                         strOut += "sSQLcmd[" + iCurpos.ToString() + "] = new OleDbParameter(\"" + strParSrc + "\", OleDbType.SmallInt );";
                         strOut += "\r\n";
                         strOut += "sSQLcmd[" + iCurpos.ToString() + "].Value = " + sPreFix + strParSrc + sSufFix + ";";
                         break;
-                    case @"float()":
+                    case @"float":
                         strOut += "\r\n";
                         strOut += "sSQLcmd[" + iCurpos.ToString() + "] = new OleDbParameter(\"" + strParSrc + "\", OleDbType.Double );";
                         strOut += "\r\n";
                         strOut += "sSQLcmd[" + iCurpos.ToString() + "].Value = " + sPreFix + strParSrc + sSufFix + ";";
                         break;
-                    case @"bit()":
+                    case @"bit":
                         strOut += "\r\n";
                         strOut += "sSQLcmd[" + iCurpos.ToString() + "] = new OleDbParameter(\"" + strParSrc + "\", OleDbType.Bit );";
                         strOut += "\r\n";
