@@ -274,10 +274,11 @@ namespace MultiLanguage
                                 {
                                     string[] ss = s[0].Split(new char[] { '.' });
                                     // The existence check runs against dtSource, the rows read
-                                    // before the deletes above, not against the table as it is
-                                    // now. Quotes are doubled so that a key containing ' does not
-                                    // break the filter.
-                                    DataRow[] rrs = dtSource.Select("Product_Id='" + ss[0].Replace("'", "''") + "' and EventCode_Id='" + ss[1].Replace("'", "''") + "' ");
+                                    // before the deletes above, leaving out the rows those
+                                    // deletes removed. Quotes are doubled so that a key
+                                    // containing ' does not break the filter.
+                                    DataRow[] rrs = dtSource.Select("Product_Id='" + ss[0].Replace("'", "''") + "' and EventCode_Id='" + ss[1].Replace("'", "''") + "' "
+                                        + "and Product_Id<>'BFT' and not (Product_Id='NCU' and Len(EventCode_Id)<8) ");
                                     if (rrs.Length == 0)
                                     {
                                         sql = "Insert Into EventCode( Product_Id , EventCode_Id ,  EventCode_Name , EventCode_Level , EventType , NewEventCode_Id,NewEventCode_Name,NewEventCode_Type,COMPANYID ) "
