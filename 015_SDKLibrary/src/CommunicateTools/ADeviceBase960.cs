@@ -433,7 +433,7 @@ namespace SDKLibrary.CommunicateTools
             return this.DoRWWrite(inFunction, tBuffer, tBuffer.Length, ref ioErrorCode, true);
         }
         /// <summary>
-        /// The 940 layout uses a 3-byte address and a 1-byte length. A length of 512 does not fit
+        /// The 940 layout uses a 3-byte address and a 1-byte length. A length of 256 does not fit
         /// in one byte and is sent as 0x00.
         /// </summary>
         protected virtual bool DoSetMemory940(int inFunction, int inAdderss, byte[] inBuffer, int inBufSize, ref int ioErrorCode)
@@ -450,7 +450,7 @@ namespace SDKLibrary.CommunicateTools
                 return false;
             }
 
-            if (inBufSize <= 0 || inBufSize > 0x0200)
+            if (inBufSize <= 0 || inBufSize > 0x0100)
             {
                 ioErrorCode = ADeviceBase.ERROR_WRITE_MEMORY_LENGTH;
                 return false;
