@@ -260,10 +260,9 @@ namespace SDKLibrary.CommunicateTools
             {
                 outBufSize = 0;
             }
-            // Functions 25 and 26 (remote unlock or lock) report the real command outcome. For
-            // every other function this overload returns true once the loop ends, even if all
-            // attempts failed.
-            if ((inFunction == 25) || (inFunction == 26)) // 远程开锁或关锁
+            // Functions 25 and 26 (remote unlock or lock) report the real command outcome. Every
+            // other function returns false with the last error code when all attempts failed.
+            if (!LCMDTag || (inFunction == 25) || (inFunction == 26)) // 远程开锁或关锁
             {
                 return LCMDTag;
             }
@@ -648,7 +647,7 @@ namespace SDKLibrary.CommunicateTools
                 }
             }
             while (!LCMDTag && ioErrorCode == NULL_READ_BUFFER && LCommandTimes < 3);
-            // Unlike DoReadWrite, this method returns false with the error code from the last
+            // Like DoReadWrite, this method returns false with the error code from the last
             // attempt when no attempt succeeded.
             if (!LCMDTag)
                 return false;
