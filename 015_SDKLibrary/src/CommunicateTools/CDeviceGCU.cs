@@ -357,7 +357,7 @@ namespace SDKLibrary.CommunicateTools
         {
             byte[] inBuffer = new byte[512];
             int inBufSize = 0;
-            return DoCMD02_ReadWrite(0x14, outBuffer, outBuffer.Length, inBuffer, ref inBufSize, ref ioErrorCode);
+            return DoCMD02_ReadWrite(0x14, inBuffer, inBufSize, outBuffer, ref outBufSize, ref ioErrorCode);
         }
 
         /// <summary>
