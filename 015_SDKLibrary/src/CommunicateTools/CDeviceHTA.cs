@@ -225,6 +225,10 @@ namespace SDKLibrary.CommunicateTools
                     Array.Copy(inBuffer, off + 3, outBuffer, idx, len - 3);
                     idx += len - 3;
                 }
+                else
+                {
+                    break;
+                }
             }
             outBufSize = idx;
             return true;
