@@ -99,6 +99,10 @@ namespace SDKLibrary.CommunicateTools
             }
             // The 3196 channel is open only for the length of this poll. mIsReceiving also gates
             // the receive handler, so packets that arrive outside a poll are dropped.
+            lock (this.mReceiveLock)
+            {
+                this.mReceivedList.Clear();
+            }
             this.mIsReceiving = this.mNCU_Communicate.Connect3196();
             if (this.mIsReceiving)
             {
@@ -217,8 +221,8 @@ namespace SDKLibrary.CommunicateTools
                         lnPollingOffset++;
                     }
 
-                    // Stored packets are consumed here. A later poll starts empty only if this
-                    // branch is reached; an early error return leaves the list as it was.
+                    // Stored packets are consumed here. Each poll also empties the list before
+                    // receiving starts, so an early error return leaves nothing for the next poll.
                     this.mReceivedList.Clear();
                     //.7 取得總共成功通訊的資料量 將數值轉換為byte[] 後寫入回傳值上
                     //    回傳值長度根據讀卡紀錄來儲存
