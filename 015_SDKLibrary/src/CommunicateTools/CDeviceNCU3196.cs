@@ -111,8 +111,8 @@ namespace SDKLibrary.CommunicateTools
 
                 if (max_count > 0)
                 {
-                    // Polling types 1, 3 and 6 report 3 as outBufSize, and all other types report
-                    // 2.
+                    // As in CDeviceNCU, the records follow a head of 3 bytes for polling types 1, 3
+                    // and 6 and of 2 bytes for the other types.
                     switch (inPollingType)
                     {
                         case 1:
@@ -143,6 +143,23 @@ namespace SDKLibrary.CommunicateTools
                             continue;
                         }
                         
+                        // Bytes 0 and 1 of the data are the record count, low byte first; the
+                        // records after the head are copied behind the ones already taken.
+                        if (outLength > 2)
+                        {
+                            CutBackLength += (readBuffer[outOffset + 1] << 8) + readBuffer[outOffset];
+                            int copyLength = Math.Min(outLength - i, outBuffer.Length - bufferlength);
+                            if (copyLength > 0)
+                            {
+                                Array.Copy(readBuffer, outOffset + i, outBuffer, bufferlength, copyLength);
+                                bufferlength += copyLength;
+                            }
+                            if (i == 3 && outBuffer.Length > 2)
+                            {
+                                outBuffer[2] = readBuffer[outOffset + 2];
+                            }
+                        }
+
                         if (readBuffer.Length > 8)
                         {
                             packetno = readBuffer[8];
