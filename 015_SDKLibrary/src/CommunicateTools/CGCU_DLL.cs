@@ -514,8 +514,8 @@ namespace SDKLibrary.CommunicateTools {
                 // For example, size 5 and "12345" give the bytes 12 34 50.
                 codeData = new byte[(cardIDSize + 1) / 2];
                 //1의자리는 0으로 무시되도록 한다.
-                string id_byte = string.Format("{0}0", inCardID);
-                for (int i = pos_start; i < id_byte.Length / 2; i++)
+                string id_byte = string.Format("{0}0", inCardID.Substring(pos_start));
+                for (int i = 0; i < id_byte.Length / 2; i++)
                 {
                     codeData[i] = (Byte)CommLibrary.CTalismanBox.Int32ToBCD(Convert.ToInt32(id_byte.Substring(i * 2, 2), 10));
                 }
@@ -532,8 +532,12 @@ namespace SDKLibrary.CommunicateTools {
             int hrCode = 0;
             UInt32 hHandle = 0;
             hrCode = OpenChannel(inAddress, inPort, ref hHandle);
-            if (hrCode == 0) hrCode = SingleDeleteCard(inNodeID, inCardID, hHandle, inTimeout);
-            CloseChannel(hHandle);
+            try {
+                if (hrCode == 0) hrCode = SingleDeleteCard(inNodeID, inCardID, hHandle, inTimeout);
+            }
+            finally {
+                CloseChannel(hHandle);
+            }
 
             return hrCode;
         }
