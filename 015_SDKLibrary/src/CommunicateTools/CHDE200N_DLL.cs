@@ -83,7 +83,7 @@ namespace SDKLibrary.CommunicateTools
                     // The format ends with a space because NUL bytes between the joined date and
                     // time were turned into spaces. If parsing fails, the time becomes
                     // DateTime.MinValue and the record is kept.
-                    tmpDateTime = DateTime.ParseExact(tmpDate, "yyyy/MM/dd HH:mm:ss ", System.Threading.Thread.CurrentThread.CurrentCulture);
+                    tmpDateTime = DateTime.ParseExact(tmpDate, "yyyy/MM/dd HH:mm:ss ", System.Globalization.CultureInfo.InvariantCulture);
                 }
                 catch { tmpDateTime = new DateTime(); }
                 
@@ -178,7 +178,7 @@ namespace SDKLibrary.CommunicateTools
                     // HH:mm:ss". ParseExact throws if the device text does not match this format,
                     // and that exception reaches the caller.
                     tmpDate = tmpDate.Replace("\0", "").Remove(10,2);
-                    outDateTime = DateTime.ParseExact(tmpDate, "yyyy/MM/dd HH:mm:ss", System.Threading.Thread.CurrentThread.CurrentCulture);
+                    outDateTime = DateTime.ParseExact(tmpDate, "yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
                 }
             }
             THDACS.hsLogoutNCU(inHandle, 0, ref nc, 10000u);
