@@ -334,11 +334,11 @@ namespace SDKLibrary.CommunicateTools
             catch (Exception e1)
             {
                 // A parse exception is logged together with the raw reply, and it reports zero
-                // records while still returning NO_ERROR. Callers cannot tell it apart from an
-                // empty poll except by the count.
+                // records and returns -5004, so callers can tell it apart from an empty poll.
                 outRecord = 0;
                 clHamsDebug.doOutConsole("CHTA_DLL.PollingEx" + e1.Message, DebugTag.EVENT);
                 clHamsDebug.doOutConsole("CHTA_DLL.PollingEx.Data-" + CommLibrary.CommMsg.Bytes2HexStr(gNode, true), DebugTag.EVENT);
+                return -5004;
             }
             return ExceptionCode.NO_ERROR;
         } 
