@@ -262,6 +262,11 @@ namespace SDKLibrary.CommunicateTools
                     this.mReceiveLen += read;
                     clHamsDebug.doOutConsole("mReceiveLen = " + this.mReceiveLen.ToString(), DebugTag.Function);
                 }
+                else
+                {
+                    mIsConnected2 = false;
+                    return;
+                }
             }
             catch (Exception ex)
             {
