@@ -342,15 +342,20 @@ namespace SDKLibrary.CommunicateTools
 
         public static CDeviceNCU GetDeviceObjectByHandle(uint inHandle, int inTimeout)
         {
-            // This check is done without the lock, and a closed handle returns its null slot, so
-            // the timeout assignment would then throw.
-            if (inHandle <= 0 || sNCU_List.Count < inHandle)
-                return null;
+            // This check is done under the lock, and a closed handle, whose slot is null, returns
+            // null.
+            lock (sThisLock)
+            {
+                if (inHandle <= 0 || sNCU_List.Count < inHandle)
+                    return null;
 
-            int iIndex = (int)inHandle - 1;
-            CDeviceNCU theDevice = sNCU_List[iIndex];
-            theDevice.CommunicateTool.Timeout = inTimeout;
-            return theDevice;
+                int iIndex = (int)inHandle - 1;
+                CDeviceNCU theDevice = sNCU_List[iIndex];
+                if (theDevice == null)
+                    return null;
+                theDevice.CommunicateTool.Timeout = inTimeout;
+                return theDevice;
+            }
         }
     }
 }
