@@ -248,12 +248,13 @@ namespace SDKLibrary.CommunicateTools
                         {
                             if (outBuffer[index + iLen / 2] == 0xFF) break;
                             if (iLen % 2 == 0)
-                                hex += Convert.ToChar(outBuffer[index + iLen / 2] >> 4);
+                                hex += (outBuffer[index + iLen / 2] >> 4).ToString("X");
                             else if ((outBuffer[index + iLen / 2] & 0xF) != 0xF)
-                                hex += Convert.ToChar(outBuffer[index + iLen / 2] & 0xF);
+                                hex += (outBuffer[index + iLen / 2] & 0xF).ToString("X");
                         }
-                        // Moves past iLen / 2 bytes, so 14 digits advance 7 bytes.
-                        index += iLen / 2;
+                        // Skips the full derived card-field length, whatever number of digits
+                        // was read.
+                        index += iLength;
                     }
                     else
                     {
@@ -725,11 +726,14 @@ namespace SDKLibrary.CommunicateTools
         {
             // Returns null for a handle never issued, one already closed (-1), or one whose slot
             // is empty.
-            if (!sCT_IndexTable.ContainsKey(hComm)) return null;
-            int iCTIndex = sCT_IndexTable[hComm];
-            if (iCTIndex < 0 || iCTIndex >= sCT_List.Count || sCT_List[iCTIndex] == null)
-                return null;
-            return sCT_List[iCTIndex].CommunicateTool;
+            lock (sThisLock)
+            {
+                if (!sCT_IndexTable.ContainsKey(hComm)) return null;
+                int iCTIndex = sCT_IndexTable[hComm];
+                if (iCTIndex < 0 || iCTIndex >= sCT_List.Count || sCT_List[iCTIndex] == null)
+                    return null;
+                return sCT_List[iCTIndex].CommunicateTool;
+            }
         }
 
         /// <summary>
