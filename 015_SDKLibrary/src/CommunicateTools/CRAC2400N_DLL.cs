@@ -268,11 +268,11 @@ namespace SDKLibrary.CommunicateTools
                                             break;
 
                                         if (loopnum % 2 == 0)
-                                            cardsnstr += Convert.ToChar(tmpbytes[startposition + loopnum / 2] >> 4);
+                                            cardsnstr += (tmpbytes[startposition + loopnum / 2] >> 4).ToString("X");
                                         else
                                         {
                                             if ((tmpbytes[startposition + loopnum / 2] & 0x0f) != 0x0f)
-                                                cardsnstr += Convert.ToChar(tmpbytes[startposition + loopnum / 2] & 0x0f);
+                                                cardsnstr += (tmpbytes[startposition + loopnum / 2] & 0x0f).ToString("X");
                                         }
                                     }
                                     startposition += loopnum / 2;
@@ -449,11 +449,11 @@ namespace SDKLibrary.CommunicateTools
                                             break;
 
                                         if (loopnum % 2 == 0)
-                                            cardsnstr += Convert.ToChar(tmpbytes[startposition + loopnum / 2] >> 4);
+                                            cardsnstr += (tmpbytes[startposition + loopnum / 2] >> 4).ToString("X");
                                         else
                                         {
                                             if ((tmpbytes[startposition + loopnum / 2] & 0x0f) != 0x0f)
-                                                cardsnstr += Convert.ToChar(tmpbytes[startposition + loopnum / 2] & 0x0f);
+                                                cardsnstr += (tmpbytes[startposition + loopnum / 2] & 0x0f).ToString("X");
                                         }
                                     }
                                     startposition += loopnum / 2;
@@ -615,9 +615,9 @@ namespace SDKLibrary.CommunicateTools
                 int packettimeout = pollingtype == 1 ? inTimeout / 2 : inTimeout / 3;
                 if (!tmpDevice.DoPolling(pollingtype, withpws, tmpbytes, ref maxsize, ref err, packettimeout))
                 {
-                    if (pollingtype == 1)
+                    if (pollingtype == 1 || pollingtype == 6)
                         errcode1 = err;
-                    else if (pollingtype == 2)
+                    if (pollingtype == 2 || pollingtype == 6)
                         errcode2 = err;
                 }
                 int transborad_type = tmpbytes[2] & 0x01;
@@ -651,11 +651,11 @@ namespace SDKLibrary.CommunicateTools
                                         break;
 
                                     if (loopnum % 2 == 0)
-                                        cardsnstr += Convert.ToChar(tmpbytes[startposition + loopnum / 2] >> 4);
+                                        cardsnstr += (tmpbytes[startposition + loopnum / 2] >> 4).ToString("X");
                                     else
                                     {
                                         if ((tmpbytes[startposition + loopnum / 2] & 0x0f) != 0x0f)
-                                            cardsnstr += Convert.ToChar(tmpbytes[startposition + loopnum / 2] & 0x0f);
+                                            cardsnstr += (tmpbytes[startposition + loopnum / 2] & 0x0f).ToString("X");
                                     }
                                 }
                                 startposition += loopnum / 2;
