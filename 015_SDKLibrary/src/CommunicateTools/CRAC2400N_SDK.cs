@@ -252,9 +252,9 @@ namespace SDKLibrary.CommunicateTools
                     tmpData.cDeviceID = System.Text.Encoding.ASCII.GetBytes(string.Format("{0:D4}", pid));
                     offset += 2;
 
-                    utime = 0;
+                    utime = BitConverter.ToUInt32(cReceiveData, offset);
                     offset += 4;
-                    ret_time(utime, stTime);
+                    ret_time(utime, ref stTime);
                     tmpData.cDateTime = System.Text.Encoding.ASCII.GetBytes("20" + stTime.Years.ToString("X2") + "/" + stTime.Months.ToString("X2") + "/" + stTime.Days.ToString("X2") + " " + stTime.Hours.ToString("X2") + ":" + stTime.Minutes.ToString("X2") + ":" + stTime.Seconds.ToString("X2"));
 
                     eventCode = 0;
@@ -511,7 +511,7 @@ namespace SDKLibrary.CommunicateTools
         }
 
 
-        private int ret_time(uint utime, RTC_STRUCT str)
+        private int ret_time(uint utime, ref RTC_STRUCT str)
         {
             byte seconds = (byte)((byte)utime & 0x3f);
             utime >>= 6;
