@@ -704,6 +704,7 @@ namespace SDKLibrary.CommunicateTools
                 tmpNormalCard.CardID = inCardID;
                 Array.Resize<byte>(ref tmpValue, tmpNormalCard.bCardID7.Length);
                 Array.Copy(tmpNormalCard.bCardID7, tmpValue, tmpNormalCard.bCardID7.Length);
+                tmpLen = tmpValue.Length;
             }
 
             int tmpError = 0;
