@@ -252,6 +252,11 @@ namespace SDKLibrary.CommunicateTools
                 }
             }
 
+            if (!_bChannelHanderExisted && myDevice.CommHandle != 0)
+            {
+                _MyCommunicate = CRAC2400DLL.GetCommunicateTool_ByHandle(myDevice.CommHandle);
+            }
+
             _MyDeviceAGC = new CDeviceAGC(_MyCommunicate, Convert.ToInt32(myDevice.Nodeid));
 
             // Checked after CDeviceAGC is constructed. If the open fails here, the method returns
@@ -336,6 +341,11 @@ namespace SDKLibrary.CommunicateTools
                 }
             }
 
+            if (!_bChannelHanderExisted && myDevice.CommHandle != 0)
+            {
+                _MyCommunicate = CRAC2400DLL.GetCommunicateTool_ByHandle(myDevice.CommHandle);
+            }
+
             _MyDeviceAGC = new CDeviceAGC(_MyCommunicate, Convert.ToInt32(myDevice.Nodeid));
             if (_MyCommunicate == null) return -1004;
 
@@ -408,6 +418,11 @@ namespace SDKLibrary.CommunicateTools
                 {
                     _bChannelHanderExisted = true;
                 }
+            }
+
+            if (!_bChannelHanderExisted && myDevice.CommHandle != 0)
+            {
+                _MyCommunicate = CRAC2400DLL.GetCommunicateTool_ByHandle(myDevice.CommHandle);
             }
 
             _MyDeviceAGC = new CDeviceAGC(_MyCommunicate, Convert.ToInt32(myDevice.Nodeid));
@@ -491,6 +506,11 @@ namespace SDKLibrary.CommunicateTools
                 }
             }
 
+            if (!_bChannelHanderExisted && myDevice.CommHandle != 0)
+            {
+                _MyCommunicate = CRAC2400DLL.GetCommunicateTool_ByHandle(myDevice.CommHandle);
+            }
+
             _MyDeviceAGC = new CDeviceAGC(_MyCommunicate, Convert.ToInt32(myDevice.Nodeid));
             if (_MyCommunicate == null) return -1004;
 
@@ -560,6 +580,11 @@ namespace SDKLibrary.CommunicateTools
                 }
             }
 
+            if (!_bChannelHanderExisted && myDevice.CommHandle != 0)
+            {
+                _MyCommunicate = CRAC2400DLL.GetCommunicateTool_ByHandle(myDevice.CommHandle);
+            }
+
             _MyDeviceAGC = new CDeviceAGC(_MyCommunicate, Convert.ToInt32(myDevice.Nodeid));
 
             if (_MyCommunicate == null) return -1004;
@@ -615,11 +640,12 @@ namespace SDKLibrary.CommunicateTools
             ioLength = nCurrentReadPos;
 
             //去掉返回数据开头的命令字节
-            if (outBuffer[0] == 11)
+            if (ioLength > 0 && outBuffer[0] == 11)
             {
-                // The copy reads ioLength bytes starting at index 1, so it needs outBuffer to hold
-                // at least ioLength+1 bytes.
-                byte[] _bTemp = new byte[ioLength];
+                // The copy reads the ioLength-1 bytes after the command byte, and ioLength shrinks
+                // to match.
+                byte[] _bTemp = new byte[ioLength - 1];
+                ioLength = _bTemp.Length;
                 Array.Copy(outBuffer, 1, _bTemp, 0, _bTemp.Length);
                 Array.Copy(_bTemp, 0, outBuffer, 0, _bTemp.Length);
                 System.Array.Resize(ref outBuffer, _bTemp.Length);
@@ -658,6 +684,11 @@ namespace SDKLibrary.CommunicateTools
                     _bChannelHanderExisted = true;
                 }
             }            
+
+            if (!_bChannelHanderExisted && myDevice.CommHandle != 0)
+            {
+                _MyCommunicate = CRAC2400DLL.GetCommunicateTool_ByHandle(myDevice.CommHandle);
+            }
 
             _MyDeviceAGC = new CDeviceAGC(_MyCommunicate, Convert.ToInt32(myDevice.Nodeid));
             if (_MyCommunicate == null) return -1004;
