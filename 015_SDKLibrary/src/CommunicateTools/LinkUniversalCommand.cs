@@ -114,6 +114,7 @@ namespace SDKLibrary.CommunicateTools
             if (iResult == 0)
             {
                 _MyDeviceAGC = new CDeviceAGC(_MyCommunicate, Convert.ToInt32(myDevice.Nodeid), null);
+                System.Array.Resize<byte>(ref bSendData, iSendDataLen);
                 if (_MyDeviceAGC.DoReadWrite(iCommand, bSendData, bReceiveData, ref iReceiveDataLen,ref iError))
                 {
                     iResult = 0;
