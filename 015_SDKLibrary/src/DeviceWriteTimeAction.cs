@@ -110,7 +110,7 @@ namespace SDKLibrary
                             iTemp = iResult;
                     }
                     catch
-                    { }
+                    { iResult = -1; }
                 }
                 else
                     iTemp = iResult;
@@ -152,7 +152,7 @@ namespace SDKLibrary
                                 iTemp = iResult;
                         }
                         catch
-                        { }
+                        { iResult = -1; }
                     }
                     else
                         iTemp = iResult;
