@@ -147,9 +147,12 @@ namespace SDKLibrary.FenrimexTools
                 mSite = mSite << 8;
                 mSite += inBuffer[20];
 
-                mCard = inBuffer[23];
-                mCard = mCard << 8;
-                mCard += inBuffer[24];
+                if (inBuffer.Length > 24)
+                {
+                    mCard = inBuffer[23];
+                    mCard = mCard << 8;
+                    mCard += inBuffer[24];
+                }
             }
 
 
