@@ -105,6 +105,8 @@ namespace SDKLibrary
                 Array.ConstrainedCopy(AData, i * 512, AData1, 4, 512);
 
                 res = _MyDeviceAGC.DoSetTable(AData1, ref ErrorCode);
+                if (!res)
+                    return false;
                 TempPos += 512;
             }
             nIndex = WriteLen - (n * 512);
