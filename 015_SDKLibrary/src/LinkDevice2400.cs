@@ -90,6 +90,7 @@ namespace SDKLibrary
             Array.ConstrainedCopy(DeviceWTable.WTable_Data, 0, theSendData, 7, DeviceWTable.Data_Len);
             Array.Resize(ref theSendData, 7 + DeviceWTable.Data_Len);
             _MyDeviceAGC.DoSetSlaveDevice(theSendData,ref ErrCode);
+            ErrorCode = ErrCode;
             return ErrCode;
         }
 
@@ -100,6 +101,11 @@ namespace SDKLibrary
             uint theHandle = 0;
             CRAC2400DLL.OpenChannel(_address, Convert.ToInt32(_addressExt), ref theHandle);
             _MyCommunicate = CRAC2400DLL.GetCommunicateTool_ByHandle(theHandle);
+            if (_MyCommunicate == null)
+            {
+                CRAC2400DLL.CloseChannel(theHandle);
+                return -1004;
+            }
             _MyDeviceAGC = new CDeviceAGC(_MyCommunicate,_nodeid , null);
             
             _MyCommunicate.Timeout = _Timeout;
@@ -297,6 +303,8 @@ namespace SDKLibrary
         {
             uint theHandle = 0;
             CRAC2400DLL.OpenChannel(_address, Convert.ToInt32(_addressExt), ref theHandle);
+            try
+            {
             _MyCommunicate = CRAC2400DLL.GetCommunicateTool_ByHandle(theHandle);
             _MyDeviceAGC = new CDeviceAGC(_MyCommunicate, _nodeid, null);
             int _ErrorCode = 0;
@@ -343,7 +351,11 @@ namespace SDKLibrary
                 }
                 _MyDeviceAGC.DoSingleDeleteCard(theAuthorise, ref _ErrorCode);
             }
-            CRAC2400DLL.CloseChannel(theHandle);
+            }
+            finally
+            {
+                CRAC2400DLL.CloseChannel(theHandle);
+            }
         }
 
         //20131203_修改
@@ -532,6 +544,7 @@ namespace SDKLibrary
                 Array.ConstrainedCopy(AData, i * 512, theSendData, 4, 512);
      
                 bTemp = _MyDeviceAGC.DoSetTable(theSendData, ref ErrorCode);
+                if (bTemp == false) return bTemp;
                 x = x + 512;
             }
 
@@ -550,8 +563,8 @@ namespace SDKLibrary
                 
                 bTemp = _MyDeviceAGC.DoSetTable(theSendData, ref ErrorCode);
             }
-            // Only the result of the last chunk sent is returned; WriteLen 0 sends nothing and
-            // returns false.
+            // A failed chunk ends the write with false; WriteLen 0 sends nothing and returns
+            // false.
             return bTemp;
         }
 
