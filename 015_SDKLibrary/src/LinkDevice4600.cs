@@ -88,6 +88,7 @@ namespace SDKLibrary
             Array.ConstrainedCopy(DeviceWTable.WTable_Data, 0, WTableData, 7, DeviceWTable.Data_Len);
             Array.Resize(ref WTableData, 7 + DeviceWTable.Data_Len);            
             _MyDeviceAGC.DoSetSlaveDevice(WTableData, ref nRtn);
+            ErrorCode = nRtn;
             return nRtn;
         }
         
@@ -382,8 +383,8 @@ namespace SDKLibrary
         public bool SetTable(int MemPos, int WriteLen, byte[] AData, ref int ErrorCode)
         {
             // No channel is opened here, so the caller must first set _MyDeviceAGC on an open
-            // channel. The result is that of the last chunk written, and a failed chunk does not
-            // stop the loop. WriteLen 0 sends nothing and returns false.
+            // channel. The result is true only if every chunk was written, and a failed chunk does
+            // not stop the loop. WriteLen 0 sends nothing and returns false.
             bool rtn = false;
             byte[] WriteData = new byte[516];
             byte[] RecData = new byte[256];
@@ -403,7 +404,7 @@ namespace SDKLibrary
                 WriteData[3] = 2;
 
                 Array.ConstrainedCopy(AData, i * 512, WriteData, 4, 512);
-                rtn = _MyDeviceAGC.DoSetTable(WriteData, ref ErrorCode);
+                rtn = _MyDeviceAGC.DoSetTable(WriteData, ref ErrorCode) && (i == 0 || rtn);
                 nMemByte += 512;
             }
 
@@ -417,7 +418,7 @@ namespace SDKLibrary
                 WriteData[3] = (byte)(left >> 8);
 
                 Array.ConstrainedCopy(AData, n * 512, WriteData, 4, left);
-                rtn = _MyDeviceAGC.DoSetTable(WriteData, ref ErrorCode);
+                rtn = _MyDeviceAGC.DoSetTable(WriteData, ref ErrorCode) && (n == 0 || rtn);
 
             }
 
