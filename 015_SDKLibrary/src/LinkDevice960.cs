@@ -200,6 +200,7 @@ namespace SDKLibrary
             int DLLretry = 0;
             res = CRAC960_DLL.GetSystemParameter(Convert.ToInt16(nodeid), SystemData, ref Length, Handle, 5000, cAgentCode);
             System.Threading.Thread.Sleep(100);
+            CRAC960_DLL.CloseChannel(Handle);
             if (res == 0)
             {
                 ret = 0;
@@ -669,9 +670,9 @@ namespace SDKLibrary
                     return ret;
                 }
 
-                // The length sent is the length of the caller's buffer, not the 20 bytes that were
-                // read; VerData must hold at least 20 bytes for the indexing above.
-                ret = THDACS.hacSetSysParaData(Int32.Parse(nodeid), SystemData, DataLength, Handle, Timeout);
+                // The length sent is the 20 bytes of the system block that was read; VerData must
+                // hold at least 20 bytes for the indexing above.
+                ret = THDACS.hacSetSysParaData(Int32.Parse(nodeid), SystemData, SystemData.Length, Handle, Timeout);
                 if (ret == 0)
                 {
                 }
