@@ -96,6 +96,7 @@ namespace SDKLibrary
             Array.Resize(ref sBuff, 7 + DeviceWTable.Data_Len);
 
             _MyDeviceAGC.DoSetSlaveDevice(sBuff, ref result);
+            ErrorCode = result;
 
             return result;
         }
