@@ -56,7 +56,7 @@ namespace SDKLibrary.RAC900Tools
         {
             // The site forms the high 16 bits and the card the low 16, printed as 10 digits. For
             // example site 1 and card 2 give 0000065538.
-            get { return ((Int32)((mSite << 16 & 0xffff0000) + (mCard & 0xffff))).ToString("D10"); }
+            get { return ((UInt32)((mSite << 16 & 0xffff0000) + (mCard & 0xffff))).ToString("D10"); }
         }
 
         public override string ToString()
