@@ -691,7 +691,7 @@ namespace SDKLibrary
             }
             finally
             {
-                DisConnect();
+                sendNCU.DisConnect();
                 CommMsg.MyConsolewrite("0501", "斷線中");
             }
             return baResult;
@@ -774,7 +774,7 @@ namespace SDKLibrary
             }
             finally
             {
-                DisConnect();
+                sendNCU.DisConnect();
                 CommMsg.MyConsolewrite("0502", "斷線中");
             }
             return baResult;
