@@ -62,10 +62,13 @@ namespace SDKLibrary {
         [DllImport("HDACS.dll")] public static extern int hacGetMifare(int iNodeID, ref int iKeyType, ref int iBlock, ref int iStartDigit , ref int iDigitLength, ref int iCompact , UInt32 hComm, int iTimeout);
         [DllImport("HDACS.dll")] public static extern int hacSetMifare(int iNodeID, int iKeyType, int iBlock, int iStartDigit , int iDigitLength, int iCompact, byte[] cKeyValue, UInt32 hComm, int iTimeout);
         /// <summary>
-        /// cReceiveData is declared ref byte[], which marshals differently from the plain byte[]
-        /// buffers used elsewhere. hacHWRWCommandCCH declares it the same way.
+        /// cReceiveData is declared ref byte[] for callers, but the buffer itself reaches the DLL as
+        /// a plain pointer, like the byte[] buffers used elsewhere. hacHWRWCommandCCH declares it the same way.
         /// </summary>
-        [DllImport("HDACS.dll")] public static extern int hacHWRWCommand(int iNodeID, int iIndex, byte[] cSendData, int iSendDataLen, ref byte[] cReceiveData, ref int iReceiveLen, UInt32 hComm, int iTimeout);
+        public static int hacHWRWCommand(int iNodeID, int iIndex, byte[] cSendData, int iSendDataLen, ref byte[] cReceiveData, ref int iReceiveLen, UInt32 hComm, int iTimeout) {
+            return hacHWRWCommandRaw(iNodeID, iIndex, cSendData, iSendDataLen, cReceiveData, ref iReceiveLen, hComm, iTimeout);
+        }
+        [DllImport("HDACS.dll", EntryPoint = "hacHWRWCommand")] private static extern int hacHWRWCommandRaw(int iNodeID, int iIndex, byte[] cSendData, int iSendDataLen, byte[] cReceiveData, ref int iReceiveLen, UInt32 hComm, int iTimeout);
         [DllImport("HDACS.dll")] public static extern int hacInitial(int iNodeID, int iDeviceType, int iClearFlag, UInt32 hComm, int iTimeout);
         //##################  指紋機
         [DllImport("HDACS.dll")] public static extern int hacFingerPrinterInsertMultiUser(int iNodeID, UInt32 hComm, int CardLen, int MsgLen, int iRecord, byte[] tRecord, ref int iReturnCode, int iTimeOut);
@@ -127,7 +130,10 @@ namespace SDKLibrary {
         /// </summary>
         [DllImport("HDACS.dll")] public static extern int hsWriteDevice(UInt32 hComm, int iDeviceID, int iWriteTimeOut, int iIndex, byte[] cSendData, int iSendLen, ref int iReturnCode, UInt32 iTimeout);
         [DllImport("HDACS.dll")] public static extern int hsReadDevice(UInt32 hComm, int iDeviceID, int iReadTimeOut, int iIndex, byte[] cReadData, ref int iReadLen, ref int iReturnCode, UInt32 iTimeout);
-        [DllImport("HDACS.dll")] public static extern int hacHWRWCommandCCH(int iRWType, int iNodeID, int iIndex, byte[] cSendData, int iSendDataLen, ref byte[] cReceiveData, ref int iReceiveLen, UInt32 hComm, int iTimeout);
+        public static int hacHWRWCommandCCH(int iRWType, int iNodeID, int iIndex, byte[] cSendData, int iSendDataLen, ref byte[] cReceiveData, ref int iReceiveLen, UInt32 hComm, int iTimeout) {
+            return hacHWRWCommandCCHRaw(iRWType, iNodeID, iIndex, cSendData, iSendDataLen, cReceiveData, ref iReceiveLen, hComm, iTimeout);
+        }
+        [DllImport("HDACS.dll", EntryPoint = "hacHWRWCommandCCH")] private static extern int hacHWRWCommandCCHRaw(int iRWType, int iNodeID, int iIndex, byte[] cSendData, int iSendDataLen, byte[] cReceiveData, ref int iReceiveLen, UInt32 hComm, int iTimeout);
         #endregion
     }
 }
