@@ -52,6 +52,7 @@ namespace SDKLibrary
 
         public void doImplodemCardKey()
         {
+            bdefaultMCardKey = new byte[bdefaultMCardKey.Length];
             if (_mCardkey.ToUpper() != strDefault)
             {
                 byte[] bKey = Encoding.ASCII.GetBytes(_mCardkey);
@@ -64,6 +65,7 @@ namespace SDKLibrary
 
         public void doImplodeVerifykey()
         {
+            bdefaultVerifyKey = new byte[bdefaultVerifyKey.Length];
             if (_Verifykey.ToUpper() != strDefault)
             {
                 byte[] bKey = Encoding.ASCII.GetBytes(_Verifykey);
