@@ -41,7 +41,7 @@ namespace WCLAccessAuthority.HAC990
         {
             sTimeModuleType = CommLibrary.clHamsInfo.sTimeModuleAPI;
             dsTimeGroup = op.ExecuteQuery("select TimeSecGP_Id,TimeSecGpName from TimeGroup " +
-                                          "where TimeSecGpName<>null and moduleType='" + SqlText(sTimeModuleType) + "'  " +
+                                          "where TimeSecGpName is not null and moduleType='" + SqlText(sTimeModuleType) + "'  " +
                                           "order by TimeSecGP_Id");
             // Adds a blank choice with id -1. DoorTS1 starts at -1 and Clear sets it back to -1,
             // so the combo column needs a row with that value or the grid raises DataError. It
@@ -259,8 +259,8 @@ namespace WCLAccessAuthority.HAC990
             string pkey = GetTableMaxKeyValue(strTableName_Door, "pkey", 1);
             for (int i = 0; i < dgvDoorList.Rows.Count; i++)
             {
-                // Every door row is written, whether it is marked or not. DoorCheck is not read
-                // here.
+                // Every door row is written. An unmarked row is written with slot 1 at -1, as Clear
+                // leaves it, so it grants nothing.
                 string TimeNo = dgvDoorList.Rows[i].Cells["TimeNo"].Value.ToString();
                 string DoorID = dgvDoorList.Rows[i].Cells["Holiday_Id"].Value.ToString();
                 string DoorSerial = dgvDoorList.Rows[i].Cells["DoorSerial"].Value.ToString();
@@ -284,6 +284,7 @@ namespace WCLAccessAuthority.HAC990
                     else
                         strTSEx[j] = "-1";
                 }
+                if (Convert.ToString(dgvDoorList.Rows[i].Cells["DoorCheck"].Value) != "1") strTSEx[1] = "-1";
                 
                 // An existing row is matched by authorization group, DeployDevice_Id and
                 // DoorSerial. With no match, a new row is inserted. Stored rows that match no grid
