@@ -64,7 +64,7 @@ namespace WCLAccessAuthority.RAC2000
             sTimeModuleType = CommLibrary.clHamsConfig.TimeModuleType;
 
             //讀取所有時段組資料
-            dsTimeGroup = op.ExecuteQuery("select TimeSecGP_Id,TimeSecGpName from TimeGroup where TimeSecGpName<>null and moduleType='" + SqlText(sTimeModuleType) + "' or moduleType is null");
+            dsTimeGroup = op.ExecuteQuery("select TimeSecGP_Id,TimeSecGpName from TimeGroup where TimeSecGpName is not null and moduleType='" + SqlText(sTimeModuleType) + "' or moduleType is null");
             // The placeholder row with id -1 and an empty name gives the combo columns a display
             // entry for the -1 slot value, so empty slots show blank. It also appears as the last
             // row of the time-group grid.
@@ -81,14 +81,15 @@ namespace WCLAccessAuthority.RAC2000
 			}			
 			else
 			{
-				// Load errors are swallowed, so the dialog can open with partly filled grids.
+				// Load errors are swallowed, so the dialog can open with partly filled grids; saving
+				// is then disabled.
 				try
 				{
 					LoadTimeGroup();				
 					LoadDoorList();
 				}
 				catch
-				{}
+				{ this.btn_ok.Enabled = false; }
 			}
 		}
 
