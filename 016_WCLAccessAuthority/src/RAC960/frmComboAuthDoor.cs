@@ -44,7 +44,7 @@ namespace WCLAccessAuthority.RAC960
         {
             sTimeModuleType = CommLibrary.clHamsConfig.TimeModuleType;
 
-            dsTimeGroup = op.ExecuteQuery("select TimeSecGP_Id,TimeSecGpName from TimeGroup where TimeSecGpName<>null and moduleType='" + SqlText(sTimeModuleType) + "' or moduleType is null");
+            dsTimeGroup = op.ExecuteQuery("select TimeSecGP_Id,TimeSecGpName from TimeGroup where TimeSecGpName is not null and moduleType='" + SqlText(sTimeModuleType) + "' or moduleType is null");
 
             // This placeholder row with id -1 gives every DoorTS value of -1 a matching combo
             // item. A combo cell whose value is not in its list raises DataError. The row also
@@ -308,9 +308,9 @@ namespace WCLAccessAuthority.RAC960
             string Pkey = GetTableMaxKeyValue(strTableName_Door, "pkey", 1);
 
 
-            // Every listed door is processed, not only the checked ones. Stored rows are updated
-            // only when a value differs, rows without a match are inserted, and nothing is
-            // deleted.
+            // Every listed door is processed. Stored rows are updated only when a value differs,
+            // rows without a match are inserted, and nothing is deleted. An unchecked door is
+            // saved with every slot at -1, as Clear leaves it, so it grants nothing.
             for (int i = 0; i < dgvDoorList.Rows.Count; i++)
             {
                 string sTimeNo = dgvDoorList.Rows[i].Cells["TimeNo"].Value.ToString();
@@ -330,7 +330,7 @@ namespace WCLAccessAuthority.RAC960
 
                 for (int iCol = 1; iCol < 9; iCol++)
                 {
-                    sTimesec[iCol] = dgvDoorList.Rows[i].Cells["DoorTS" + iCol].Value.ToString();
+                    sTimesec[iCol] = Convert.ToString(dgvDoorList.Rows[i].Cells["DoorCheck"].Value) != "1" ? "-1" : dgvDoorList.Rows[i].Cells["DoorTS" + iCol].Value.ToString();
                 }
 
                 // A row matches on Aut_Pkey, DeployDevice_Id and DoorSerial, after DoorSerial has
