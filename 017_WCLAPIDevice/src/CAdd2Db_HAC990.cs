@@ -48,6 +48,7 @@ namespace WCLAPIDevice
             if (null == ioTreeView) return;
 
             _DD.WhereList.Clear();
+            _DD.OrderByList.Clear();
             // Only top-level HAC-990 devices are loaded. Child readers have a non-empty
             // Dep_DeployDevice_Id.
             _DD.WhereList.Add("DeviceType_Id like 'HAC-990%'");
@@ -81,6 +82,7 @@ namespace WCLAPIDevice
             string nextSortnum = "";
 
             _DD.WhereList.Clear();
+            _DD.OrderByList.Clear();
             _DD.WhereList.Add("DeviceType_Id like 'HAC-990%'");
             _DD.WhereList.Add(" Dep_DeployDevice_Id='' ");
             _DD.OrderByList.Add(" sortno ASC");
@@ -113,6 +115,7 @@ namespace WCLAPIDevice
             if (myProfileTN.DeviceProfile.Action == TreeAction.Insert)
             {
                 //1.更新資料庫
+                _DD = new DeployDevice();
                 _DD.Deploydevice_id = _op.NewGen10("DeployDevice_Id", "DeployDevice");
                 _DD.Deploydevice_ip = myProfileTN.DeviceProfile.Deploydevice_ip;
                 _DD.Deploydevice_no = Convert.ToInt32(myProfileTN.DeviceProfile.Deploydevice_no);
