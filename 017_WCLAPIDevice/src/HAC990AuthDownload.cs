@@ -132,6 +132,7 @@ namespace WCLAPIDevice
                 if (_hac990.DownloadTag.Length < 3) return;
                 
                 int timeout = TIMEOUT;
+                bool bCompleted = false;
 
                 
                 GetOrInitalHAC990(_hac990.IPCom, _hac990.PortBandrate.ToString(), _hac990.Loginuser);
@@ -422,11 +423,13 @@ namespace WCLAPIDevice
                                     }
                                     else
                                     {
-                                        // A partial batch is sent only when the last element of
-                                        // DoorCard is processed.
+                                        // A partial batch is sent when the last element of
+                                        // DoorCard is processed, or after the loop.
                                         if (icard == _hac990.DoorCard.Length - 1)
                                         {
                                             bstatus = await AddMultiCard(ncard, objAddCard);
+                                            ncard.Clear();
+                                            objAddCard.Clear();
                                         }
                                     }
                                 }
@@ -434,6 +437,13 @@ namespace WCLAPIDevice
                                 {
                                     ErrList.AddErr(ex.Message);
                                 }
+                            }
+
+                            if (objAddCard.Count > 0)
+                            {
+                                bstatus = await AddMultiCard(ncard, objAddCard);
+                                ncard.Clear();
+                                objAddCard.Clear();
                             }
 
                             if (!_hac990.AllDownload)
@@ -445,6 +455,7 @@ namespace WCLAPIDevice
                     }
                     #endregion
                     Progress = 95;
+                    bCompleted = true;
 
                 }
                 catch (Exception ex)
@@ -457,7 +468,7 @@ namespace WCLAPIDevice
                     obj990A = null;
                     goto EndOfSub;
                 }
-                finally { CardDownloadOK = true; }
+                finally { CardDownloadOK = bCompleted; }
 
 
             EndOfSub:
@@ -623,6 +634,18 @@ namespace WCLAPIDevice
                 //同時下傳時，請務必先後，以免Timeout
 
                 var resp = await obj990A.AddUserBatch(objAddCard);
+                if (resp.Data == null)
+                {
+                    foreach (var c in nCard)
+                    {
+                        var failCard = c;
+                        failCard.DLStatus = "Add Fail";
+                        updateFail(failCard);
+                    }
+                    AppendTxtLog(String.Format("{0} {1}:{2}", DeviceTag,
+                        CommMsg.GetText("LorsaTiaV4", "ucRAC2000DownLoad", "STRING", "STR_Rac2000Download_017"), clHAC990Msg.GetHAC990ErrMsg(resp.Message)));
+                    return true;
+                }
                 // Results are matched by CardId, not by position, so the device may return them in
                 // any order.
                 foreach (var user in resp.Data.Users)
