@@ -566,12 +566,12 @@ namespace WCLAPIDevice
                     hinfo.HolidayAPI = lstHoliday;
                     hinfo.MakupDayAPI = lstMUDAY;
 
+                    string sDevDLType = sDLType;
                     if (chkAccessAuth.Checked)
                     {
-                        // sDLType is declared outside the device loop, so this digit is appended
-                        // again for every device. The first device gets a three-character tag such
-                        // as "101", the next "1011", and so on.
-                        sDLType += "1";
+                        // sDevDLType starts from the shared prefix for each device, so every
+                        // device gets a three-character tag such as "101".
+                        sDevDLType += "1";
                         #region 抓時區和假日
                         int iPinTimeMode = 0;
                         try
@@ -593,10 +593,10 @@ namespace WCLAPIDevice
                             hinfo.DoorCard[iCard].timeIndex = lstWeekGP.IndexOf(hinfo.DoorCard[iCard].timeIndex.ToString()) + 1;
                     }
                     else
-                        sDLType += "0";
+                        sDevDLType += "0";
                     // DownloadTag is the per-part flag string built above: zone, makeup, then card
                     // rights, each "1" or "0".
-                    hinfo.DownloadTag = sDLType;
+                    hinfo.DownloadTag = sDevDLType;
                     // DeviceType was already passed to cGetDeviceCard with the real model ID. From
                     // here on it is replaced with the family name for the download object.
                     hinfo.DeviceType = "HAC-990";
