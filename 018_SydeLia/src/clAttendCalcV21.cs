@@ -204,13 +204,14 @@ namespace SydeLia
             {
                 try
                 {
-                    // An exception from the batch is only logged, so doGenAttend returns normally
-                    // even when nothing was saved.
+                    // An exception from the batch is logged and then passed on, so doGenAttend
+                    // does not return normally when nothing was saved.
                     op.ExecuteNoQuery(alSQL,true);
                 }
                 catch (Exception err)
                 {
-                    attErrLog("genEmpAttendEmpty:" + err.Message);
+                    attErrLog("doWriteData:" + err.Message);
+                    throw;
                 }
 
             }
