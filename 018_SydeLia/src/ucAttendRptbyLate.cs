@@ -261,7 +261,9 @@ namespace SydeLia
                         }
 
                         //當日晚到分鐘數
-                        dsRpt.Tables[0].Rows[irow]["Day" + uty.calc2DayDiff(wkDate, sdstart).ToString()] = wkLateMins;
+                        string wkDayCol = "Day" + uty.calc2DayDiff(wkDate, sdstart).ToString();
+                        if (dsRpt.Tables[0].Columns.Contains(wkDayCol))
+                            dsRpt.Tables[0].Rows[irow][wkDayCol] = wkLateMins;
                     }
                 }
 
