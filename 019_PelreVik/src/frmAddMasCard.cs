@@ -58,6 +58,19 @@ namespace PelreVik
 
         private void btnOk_Click(object sender, EventArgs e)
         {
+            int iGap;
+            int iStart;
+            try
+            {
+                iGap = Convert.ToInt16(txtIssue_Gap.Text);
+                iStart = Convert.ToInt16(txtIssue_StartValue.Text);
+            }
+            catch
+            {
+                MessageBox.Show(CommLibrary.CommMsg.GetUniqueText("APP_PelreVikV4_StringResource_String_STR_SydeLia_008"));
+                return;
+            }
+
             this.Enabled = false;
             progressBar1.Visible = true;
 
@@ -67,9 +80,6 @@ namespace PelreVik
             progressBar1.Maximum = (int)ndCardCount.Value - 1;
 
             bool bLastOK = false;
-
-            int iGap = Convert.ToInt16(txtIssue_Gap.Text);
-            int iStart = Convert.ToInt16(txtIssue_StartValue.Text);
 
             // Card i gets the number start + gap * i. Example: start 5, gap 3 gives 5, 8, 11.
             // Values that do not fit Int16 make the code generator return an empty string, and
