@@ -219,6 +219,10 @@ namespace PelreVik
                         continue;
                     if (dgvrow.Cells[1].Value.ToString().Equals("StoreValue"))
                     {
+                        if (dgvrow.Cells[3].Value.ToString() == "************")
+                        {
+                            continue;
+                        }
                         if (!IsNumeric(0, dgvrow.Cells[3].Value.ToString()))
                         {
                             MessageBox.Show(GetString("STR_PelreVik_085"), GetString("STR_PelreVik_036"));//卡片儲值金額必需大於等於0
