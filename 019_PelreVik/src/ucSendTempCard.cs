@@ -606,8 +606,9 @@ namespace PelreVik
                             MessageBox.Show(GetString("STR_PelreVik_001"), GetString("STR_PelreVik_036")); //保存失敗
                         }
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message);
                     }
 
 
@@ -854,6 +855,12 @@ namespace PelreVik
                     }
                     else
                     {
+                        if (!string.Equals(strnewcardid, strCardId.Trim(), StringComparison.OrdinalIgnoreCase))
+                        {
+                            MessageBox.Show(GetString("STR_PelreVik_027"), GetString("STR_PelreVik_036")); //此卡號已存在!
+                            dgvTempCardManage.CurrentRow.Cells[0].Value = strCardId;
+                            return;
+                        }
                         strSql = "update card set card_id='{0}',MODIFYDATE='" + DateTime.Now.Date.ToString("yyyyMMdd") + "' ,MODIFYTIME='" + DateTime.Now.ToString("HH:mm:ss") +
                           "',MODIFYMAN='" + CommLibrary.clHamsInfo.strAdmin + "' where card_id='{1}'";
                         strSql = string.Format(strSql, EscapeQuotes(dgvTempCardManage.CurrentRow.Cells[0].Value.ToString()), EscapeQuotes(strCardId));
