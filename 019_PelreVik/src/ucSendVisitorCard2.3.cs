@@ -161,6 +161,7 @@ namespace PelreVik
         {
             if (MessageBox.Show(CommLibrary.CommMsg.GetTextSTRINGS("STR_ucSendVisitorCard_001"), GetString("STR_PelreVik_036"), MessageBoxButtons.YesNo) == DialogResult.No)
                 return;
+            bool bAllOk = true;
             foreach (DataGridViewRow r in dgvVisitorData.Rows)
             {
 
@@ -206,12 +207,17 @@ namespace PelreVik
                     string Sql2 = "UPDATE AuthGroupDU SET ChkAuthByEmp='1' ";
                     ListSql.Add(Sql2);
                     RetureBool = AccessDB.ExecuteSqlTran(ListSql, ref ErrorMsg);
+                    if (!RetureBool)
+                        bAllOk = false;
                 }
 
             }
 
             CardBind();
-            MessageBox.Show(CommLibrary.CommMsg.GetUniqueText("APP_STRINGS_StringResource_String_007") + "\n" + CommLibrary.CommMsg.GetTextSTRINGS("STR_ucSendVisitorCard_002"));
+            if (bAllOk)
+                MessageBox.Show(CommLibrary.CommMsg.GetUniqueText("APP_STRINGS_StringResource_String_007") + "\n" + CommLibrary.CommMsg.GetTextSTRINGS("STR_ucSendVisitorCard_002"));
+            else
+                MessageBox.Show(GetString("STR_PelreVik_002"), GetString("STR_PelreVik_036"));
 
         }
         #endregion
@@ -468,7 +474,8 @@ namespace PelreVik
                 NetworkCredential networkcredential = new NetworkCredential(struMail.Loginid, struMail.Loginpass);// 登入 SMTP server
 
                 smtpclient.Credentials = networkcredential;
-                MailMessage mmessage = new MailMessage(struMail.Mailfrom, emp.EmpMail);
+                using (MailMessage mmessage = new MailMessage(struMail.Mailfrom, emp.EmpMail))
+                {
 
                 MemoryStream ms = new MemoryStream();
                 qrCodeImgControl1.Image.Save("hamsqr.jpg", ImageFormat.Jpeg);
@@ -496,6 +503,7 @@ namespace PelreVik
                 smtpclient.Send(mmessage);//寄出信件   
                 string strMsg = CommMsg.GetUniqueText("APP_STRINGS_StringResource_String_STR_frmApp_001");
                 MessageBox.Show(strMsg);
+                }
 
             }
             catch (Exception ce)
