@@ -198,7 +198,7 @@ namespace PelreVik
             }
             else
             {
-                sDepId = dt.Rows[0]["deptID"].ToString();
+                sDepId = dt.Rows[0]["code"].ToString();
             }
 
             // Convert.ToUInt64 throws if GetMaxId returns text that is not a non-negative integer.
