@@ -328,16 +328,17 @@ namespace LorsaTia
 
                             DataRow dr = dsWeekTime.Tables[0].Rows[i];
 
-                            // Convert.ToByte throws on a null or out-of-range TSG value. The outer
+                            // An empty TSG value leaves its byte at 0xff. Convert.ToByte throws on
+                            // an out-of-range TSG value. The outer
                             // try has only a finally, so the exception leaves doDownLoad after the
                             // UI has been reset.
-                            bDataWeekTable[i * WEEKTIMELEN] = Convert.ToByte(dr["TSG1"]);
-                            bDataWeekTable[i * WEEKTIMELEN + 1] = Convert.ToByte(dr["TSG2"]);
-                            bDataWeekTable[i * WEEKTIMELEN + 2] = Convert.ToByte(dr["TSG3"]);
-                            bDataWeekTable[i * WEEKTIMELEN + 3] = Convert.ToByte(dr["TSG4"]);
-                            bDataWeekTable[i * WEEKTIMELEN + 4] = Convert.ToByte(dr["TSG5"]);
-                            bDataWeekTable[i * WEEKTIMELEN + 5] = Convert.ToByte(dr["TSG6"]);
-                            bDataWeekTable[i * WEEKTIMELEN + 6] = Convert.ToByte(dr["TSG0"]);
+                            bDataWeekTable[i * WEEKTIMELEN] = dr["TSG1"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG1"]);
+                            bDataWeekTable[i * WEEKTIMELEN + 1] = dr["TSG2"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG2"]);
+                            bDataWeekTable[i * WEEKTIMELEN + 2] = dr["TSG3"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG3"]);
+                            bDataWeekTable[i * WEEKTIMELEN + 3] = dr["TSG4"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG4"]);
+                            bDataWeekTable[i * WEEKTIMELEN + 4] = dr["TSG5"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG5"]);
+                            bDataWeekTable[i * WEEKTIMELEN + 5] = dr["TSG6"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG6"]);
+                            bDataWeekTable[i * WEEKTIMELEN + 6] = dr["TSG0"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG0"]);
 
                         }
                     }
@@ -534,11 +535,12 @@ namespace LorsaTia
                         if (rac2000Info.DeviceType.ToString().IndexOf("HAC-300") > -1)
                             cGetDeviceCard.SDeviceType = "HAC-300";
 
+                        strConfigFlag = strConfigFlag.Substring(0, 3);
                         if (chkAccessAuth.Checked)
                         {
-                            // The access flag is added once per device, so strConfigFlag grows by
-                            // one character each time round. Its first three characters stay
-                            // time-zone, zone, holiday.
+                            // The access flag is added once per device after strConfigFlag is cut
+                            // back to its three table flags, so it stays four characters. Its first
+                            // three characters stay time-zone, zone, holiday.
                             strConfigFlag = strConfigFlag + "1";
                             // Param1 defaults to 22 zeros when empty. Only its first character is
                             // read here, and it picks 0 or 1 for both arguments.
@@ -641,7 +643,10 @@ namespace LorsaTia
                                     // expression, so it has to be a number for Select to parse it.
                                     DataRow[] dt = ds.Tables[0].Select("TimeSec_Id=" + dr[strTSG]?.ToString());
                                     if (dt.Length < 1)
+                                    {
+                                        checkdatatablenumber += 32;
                                         continue;
+                                    }
 
                                     //0 0 0 1  0 0 0 1  表號1 , 是否使區別 1 1 1 1  1 1 1 1  區時段
 
@@ -771,7 +776,7 @@ namespace LorsaTia
                             int tmpLEN = 4;
 
                             int j = 0;
-                            for (int i = 0; i < dsHoliday.Tables[0].Rows.Count; i++)
+                            for (int i = 0; i < dsHoliday.Tables[0].Rows.Count && j < 100; i++)
                             {
                                 DataRow dr = dsHoliday.Tables[0].Rows[i];
                                 //開始基 將假日表日期轉成16進位表示
@@ -790,7 +795,7 @@ namespace LorsaTia
                             "where Holiday_Date>='{0}0101' and Holiday_Date<='{0}1231' and  (ModuleType='0' or ModuleType='' or ModuleType is null) and len(Holiday_Date)=8 " +
                             " order by Holiday_Date", DateTime.Now.Year+1));
 
-                            for (int i = 0; i < dsHoliday.Tables[0].Rows.Count; i++)
+                            for (int i = 0; i < dsHoliday.Tables[0].Rows.Count && j < 100; i++)
                             {
                                 DataRow dr = dsHoliday.Tables[0].Rows[i];
                                 //開始基 將假日表日期轉成16進位表示
