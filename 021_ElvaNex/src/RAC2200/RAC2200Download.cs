@@ -141,7 +141,7 @@ namespace ElvaNex.RAC2200
         /// </summary>
         int DownloadData(int iNodeID, byte[] cEEData, int iEEAddr, int iEELen, uint hComm, int iTimeout, bool bEE)
         {
-            int iRet = -1;
+            int iRet = 0;
             int i = iEELen / MAXBUFFER;
             if (iEELen % MAXBUFFER > 0) i++;
             for (int j = 0; j < i; j++)
@@ -472,6 +472,7 @@ namespace ElvaNex.RAC2200
                                 if (iRet != 0)
                                 {
                                     MessageBox.Show("[" + _rac2000.DeviceName + "]: Agent Code Error! Please re-connect!");
+                                    RAC2000DLL.CloseChannel(racHandle);
                                
                                     iRet=1;
                                 }
@@ -586,10 +587,16 @@ namespace ElvaNex.RAC2200
                                 if (iRet != 0)
                                 {
                                     AppendTxtLog(string.Format("{0} {1}:{2}", DeviceTag, MultiLanguage.HDLanguageResource.GetString("STR_Rac2000Download_013", MessageResource.ResourceManager.GetString("STR_Rac2000Download_013")), iRet));
-                                    NormalCard bCard ;
-                                    bCard = (NormalCard)_rac2000.DoorCard[0];
-                                    bCard.CardID = "FFFFF";
-                                    UpdateXML(bCard, _rac2000.DeploydevieID);
+                                    try
+                                    {
+                                        NormalCard bCard ;
+                                        bCard = (NormalCard)_rac2000.DoorCard[0];
+                                        bCard.CardID = "FFFFF";
+                                        UpdateXML(bCard, _rac2000.DeploydevieID);
+                                    }
+                                    catch
+                                    {
+                                    }
                                 }
                                 else
                                 {
