@@ -395,6 +395,7 @@ namespace ElvaNex
                         para.DownloadTag = "000" + Download.Substring(Download.Length - 1, 1);
                     else
                         para.DownloadTag = Download;
+                    Download = Download.Substring(0, Download.Length - 1);
 
                     // An empty device type defaults to "RAC2000P".
                     if (string.IsNullOrEmpty(para.DeviceType))
@@ -685,6 +686,7 @@ namespace ElvaNex
                         // in the output.
                         ChangeTable.DefaultView.Sort = "Card_Id";
                         ChangeTable = ChangeTable.DefaultView.ToTable();
+                        Array.Resize(ref NCard, j + ChangeTable.Rows.Count * 8);
 
                         foreach (DataRow dr in ChangeTable.Rows)
                         {
