@@ -605,8 +605,9 @@ namespace FendaLin
                     dbOperation.ExecuteNoQuery(st_SQL);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                CommMsg.Myinformation(ex.Message);
             }
         }
 
@@ -634,8 +635,8 @@ namespace FendaLin
         {
             if (_DeviceProfile == null) return;
             // Save() runs first so that objUIParam and objParam hold what is on screen before they
-            // go into the update request. Save() swallows its own exceptions, so the device update
-            // is still attempted if a database write fails.
+            // go into the update request. Save() shows its own exceptions and returns, so the device
+            // update is still attempted if a database write fails.
             Save();
 
             GetOrInitalHAC990();
