@@ -17,6 +17,7 @@ namespace FendaLin
 	{
 		public void Save()
 		{
+			_saveOk = false;
 			try
 			{
 				int iLen=0;
@@ -199,7 +200,7 @@ namespace FendaLin
 					ArrayList lstnewSql = new ArrayList();
 					foreach (KeyValuePair<int, EvbeVex.strUniShift> _data in HtaDevice.dicHTAShift)
 					{
-						lstnewSql.Add(string.Format(" insert into UniShift( DeployDevice_Id,Shift_No,shift_time,shift_message ) values ( '{0}',{1},'{2}','{3}' )", jb_DeviceID, _data.Key.ToString(), SqlText(_data.Value.sActionTime), SqlText(_data.Value.sDisplay)));
+						lstnewSql.Add(string.Format(" insert into UniShift( DeployDevice_Id,Shift_No,ShiftCode,shift_time,shift_message ) values ( '{0}',{1},'{2}','{3}','{4}' )", jb_DeviceID, _data.Key.ToString(), SqlText(_data.Value.sShiftCode), SqlText(_data.Value.sActionTime), SqlText(_data.Value.sDisplay)));
 					}
 					dbOperation.ExecuteNoQuery(lstnewSql, true);
 				}
@@ -235,7 +236,7 @@ namespace FendaLin
 					{
 						string sql = " insert into UniBell( DeployDevice_Id,Bell_No,bell_time,bell_second,bell_w1,bell_w2,bell_w3,bell_w4,bell_w5,bell_w6,bell_w7 ) values ( '{0}',{1},'{2}',{3},'{4}','{5}','{6}','{7}','{8}','{9}','{10}' )";
 						jb_deleknew = string.Format(sql, jb_DeviceID, _data.Key.ToString(),
-							SqlText(_data.Value.sActionTime), Convert.ToInt32(_data.Value.sActionMS == "-1" ? "0" : _data.Value.sActionMS, 16),
+							SqlText(_data.Value.sActionTime), Convert.ToInt32(_data.Value.sActionMS),
 							_data.Value.iW1.ToString(),
 							_data.Value.iW2.ToString(),
 							_data.Value.iW3.ToString(),
@@ -250,10 +251,11 @@ namespace FendaLin
 				}
 				// The two relay in/out selections are saved last, as the raw combo indexes.
 				DoSaveDeployDevice(_DeviceProfile.DeviceProfile.Objid);
+				_saveOk = true;
 			}
 			catch (Exception ex)
 			{
-
+				CommMsg.Myinformation(ex.Message);
 			}
 		}
 
@@ -293,6 +295,7 @@ namespace FendaLin
 		byte[] _eeContinue=new byte[ 72];
 		int idxshift = 0;
 		int idxbell = 0;
+		private bool _saveOk = false;
 		Operation dbOperation = new Operation();
 		CAdd2Db_RAC340 _IAddToDatabase = new CAdd2Db_RAC340();
 		EvbeVex.clUniRAC510 RacDevice = new EvbeVex.clUniRAC510();
@@ -322,6 +325,7 @@ namespace FendaLin
 			// Save runs first so the bell bytes sent below match what is on screen and in the
 			// database.
 			Save();
+			if (!_saveOk) return;
 
 			byte[] data = new byte[256];
 			CommMsg.FillMemory(data, data.Length, 0);
