@@ -207,9 +207,9 @@ namespace FendaLin
                     Control[] ndControls = this.Controls.Find("ndShift" + j, true);
                     if (ndControls.Length == 1)
                     {
-                        // The code is stored in decimal form here, while doShowShift parses it as
-                        // hexadecimal.
-                        sUniShift.sShiftCode = ((NumericUpDown)ndControls[0]).Value.ToString();
+                        // The code is stored in hexadecimal form here, matching how doShowShift
+                        // parses it.
+                        sUniShift.sShiftCode = Convert.ToInt32(((NumericUpDown)ndControls[0]).Value).ToString("X");
                     }
                     HtaDevice.dicHTAShift[i] = sUniShift;
                     j = j + 1;
