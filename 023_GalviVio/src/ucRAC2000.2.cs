@@ -462,8 +462,10 @@ namespace GalviVio
                     MessageBox.Show(GetString("STR_WCLDevice_007"), GetString("STR_WCLDevice_017"));//"通信失敗"
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ErrList(txtDeployDeviceId.Text + "," + txtDeployDeviceName.Text + " SetDateTime error!" + ex.Message + " SetTime");
+                MessageBox.Show(ex.Message, GetString("STR_WCLDevice_017"));
             }
             btnSetTime.Enabled = true;  tsbDataDownLoad.Enabled = true; tsbDataRead.Enabled = true;
         }
