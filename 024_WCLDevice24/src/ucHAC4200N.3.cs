@@ -313,10 +313,10 @@ namespace WCLDevice24
                             // message.
                             sp = sp + (Convert.ToInt16(re[2])).ToString() + ",";
                             istart = Convert.ToInt16(re[2]);
-                            // Numbers above 16 fold back into the same door. For example, 17 gives
+                            // Numbers of 16 and above fold back into the same door. For example, 17 gives
                             // 1, which selects ucReaderDoor2. Numbers below 16 set the master
                             // reader, and 16 and above set the slave.
-                            if (istart > 16)
+                            if (istart >= 16)
                                 istart -= 16;
 
                             Control[] cs;
@@ -383,10 +383,10 @@ namespace WCLDevice24
         {
             int deployno = -1;
             BusinessObjectAccess.Operation _operation = new BusinessObjectAccess.Operation();
-            // Input with four colons in a row means an empty door, as written by GetAllParam, and
+            // Input marked isEmpty means an empty door, as written by GetAllParam, and
             // returns -1 with nothing filled. Otherwise field 0 is the reader index, field 2 the
             // reader-parameter key, and field 4 the time-action key.
-            if (sinData.IndexOf("::::") < 0)
+            if (sinData.IndexOf(":isEmpty:") < 0)
             {
                 String[] re = sinData.Split(':');
                 int itmp = Convert.ToInt16(re[0]);
@@ -513,9 +513,8 @@ namespace WCLDevice24
                     sstr = sstr + dr["timeSecEnd5"].ToString() + ",";
                     sstr = sstr + dr["TimeSecStart6"].ToString() + ",";
                     sstr = sstr + dr["timeSecEnd6"].ToString() + ",";
-                    // No comma is added between start 7 and end 7, so those two values run
-                    // together in one field.
-                    sstr = sstr + dr["TimeSecStart7"].ToString();
+                    // Start 7 and end 7 are separate fields, like the other pairs.
+                    sstr = sstr + dr["TimeSecStart7"].ToString() + ",";
                     sstr = sstr + dr["timeSecEnd7"].ToString() + ",";
                     sstr = sstr + dr["TimeSecStart8"].ToString() + ",";
                     sstr = sstr + dr["timeSecEnd8"].ToString();
