@@ -33,6 +33,8 @@ namespace WCLDevice24
             {
                 int num3 = 0;
                 int num4 = -1;
+                bool flag = true;
+                bool flag2 = true;
                 this.setDeviceComm();
                 byte[] buffer = new byte[0x400];
                 byte[] buffer2 = new byte[0xff];
@@ -102,6 +104,7 @@ namespace WCLDevice24
                 Array.Copy(src, 0, buffer, 0, src.Length);
                 Array.Copy(buffer4, 0, buffer, src.Length, buffer4.Length);
                 int num8 = lnkComm.doUniCommnad(this.clDeviceInfo, UniCommandList.Cmd.Uni200F, buffer, buffer.Length, buffer2, ref num3, ref num4);
+                flag &= (num8 == 0) || (num4 == -1001);
 
              
                 // datalength must be rewritten and the struct serialised again before each item,
@@ -119,6 +122,7 @@ namespace WCLDevice24
                 Array.Copy(src, 0, buffer, 0, src.Length);
                 Array.Copy(buffer4, 0, buffer, src.Length, buffer4.Length);
                 num8 = lnkComm.doUniCommnad(this.clDeviceInfo, UniCommandList.Cmd.Uni200F, buffer, buffer.Length, buffer2, ref num3, ref num4);
+                flag &= (num8 == 0) || (num4 == -1001);
 
 
                 // This reuses the header and the buffer from item 0x18, because the payload length
@@ -127,6 +131,7 @@ namespace WCLDevice24
                 buffer4[1] = Convert.ToByte(ucReaderW25.Value);
                 Array.Copy(buffer4, 0, buffer, src.Length, buffer4.Length);
                 num8 = lnkComm.doUniCommnad(this.clDeviceInfo, UniCommandList.Cmd.Uni200F, buffer, buffer.Length, buffer2, ref num3, ref num4);
+                flag &= (num8 == 0) || (num4 == -1001);
 
                 // This serialisation is replaced a few lines below, after datalength has been
                 // changed.
@@ -144,32 +149,36 @@ namespace WCLDevice24
                 try
                 {
                     // The text must parse as an unsigned 64-bit number before its bytes are
-                    // copied. If it does not, the catch leaves the text bytes as zeros while the
-                    // length still counts them. ASCII gives one byte per character, which matches
-                    // the length worked out above.
+                    // copied. If it does not, the ID is not sent and the reader is reported as
+                    // failed; an empty ID goes as zeros. ASCII gives one byte per character, which
+                    // matches the length worked out above.
                     ulong num9 = Convert.ToUInt64(ucReaderW22.Text);
                     byte[] bytes = Encoding.ASCII.GetBytes(ucReaderW22.Text);
                     Array.Copy(bytes, 0, buffer4, 1, bytes.Length);
                 }
                 catch
                 {
+                    flag2 = ucReaderW22.Text.Trim('\0').Length == 0;
                 }
                 // The resize just above is replaced by this one, which sizes the buffer to header
                 // plus full payload.
                 Array.Resize<byte>(ref buffer, src.Length + buffer4.Length);
                 Array.Copy(src, 0, buffer, 0, src.Length);
                 Array.Copy(buffer4, 0, buffer, src.Length, buffer4.Length);
-                num8 = lnkComm.doUniCommnad(this.clDeviceInfo, UniCommandList.Cmd.Uni200F, buffer, buffer.Length, buffer2, ref num3, ref num4);
+                if (flag2)
+                {
+                    num8 = lnkComm.doUniCommnad(this.clDeviceInfo, UniCommandList.Cmd.Uni200F, buffer, buffer.Length, buffer2, ref num3, ref num4);
+                }
 
 
                 lnkComm.doCloseChannel(commHandle);
-                // The result shown for a reader is the result of the last send only, the ID
-                // string. Failures of the earlier three sends are not reported.
-                if (num8 == 0)
+                // The result shown for a reader covers all four sends, and an ID that is not
+                // sent counts as a failure.
+                if (flag && flag2 && num8 == 0)
                 {
                     strArray[i] = HDLanguageResource.GetControlText(this.Name, "uc68E004", "設定成功");
                 }
-                else if (num4 == -1001)
+                else if (flag && flag2 && num4 == -1001)
                 {
                     strArray[i] = HDLanguageResource.GetControlText(this.Name, "uc68E004", "設定成功");
                 }
@@ -291,7 +300,7 @@ namespace WCLDevice24
 
         /// <summary>
         /// Same four writes as the set-all handler, but only for the reader chosen in
-        /// tsbCombReader. The message reflects only the last write.
+        /// tsbCombReader. The message reflects all four writes.
         /// </summary>
         private void tsbReaderSetOne_Click(object sender, EventArgs e)
         {
@@ -305,6 +314,8 @@ namespace WCLDevice24
             iret = lnkComm.doOpenChannel(this.clDeviceInfo.Address, this.clDeviceInfo.AddressExt, ref hCommm);
             this.clDeviceInfo.CommHandle = hCommm;
             this.clDeviceInfo.Nodeid = this._DeviceProfile.DeviceProfile.Deploydevice_no;
+            bool flag = true;
+            bool flag2 = true;
             struUni200FSend structure = new struUni200FSend();
             structure.channelno = 1;
             structure.readertimeout = new byte[2];
@@ -357,6 +368,7 @@ namespace WCLDevice24
             Array.Copy(src, 0, Data, 0, src.Length);
             Array.Copy(dst, 0, Data, src.Length, dst.Length);
             int iret2 = lnkComm.doUniCommnad(this.clDeviceInfo, UniCommandList.Cmd.Uni200F, Data, Data.Length, Comm, ref pages, ref tempcommand);
+            flag &= (iret2 == 0) || (tempcommand == -1001);
 
             length = 2;
             structure.datalength = new byte[2];
@@ -368,17 +380,19 @@ namespace WCLDevice24
             Array.Copy(src, 0, Data, 0, src.Length);
             Array.Copy(dst, 0, Data, src.Length, dst.Length);
             iret2 = lnkComm.doUniCommnad(this.clDeviceInfo, UniCommandList.Cmd.Uni200F, Data, Data.Length, Comm, ref pages, ref tempcommand);
+            flag &= (iret2 == 0) || (tempcommand == -1001);
 
             // Reuses the two-byte header from item 0x18, with only the item bytes replaced.
             dst[0] = 0x19;
             dst[1] = Convert.ToByte(ucReaderW25.Value);
             Array.Copy(dst, 0, Data, src.Length, dst.Length);
             iret2 = lnkComm.doUniCommnad(this.clDeviceInfo, UniCommandList.Cmd.Uni200F, Data, Data.Length, Comm, ref pages, ref tempcommand);
+            flag &= (iret2 == 0) || (tempcommand == -1001);
 
 
             structure.datalength = new byte[2];
             // The payload is item code 0x16 plus the ASCII text. If the text does not parse as a
-            // UInt64, the text bytes go out as zeros.
+            // UInt64, the ID is not sent and failure is shown; an empty ID goes as zeros.
             length = ucReaderW22.Text.Length + 1;
             structure.datalength[0] = (byte)(length & 0xff);
             structure.datalength[1] = (byte)(length >> 8);
@@ -394,20 +408,24 @@ namespace WCLDevice24
             }
             catch
             {
+                flag2 = ucReaderW22.Text.Trim('\0').Length == 0;
             }
             Array.Resize<byte>(ref Data, src.Length + dst.Length);
             Array.Copy(src, 0, Data, 0, src.Length);
             Array.Copy(dst, 0, Data, src.Length, dst.Length);
-            iret2 = lnkComm.doUniCommnad(this.clDeviceInfo, UniCommandList.Cmd.Uni200F, Data, Data.Length, Comm, ref pages, ref tempcommand);
+            if (flag2)
+            {
+                iret2 = lnkComm.doUniCommnad(this.clDeviceInfo, UniCommandList.Cmd.Uni200F, Data, Data.Length, Comm, ref pages, ref tempcommand);
+            }
 
             lnkComm.doCloseChannel(hCommm);
-            if (iret2 == 0)
+            if (flag && flag2 && iret2 == 0)
             {
                 CommMsg.Myinformation(HDLanguageResource.GetControlText(this.Name, "uc68E004", "設定成功"));
             }
             else
             {
-                if (tempcommand == -1001)
+                if (flag && flag2 && tempcommand == -1001)
                 {
 
                     CommMsg.Myinformation(HDLanguageResource.GetControlText(this.Name, "uc68E004", "設定成功"));
