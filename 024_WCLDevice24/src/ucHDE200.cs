@@ -74,12 +74,12 @@ namespace WCLDevice24
       if (mController == null)
         return;
 
-      // Only a record of at least 64 bytes is shown. Bytes 0 and 1 become combo indexes, so they
-      // must lie within each list's item count or setting SelectedIndex throws.
+      // Only a record of at least 64 bytes is shown. Bytes 0 and 1 become combo indexes; a value
+      // outside a list's item count leaves that combo with no selection.
       if (mController.EE_Data != null && mController.EE_Data.Length >= 64)
       {
-        OverWrite_CBox.SelectedIndex = mController.EE_Data[0];
-        NotCardOpen_CBox.SelectedIndex = mController.EE_Data[1];
+        OverWrite_CBox.SelectedIndex = mController.EE_Data[0] < OverWrite_CBox.Items.Count ? mController.EE_Data[0] : -1;
+        NotCardOpen_CBox.SelectedIndex = mController.EE_Data[1] < NotCardOpen_CBox.Items.Count ? mController.EE_Data[1] : -1;
       }
     }
 
