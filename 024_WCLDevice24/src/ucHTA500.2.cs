@@ -248,6 +248,7 @@ namespace WCLDevice24
             else
             {
                 CommLibrary.CommMsg.Myinformation(String.Format("{0}, {1}", CommLibrary.CommMsg.GetUniqueText("APP_Forms_Class_UI_Text_Control_uc68E003"), Return.ToString()));
+                lnkComm.doCloseChannel(CommHandle);
                 return;
             }
             SndData[1] = (Byte)0;
@@ -266,6 +267,7 @@ namespace WCLDevice24
             else
             {
                 CommLibrary.CommMsg.Myinformation(String.Format("{0}, {1}", CommLibrary.CommMsg.GetUniqueText("APP_Forms_Class_UI_Text_Control_uc68E003"), ""));
+                lnkComm.doCloseChannel(CommHandle);
                 return;
             }
             lnkComm.doCloseChannel(CommHandle);
@@ -370,7 +372,7 @@ namespace WCLDevice24
 
                     // Files are taken in pairs, in the order Directory.GetFiles returns them. The
                     // first file of each pair goes to FP51 and the second to FP52.
-                    for(int i = 0; i< allF.Length; i+=2)
+                    for(int i = 0; i + 1 < allF.Length; i+=2)
                     {
                         arSql.Clear();
                         // Ids come from the pair's first file index. For i = 0 the card is
