@@ -113,9 +113,8 @@ namespace WCLDevice24
                 return;
             }
 
-            // bw keeps the length left from the MCODE step. _eeBell is copied over its start, so
-            // _eeBell must be no longer than bw, and any bytes past _eeBell's length stay from the
-            // MCODE payload.
+            // bw is resized to the length of _eeBell, so the UI format payload is exactly _eeBell.
+            Array.Resize(ref bw, _eeBell.Length);
             Array.Copy(_eeBell, 0, bw, 0, _eeBell.Length);
             intCmdRet = lnkComm.doUniCommnad(
                  clDeviceInfo, (UniCommandList.Cmd)((int)UniCommandList.Cmd.CMD_WRITE_UIFORMAT), bw, bw.Length, outData, ref Len, ref ErrorCode);
