@@ -162,7 +162,8 @@ namespace SyviDex.DeviceAuth
         }
 
         /// <summary>
-        /// bReturn[0] is set to 1 and the 17-byte record is built in a local buffer. The method
+        /// bReturn[0] is set to 1 and the 17-byte record is built in a local buffer, then copied
+        /// into bReturn from index 1 as far as it fits. The method
         /// returns 18 (1 + 14 + 3). bReturn must hold at least one byte.
         /// </summary>
         public int ConstructCard_2000(NormalCard nCards, byte[] bReturn)
@@ -188,6 +189,7 @@ namespace SyviDex.DeviceAuth
             inputOffset++;
             numArray[inputOffset] = Convert.ToByte(nCards.status);
             inputOffset++;
+            Array.Copy(numArray, 0, bReturn, 1, Math.Min(inputOffset, bReturn.Length - 1));
             num2 = num2 + inputOffset;
             num3++;
             return num2;
