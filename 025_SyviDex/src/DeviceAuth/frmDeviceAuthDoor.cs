@@ -65,7 +65,7 @@ namespace SyviDex.DeviceAuth
 		private void frmComboAuthDoor_Load(object sender, EventArgs e)
 		{
            sTimeModuleType = clHamsConfig.TimeModuleType;
-			dsTimeGroup =op.ExecuteQuery("select TimeSecGP_Id,TimeSecGpName from TimeGroup where TimeSecGpName<>null and moduleType='"+SqlText(sTimeModuleType)+"' or moduleType is null");
+			dsTimeGroup =op.ExecuteQuery("select TimeSecGP_Id,TimeSecGpName from TimeGroup where TimeSecGpName is not null and moduleType='"+SqlText(sTimeModuleType)+"' or moduleType is null");
 			// The -1 row with an empty name lets combo cells holding -1 (an unset slot) display
 			// blank; a combo value missing from this table raises a grid DataError. It has to be
 			// added before the combo columns bind to the table.
@@ -275,7 +275,7 @@ namespace SyviDex.DeviceAuth
 				string sDoorName =dgvDoorList.Rows[i].Cells["DoorName"].Value.ToString();
 				string sDoorStatus =dgvDoorList.Rows[i].Cells["DoorStatus"].Value.ToString();
 				if(sDoorSerial.Length == 0 )   sDoorSerial="1";
-				// A cleared door has an empty TimeNo, so it is saved with TimeSecGP_Id 1.
+				// A checked door with an empty TimeNo is saved with TimeSecGP_Id 1.
 				if(sTimeNo.Length == 0 )   sTimeNo="1";
 				if(sDoorStatus.Length == 0 )   sDoorStatus=sTimeNo;
 
@@ -288,6 +288,15 @@ namespace SyviDex.DeviceAuth
 				// An existing row is identified by authority key, device id and door serial
 				// together.
 				DataRow[] DrArr =dsAuthGpDoors.Tables[0].Select("Aut_Pkey='" + SqlText(Authpkey) +"' AND DeployDevice_Id='"+SqlText(sHolidayId)+"' AND DoorSerial='"+SqlText(sDoorSerial)+"'");
+				// An unchecked door is not saved, and any stored row for it is removed.
+				if( dgvDoorList.Rows[i].Cells["DoorCheck"].Value.ToString() != "1" )
+				{
+					foreach( DataRow drDel in DrArr )
+					{
+						op.ExecuteNoQuery( "DELETE FROM AuthGroupDoors WHERE Pkey=?", Operation.NewParameter("@Pkey", drDel["Pkey"].ToString()) );
+					}
+					continue;
+				}
 				if(  DrArr.Length !=0 )
 				{
 					if( !( ( sTimeNo.CompareTo(DrArr[0]["TimeSecGP_Id"].ToString()) == 0 ) && 
