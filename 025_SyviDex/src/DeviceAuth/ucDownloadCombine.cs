@@ -406,6 +406,7 @@ namespace SyviDex.DeviceAuth
                                 catch (Exception e)
                                 {
                                     ErrList.AddErr(e.Message);
+                                    rs = -1;
                                 }
 
                                 if (rs != 0)
@@ -445,6 +446,7 @@ namespace SyviDex.DeviceAuth
                             catch (Exception e)
                             {
                                 ErrList.AddErr(e.Message);
+                                rs = -1;
                             }
 
                             if (rs != 0)
@@ -775,6 +777,7 @@ namespace SyviDex.DeviceAuth
                                 //BASE才SingleAddCardWrite05
                                 System.Threading.Thread.Sleep(300);
                                 byte[] bCard = new byte[(aCard.CardName.Length > 0) ? 32 : 16];
+                                Construct960Cards(aCard, bCard, (bCard.Length == 32) ? "01" : "00");
                                 System.Threading.Thread.Sleep(300);
                                 rs = CRAC960_DLL.SingleAddCardWrite05(iNodeID, bCard, bCard.Length, _objDevice.CommHandle, _objDevice.ControllerTimeout, _objDevice.BAgentCode);
                             }
@@ -1002,8 +1005,8 @@ namespace SyviDex.DeviceAuth
             }
 
             #region 若不合10次最後一次執行--HMS
-            // Remaining cards, fewer than a full batch, go out in one last send. On failure only
-            // the result code is logged, and no updateFail event is raised for these cards.
+            // Remaining cards, fewer than a full batch, go out in one last send. On failure the
+            // result code is logged and updateFail is raised for each of these cards.
             if (_cardeffect > 0)
             {
                 byte[] bCardLog = new byte[512];
@@ -1044,6 +1047,11 @@ namespace SyviDex.DeviceAuth
                 if (iResult != 0)            //不成功 
                 {
                     AppendTxtLog("下載錯誤,Code:" + iResult.ToString() + " !!");
+                    for (int i = 0; i < _cardeffect; i++)
+                    {
+                        _cards[i].DLStatus = "Fail";
+                        updateFail(_cards[i]);
+                    }
                 }
                 else
                 {
@@ -1451,7 +1459,7 @@ namespace SyviDex.DeviceAuth
 
             // One log file per day, under Logs in the startup folder, named by yyyyMMdd.
             string strlogfile = strlogpath + "\\" + System.DateTime.Now.ToString("yyyyMMdd") + ".log";
-            clWriteFileWithThreadSafe.doWriteToFileThreadSafe("", strlogfile);
+            clWriteFileWithThreadSafe.doWriteToFileThreadSafe(content, strlogfile);
         }
 
         protected override void Dispose(bool disposing)
