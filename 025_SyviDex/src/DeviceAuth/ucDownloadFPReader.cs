@@ -178,6 +178,7 @@ namespace SyviDex.DeviceAuth
                                 catch (Exception iEx)
                                 {
                                     ErrList.AddErr(iEx.Message);
+                                    iRetCode = -1;
                                 }
                                 if (iRetCode != 0)
                                 {
@@ -211,6 +212,7 @@ namespace SyviDex.DeviceAuth
                             catch (Exception iEx)
                             {
                                 ErrList.AddErr(iEx.Message);
+                                iRetCode = -1;
                             }
                             if (iRetCode != 0)
                             {
@@ -385,7 +387,7 @@ namespace SyviDex.DeviceAuth
                 // must therefore hold at least 20 bytes.
                 if (DeviceType940_960.IndexOf(DeviceType.ToUpper()) >= 0)
                 {
-                    byte[] bArrayTmpOne = new byte[16];
+                    byte[] bArrayTmpOne = new byte[32];
 
                     if (systemParam[19] == 1)
                     {
@@ -431,6 +433,7 @@ namespace SyviDex.DeviceAuth
                                 // The size is 32 bytes when the card has a name and 16 otherwise,
                                 // the two record sizes Construct960Cards produces.
                                 byte[] bArrayTmpOne = new byte[aCard.CardName.Length > 0 ? 32 : 16];
+                                Construct960Cards(aCard, bArrayTmpOne, aCard.CardName.Length > 0 ? "01" : "00");
 
                                 Thread.Sleep(300);
                                 iRetCode = SDKLibrary.CommunicateTools.CRAC960_DLL.SingleAddCardWrite05(iNodeID, bArrayTmpOne, bArrayTmpOne.Length,
@@ -1072,7 +1075,7 @@ namespace SyviDex.DeviceAuth
             if (!System.IO.Directory.Exists(dir))
                 System.IO.Directory.CreateDirectory(dir);
             string filename = dir + "\\" + DateTime.Now.ToString("yyyyMMdd") + ".log";
-            clWriteFileWithThreadSafe.doWriteToFileThreadSafe("", filename);
+            clWriteFileWithThreadSafe.doWriteToFileThreadSafe(content, filename);
         }
 
         protected override void Dispose(bool disposing)
