@@ -437,6 +437,13 @@ namespace SyviDex.FPReader
                            + "CMD64='{5}',CMD73='{6}',CMD90='{7}',CMD100='{8}',DeployDevice_No={9} where FPReader_Pkey='{0}' ";
             object[] bb = new object[10];
             bb[0] = doEscapeSql(sfpkey);
+            string[] keepCols = { "CMD54", "CMD55", "CMD57", "CMD58", "CMD64" };
+            DataTable dtblOld = op.ExecuteQuery("SELECT * FROM FPReader WHERE FPReader_Pkey=?", Operation.NewParameter("@FPReader_Pkey", sfpkey)).Tables[0];
+            if (dtblOld.Rows.Count > 0)
+            {
+                for (int i = 0; i < keepCols.Length; i++)
+                    bb[i + 1] = doEscapeSql(dtblOld.Rows[0][keepCols[i]].ToString());
+            }
             if (rb0001_1.Checked) bb[6] = 0x00;
             if (rb0001_2.Checked) bb[6] = 0x01;
             if (rb0001_3.Checked) bb[6] = 0x02;
