@@ -54,6 +54,10 @@ namespace SyviDex
                 {
                     sSQL += " and DeployDevice.DeviceType_Id in(" + sReader + ")";
                 }
+                else if (!string.IsNullOrEmpty(sWhere))
+                {
+                    sSQL += sWhere;
+                }
             }
             if (!string.IsNullOrEmpty(sinOrderBy))
             {
