@@ -31,7 +31,7 @@ namespace SyviDex {
 
                 // The department with no parent code is the top one; new staff go there, or to
                 // "0000000001" if the lookup is empty.
-                sDepId = op.ExecuteScalar("SELECT  code from dept WHERE parentCode is Null or parentCode=''").ToString();
+                sDepId = Convert.ToString(op.ExecuteScalar("SELECT  code from dept WHERE parentCode is Null or parentCode=''"));
                 if (sDepId.Length <= 0) sDepId = "0000000001";
 
                 System.Collections.ArrayList sl = new System.Collections.ArrayList();
