@@ -272,7 +272,7 @@ namespace SyviDex
             // link are only listed when all three IsDelete flags are '1'.
             string strSql = "SELECT '0' AS sel, Card_Emp.Card_Id AS empcard, Card_Emp.IsDelete, Emp.Emp_no, Emp.Emp_CName AS empname, Card.IsDelete, Emp.Emp_Id\r\n"
                             + "FROM (Card_Emp INNER JOIN Emp ON Card_Emp.Emp_Id = Emp.Emp_Id) INNER JOIN Card ON Card_Emp.Card_Id = Card.Card_Id\r\n"
-                            + "WHERE ((((Card_Emp.Card_Id) LIKE '%111111%') OR ((Emp.Emp_CName)='%111111%')) AND ((Card_Emp.IsDelete)='1') AND ((Emp.IsDelete)='1')  AND ((Card.IsDelete)='1'));\r\n"
+                            + "WHERE ((((Card_Emp.Card_Id) LIKE '%111111%') OR ((Emp.Emp_CName) LIKE '%111111%')) AND ((Card_Emp.IsDelete)='1') AND ((Emp.IsDelete)='1')  AND ((Card.IsDelete)='1'));\r\n"
                             ;
             if (this.txtEmgSearch.Text.Length > 0)
             {
@@ -283,7 +283,7 @@ namespace SyviDex
                 // This text must match the filter clause in the query character for character.
                 // Otherwise the placeholder remains in the query and the empty search no longer
                 // lists every active card.
-                strSql = strSql.Replace("(((Card_Emp.Card_Id) LIKE '%111111%') OR ((Emp.Emp_CName)='%111111%')) AND", "");
+                strSql = strSql.Replace("(((Card_Emp.Card_Id) LIKE '%111111%') OR ((Emp.Emp_CName) LIKE '%111111%')) AND", "");
             }
 
             Operation _Operation = new Operation();
