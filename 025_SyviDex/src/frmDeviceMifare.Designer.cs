@@ -71,6 +71,7 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                             {
                                 binterDeviceJob = false;
                                 bJobOK = false;
+                                continue;
                             }
                         }
                         iSendLen = 10;
@@ -508,6 +509,7 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                             {
                                 binterDeviceJob = false;
                                 bJobOK = false;
+                                continue;
                             }
                         }
                         iSendLen = 24;
@@ -1182,7 +1184,6 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
         tsBtnExit.Enabled = true;
 
 
-        bJobOK = true;
         if (bJobOK)
         {
             if (iRunDeviceCount > 0)
