@@ -250,6 +250,7 @@ namespace SyviDex
             if (e.Button == MouseButtons.Right)
             {
                 clMifareParamFile clmpf = new clMifareParamFile();
+                if (!(lbMifareParam.SelectedItem is DataRowView)) return;
                 string sDelName = (lbMifareParam.SelectedItem as DataRowView)["ParamName"].ToString();
                 if (CommLibrary.CommMsg.MyQuestion("Delete [" + sDelName.ToString() + "] ?"))  //確定是否刪除
                 {
@@ -552,11 +553,10 @@ namespace SyviDex
             {
                 string s = "SELECT DeployDevice.DeployDevice_No, DeployDevice.DeployDeviceName,Door.DoorName,Door.DoorSerial,Door.Holiday_ID\r\nFROM Door INNER JOIN DeployDevice ON Door.ReaderIn_ID = DeployDevice.DeployDevice_Id where len(DeployDevice.Dep_DeployDevice_Id)>0\r\nunion\r\nSELECT DeployDevice.DeployDevice_No, DeployDevice.DeployDeviceName,Door.DoorName,Door.DoorSerial,Door.Holiday_ID\r\nFROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevice_Id where len(DeployDevice.Dep_DeployDevice_Id)>0";
                 System.Data.DataSet dsDoor = ConnectionData.AccessDB.Query(s);
-                // AND binds tighter than OR. A row matches when (Card_Id like '%%' and
-                // Card_Emp.IsDelete = '1') or (Emp.IsDelete = '1' and Emp_CName like '%%' and
-                // Card.IsDelete = '1'). The placeholders are replaced by '%%' below, so no card or
-                // name text narrows the rows.
-                s = "SELECT '0' AS sel, Card_Emp.Card_Id AS empcard, Card_Emp.IsDelete, Emp.IsDelete, Emp.Emp_no, Emp.Emp_CName AS empname, Card.IsDelete, Emp.Emp_Id\r\nFROM (Card_Emp INNER JOIN Emp ON Card_Emp.Emp_Id = Emp.Emp_Id) INNER JOIN Card ON Card_Emp.Card_Id = Card.Card_Id\r\nWHERE ((Card_Emp.Card_Id like 'cardid') AND (Card_Emp.IsDelete='1') OR (Emp.IsDelete='1') AND ((Emp.Emp_CName) like 'empcname') AND ((Card.IsDelete)='1'))";
+                // A row matches when Card_Id like '%%', Card_Emp.IsDelete = '1', Emp.IsDelete =
+                // '1', Emp_CName like '%%' and Card.IsDelete = '1'. The placeholders are replaced
+                // by '%%' below, so no card or name text narrows the rows.
+                s = "SELECT '0' AS sel, Card_Emp.Card_Id AS empcard, Card_Emp.IsDelete, Emp.IsDelete, Emp.Emp_no, Emp.Emp_CName AS empname, Card.IsDelete, Emp.Emp_Id\r\nFROM (Card_Emp INNER JOIN Emp ON Card_Emp.Emp_Id = Emp.Emp_Id) INNER JOIN Card ON Card_Emp.Card_Id = Card.Card_Id\r\nWHERE ((Card_Emp.Card_Id like 'cardid') AND (Card_Emp.IsDelete='1') AND (Emp.IsDelete='1') AND ((Emp.Emp_CName) like 'empcname') AND ((Card.IsDelete)='1'))";
                 s = s.Replace("cardid", "%%");
                 s = s.Replace("empcname", "%%");
                 BusinessObjectAccess.Operation oper = new BusinessObjectAccess.Operation();
@@ -641,14 +641,13 @@ namespace SyviDex
                                             System.Data.DataRow[] drCard = dtCard.Select("empcard='" + sCard.Replace("'", "''") + "'");
                                             if (drCard.Length != 0)
                                             {
-                                                // Dictionary.Add throws when a card is already in
-                                                // dicEmgList. Here that happens outside the inner
-                                                // try, so the exception leaves the handler.
-                                                dicEmgList.Add(drCard[0]["empcard"].ToString(), drCard[0]["empname"].ToString());
+                                                // A card already in dicEmgList is set again
+                                                // rather than added a second time.
+                                                dicEmgList[drCard[0]["empcard"].ToString()] = drCard[0]["empname"].ToString();
                                             }
                                             else
                                             {
-                                                dicEmgList.Add(sCard, sCard);
+                                                dicEmgList[sCard] = sCard;
                                             }
                                         }
                                     }
