@@ -368,10 +368,10 @@ namespace SyviDex {
                             }
                         }
                     } catch {
+                        continue;
                     }
-                    // This runs after the catch, so the group's ChkAuthByEmp flag is cleared to
-                    // '0' even when its rebuild threw part way. The group will not be picked up
-                    // again on the next call.
+                    // This runs only when the rebuild finished, so a group whose rebuild threw
+                    // keeps its ChkAuthByEmp flag and is picked up again on the next call.
                     sSql = "UPDATE AuthGroupDU SET ChkAuthByEmp='0' where Pkey = '" + EscapeSql(dsAGUD.Tables[0].Rows[i]["Pkey"].ToString()) + "'";
                     op.ExecuteNoQuery(sSql);
                 }
@@ -517,9 +517,10 @@ namespace SyviDex {
                 }
                 catch
                 {
+                    continue;
                 }
-                // This runs after the catch, so the flag is cleared even when the rebuild for this
-                // group threw. A failed group is not retried on the next call.
+                // This runs only when the rebuild finished, so a group whose rebuild threw keeps
+                // its flag and is retried on the next call.
                 sSql = "UPDATE AuthGroupDU SET ChkAuthByEmp='0' where Pkey = '" + EscapeSql(dsAGUD.Tables[0].Rows[i]["Pkey"].ToString()) + "'";
                 op.ExecuteNoQuery(sSql);
             }
