@@ -375,12 +375,14 @@ ORDER BY Emp.dep_id, Emp.emp_no";
             DataView dv = this.dgvEmpCheck.DataSource as DataView;
             // Mono's grid leaves the current row's tick pending in its DataRowView after the lines
             // above; this commits it too.
-            this.BindingContext[dv].EndCurrentEdit();
+            if (dv != null)
+                this.BindingContext[dv].EndCurrentEdit();
 
 
             // From here the grid holds only ticked rows, so Rows.Count and the loop both work on
             // that filtered set.
-            dv.RowFilter = string.Format("empcheck = '{0}'", "1");
+            if (dv != null)
+                dv.RowFilter = string.Format("empcheck = '{0}'", "1");
             for (int selectrow = 0; selectrow < dgvEmpCheck.Rows.Count; selectrow++)
             {
                 string sEmpCheck = dgvEmpCheck.Rows[selectrow].Cells["empcheck"].Value.ToString();
