@@ -1527,9 +1527,9 @@ namespace SyviDex
             // and the loop below re-inserts whatever the grid holds. Rows of the other kind are
             // left alone.
             if (this.chkFixMakupDay.Checked)
-                op.ExecuteNoQuery("Delete from Holiday where ModuleType='" + strMyModuleType + "_Makeup' and Len( Holiday_Date)=4 ");
+                SendCommand.Add("Delete from Holiday where ModuleType='" + strMyModuleType + "_Makeup' and Len( Holiday_Date)=4 ");
             else
-                op.ExecuteNoQuery("Delete from Holiday where ModuleType='" + strMyModuleType + "_Makeup' and Len( Holiday_Date)=8 ");
+                SendCommand.Add("Delete from Holiday where ModuleType='" + strMyModuleType + "_Makeup' and Len( Holiday_Date)=8 ");
 
             for (int i = 0; i < dgvMakeupUNI.Rows.Count; i++)
             {
