@@ -37,6 +37,7 @@ namespace LanmeLor
             {
 
                 MessageBox.Show(ex.Message);
+                return Empfilter;
             }
 
             foreach (string emp_id in Array_empid)//循环每一个员工
@@ -190,7 +191,7 @@ namespace LanmeLor
             }
             else
             {
-                sql = "select c.EMP_ID,c.Emp_CName,c.Emp_No,c.DeployDevice_Id,FloorName,TimeGroup,RelayNo,c.DeployDeviceName,TimeGroup.TimeSecGpName,c.Holiday_Id,Dep_DeployDevice_Id from (select b.EMP_ID,b.Emp_CName,b.Emp_No,b.DeployDevice_Id,FloorName,TimeGroup,RelayNo,DeployDevice.DeployDeviceName,Holiday_Id,DeployDevice.DeviceType_Id,DeployDevice.Dep_DeployDevice_Id from (select a.EMP_ID,a.Emp_CName,a.Emp_No,a.DeployDevice_Id,FloorName,TimeGroup,RelayNo,DeployDevice.Dep_DeployDevice_Id,Holiday_Id from (select emp.EMP_ID,emp.Emp_CName,emp.Emp_No,DeployDevice_Id,FloorName,TimeGroup,RelayNo,Holiday_Id from ElevatorAuth left join emp on ElevatorAuth.EMP_ID = emp.EMP_ID where ElevatorAuth.IsAuth = 1 and  ElevatorAuth." + ConnectionData.AccessDB.strEmpID + " and " + empId + ") as a"
+                sql = "select c.EMP_ID,c.Emp_CName,c.Emp_No,c.DeployDevice_Id,FloorName,TimeGroup,RelayNo,c.DeployDeviceName,TimeGroup.TimeSecGpName,c.Holiday_Id,Dep_DeployDevice_Id from (select b.EMP_ID,b.Emp_CName,b.Emp_No,b.DeployDevice_Id,FloorName,TimeGroup,RelayNo,DeployDevice.DeployDeviceName,Holiday_Id,DeployDevice.DeviceType_Id,b.Dep_DeployDevice_Id from (select a.EMP_ID,a.Emp_CName,a.Emp_No,a.DeployDevice_Id,FloorName,TimeGroup,RelayNo,DeployDevice.Dep_DeployDevice_Id,Holiday_Id from (select emp.EMP_ID,emp.Emp_CName,emp.Emp_No,DeployDevice_Id,FloorName,TimeGroup,RelayNo,Holiday_Id from ElevatorAuth left join emp on ElevatorAuth.EMP_ID = emp.EMP_ID where ElevatorAuth.IsAuth = 1 and  ElevatorAuth." + ConnectionData.AccessDB.strEmpID + " and " + empId + ") as a"
                      + " left join DeployDevice on a.DeployDevice_Id = DeployDevice.DeployDevice_Id) as b"
                      + " left join DeployDevice on b.Dep_DeployDevice_Id = DeployDevice.DeployDevice_Id) as c"
                      + " left join TimeGroup on c.TimeGroup = TimeGroup.TimeSecGP_Id where TimeGroup.ModuleType = '" + timeModule + "' and DeviceType_Id  in  (" + sDeviceType + ")";
