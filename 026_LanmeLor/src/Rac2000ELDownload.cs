@@ -194,7 +194,6 @@ namespace LanmeLor
                             foreach (NormalCardEL card in this._rac2000.DoorCard)
                             {
                                 NormalCardEL wCard = card;
-                                ncardlist.Add(wCard);
                                 multiCard xCard;
                                 xCard = default(multiCard);
                                 if (!bStarted)   //檢查動作是否應該停止
@@ -207,6 +206,12 @@ namespace LanmeLor
                                 {
                                     wCard.DLStatus = "CardLen=0";
                                     updateOK?.Invoke(wCard);
+                                    continue;
+                                }
+                                if (card.CardID.Length > 20)
+                                {
+                                    wCard.DLStatus = "CardLen>20";
+                                    updateFail?.Invoke(wCard);
                                     continue;
                                 }
 
@@ -226,8 +231,7 @@ namespace LanmeLor
                                             return;
                                         }
                                         // A delete-only card is reported right away and is never
-                                        // put into a batch. It does stay in ncardlist, though, so
-                                        // it is reported again with the batch outcome.
+                                        // put into a batch or into ncardlist.
                                         if (card.DeleteOnly)
                                         {
                                             wCard.DLStatus = "DELOK";
@@ -237,6 +241,7 @@ namespace LanmeLor
                                         strDel = card.CardID;
                                     }
                                 }
+                                ncardlist.Add(wCard);
                                 strCardList += (card.CardID + ",");
                                 xCard.iType = 0;
                                 xCard.iType = card.iCardType;
@@ -244,8 +249,7 @@ namespace LanmeLor
                                 // IDs longer than 11 characters are stored as hex: a length byte
                                 // (length + 128), then the ID padded with '0' to 20 digits, and
                                 // the first 10 bytes are kept. For example, a 12-digit ID starts
-                                // with 0x8C. An ID longer than 20 characters makes Substring
-                                // throw.
+                                // with 0x8C. IDs longer than 20 characters are skipped above.
                                 if (card.CardID.Length > 11)
                                 {
                                     int iCardNoLen = card.CardID.Length + 128;
