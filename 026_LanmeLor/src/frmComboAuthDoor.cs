@@ -156,7 +156,7 @@ namespace LanmeLor
         {
             // AND binds before OR, so the name condition does not apply to groups with a null
             // moduleType; they are always listed.
-            string strSQL = "select TimeSecGP_Id,TimeSecGpName from TimeGroup where TimeSecGpName<>null and moduleType='" + this.sTimeModuleType + "' or moduleType is null";
+            string strSQL = "select TimeSecGP_Id,TimeSecGpName from TimeGroup where TimeSecGpName is not null and moduleType='" + this.sTimeModuleType + "' or moduleType is null";
             // ComboxBing selects the first group when there is one.
             op.ComboxBing(strSQL, "TimeSecGpName", "TimeSecGP_Id", this.cbTimeGroup, false);
         }
