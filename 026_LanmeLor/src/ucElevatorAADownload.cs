@@ -232,7 +232,7 @@ namespace LanmeLor
                     DataSet dsTimeGroup = ConnectionData.AccessDB.Query("select TimeSecGP_id,TSG1,TSG2,TSG3,TSG4,TSG5,TSG6,TSG0 from TimeGroup where ModuleType='" + strModuleType + "' order by TimeSecGP_id");
                     for (int idx = 0; idx < dsTimeGroup.Tables[0].Rows.Count; idx++)
                     {
-                        if (idx > 254)
+                        if (idx > 253)
                             break;
                         DataRow dr = dsTimeGroup.Tables[0].Rows[idx];
                         // Each weekly group takes WEEKTIMELEN (7) bytes. TSG1..TSG6 fill bytes
@@ -403,6 +403,8 @@ namespace LanmeLor
                         int iCount = 0;
                         for (int idx = 0; idx < dsHoliday.Tables[0].Rows.Count; idx++)
                         {
+                            if (iCount > 99)
+                                break;
                             string strDate = dsHoliday.Tables[0].Rows[idx]["Holiday_Date"].ToString();
                             // Entry n starts at byte 2 + n*4. iCount carries on into next year's
                             // query below, so those dates follow on without a gap.
@@ -417,6 +419,8 @@ namespace LanmeLor
                         dsHoliday = ConnectionData.AccessDB.Query(string.Format("select distinct Holiday_Date from Holiday where Holiday_Date>='{0}0101' and Holiday_Date<='{0}1231' and  (ModuleType='" + strModuleType + "') and len(Holiday_Date)=8  order by Holiday_Date", DateTime.Now.Year + 1));
                         for (int idx = 0; idx < dsHoliday.Tables[0].Rows.Count; idx++)
                         {
+                            if (iCount > 99)
+                                break;
                             string strDate = dsHoliday.Tables[0].Rows[idx]["Holiday_Date"].ToString();
                             bHolidayData[iCount * iLen + 2] = byte.Parse(strDate.Substring(0, 2), NumberStyles.HexNumber);
                             bHolidayData[iCount * iLen + 3] = byte.Parse(strDate.Substring(2, 2), NumberStyles.HexNumber);
@@ -441,6 +445,8 @@ namespace LanmeLor
                         iCount = 0;
                         for (int idx = 0; idx < dsMakeup.Tables[0].Rows.Count; idx++)
                         {
+                            if (iCount > 19)
+                                break;
                             DataRow dr = dsMakeup.Tables[0].Rows[idx];
                             string strDate = dr["Holiday_Date"].ToString();
                             // Entry n starts at byte 4 + n*5. The four date bytes come from
@@ -503,16 +509,21 @@ namespace LanmeLor
                                 hacInfo.HACHoliday = lstHACHoliday;
                             if (lstHACMakeup.Count != 0)
                                 hacInfo.HACMakeupDay = lstHACMakeup;
-                            // strDownloadTag is appended to here once per device, inside the
-                            // device loop.
+                            // strDownloadTag gets its access flag here, inside the device loop.
+                            // From the second device on, the last flag is replaced.
                             if (chkAccessAuth.Checked)
                             {
-                                strDownloadTag += "1";
+                                if (strDownloadTag.Length == 4)
+                                    strDownloadTag = strDownloadTag.Substring(0, 3) + "1";
+                                else
+                                    strDownloadTag += "1";
                                 // This also rewrites the AuthDevice rows for the device before
                                 // anything is sent. In full mode it deletes them and re-inserts
                                 // them.
                                 hacInfo.DoorCard = GetUniDeviceCard(drv.Row["DeployDevice_Id"].ToString(), rdbAllDownLoad.Checked);
                             }
+                            else if (strDownloadTag.Length == 4)
+                                strDownloadTag = strDownloadTag.Substring(0, 3) + "0";
                             else
                                 strDownloadTag += "0";
                             hacInfo.DownloadTag = strDownloadTag;
