@@ -77,12 +77,11 @@ namespace LanmeLor
             try
             {
                 // The same handler serves both radio buttons. Checking uni2601_03_0 shows the
-                // upper floor rows; the other button hides them. Both loops assume the grid
-                // already has at least 97 rows, and any index error is swallowed by the empty
-                // catch.
+                // upper floor rows (48 to 95, floors 49 to 96); the other button hides them. Any
+                // error is swallowed by the empty catch.
                 if ((sender as RadioButton).Equals(uni2601_03_0))
                 {
-                    for (int i = 49; i <= 96; i++)
+                    for (int i = 48; i < 96; i++)
                     {
                         dgvFloorControl.Rows[i].Visible = true;
                     }
