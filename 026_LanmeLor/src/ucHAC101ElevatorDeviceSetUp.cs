@@ -240,7 +240,8 @@ namespace LanmeLor
         private void btnPcDateTime_Click(object sender, EventArgs e)
         {
             // Starts from the PC time, shifted by the adjustment hours stored for this device id.
-            // selectNode is read without a null check here.
+            // Nothing happens when no device node is selected.
+            if (selectNode == null) return;
             DateTime dt = clGetDateTime.doGet(clGetDeviceAdjustHour.doGetHour(selectNode.Tag.ToString()));
             SetTime(dt);
         }
@@ -805,9 +806,12 @@ namespace LanmeLor
         {
             dgvFloorControl.EndEdit();
             // The floor grid is saved to the database before anything is sent to the controller.
-            // If the save fails, this exception leaves the handler without going through the catch
-            // below, so no device message is shown.
-            if (!Save(false, false, true)) throw new Exception();
+            // If the save fails, a save error message is shown and nothing is sent to the device.
+            if (!Save(false, false, true))
+            {
+                CommMsg.Myinformation(CommMsg.GetUniqueText("APP_Forms_Class_UI_Text_Control_schsetupMsg02"));
+                return;
+            }
 
             byte[] srByte = new byte[512];
             CommMsg.FillMemory(srByte, srByte.Length, 0);
