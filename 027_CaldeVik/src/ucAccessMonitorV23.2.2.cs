@@ -382,7 +382,7 @@ namespace CaldeVik
                                     {
                                         int intshift = Convert.ToInt16(shift) - 1;
                                         if (intshift < 0) intshift = 0;
-                                        strShift = intshift.ToString("D2");
+                                        if (shift != "99") strShift = intshift.ToString("X2");
                                     }
                                     catch { }
 
@@ -440,7 +440,7 @@ namespace CaldeVik
                                         EventCode_Name, EventCode, cCard, DoorName,
                                         DeviceID, DeviceName, DeviceType,
                                         Device1ID, Device1Name, cCurDate, cReaderID.ToString(), strShift, strInOut, cardtypes, shift, NewEventCode_Id, NewEventCode_Name, NewEventCode_Type, cardGroup, "");
-                                    if (cardtypes == "4")
+                                    if (cardtypes == "4" && ds.Tables[0].Rows.Count > 0)
                                     {
                                         classPatrolMonitor pmpatrol
                                             = new classPatrolMonitor(ds.Tables[0].Rows[0]["emp_ID"].ToString(), cCard, ds.Tables[0].Rows[0]["Emp_CName"].ToString(),
