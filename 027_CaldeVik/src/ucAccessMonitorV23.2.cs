@@ -228,9 +228,9 @@ namespace CaldeVik
                                 }
                             case "RAC2400N":
                                 {
-                                    // RAC2400N does not set resultCode here. Whether it is polled
-                                    // therefore depends on the resultCode left by the previous
-                                    // row.
+                                    // RAC2400N opens no channel here, so resultCode is set to 0
+                                    // and the polling step runs for this row.
+                                    resultCode = 0;
                                     _SendNCU = new SendNCU();
                                     _SendNCU.Address = address;
                                     _SendNCU.AddressExt = port;
@@ -318,9 +318,10 @@ namespace CaldeVik
                                 if (bFlag == true) resultCode = 0;
                                 else resultCode = -1;
                                 break;
-                            // UNI510 opens nothing here, so resultCode keeps its earlier value.
+                            // UNI510 opens nothing here, so resultCode is set to 0.
                             // The polling routine for this model makes its own connection.
                             case "UNI510":
+                                resultCode = 0;
                                 break;
                             default:
                                 {
@@ -581,8 +582,9 @@ namespace CaldeVik
                 catch (Exception eReadPollingAsync)
                 {
                     // A failure anywhere in a pass is only logged, and the while loop goes on to
-                    // the next pass.
+                    // the next pass after a short pause.
                     AppendTxtLog("Start ReadPollingErr..." + eReadPollingAsync.Message);
+                    System.Threading.Thread.Sleep(50);
                 }
             }
 
