@@ -62,9 +62,9 @@ namespace CaldeVik
             if (PollingBuffer != null && PollingBuffer.Length >= 0)
             {
                 List<string> OutSideSendData = new List<string>();//放置外面要送出的資料
-                // Only byte 0 is read here as the record count. The decoder reads two bytes, so
-                // the two counts can differ, and the whole batch is then dropped without saving.
-                int nodenum = PollingBuffer[0];
+                // Bytes 0 and 1 hold the record count, low byte first, read the same way as in
+                // the decoder.
+                int nodenum = (PollingBuffer[1] << 8) + PollingBuffer[0];
 
                 baDecodeGetCount[PType] = nodenum;
                 if (PType == (int)DecodePollType.SendPollingI2)
@@ -227,7 +227,7 @@ namespace CaldeVik
                                 }
 
                                 //判斷是否為NCU事件；如果是，讀卡機為FFFF
-                                if (cReaderID.IndexOf("FF") == 0)
+                                if (sTempSaveData[3] == "FFFF")
                                 {
                                     DeviceID = this.DeployDevice_Id;
                                     DeviceName = this.DeployDevice_Name;
@@ -344,7 +344,7 @@ namespace CaldeVik
                                     // Each id is matched with its trailing comma, so "0014" does
                                     // not match an entry such as "00141". Any failure while
                                     // mailing is swallowed so the event is still saved.
-                                    if (retEmailCodeId.IndexOf(this.NewEventCode_Id + ",") >= 0)
+                                    if (!string.IsNullOrEmpty(this.NewEventCode_Id) && retEmailCodeId.IndexOf(this.NewEventCode_Id + ",") >= 0)
                                     {
                                         try
                                         {
@@ -495,9 +495,9 @@ namespace CaldeVik
                                     cardid += (mPollingBuffer[ireaderloc + cardlength / 2] & 0x0F).ToString("X");
                             }
 
-                            // Only whole bytes of digits are skipped here. The filler bytes after
-                            // the card number are not part of the advance.
-                            ireaderloc += (cardlength / 2);
+                            // The whole card field is skipped here, including the filler bytes
+                            // after the card number.
+                            ireaderloc += ((iParameter_Cardlen + 1) / 2);
                         }
                         else
                         {
