@@ -909,6 +909,7 @@ namespace CaldeVik
                         #region 查詢人名
                         datetime = cDate;
 
+                        if (cDate.Length < 11) continue;
                         string dateTemp = cDate.Substring(0, 10).ToString();
 
                         cDate = cDate.Remove(0, 11);
@@ -1046,7 +1047,7 @@ namespace CaldeVik
                             //--儲存刷卡記錄--
                             cSaveEvent.doSave(ds, EventCode_Level, cDate, EventCode_Name, EventCode, cCard, DoorName, DeviceID, DeviceName, DeviceType, Device1ID, Device1Name, dateTemp, cReaderID, strShift, strInOut, cardtype, strShift1, NewEventCode_Id, NewEventCode_Name, NewEventCode_Type, cardgroup, "");
 
-                            if (cardtype == "4")
+                            if (cardtype == "4" && ds.Tables[0].Rows.Count > 0)
                             {
                                 classPatrolMonitor cpatrol = new classPatrolMonitor(ds.Tables[0].Rows[0]["emp_ID"].ToString(), cCard, ds.Tables[0].Rows[0]["Emp_CName"].ToString(), cDate, DeviceID);
                                 ucPatrol.AddPollingData(cpatrol);
