@@ -37,9 +37,9 @@ namespace CaldeVik
                 string sTemp = "";
                 if (dicDumpDevice.TryGetValue(sdeviceid, out sTemp))
                 {
-                    // A state change only happens when the marker sits past index 0. The stored
-                    // value begins with other fields, so the marker is never at the start.
-                    if (sTemp.IndexOf("未執行") > 0)
+                    // A state change only happens when the marker is found. The stored value
+                    // begins with the marker.
+                    if (sTemp.IndexOf("未執行") >= 0)
                     {
                         // 255 is sent as the first byte of the records command, marking the first
                         // request of this dump. Each later request sends the number of records
@@ -49,7 +49,7 @@ namespace CaldeVik
                         this.AppendTxtLog("執行Dump回存作業.." + sdeviceid + "," + sTemp);
                     }
                 }
-                else return;
+                else { lnkComm.doCloseChannel(this.handle); return; }
                 // The entry is "marker,start date,end date,..." as built by LoadDumpDevice. Index
                 // 1 and index 2 give the date range used to filter records below.
                 string[] sSplit = sTemp.Split(',');
@@ -284,14 +284,15 @@ namespace CaldeVik
                                     // example "0A" becomes "10". "99" and empty values pass
                                     // through unchanged. The raw sShift is still saved alongside
                                     // it.
+                                    string sShiftDec = this.strShift;
                                     if (this.strShift != null && String.Empty != this.strShift && this.strShift != "99")
                                     {
-                                        this.strShift = Convert.ToInt32(this.strShift,16).ToString();
+                                        sShiftDec = Convert.ToInt32(this.strShift,16).ToString();
                                     }
                                     // ds must still hold the person query result at this point.
                                     // doRefreshScreen reads the name and photo from it as well.
                                     cSavaEvent.doSave(ds, this.EventCode_Level, item.Swipdate.ToString("HH:mm:ss"), this.EventCode_Name, EventCode, this.cCard, this.DoorName, this.DeviceID, this.DeviceName, this.DeviceType, this.Device1ID, this.Device1Name, s, this.cReaderID,
-                                        this.strShift, this.strInOut, card_type, sShift, NewEventCode_Id, this.NewEventCode_Name, NewEventCode_Type, sCardGroup, "");
+                                        sShiftDec, this.strInOut, card_type, sShift, NewEventCode_Id, this.NewEventCode_Name, NewEventCode_Type, sCardGroup, "");
                                     this.doRefreshScreen(strDeviceType);
                                 }
                             }
