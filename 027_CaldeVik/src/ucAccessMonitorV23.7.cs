@@ -264,7 +264,7 @@ namespace CaldeVik
                                                     strCard_Type, sorgshift, NewEventCode_Id, NewEventCode_Name, NewEventCode_Type, strCardGroup,sSwipePic);
 
                                 //--巡更
-                                if (strCard_Type == "4")
+                                if (strCard_Type == "4" && ds.Tables[0].Rows.Count > 0)
                                 {
                                     classPatrolMonitor cPatrolMon = new classPatrolMonitor(ds.Tables[0].Rows[0]["emp_ID"].ToString(), cCard,
                                          ds.Tables[0].Rows[0]["Emp_CName"].ToString(), cDate, DeviceID);
@@ -311,6 +311,11 @@ namespace CaldeVik
                             resultCode = 1010;
                             bFlag = false;
                         }
+                    }
+                    catch (OperationCanceledException)
+                    {
+                        resultCode = 0;
+                        break;
                     }
                     catch (Exception ex)
                     {
