@@ -286,6 +286,11 @@ namespace IxleLix
                             // read back.
                             byte[] pCount = new byte[2];
                             errcode = DownloadData(_rac2000.DeviceID, pCount, 86, pCount.Length, racHandle, iTimeout, true);
+                            if (errcode != 0)
+                            {
+                                AppendTxtLog(string.Format("{0} {1}:{2}", DeviceTag, CommLibrary.CommMsg.GetText("FenriDex", "", "STRING", "STR_Rac2000Download_013"), errcode));
+                                return ;
+                            }
                             byte[] EEData;
                             if (_rac2000.DeviceType.ToUpper().Equals("RAC2000G"))
                                 EEData = new byte[count * CARDLENG];
@@ -545,6 +550,8 @@ namespace IxleLix
                     if (bStarted == false)
                         return -99;
                 }
+                if (ret != 0)
+                    return ret;
             }
             // This is the result of the last device call made.
             return ret;
