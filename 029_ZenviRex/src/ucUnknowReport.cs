@@ -371,6 +371,7 @@ namespace ZenviRex
                 }
                 catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message);
                 }
             }
         }
