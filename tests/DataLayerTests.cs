@@ -56,6 +56,66 @@ namespace Tests
         }
 
         [Fact]
+        public void An_absence_form_update_stores_its_modify_date_and_time()
+        {
+            AttendAbsentForm f = new AttendAbsentForm { Emp_Id = "E1", Absent_Code = "A", AbsentMonth = "2030/05", AbsentStartDate = "02", AbsentEndDate = "02", AbsentDays = 1, AbsentStatus = "0", ModifyMan = "admin", ModifyDate = "2030/05/01", ModifyTime = "08:00:00" };
+            Assert.Equal(1, f.DoInsert());
+            f.rowAutoID = Convert.ToInt32(new Operation().ExecuteScalar("select rowAutoID from AttendAbsentForm"));
+            f.ModifyDate = "2030/05/03";
+            f.ModifyTime = "09:30:00";
+            Assert.Equal(1, f.DoUpdate());
+            DataRow row = new AttendAbsentForm().DoSelect().Tables[0].Rows[0];
+            Assert.Equal("admin", row["modifyman"]);
+            Assert.Equal("2030/05/03", row["modifydate"]);
+            Assert.Equal("09:30:00", row["modifytime"]);
+        }
+
+        [Fact]
+        public void An_employee_class_update_changes_its_row()
+        {
+            AttendEmpClass c = new AttendEmpClass { Emp_Id = "E1", ClassDate = "2030/05/02", ClassStartDate = "2030/05/02", ClassStartTime = "08", ClassEndTime = "17", ModifyMan = "admin" };
+            Assert.Equal(1, c.DoInsert());
+            c.ClassEndTime = "18";
+            Assert.Equal(1, c.DoUpdate());
+            Assert.Equal("18", new AttendEmpClass().DoSelect().Tables[0].Rows[0]["ClassEndTime"]);
+        }
+
+        [Fact]
+        public void A_schedule_export_field_update_changes_the_row_its_id_names()
+        {
+            ScheduleExport one = new ScheduleExport { ScheduleExport_Id = "0000000001", ExportFieldColumn = "eventCard", ExportFieldName = "Card", ExportFieldLen = "10", ExportFieldType = "1", ModifyMan = "admin", ModifyDate = "2030/05/01", ModifyTime = "08:00:00" };
+            Assert.Equal(1, one.DoInsert());
+            Assert.Equal(1, new ScheduleExport { ScheduleExport_Id = "0000000002", ExportFieldColumn = "eventDate", ExportFieldName = "Date", ExportFieldLen = "10", ExportFieldType = "1" }.DoInsert());
+            one.ExportFieldName = "CardNo";
+            one.ModifyDate = "2030/05/03";
+            one.ModifyTime = "09:30:00";
+            Assert.Equal(1, one.DoUpdate());
+            DataRow row = new Operation().ExecuteQuery("select * from ScheduleExport where ScheduleExport_Id = '0000000001'").Tables[0].Rows[0];
+            Assert.Equal("eventCard", row["ExportFieldColumn"]);
+            Assert.Equal("CardNo", row["ExportFieldName"]);
+            Assert.Equal("2030/05/03", row["modifydate"]);
+            Assert.Equal("09:30:00", row["modifytime"]);
+            Assert.Equal("Date", new Operation().ExecuteScalar("select ExportFieldName from ScheduleExport where ScheduleExport_Id = '0000000002'"));
+        }
+
+        [Fact]
+        public void A_card_data_update_writes_each_value_to_its_column_of_the_row_it_names()
+        {
+            AuthGroupDUCardData d = new AuthGroupDUCardData { Deploydevice_id = "0000000001", Card_id = "1001", Emp_id = "E1", Emp_cname = "Lee", Act = 1, D1 = 1, Dep_id = "D1" };
+            Assert.Equal(1, d.DoInsert());
+            d.Emp_cname = "Kim";
+            d.D1 = 2;
+            Assert.Equal(1, d.DoUpdate());
+            DataRow row = new AuthGroupDUCardData().DoSelect().Tables[0].Rows[0];
+            Assert.Equal("0000000001", row["DeployDevice_Id"]);
+            Assert.Equal("1001", row["Card_Id"]);
+            Assert.Equal("E1", row["Emp_Id"]);
+            Assert.Equal("Kim", row["Emp_CName"]);
+            Assert.Equal(2, Convert.ToInt32(row["D1"]));
+            Assert.Equal("D1", row["Dep_ID"]);
+        }
+
+        [Fact]
         public void Operation_runs_a_query_a_non_query_a_scalar_and_a_transaction()
         {
             Operation op = new Operation();
