@@ -97,7 +97,7 @@ namespace BusinessObjectAccess
             SqlStr = "select A.DeployDeviceName, A.Deploydevice_Id, B.PatrolSetup_Id, B.PatrolName, B.IsDelete from Deploydevice A, patrolsetup b where a.deploydevice_id = b.deploydevice_id and B.IsDelete = '1' ";
             // The caller's filter and sort are appended after the fixed join condition, so they
             // extend it instead of replacing it.
-            SqlStr = SqlStr + BindWhere() + BindOrder();
+            SqlStr = SqlStr + BindWhere().Replace(" where (1=1)", " and (1=1)") + BindOrder();
 
             //創建數據庫存取對象
             DBAccessor accessor = new DBAccessor(ConnStr);
