@@ -106,10 +106,8 @@ namespace CommLibrary
             if (count % 2 != 0)
                 sMsg = "Error,Include  [" + str + "]";
             
-            if ((str.Contains("--")) &&
-                (!str.Contains("'--:--')")) &&
-                (!str.Contains("'%--%'")) &&
-                (!str.Contains("-->")))
+            // Each allowed pattern is taken out before the test, so any other "--" in the text still fails.
+            if (str.Replace("'--:--')", "").Replace("'%--%'", "").Replace("-->", "").Contains("--"))
                 sMsg = "Error,Include 'Remark' in [" + str + "]";
 
             if (str.Contains("select") && !str.Contains("doorid in ( select"))
