@@ -1479,12 +1479,13 @@ namespace MultiLanguage
         /// <returns></returns>
         private DataSet GetDataFromExcel(string excelFileName,bool bHayColomnName,ref String ErrorMsg)
         {
+            OleDbConnection excelCon = null;
             try
             {
                 //链接字符串
                 string strCon = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + excelFileName + ";Extended Properties=Excel 12.0;";
 
-                OleDbConnection excelCon = new OleDbConnection(strCon);
+                excelCon = new OleDbConnection(strCon);
                 excelCon.Open();
 
                 string strCom = "";
@@ -1539,6 +1540,10 @@ namespace MultiLanguage
             {
                 ErrorMsg = e.Message;
                 return null;
+            }
+            finally
+            {
+                if (excelCon != null) excelCon.Dispose();
             }
         }
 
