@@ -85,9 +85,9 @@ namespace XProtocol
 
                 for (int i = 0; i < len; i++)
                 {
-                    // Each digit pair is parsed as decimal and stored as that value, so "12"
-                    // becomes 0x0C rather than BCD 0x12. A trailing 0 is added to an odd length.
-                    bytes[i] = Convert.ToByte(sValue.Substring(i * 2, 2), 10);
+                    // Each digit pair is stored as one BCD byte, so "12" becomes 0x12. A
+                    // trailing 0 is added to an odd length.
+                    bytes[i] = Convert.ToByte(sValue.Substring(i * 2, 2), 16);
                 }
                 Array.ConstrainedCopy(bytes, 0, inBinary, address, cardNoByte);
             }
@@ -176,11 +176,9 @@ namespace XProtocol
                 return;
             if (string.IsNullOrEmpty(sValue))
             {
-                //byte三字节为1，表示不启用
+                //byte两字节为1，表示不启用
                 inBinary[address] = 0xFF;
                 inBinary[address + 1] = 0xFF;
-                inBinary[address + 2] = 0xFF;
-                inBinary[address + 2] = 0xFF;
                 return;
             }
             // Packs the date as yyyyMMdd into 16 bits: day in bits 0-4, month in 5-8, year minus
