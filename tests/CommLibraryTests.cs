@@ -25,5 +25,14 @@ namespace Tests
             Assert.True(ClChkSQL.CheckQuerySQL("select * from Emp where Emp_Id='1'", ref msg));
             Assert.False(ClChkSQL.CheckQuerySQL("select * from Emp; delete from Emp", ref msg));
         }
+
+        [Fact]
+        public void ATTUtility_rounds_a_half_up_and_cuts_an_exact_value_as_it_is()
+        {
+            ATTUtility att = new ATTUtility();
+            Assert.Equal(1.2m, att.Round(1.15m, 1));
+            Assert.Equal(-1.2m, att.Round(-1.15m, 1));
+            Assert.Equal(0.29m, att.Floor(0.29m, 2));
+        }
     }
 }
