@@ -26,6 +26,15 @@ namespace Tests
         }
 
         [Fact]
+        public void HP2400CardDataBinary_packs_a_hex_card_and_an_open_end_date_that_closes_the_record()
+        {
+            // Widths: card 4 bytes of digit pairs (0x80), dates on, nothing after them.
+            HP2400CardDataBinary bin = new HP2400CardDataBinary { SystemParam = new byte[] { 0, 0, 0x84, 0, 0, 1, 0, 0, 0 } };
+            byte[] rec = bin.GetBinary("1,12AB,,,20240315,");
+            Assert.Equal(new byte[] { 1, 0x12, 0xAB, 0, 0, 0x30, 0x6F, 0xFF, 0xFF }, rec);
+        }
+
+        [Fact]
         public void HP2400TimeHoliday_packs_time_sections_and_holidays_into_their_tables()
         {
             HP2400TimeHoliday th = new HP2400TimeHoliday();
