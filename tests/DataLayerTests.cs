@@ -178,6 +178,21 @@ namespace Tests
         }
 
         [Fact]
+        public void DBAccessor_runs_a_second_transaction_after_the_first_is_committed()
+        {
+            using (DBAccessor db = new DBAccessor(clHAMSConnection.HAMSString))
+            {
+                db.BeginTransaction();
+                Assert.Equal(1, db.ExecuteNonQuery("insert into Dept (code, name) values ('D1', 'Plant')", CommandType.Text, null));
+                db.CommitTransaction();
+                db.BeginTransaction();
+                Assert.Equal(1, db.ExecuteNonQuery("insert into Dept (code, name) values ('D2', 'Office')", CommandType.Text, null));
+                db.CommitTransaction();
+            }
+            Assert.Equal(2, Convert.ToInt32(new Operation().ExecuteScalar("select count(*) from Dept where code in ('D1', 'D2')")));
+        }
+
+        [Fact]
         public void GetUserDeptRight_builds_a_department_filter_that_runs()
         {
             Operation op = new Operation();
