@@ -430,7 +430,8 @@ namespace SDKLibrary.CommunicateTools
         }
 
         /// <summary>
-        /// Same chunking as SetFlashMemory, but each chunk is sent with DoSetFlash940.
+        /// Same as SetFlashMemory, but in chunks of at most 256 bytes, the most the 940 length
+        /// byte holds, each sent with DoSetFlash940.
         /// </summary>
         public static int SetFlashMemory940(int inNodeID, int inOffset, byte[] inBuffer, int inBufSize, uint inHandle, int inTimeout, byte[] inSAGC)
         {
@@ -444,9 +445,9 @@ namespace SDKLibrary.CommunicateTools
                 return Error.CE_PARAMETER;
 
             int tmpRunned = 0;
-            for (int i = 0; i < inBufSize; i += 512)
+            for (int i = 0; i < inBufSize; i += 256)
             {
-                int tmpSetLen = ((inBufSize - i) > 512 ? 512 : inBufSize - i);
+                int tmpSetLen = ((inBufSize - i) > 256 ? 256 : inBufSize - i);
                 byte[] tmpSetBuffer = new byte[tmpSetLen];
                 Array.Copy(inBuffer, i, tmpSetBuffer, 0, tmpSetLen);
 
