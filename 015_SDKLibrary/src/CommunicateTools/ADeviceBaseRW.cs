@@ -169,8 +169,8 @@ namespace SDKLibrary.CommunicateTools
                 }
             }
             while (!LCMDTag && ioErrorCode == NULL_READ_BUFFER && LCommandTimes < 3);
-            // This overload also ends by returning true and clearing ioErrorCode, even when every
-            // attempt failed. Callers must judge the result by outBufSize.
+            // As in the overload below, false is returned with the last error code when every
+            // attempt failed.
             if (LCharlengthToRead > 0 && outBuffer != null && outBuffer.Length > 0)
             {
                 Int32 LTransLength = (LCharlengthToRead <= outBuffer.Length ? LCharlengthToRead : outBuffer.Length);
@@ -186,6 +186,8 @@ namespace SDKLibrary.CommunicateTools
             {
                 outBufSize = 0;
             }
+            if (!LCMDTag)
+                return false;
             ioErrorCode = 0;
             return true;
         }
