@@ -234,12 +234,14 @@ namespace SDKLibrary.CommunicateTools
 
         public static CDeviceNCU3196 GetDeviceObjectByHandle(uint inHandle, int inTimeout)
         {
-            // The list is read without taking sThisLock.
-            if (inHandle <= 0 || sNCU_List.Count < inHandle) { return null; }
-            int iIndex = (int)inHandle - 1;
-            CDeviceNCU3196 _NCU = sNCU_List[iIndex];
-            if (_NCU != null) { _NCU.CommunicateTool.Timeout = inTimeout; }
-            return _NCU;
+            lock (sThisLock)
+            {
+                if (inHandle <= 0 || sNCU_List.Count < inHandle) { return null; }
+                int iIndex = (int)inHandle - 1;
+                CDeviceNCU3196 _NCU = sNCU_List[iIndex];
+                if (_NCU != null) { _NCU.CommunicateTool.Timeout = inTimeout; }
+                return _NCU;
+            }
         }
 
         /// <summary>
