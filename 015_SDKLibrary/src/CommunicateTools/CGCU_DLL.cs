@@ -116,9 +116,7 @@ namespace SDKLibrary.CommunicateTools {
                         if (iCardType == (int)CARD_TYPE.CT_EM)
                         {
                             // Two digits per byte, high nibble first. A low nibble of 0xF pads an
-                            // odd-length code. For example, 0x12 0x3F gives the values 1, 2, 3.
-                            // They become characters with those raw values, not the digits '1',
-                            // '2', '3'.
+                            // odd-length code. For example, 0x12 0x3F gives the digits "123".
                             int pos = 0;
                             for (pos = 0; pos < maxbyte && offset + pos / 2 < outBuffer.Length; pos++)
                             {
@@ -128,11 +126,11 @@ namespace SDKLibrary.CommunicateTools {
                                 }
                                 else if (pos % 2 == 0)
                                 {
-                                    sCardCode += Convert.ToChar(outBuffer[offset + pos / 2] >> 4);
+                                    sCardCode += (outBuffer[offset + pos / 2] >> 4).ToString("X");
                                 }
                                 else if ((outBuffer[offset + pos / 2] & 0x0F) != 0x0F)
                                 {
-                                    sCardCode += Convert.ToChar(outBuffer[offset + pos / 2] & 0x0F);
+                                    sCardCode += (outBuffer[offset + pos / 2] & 0x0F).ToString("X");
                                 }
                             }
 
