@@ -102,6 +102,23 @@ namespace Tests
         }
 
         [Fact]
+        public void A_read_write_that_the_device_refuses_with_an_error_status_fails()
+        {
+            int port;
+            Task<byte[]> device = ServeOnce(out port, req => GcuReply(req, 3, 0));
+            clDeviceCommunicationInfo info = new clDeviceCommunicationInfo();
+            info.Address = "127.0.0.1";
+            info.AddressExt = port.ToString();
+            info.Nodeid = 1;
+            byte[] data = new byte[16];
+            int len = 0, error = 0;
+            int ret = new LinkDeviceCommand().doOnceCommandReadWrite(info, 0x13, new byte[] { 0x01, 0x36 }, 2, data, ref len, ref error);
+            device.Wait();
+            Assert.Equal(-2, ret);
+            Assert.Equal(ADraromexBase.ERROR_WRITE_BUFFER_COMMAND, error);
+        }
+
+        [Fact]
         public void RCU_read_frame_and_reply_check()
         {
             byte[] frame = CRCU2442.sReadEncode(2, 7, 0x10);
