@@ -124,6 +124,27 @@ namespace Tests
         }
 
         [Fact]
+        public void GCU_poll_with_packed_card_digits_gives_the_digits_and_the_code_after_the_card_field()
+        {
+            // status 0001, time 2021-03-15 10:30:45, interval 1, 10-byte card field 12 34 56 and 0xFF
+            // filler, code 07
+            byte[] swipe = { 0x01, 0x00, 0xAD, 0xA7, 0xDE, 0x54, 0x01, 0x12, 0x34, 0x56, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0x07 };
+            using (Device device = new Device(null, new[] { swipe }))
+            {
+                int port = device.Start(0)[0];
+                uint handle = 0;
+                Assert.Equal(0, CRAC2400DLL.OpenChannel("127.0.0.1", port, ref handle));
+                byte[] rows = new byte[72 * 4];
+                int count = 0;
+                Assert.Equal(0, CRAC2400DLL.PollingEx(1, 0, rows, ref count, handle, 3000, 1, 1));
+                CRAC2400DLL.CloseChannel(handle);
+                Assert.Equal(1, count);
+                Assert.Equal("7", Encoding.ASCII.GetString(rows, 0, 12).TrimEnd('\0'));
+                Assert.Equal("123456", Encoding.ASCII.GetString(rows, 32, 20).TrimEnd('\0'));
+            }
+        }
+
+        [Fact]
         public void A_refused_connection_gives_the_open_channel_fault()
         {
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
