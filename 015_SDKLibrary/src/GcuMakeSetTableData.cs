@@ -41,8 +41,10 @@ namespace SDKLibrary
             {
                 Array.ConstrainedCopy(AData, i * nLen, AData1, 0, nLen);
                 AefResult = CHDE200_DLL.SetTable(_noid, TempPos, AData1, AData1.Length, _handle, 3000);
-                // Each write overwrites res, so the method reports only the last chunk's result.
+                // A failed chunk ends the write, so false is returned for it.
                 res = ((AefResult == 0) ? true : false);
+                if (!res)
+                    return false;
                 TempPos += nLen;
             }
             nIndex = WriteLen - (n * nLen);
@@ -71,6 +73,8 @@ namespace SDKLibrary
                 Array.ConstrainedCopy(AData, i * nLen, AData1, 0, nLen);
                 AefResult = CHDE200N_DLL.SetTable(_noid, TempPos, AData1, AData1.Length, _handle, 3000);
                 res = ((AefResult == 0) ? true : false);
+                if (!res)
+                    return false;
                 TempPos += nLen;
             }
             nIndex = WriteLen - (n * nLen);
