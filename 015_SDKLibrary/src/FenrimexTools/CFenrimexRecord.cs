@@ -59,12 +59,11 @@ namespace SDKLibrary.FenrimexTools
 
         /// <summary>
         /// Site forms the upper 16 bits and card the lower 16 bits. For example, site 1 and card 2
-        /// give 65538, shown as "0000065538". The Int32 cast makes sites of 0x8000 or more come out
-        /// negative.
+        /// give 65538, shown as "0000065538".
         /// </summary>
         public string CardID
         {
-            get { return ((Int32)(((mSite << 16) & 0xFFFF0000) + (mCard & 0xFFFF))).ToString("D10"); }
+            get { return ((UInt32)(((mSite << 16) & 0xFFFF0000) + (mCard & 0xFFFF))).ToString("D10"); }
         }
         #endregion
 
