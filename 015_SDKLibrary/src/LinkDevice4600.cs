@@ -779,6 +779,8 @@ namespace SDKLibrary
         {
             uint nHandle = 0;
             CRAC2400DLL.OpenChannel(_address, Convert.ToInt32(_addressExt), ref nHandle);
+            try
+            {
             _MyCommunicate = CRAC2400DLL.GetCommunicateTool_ByHandle(nHandle);
             _MyDeviceAGC = new CDeviceAGC(_MyCommunicate, _nodeid);
 
@@ -820,7 +822,11 @@ namespace SDKLibrary
                 }
                 _MyDeviceAGC.DoSingleDeleteCard(PostData, ref len);
             }
-            CRAC2400DLL.CloseChannel(nHandle);
+            }
+            finally
+            {
+                CRAC2400DLL.CloseChannel(nHandle);
+            }
         }
         /// <summary>
         /// 设置Mifare卡数据信息
