@@ -773,6 +773,8 @@ namespace SDKLibrary
 
             uint _handle = 0;
             CRAC2400DLL.OpenChannel(_address, Convert.ToInt32(_addressExt), ref _handle); ;
+            try
+            {
             this._MyCommunicate = CRAC2400DLL.GetCommunicateTool_ByHandle(_handle);
 
             _MyDeviceAGC = new CDeviceAGC(_MyCommunicate, _nodeid);
@@ -831,7 +833,11 @@ namespace SDKLibrary
                _MyDeviceAGC.DoSingleDeleteCard(pat, ref ecode);
 
             }
-            CRAC2400DLL.CloseChannel(_handle);
+            }
+            finally
+            {
+                CRAC2400DLL.CloseChannel(_handle);
+            }
         }
 
         public int DoSetMifareCardData(byte[] inData,int inReaderID)
