@@ -102,6 +102,11 @@ namespace SDKLibrary
              uint nHandle = 0;
              CRAC2400DLL.OpenChannel(_address, Convert.ToInt32(_addressExt), ref nHandle);
              _MyCommunicate = CRAC2400DLL.GetCommunicateTool_ByHandle(nHandle);
+             if (_MyCommunicate == null)
+             {
+                 CRAC2400DLL.CloseChannel(nHandle);
+                 return -1004;
+             }
              _MyDeviceAGC = new CDeviceAGC(_MyCommunicate, _nodeid);
              _MyCommunicate.Timeout = _Timeout;
 
@@ -144,6 +149,10 @@ namespace SDKLibrary
             uint nHandle = 0;
             CRAC2400DLL.OpenChannel(_address, Convert.ToInt32(_addressExt), ref nHandle);
             _MyCommunicate = CRAC2400DLL.GetCommunicateTool_ByHandle(nHandle);
+            if (_MyCommunicate == null)
+            {
+                return Result;
+            }
 
             _MyDeviceAGC = new CDeviceAGC(_MyCommunicate, _nodeid);
             _MyCommunicate.Timeout = _Timeout;
