@@ -107,6 +107,11 @@ namespace SDKLibrary
             uint h = 0;
             CRAC2400DLL.OpenChannel(_address, Convert.ToInt32(_addressExt), ref h);
             this._MyCommunicate = CRAC2400DLL.GetCommunicateTool_ByHandle(h);
+            if (_MyCommunicate == null)
+            {
+                CRAC2400DLL.CloseChannel(h);
+                return -1004;
+            }
 
             _MyDeviceAGC = new CDeviceAGC(_MyCommunicate,_nodeid);
 
@@ -138,6 +143,10 @@ namespace SDKLibrary
             uint _handle = 0;
             CRAC2400DLL.OpenChannel(_address, Convert.ToInt32(_addressExt), ref _handle);
             this._MyCommunicate = CRAC2400DLL.GetCommunicateTool_ByHandle(_handle);
+            if (_MyCommunicate == null)
+            {
+                return result;
+            }
 
             _MyDeviceAGC = new CDeviceAGC(_MyCommunicate, _nodeid);
 
