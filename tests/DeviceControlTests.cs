@@ -96,6 +96,18 @@ namespace Tests
         }
 
         [Fact]
+        public void HAC4200N_output_to_a_controller_that_refuses_the_connection_says_so()
+        {
+            System.Net.Sockets.TcpListener l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            l.Start();
+            int closed = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            ucHAC4200N uc = Hac(Controller("HAC-4200N", closed));
+            List<string> shown = Invoke(uc, "btnOutput_Click");
+            Assert.Equal(new[] { CommMsg.GetTextSTRINGS("006") }, shown);
+        }
+
+        [Fact]
         public void RAC510_reports_a_refused_connection_when_reading_the_time()
         {
             System.Net.Sockets.TcpListener l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
