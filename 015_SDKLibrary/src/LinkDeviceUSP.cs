@@ -370,8 +370,8 @@ namespace SDKLibrary
 
         /// <summary>
         /// Writes in 512-byte chunks, then one shorter chunk for the rest. WriteLen 1300 writes 512
-        /// at MemPos, 512 at MemPos + 512, and 276 at MemPos + 1024. Only the last chunk's outcome
-        /// is returned, and a failed chunk does not stop later ones. WriteLen 0 writes nothing and
+        /// at MemPos, 512 at MemPos + 512, and 276 at MemPos + 1024. True is returned only if every
+        /// chunk was written, and a failed chunk does not stop later ones. WriteLen 0 writes nothing and
         /// returns false.
         /// </summary>
         public bool SetTable(int MemPos, int WriteLen, byte[] AData, ref int ErrorCode)
@@ -393,7 +393,7 @@ namespace SDKLibrary
 
                 Array.ConstrainedCopy(AData, i * 512, sBuff, 4, 512);
 
-                result = _MyDeviceAGC.DoSetTable(sBuff, ref ErrorCode);
+                result = _MyDeviceAGC.DoSetTable(sBuff, ref ErrorCode) && (i == 0 || result);
                 pos += 512;
             }
 
@@ -409,7 +409,7 @@ namespace SDKLibrary
 
                 Array.ConstrainedCopy(AData, Count * 512, sBuff, 4, sub);
 
-                result = _MyDeviceAGC.DoSetTable(sBuff, ref ErrorCode);
+                result = _MyDeviceAGC.DoSetTable(sBuff, ref ErrorCode) && (Count == 0 || result);
             }
 
             return result;
