@@ -673,8 +673,8 @@ namespace SyviDex.DeviceAuth
                     }
                 }
             }
-            // This sends the leftover cards, fewer than imax. If the tail fails, only a log line
-            // is written and no updateFail is raised for these cards. Progress reaches 100 only
+            // This sends the leftover cards, fewer than imax. If the tail fails, a log line is
+            // written and updateFail is raised for each of these cards. Progress reaches 100 only
             // when the tail succeeds.
             if (ioverflow > 0)
             {
@@ -724,6 +724,11 @@ namespace SyviDex.DeviceAuth
                 if (iRetCode != 0)
                 {
                     AppendTxtLog("下載錯誤,Code:" + iRetCode.ToString() + " !!");
+                    for (int k = 0; k < ioverflow; k++)
+                    {
+                        tmp_Card[k].DLStatus = "Fail";
+                        updateFail(tmp_Card[k]);
+                    }
                 }
                 else
                 {
