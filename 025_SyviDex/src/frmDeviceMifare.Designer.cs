@@ -406,6 +406,7 @@ FROM Door INNER JOIN DeployDevice ON Door.ReaderOut_ID = DeployDevice.DeployDevi
                             {
                                 binterDeviceJob = false;
                                 bJobOK = false;
+                                continue;
                             }
                         }
                         iSendLen = 29;
