@@ -726,14 +726,13 @@ namespace SyviDex
                                                 lsDeviceInfo.Items.Add(ckboxDevice.Items[iDoorNo].ToString() + "-->" + sTemp + "[" + i.ToString() + "]" + sCard);
                                                 if (drCard.Length != 0)
                                                 {
-                                                    // Dictionary.Add throws on a repeated card. The
-                                                    // outer catch then stops reading further entries,
-                                                    // and what is already in dicEmgList is still shown.
-                                                    dicEmgList.Add(drCard[0]["empcard"].ToString(), drCard[0]["empname"].ToString());
+                                                    // A card already in dicEmgList is set again
+                                                    // rather than added a second time.
+                                                    dicEmgList[drCard[0]["empcard"].ToString()] = drCard[0]["empname"].ToString();
                                                 }
                                                 else
                                                 {
-                                                    dicEmgList.Add(sCard, sCard);
+                                                    dicEmgList[sCard] = sCard;
                                                 }
                                             }
                                         }
