@@ -183,6 +183,73 @@ namespace Tests
         }
 
         [Fact]
+        public void Door_authority_form_keeps_rows_only_for_the_checked_doors()
+        {
+            clHamsConfig.TimeModuleType = "4";
+            Controller("0000000001", "RAC-960PM", 4660);
+            Controller("0000000002", "RAC-960PM", 4660);
+            Insert("door", "door_id", "0000000001", "DoorName", "Front", "DoorID", "D1", "DoorSerial", "1", "Holiday_ID", "0000000001");
+            Insert("door", "door_id", "0000000002", "DoorName", "Back", "DoorID", "D2", "DoorSerial", "1", "Holiday_ID", "0000000002");
+            op.ExecuteNoQuery("INSERT INTO TimeGroup (TimeSecGP_Id, TimeSecGpName, ModuleType) VALUES (3, 'Office', '4')");
+            // the back door was granted before; this time it is cleared
+            Insert("AuthGroupDoors", "pkey", "0000000001", "Aut_Pkey", "0000000007", "DeployDevice_Id", "0000000002", "DoorSerial", "1",
+                "TimeSecGP_Id", 3, "TimeSecEx1", 3, "TimeSecEx2", -1, "TimeSecEx3", -1, "TimeSecEx4", -1, "TimeSecEx5", -1, "TimeSecEx6", -1, "TimeSecEx7", -1, "TimeSecEx8", -1);
+            using (SyviDex.DeviceAuth.frmDeviceAuthDoor f = new SyviDex.DeviceAuth.frmDeviceAuthDoor { Authpkey = "0000000007" })
+            {
+                f.Show();
+                DataGridView groups = Field<DataGridView>(f, "dgvTimeGroup");
+                DataGridView doors = Field<DataGridView>(f, "dgvDoorList");
+                Assert.Equal(2, doors.Rows.Count);
+                doors.ClearSelection();
+                doors.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["DoorName"].Value.ToString() == "Back").Selected = true;
+                Click(f, "toolStripButton2_Click");
+                groups.ClearSelection();
+                groups.Rows.Cast<DataGridViewRow>().First(r => r.Cells["TimeSecGP_Id"].Value.ToString() == "3").Selected = true;
+                doors.ClearSelection();
+                doors.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["DoorName"].Value.ToString() == "Front").Selected = true;
+                Click(f, "toolStripButton1_Click");
+                Click(f, "btn_ok_Click");
+            }
+            Assert.Equal(new[] { "0000000001 3" }, op.ExecuteQuery("SELECT DeployDevice_Id, TimeSecGP_Id FROM AuthGroupDoors WHERE Aut_Pkey='0000000007'").Tables[0].Rows
+                .Cast<DataRow>().Select(r => r[0] + " " + r[1]));
+        }
+
+        [Fact]
+        public void Time_group_form_keeps_the_stored_makeup_days_when_a_row_holds_an_invalid_date()
+        {
+            Insert("Holiday", "Holiday_id", "0000000001", "Holiday_Date", "20300105", "Makeup_Date", "1", "Holiday_TimeSec", "0", "ModuleType", "4_Makeup");
+            Insert("Holiday", "Holiday_id", "0000000002", "Holiday_Date", "20300112", "Makeup_Date", "2", "Holiday_TimeSec", "0", "ModuleType", "4_Makeup");
+            clHamsInfo.pLanguage = CommMsg.Language();
+            MultiLanguage.HDLanguageResource.doLoadLangXml();
+            CommMsg.xmlhamslang = MultiLanguage.HDLanguageResource._xmllang;
+            using (SyviDex.frmTimeGroup24 f = new SyviDex.frmTimeGroup24("4"))
+            {
+                f.Show();
+                DataGridView makeup = Field<DataGridView>(f, "dgvMakeupUNI");
+                Assert.Equal(2, makeup.Rows.Count);
+                // the second day mistyped: the save refuses it
+                makeup.Rows[1].Cells["UNIHoliday_Date"].Value = "20301312";
+                Click(f, "tsbMakeupUNISave_Click");
+            }
+            Assert.Equal(new[] { "20300105", "20300112" }, op.ExecuteQuery("SELECT Holiday_Date FROM Holiday WHERE ModuleType='4_Makeup' ORDER BY Holiday_id").Tables[0].Rows
+                .Cast<DataRow>().Select(r => r[0].ToString()));
+        }
+
+        [Fact]
+        public void Fingerprint_reader_users_form_confirmed_before_a_department_is_chosen_closes_with_no_link()
+        {
+            ConnectionData.AccessDB.strUser = "1=1";
+            Insert("FPReader", "FPReader_Pkey", "0000000009", "FPReader_Name", "R9");
+            using (frmFPReaderUsers f = new frmFPReaderUsers { SAuthKey = "0000000009" })
+            {
+                f.Show();
+                Click(f, "button1_Click");
+                Assert.Equal(DialogResult.OK, f.DialogResult);
+            }
+            Assert.Empty(op.ExecuteQuery("SELECT * FROM Card_FPReader").Tables[0].Rows);
+        }
+
+        [Fact]
         public void Fingerprint_reader_users_form_links_a_card_holder_and_the_sync_unlinks_a_withdrawn_card()
         {
             ConnectionData.AccessDB.strUser = "1=1";
