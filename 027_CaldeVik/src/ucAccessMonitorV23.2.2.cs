@@ -430,16 +430,17 @@ namespace CaldeVik
                                     sev.opcctv = opcctv;
                                     sev.bCCTV = bCCTV;
 
+                                    string sShiftDec = strShift;
                                     if (strShift != null && string.Empty != strShift && strShift != "99")
                                     {
-                                        strShift = Convert.ToInt32(strShift, 16).ToString();
+                                        sShiftDec = Convert.ToInt32(strShift, 16).ToString();
                                     }
                                     clHamsDebug.doOutConsole("EventCode-" + EventCode, DebugMode.InfoS);
                                     sev.doSave(ds, EventCode_Level,
                                         data.Swipdate.ToString("HH:mm:ss"),
                                         EventCode_Name, EventCode, cCard, DoorName,
                                         DeviceID, DeviceName, DeviceType,
-                                        Device1ID, Device1Name, cCurDate, cReaderID.ToString(), strShift, strInOut, cardtypes, shift, NewEventCode_Id, NewEventCode_Name, NewEventCode_Type, cardGroup, "");
+                                        Device1ID, Device1Name, cCurDate, cReaderID.ToString(), sShiftDec, strInOut, cardtypes, shift, NewEventCode_Id, NewEventCode_Name, NewEventCode_Type, cardGroup, "");
                                     if (cardtypes == "4" && ds.Tables[0].Rows.Count > 0)
                                     {
                                         classPatrolMonitor pmpatrol
