@@ -382,11 +382,11 @@ namespace CaldeVik
 
                                             // A value from dicDumpDevice is written into
                                             // sDevice2000, replacing the model list; that list is
-                                            // not used again in this row. The > 0 test misses a
-                                            // marker that appears at position 0.
+                                            // not used again in this row. The stored value begins
+                                            // with the marker.
                                             if (dicDumpDevice.TryGetValue(dst.Tables[0].Rows[irow]["DeployDevice_Id"].ToString(), out sDevice2000) == true)
                                             {
-                                                if (sDevice2000.IndexOf("未執行") > 0)
+                                                if (sDevice2000.IndexOf("未執行") >= 0)
                                                 {
                                                     RefreshStatus(DeployDevice_Id, "Dump");
                                                     // timer1 is stopped for the length of the dump and
