@@ -265,6 +265,17 @@ namespace Tests
         }
 
         [Fact]
+        public void The_set_up_control_ignores_the_PC_time_button_while_no_controller_is_set_up()
+        {
+            using (ucHAC101ElevatorDeviceSetUp uc = new ucHAC101ElevatorDeviceSetUp())
+            {
+                uc.CreateControl();
+                Assert.Empty(Field<TreeView>(uc, "tvwOSL9603").Nodes);
+                Call(uc, "btnPcDateTime_Click", uc, EventArgs.Empty);
+            }
+        }
+
+        [Fact]
         public void The_set_up_control_sets_the_time_then_gets_it_back()
         {
             using (DeviceStandIn.Device device = new DeviceStandIn.Device())
