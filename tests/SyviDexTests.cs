@@ -163,7 +163,7 @@ namespace Tests
             clHamsConfig.TimeModuleType = "4";
             Controller("0000000001", "RAC-960PM", 4660);
             Insert("door", "door_id", "0000000001", "DoorName", "Front", "DoorID", "D1", "DoorSerial", "1", "Holiday_ID", "0000000001");
-            // the form lists the time groups without a module type (its "TimeSecGpName<>null" is never true)
+            // the form lists the time groups without a module type
             op.ExecuteNoQuery("INSERT INTO TimeGroup (TimeSecGP_Id, TimeSecGpName) VALUES (3, 'Office')");
             using (SyviDex.DeviceAuth.frmDeviceAuthDoor f = new SyviDex.DeviceAuth.frmDeviceAuthDoor { Authpkey = "0000000007" })
             {

@@ -110,12 +110,6 @@ namespace System.Data.OleDb
                             if (closedCall == "union") text = " ";
                         }
                         else if (text == "&") text = "||";
-                        else if (text == "<" && n >= 0 && t[n].Text == ">" && Next(t, n) >= 0 && Is(t[Next(t, n)], "null"))
-                        {
-                            // Jet reads "x <> Null" as "x Is Not Null"; in SQLite it is never true.
-                            text = " is not ";
-                            i = n;
-                        }
                         else if (text == "+" && p >= 0 && n >= 0 && (t[p].Kind != K.Op || t[p].Text == ")")
                                  && (t[p].Kind == K.Str || t[n].Kind == K.Str
                                      || (t[p].Text == ")" && closedCall != null && TextFunctions.Contains(closedCall))
