@@ -28,6 +28,7 @@ namespace FendaLin
             doSaveShift(idxshift);
             doSaveBell(idxbell);
             Save();
+            if (!_saveOk) return false;
 
             MultiLanguage.HDLanguageResource.XmlHashtable = MultiLanguage.HDLanguageResource.ReadResource("Forms", "UI");
             Byte[] _eeCommand = new byte[256];
@@ -492,6 +493,7 @@ namespace FendaLin
 
             // Save() runs first so the buffers below hold the edited values.
             Save();
+            if (!_saveOk) return;
 
             Byte[] _eeCommand = new byte[256];
             CommMsg.FillMemory(_eeCommand, _eeCommand.Length, 0);
