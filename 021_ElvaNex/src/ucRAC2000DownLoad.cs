@@ -249,7 +249,8 @@ namespace ElvaNex
                 else Download += "0";
 
                 // 128 groups of 7 bytes = 896 bytes. Columns go in the order TSG1–TSG6, then TSG0.
-                // A value that cannot convert to a byte throws, and the whole download ends.
+                // An empty value stays 0xFF. A value that cannot convert to a byte throws, and the
+                // whole download ends.
                 byte[] TimeGroupDL = FillByte(new byte[128 * WEEKTIMELEN], 255);//週期時間件索引資料的COPY 
                 if (ckbZone.Checked)
                 {
@@ -259,13 +260,13 @@ namespace ElvaNex
                     {
                         if (i >= dsWeek.Tables[0].Rows.Count) break;
                         DataRow dr = dsWeek.Tables[0].Rows[i];
-                        TimeGroupDL[i * 7] = Convert.ToByte(dr["TSG1"]);
-                        TimeGroupDL[i * 7 + 1] = Convert.ToByte(dr["TSG2"]);
-                        TimeGroupDL[i * 7 + 2] = Convert.ToByte(dr["TSG3"]);
-                        TimeGroupDL[i * 7 + 3] = Convert.ToByte(dr["TSG4"]);
-                        TimeGroupDL[i * 7 + 4] = Convert.ToByte(dr["TSG5"]);
-                        TimeGroupDL[i * 7 + 5] = Convert.ToByte(dr["TSG6"]);
-                        TimeGroupDL[i * 7 + 6] = Convert.ToByte(dr["TSG0"]);
+                        TimeGroupDL[i * 7] = dr["TSG1"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG1"]);
+                        TimeGroupDL[i * 7 + 1] = dr["TSG2"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG2"]);
+                        TimeGroupDL[i * 7 + 2] = dr["TSG3"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG3"]);
+                        TimeGroupDL[i * 7 + 3] = dr["TSG4"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG4"]);
+                        TimeGroupDL[i * 7 + 4] = dr["TSG5"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG5"]);
+                        TimeGroupDL[i * 7 + 5] = dr["TSG6"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG6"]);
+                        TimeGroupDL[i * 7 + 6] = dr["TSG0"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG0"]);
                     }
                 }
                 else Download += "0";
