@@ -271,8 +271,8 @@ namespace LorsaTia
                 else
                     downtag += "0";
                 // There are 128 weekly groups of 7 bytes. The columns are written TSG1 through
-                // TSG6 and then TSG0, so TSG0 is always the seventh byte. Each value must fit in a
-                // byte, or Convert.ToByte throws.
+                // TSG6 and then TSG0, so TSG0 is always the seventh byte. An empty value stays 255;
+                // any other must fit in a byte, or Convert.ToByte throws.
                 byte[] Week = FillByte(new byte[WEEKTIMELEN * 128], (byte)255);
                 if (ckbZone.Checked)
                 {
@@ -286,13 +286,13 @@ namespace LorsaTia
                             break;
                         }
                         DataRow dr = ds.Tables[0].Rows[i];
-                        Week[i * WEEKTIMELEN + 0] = Convert.ToByte(dr["TSG1"]);
-                        Week[i * WEEKTIMELEN + 1] = Convert.ToByte(dr["TSG2"]);
-                        Week[i * WEEKTIMELEN + 2] = Convert.ToByte(dr["TSG3"]);
-                        Week[i * WEEKTIMELEN + 3] = Convert.ToByte(dr["TSG4"]);
-                        Week[i * WEEKTIMELEN + 4] = Convert.ToByte(dr["TSG5"]);
-                        Week[i * WEEKTIMELEN + 5] = Convert.ToByte(dr["TSG6"]);
-                        Week[i * WEEKTIMELEN + 6] = Convert.ToByte(dr["TSG0"]);
+                        Week[i * WEEKTIMELEN + 0] = dr["TSG1"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG1"]);
+                        Week[i * WEEKTIMELEN + 1] = dr["TSG2"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG2"]);
+                        Week[i * WEEKTIMELEN + 2] = dr["TSG3"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG3"]);
+                        Week[i * WEEKTIMELEN + 3] = dr["TSG4"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG4"]);
+                        Week[i * WEEKTIMELEN + 4] = dr["TSG5"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG5"]);
+                        Week[i * WEEKTIMELEN + 5] = dr["TSG6"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG6"]);
+                        Week[i * WEEKTIMELEN + 6] = dr["TSG0"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG0"]);
                     }
                 }
                 else
