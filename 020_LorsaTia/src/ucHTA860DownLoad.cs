@@ -296,13 +296,13 @@ namespace LorsaTia
                             break;
                         }
                         DataRow dr = dsTimeGroup.Tables[0].Rows[i];
-                        Week[i * 7 + 0] = System.Convert.ToByte(dr["TSG1"]);
-                        Week[i * 7 + 1] = System.Convert.ToByte(dr["TSG2"]);
-                        Week[i * 7 + 2] = System.Convert.ToByte(dr["TSG3"]);
-                        Week[i * 7 + 3] = System.Convert.ToByte(dr["TSG4"]);
-                        Week[i * 7 + 4] = System.Convert.ToByte(dr["TSG5"]);
-                        Week[i * 7 + 5] = System.Convert.ToByte(dr["TSG6"]);
-                        Week[i * 7 + 6] = System.Convert.ToByte(dr["TSG0"]);
+                        Week[i * 7 + 0] = dr["TSG1"].ToString() == string.Empty ? (byte)0xff : System.Convert.ToByte(dr["TSG1"]);
+                        Week[i * 7 + 1] = dr["TSG2"].ToString() == string.Empty ? (byte)0xff : System.Convert.ToByte(dr["TSG2"]);
+                        Week[i * 7 + 2] = dr["TSG3"].ToString() == string.Empty ? (byte)0xff : System.Convert.ToByte(dr["TSG3"]);
+                        Week[i * 7 + 3] = dr["TSG4"].ToString() == string.Empty ? (byte)0xff : System.Convert.ToByte(dr["TSG4"]);
+                        Week[i * 7 + 4] = dr["TSG5"].ToString() == string.Empty ? (byte)0xff : System.Convert.ToByte(dr["TSG5"]);
+                        Week[i * 7 + 5] = dr["TSG6"].ToString() == string.Empty ? (byte)0xff : System.Convert.ToByte(dr["TSG6"]);
+                        Week[i * 7 + 6] = dr["TSG0"].ToString() == string.Empty ? (byte)0xff : System.Convert.ToByte(dr["TSG0"]);
                     }
                 }
                 else
