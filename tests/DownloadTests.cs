@@ -190,6 +190,34 @@ namespace Tests
         }
 
         [Fact]
+        public void HAC100_download_of_more_than_100_holidays_goes_on_to_the_device()
+        {
+            TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
+            closed.Start();
+            int port = ((IPEndPoint)closed.LocalEndpoint).Port;
+            closed.Stop();
+            Device("HAC-100PE", port, "");
+            Grant("E1", "11110001");
+            // 101 holidays of this year: the HAC holiday table holds 100
+            for (int d = 0; d < 101; d++)
+                op.ExecuteNoQuery("INSERT INTO Holiday (Holiday_id,Holiday_Name,Holiday_Date,ModuleType,Holiday_TimeSec) VALUES (?,'H',?,'0','0')",
+                    Operation.NewParameter("@a", (d + 1).ToString()), Operation.NewParameter("@b", new DateTime(DateTime.Now.Year, 1, 1).AddDays(d).ToString("yyyyMMdd")));
+            LorsaTia.ucRAC2000DownLoad uc = new LorsaTia.ucRAC2000DownLoad("DR");
+            using (Form f = Host(uc))
+            {
+                uc.sDLDeviceID = "0000000001";
+                uc.doDirectDL(true, false);
+                ((CheckBox)uc.GetType().GetField("ckbHoliday", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(uc)).Checked = true;
+                Press(uc, "tsbDownLoad");
+                ListBox log = (ListBox)uc.GetType().GetField("lbInfo", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(uc);
+                Application.DoEvents();
+                // the tables are built and the device is tried: its open failure is logged
+                string[] lines = log.Items.Cast<object>().Select(o => o.ToString()).ToArray();
+                Assert.Contains(lines, l => System.Text.RegularExpressions.Regex.IsMatch(l, @"\) +:-\d+$"));
+            }
+        }
+
+        [Fact]
         public void Stop_ends_a_running_download_of_a_device_that_keeps_silent()
         {
             TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
