@@ -309,6 +309,26 @@ namespace Tests
         }
 
         [Fact]
+        public void Hac100Form_bell_length_set_on_the_device_is_stored_as_set()
+        {
+            using (DeviceStandIn.Device device = new DeviceStandIn.Device())
+            {
+                DeviceProfile dp = AddDevice("0000000002", "HAC-100", device.Start(0)[0].ToString(), "");
+                using (Hac100Form frm = new Hac100Form { DeviceProfile = new TreeNodeDeviceProfile(dp) })
+                {
+                    frm.Show();
+                    RunJob(() => Item(frm, "tsbGetTime").PerformClick());
+                    Find<NumericUpDown>(frm, "nBell1").Value = 30;
+                    // the first set adds the device's bell rows, the second changes them
+                    RunJob(() => Item(frm, "tsbSetTime").PerformClick());
+                    Assert.Equal("30", new Operation().ExecuteScalar("select bell_second from UniBell where DeployDevice_Id='0000000002' and Bell_No='1'").ToString());
+                    RunJob(() => Item(frm, "tsbSetTime").PerformClick());
+                    Assert.Equal("30", new Operation().ExecuteScalar("select bell_second from UniBell where DeployDevice_Id='0000000002' and Bell_No='1'").ToString());
+                }
+            }
+        }
+
+        [Fact]
         public void Hac100Form_sets_and_reads_the_clock_through_the_device()
         {
             using (DeviceStandIn.Device device = new DeviceStandIn.Device())
