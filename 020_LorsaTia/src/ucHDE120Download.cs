@@ -435,6 +435,7 @@ namespace LorsaTia
                     if (info.DeviceType.ToString().IndexOf(this.strUniDevice) > -1)
                         cGetDeviceCard.SDeviceType = this.strUniDevice;
 
+                    downtag = downtag.Substring(0, 3);
                     if (chkAccessAuth.Checked)
                     {
                         downtag += "1";
@@ -523,6 +524,7 @@ namespace LorsaTia
                                 DataRow[] drs = dsTimeSec.Tables[0].Select("TimeSec_Id=" + dr[strGP]?.ToString());
                                 if (drs.Length < 1)
                                 {
+                                    indexT += 32;
                                     continue;
                                 }
                                 if (!drs[0]["TimeSecStart1"].ToString().Equals(string.Empty) && !drs[0]["TimeSecEnd1"].ToString().Equals(string.Empty))
@@ -619,7 +621,7 @@ namespace LorsaTia
 
                         int iSize = 4;
                         int index1 = 0;
-                        for (int i = 0; i < dsHoliday.Tables[0].Rows.Count; i++)
+                        for (int i = 0; i < dsHoliday.Tables[0].Rows.Count && index1 < 100; i++)
                         {
                             DataRow dr = dsHoliday.Tables[0].Rows[i];
                             temByte[index1 * iSize + 2] = byte.Parse(dr["Holiday_Date"].ToString().Substring(0, 2), System.Globalization.NumberStyles.HexNumber);
@@ -631,7 +633,7 @@ namespace LorsaTia
                         // The second query covers only dates with an explicit next year. Recurring
                         // dates are already covered by the 9999 entries.
                         dsHoliday = ConnectionData.AccessDB.Query(string.Format(@"select distinct Holiday_Date from Holiday where Holiday_Date>='{0}0101' and Holiday_Date<='{0}1231' and  (ModuleType='0' or ModuleType='' or ModuleType is null) and len(Holiday_Date)=8  order by Holiday_Date", DateTime.Now.Year + 1));
-                        for (int i = 0; i < dsHoliday.Tables[0].Rows.Count; i++)
+                        for (int i = 0; i < dsHoliday.Tables[0].Rows.Count && index1 < 100; i++)
                         {
                             DataRow dr = dsHoliday.Tables[0].Rows[i];
                             temByte[index1 * iSize + 2] = byte.Parse(dr["Holiday_Date"].ToString().Substring(0, 2), System.Globalization.NumberStyles.HexNumber);
