@@ -450,11 +450,12 @@ namespace LorsaTia
                     if (rac2000Info.DeviceType.ToString().IndexOf("HAC-100") > -1) cGetDeviceCard.SDeviceType = "HAC-100";
                     if (rac2000Info.DeviceType.ToString().IndexOf("HAC-710") > -1) cGetDeviceCard.SDeviceType = "HAC-710";
                     if (rac2000Info.DeviceType.ToString().IndexOf("HAC-A12") > -1) cGetDeviceCard.SDeviceType = "HAC-A12";
+                    sDownloadTag = sDownloadTag.Substring(0, 3);
                     if (chkAccessAuth.Checked)
                     {
                         // The first three tag characters are shared by all devices: time table,
                         // week schedule, holiday. The access-permission flag is appended here,
-                        // inside the device loop.
+                        // inside the device loop, after the tag is cut back to those three.
                         sDownloadTag += "1";
                         // When Param1 is empty, a string of zeros is used, so the first character
                         // reads as "0" and the 0,0 variant is requested.
@@ -554,6 +555,7 @@ namespace LorsaTia
                                     DataRow[] result = dsTimeSec2.Tables[0].Select("TimeSec_Id=" + drTimeGroup[s3]?.ToString());
                                     if (result.Length < 1)
                                     {
+                                        indexx += 32;
                                         continue;
                                     }
                                     // A slot is written only when both start and end are filled. A
@@ -652,7 +654,7 @@ namespace LorsaTia
                         int xxx = 4;
                         int indexxxx = 0;
 
-                        for (int i = 0; i < dsHoliday2.Tables[0].Rows.Count; i++)
+                        for (int i = 0; i < dsHoliday2.Tables[0].Rows.Count && indexxxx < 100; i++)
                         {
                             DataRow dr = dsHoliday2.Tables[0].Rows[i];
                             // "20240315" becomes 0x20 0x24 0x03 0x15.
@@ -666,7 +668,7 @@ namespace LorsaTia
                         // ended. Recurring holidays are not repeated here because the "9999"
                         // entries already cover every year.
                         dsHoliday2 = AccessDB.Query(String.Format(@"select distinct Holiday_Date from Holiday where Holiday_Date>='{0}0101' and Holiday_Date<='{0}1231' and  (ModuleType='0' or ModuleType='' or ModuleType is null) and len(Holiday_Date)=8  order by Holiday_Date", DateTime.Now.Year + 1));
-                        for (int i = 0; i < dsHoliday2.Tables[0].Rows.Count; i++)
+                        for (int i = 0; i < dsHoliday2.Tables[0].Rows.Count && indexxxx < 100; i++)
                         {
                             DataRow dr = dsHoliday2.Tables[0].Rows[i];
                             HACHoliday2[indexxxx * xxx + 2] = Byte.Parse(dr["Holiday_Date"].ToString().Substring(0, 2), System.Globalization.NumberStyles.HexNumber);
