@@ -237,13 +237,13 @@ namespace LanmeLor
                         DataRow dr = dsTimeGroup.Tables[0].Rows[idx];
                         // Each weekly group takes WEEKTIMELEN (7) bytes. TSG1..TSG6 fill bytes
                         // 0..5 and TSG0 goes last at byte 6. Row 3 starts at offset 21.
-                        bWeek[idx * WEEKTIMELEN] = Convert.ToByte(dr["TSG1"]);
-                        bWeek[idx * WEEKTIMELEN + 1] = Convert.ToByte(dr["TSG2"]);
-                        bWeek[idx * WEEKTIMELEN + 2] = Convert.ToByte(dr["TSG3"]);
-                        bWeek[idx * WEEKTIMELEN + 3] = Convert.ToByte(dr["TSG4"]);
-                        bWeek[idx * WEEKTIMELEN + 4] = Convert.ToByte(dr["TSG5"]);
-                        bWeek[idx * WEEKTIMELEN + 5] = Convert.ToByte(dr["TSG6"]);
-                        bWeek[idx * WEEKTIMELEN + 6] = Convert.ToByte(dr["TSG0"]);
+                        bWeek[idx * WEEKTIMELEN] = dr["TSG1"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG1"]);
+                        bWeek[idx * WEEKTIMELEN + 1] = dr["TSG2"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG2"]);
+                        bWeek[idx * WEEKTIMELEN + 2] = dr["TSG3"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG3"]);
+                        bWeek[idx * WEEKTIMELEN + 3] = dr["TSG4"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG4"]);
+                        bWeek[idx * WEEKTIMELEN + 4] = dr["TSG5"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG5"]);
+                        bWeek[idx * WEEKTIMELEN + 5] = dr["TSG6"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG6"]);
+                        bWeek[idx * WEEKTIMELEN + 6] = dr["TSG0"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG0"]);
                     }
                 }
                 else
