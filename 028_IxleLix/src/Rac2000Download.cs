@@ -513,10 +513,9 @@ namespace IxleLix
         /// <returns></returns>
         private int DownloadData(int iNodeID, byte[] cEEData, int iEEAddr, int iEELen, uint hComm, int iTimeout, bool bEE)
         {
-            int ret = -1;
+            int ret = 0;
             // Splits the data into chunks of MAXBUFFER bytes. Example: 600 bytes go as 240, 240
-            // and 120. With zero length nothing is sent and the result stays -1, which callers
-            // treat as failure.
+            // and 120. With zero length nothing is sent and the result is 0.
             int n = iEELen / MAXBUFFER;
             if (iEELen % MAXBUFFER != 0)
                 n++;
