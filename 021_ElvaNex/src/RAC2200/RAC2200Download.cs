@@ -136,7 +136,7 @@ namespace ElvaNex.RAC2200
         /// <summary>
         /// Sends cEEData in 240-byte chunks, and each chunk gets up to TRYCOUNT attempts. For
         /// example, 500 bytes go as chunks of 240, 240 and 20. The address moves forward only after
-        /// a chunk succeeds. The result is the return code of the last attempt, or -99 if stop()
+        /// a chunk succeeds. A chunk that fails on every attempt ends it with that attempt's code, or -99 if stop()
         /// was seen after a failed attempt.
         /// </summary>
         int DownloadData(int iNodeID, byte[] cEEData, int iEEAddr, int iEELen, uint hComm, int iTimeout, bool bEE)
@@ -184,6 +184,8 @@ namespace ElvaNex.RAC2200
 
 
                 }
+                if (iRet != 0)
+                    return iRet;
             }
             return iRet;
         }
@@ -583,7 +585,8 @@ namespace ElvaNex.RAC2200
                                     outBuf = new byte[iNodeID * CARDLENG];//用3大類密碼原建檔，8=memery長度 相對於2000G 16
                                 else
                                     outBuf = new byte[iNodeID * CARDLENP]; //相對於RAC-2000的長度
-                                iRet = DownloadData(_rac2000.DeviceID, outBuf, 3072 + 160, outBuf.Length, racHandle, iTimeout, false);
+                                if (iRet == 0)
+                                    iRet = DownloadData(_rac2000.DeviceID, outBuf, 3072 + 160, outBuf.Length, racHandle, iTimeout, false);
                                 if (iRet != 0)
                                 {
                                     AppendTxtLog(string.Format("{0} {1}:{2}", DeviceTag, MultiLanguage.HDLanguageResource.GetString("STR_Rac2000Download_013", MessageResource.ResourceManager.GetString("STR_Rac2000Download_013")), iRet));
