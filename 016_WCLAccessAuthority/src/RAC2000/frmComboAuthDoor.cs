@@ -303,14 +303,15 @@ namespace WCLAccessAuthority.RAC2000
 				string[] sDoorTS = new string[9];
                 for(int j=1;j<9;j++)
 				{						
-					sDoorTS[j] = dgvDoorList.Rows[i].Cells["DoorTS"+j.ToString()].Value.ToString();
+					sDoorTS[j] = System.Convert.ToString(dgvDoorList.Rows[i].Cells["DoorCheck"].Value) != "1" ? "-1" : dgvDoorList.Rows[i].Cells["DoorTS"+j.ToString()].Value.ToString();
 				}
                 System.Data.DataRow[] DRs;
                                
 
                 DRs = dsOrg.Tables[0].Select("Aut_Pkey='" + SqlText(Authpkey) + "' AND DeployDevice_Id='" + sdeploydevice_id + "' AND DoorSerial='" + sDoorSerial + "'");
 				// Every listed door is written: existing rows are updated and the rest are
-				// inserted, whether or not they are checked.
+				// inserted. An unchecked door is written with every slot at -1, as Clear leaves
+				// it, so it grants nothing.
 				if(DRs.Length != 0)
 				{						
                     string sCmdUpdate = "UPDATE AuthGroupDoors SET TimeSecGP_Id=" + sTimeGroup_Id + ",DoorName='" + SqlText(sDoorName) + "', TimeSecEx1=" + sDoorTS[1] + ",TimeSecEx2=" + sDoorTS[2] + ", TimeSecEx3=" + sDoorTS[3] + ", TimeSecEx4=" + sDoorTS[4] + ", TimeSecEx5=" + sDoorTS[5] + ",TimeSecEx6=" + sDoorTS[6] + ", TimeSecEx7=" + sDoorTS[7] + ", TimeSecEx8=" + sDoorTS[8] + " WHERE Pkey='" + SqlText(DRs[0]["Pkey"].ToString()) + "'";
