@@ -280,8 +280,9 @@ namespace WCLAccessAuthority.RAC2000PK
             // One key is fetched for the whole save and then advanced locally after each insert.
             // Updates keep their existing Pkey and use no key.
             string pkey = GetTableMaxKeyValue(strTableName_Door, "pkey", 1);
-            // Every listed door is written, checked or not. A row with a match is updated; any
-            // other row is inserted.
+            // Every listed door is written. A row with a match is updated; any other row is
+            // inserted. An unchecked door is written with every slot at -1, as Clear leaves it, so
+            // it grants nothing.
             for (int i = 0; i < dgvDoorList.Rows.Count; i++)
             {
                 string _timeGroupNo = dgvDoorList.Rows[i].Cells["TimeNo"].Value.ToString();
@@ -310,7 +311,7 @@ namespace WCLAccessAuthority.RAC2000PK
                 string[] _timGrp = new string[9];
                 for (int j = 1; j < 9; j++)
                 {
-                    _timGrp[j] = dgvDoorList.Rows[i].Cells["DoorTS" + j.ToString()].Value.ToString();
+                    _timGrp[j] = Convert.ToString(dgvDoorList.Rows[i].Cells["DoorCheck"].Value) != "1" ? "-1" : dgvDoorList.Rows[i].Cells["DoorTS" + j.ToString()].Value.ToString();
                 }
 
                 DataRow[] dr = dsDoor.Tables[0].Select("Aut_Pkey='" + EscapeSql(Authpkey) + "' AND DeployDevice_Id='" + _holidayId + "' AND DoorSerial='" + _doorserial + "'");
