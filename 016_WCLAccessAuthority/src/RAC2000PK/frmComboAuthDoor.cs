@@ -58,7 +58,7 @@ namespace WCLAccessAuthority.RAC2000PK
         {
 
             sTimeModuleType = CommLibrary.clHamsConfig.TimeModuleType;
-            dsTimeGroup = op.ExecuteQuery("select TimeSecGP_Id,TimeSecGpName from TimeGroup where TimeSecGpName<>null and moduleType='" + EscapeSql(sTimeModuleType) + "' or moduleType is null");
+            dsTimeGroup = op.ExecuteQuery("select TimeSecGP_Id,TimeSecGpName from TimeGroup where TimeSecGpName is not null and moduleType='" + EscapeSql(sTimeModuleType) + "' or moduleType is null");
             // Sentinel row with id -1 and a blank name. The door query seeds DoorTS1..8 with -1,
             // and clearing also writes -1, so the combo columns need a matching item to show those
             // cells as blank. The time group grid binds to the same table, so the blank row
