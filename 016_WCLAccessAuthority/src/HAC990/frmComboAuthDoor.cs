@@ -50,14 +50,15 @@ namespace WCLAccessAuthority.HAC990
             emptyRow["TimeSecGP_Id"] = -1;
             emptyRow["TimeSecGpName"] = "";
             dsTimeGroup.Tables[0].Rows.Add(emptyRow);
-            // Load errors are swallowed, and the form opens with whatever was bound.
+            // Load errors are swallowed, and the form opens with whatever was bound; saving is
+            // then disabled.
             try
             {
                 LoadTimeGroup();
                 LoadDoorList();
             }
             catch
-            { }
+            { btn_ok.Enabled = false; }
         }
 
         /// <summary>
