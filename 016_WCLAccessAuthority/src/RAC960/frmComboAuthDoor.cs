@@ -62,13 +62,14 @@ namespace WCLAccessAuthority.RAC960
             }
             else
             {
-                // Any load failure is swallowed and leaves the door grid partly filled.
+                // Any load failure is swallowed and leaves the door grid partly filled; saving is
+                // then disabled.
                 try
                 {
                     LoadTimeGroup();
                     LoadDoorList();
                 }
-                catch { }
+                catch { btn_ok.Enabled = false; }
             }
         }
 
