@@ -76,6 +76,8 @@ namespace WCLAccessAuthority.RAC2000PK
                 return;
             }
 
+            // A load failure disables saving, so OK cannot overwrite the stored rights with the
+            // grid's defaults.
             try
             {
                 LoadTimeGroup();
@@ -83,6 +85,7 @@ namespace WCLAccessAuthority.RAC2000PK
             }
             catch
             {
+                tsbOK.Enabled = false;
             }
 
             toolStrip1.Visible = true;
