@@ -142,6 +142,40 @@ namespace Tests
         }
 
         [Fact]
+        public void HAC990_door_authority_door_unticked_in_the_list_loses_its_time_group_on_OK()
+        {
+            TimeGroups();
+            string front = AddTerminal("Front", Login);
+            foreach (bool untick in new[] { false, true })
+            {
+                using (Form f = (Form)Open("tsmComboAuthDoorHAC990", "0000000007"))
+                {
+                    f.Show();
+                    Application.DoEvents();
+                    DataGridView groups = Field<DataGridView>(f, "dgvTimeGroup"), doors = Field<DataGridView>(f, "dgvDoorList");
+                    groups.CurrentCell = groups.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["TimeSecGpName"].Value.ToString() == "Night").Cells["TimeSecGpName"];
+                    DataGridViewRow door = doors.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Holiday_Id"].Value.ToString() == front);
+                    if (untick)
+                    {
+                        // the stored right shows ticked; a click on its tick clears it
+                        Assert.Equal("1", door.Cells["DoorCheck"].Value.ToString());
+                        typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                            .Invoke(doors, new object[] { new DataGridViewCellEventArgs(door.Cells["DoorCheck"].ColumnIndex, door.Index) });
+                        Assert.Equal("0", door.Cells["DoorCheck"].Value.ToString());
+                    }
+                    else
+                    {
+                        doors.ClearSelection();
+                        door.Selected = true;
+                        Field<ToolStripButton>(f, "toolStripButton1").PerformClick();
+                    }
+                    Field<Button>(f, "btn_ok").PerformClick();
+                }
+                Assert.Equal(untick ? "-1" : "12", op.ExecuteScalar("SELECT TimeSecEx1 FROM AuthGroupDoors WHERE Aut_Pkey='0000000007' AND DeployDevice_Id='" + front + "'").ToString());
+            }
+        }
+
+        [Fact]
         public void HAC990_authority_group_given_one_of_two_doors_grants_its_cards_on_that_door_only()
         {
             TimeGroups();
