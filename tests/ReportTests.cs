@@ -236,6 +236,23 @@ namespace Tests
         }
 
         [Fact]
+        public void Late_report_over_more_than_forty_days_shows_the_first_forty_and_still_sums_the_late_minutes()
+        {
+            clHamsInfo.pLanguage = CommMsg.Language();
+            MultiLanguage.HDLanguageResource.doLoadLangXml();
+            SydeLia.ucAttendRptbyLate uc = new SydeLia.ucAttendRptbyLate();
+            // the late day, 2031/03/03, is day 61 of the range
+            using (Host(uc, "2031/01/01", "2031/03/05"))
+            {
+                Field<TextBox>(uc, "txtWork1").Text = "R001";
+                Assert.Empty(Run(uc, "btnSearch_Click"));
+                DataGridViewRow row = Grid(uc).Rows.Cast<DataGridViewRow>().Single();
+                Assert.Equal(40, Grid(uc).Columns.Cast<DataGridViewColumn>().Count(c => c.Name.StartsWith("Day")));
+                Assert.Equal(new[] { "R001", "12", "1" }, new[] { "rptEmp_No", "rptLateMins", "rptLateTimes" }.Select(c => row.Cells[c].Value.ToString()));
+            }
+        }
+
+        [Fact]
         public void Missing_swipe_report_lists_only_the_day_without_a_clock_out()
         {
             SydeLia.ucAttendRptbyNoSwip uc = new SydeLia.ucAttendRptbyNoSwip();
