@@ -968,9 +968,8 @@ namespace EvbeVex
                                     {
                                         int removelen = inData[ipos] & 0x7F;
                                         // Unlike the card reader, the length is not clamped, so a
-                                        // count longer than the number throws; the catch then
-                                        // skips the ipos advance and the rest of the record is
-                                        // misread.
+                                        // count longer than the number throws and that field is
+                                        // skipped.
                                         termodel.Cardno = termodel.Cardno.Substring(2, removelen);
                                     }
                                     System.Console.WriteLine("Cardevent:" + termodel.Cardno); break;
@@ -978,14 +977,13 @@ namespace EvbeVex
                                 case 0x0B: termodel.Inout = CommMsg.Bytes2HexStr(inData, ipos, oplen, false); break;
                                 default: break;
                             }
-                            // ipos moves only when the field parsed without error; a failing field
-                            // leaves it on the value bytes.
-                            ipos += oplen;
                         }
                         catch (Exception ex)
                         {
                             System.Console.WriteLine("ex:" + ex.Message);
                         }
+                        // ipos moves past the value whether or not the field parsed.
+                        ipos += oplen;
                     }
                     swips[i] = termodel;
                     if (!bRes) break;
@@ -1046,12 +1044,12 @@ namespace EvbeVex
                                 case 0x0A: termodel.Shiftcode = s.Substring(ipos * 2, oplen * 2); break;//1.1.1.10
                                 default: break;
                             }
-                            ipos += oplen;
                         }
                         catch (Exception ex)
                         {
                             System.Console.WriteLine("ex:" + ex.Message);
                         }
+                        ipos += oplen;
                     }
                     swips[i] = termodel;
                     System.Console.WriteLine(termodel.ToString());
@@ -1187,7 +1185,7 @@ namespace EvbeVex
             ArrayList myAL = new ArrayList();
             strUniBell stTemp = new strUniBell();
 
-            // A nonzero status returns true with nothing stored, and iError is not set.
+            // A nonzero status returns false with nothing stored, and iError is set from it.
             if (inData[0] == 0)
             {
                 try
@@ -1217,6 +1215,11 @@ namespace EvbeVex
                 {
                     bRes = false;
                 }
+            }
+            else
+            {
+                bRes = false;
+                iError = (int)inData[0];
             }
             return bRes;
         }
@@ -1269,6 +1272,11 @@ namespace EvbeVex
                 {
                     bRes = false;
                 }
+            }
+            else
+            {
+                bRes = false;
+                iError = (int)inData[0];
             }
             return bRes;
         }
