@@ -93,13 +93,13 @@ namespace EvbeVex
                 inCard.MultiTimeIndex = "";
             }
 
-            // Only a comma after position 0 counts as a list. Each entry past the first adds one
-            // to the item count, so "3,5,7" adds 2.
+            // Only a comma after position 0 counts as a list. Each entry past the first, up to four
+            // entries, adds one to the item count, so "3,5,7" adds 2.
             if (inCard.MultiTimeIndex.IndexOf(",") > 0)
             {
                 string[] tmTimeZone = inCard.MultiTimeIndex.Split(new char[] { ',' });
 
-                mydata[FlagPasswordPosition] = Convert.ToByte(Convert.ToInt16(mydata[FlagPasswordPosition]) + tmTimeZone.Length - 1);
+                mydata[FlagPasswordPosition] = Convert.ToByte(Convert.ToInt16(mydata[FlagPasswordPosition]) + Math.Min(tmTimeZone.Length, 4) - 1);
             }
 
             //時區2
@@ -655,7 +655,7 @@ namespace EvbeVex
                 {
                     string[] tmTimeZone = inCard[x].MultiTimeIndex.Split(new char[] { ',' });
 
-                    mydata[FlagPasswordPosition] = Convert.ToByte(Convert.ToInt16(mydata[FlagPasswordPosition]) + tmTimeZone.Length - 1);
+                    mydata[FlagPasswordPosition] = Convert.ToByte(Convert.ToInt16(mydata[FlagPasswordPosition]) + Math.Min(tmTimeZone.Length, 4) - 1);
                 }
 
                 //時區2
@@ -897,7 +897,8 @@ namespace EvbeVex
             }
 
             //結尾
-            i++;
+            if (inCard.Password.Length == 0)
+                i++;
             mydata[i] = 0x00;
             Array.Resize(ref mydata, i + 1);
 
