@@ -250,9 +250,10 @@
           if (inCard.bUniValidTime.Length == 10)
           {
             byte[] bTmp = inCard.doUniGenAuthItem(0x09, 0x0a, inCard.bUniValidTime);
+            ipos++;
             Array.Copy(bTmp, 0, adata, ipos, bTmp.Length);
             ipos += bTmp.Length;
-            // A field written here starts at stPos, so the count byte also becomes its first byte.
+            // A field written here starts after the count byte at stPos.
             adata[stPos]++;
           }
         }
@@ -260,9 +261,9 @@
         if (inCard.Password.Length > 0)
         {
           adata[stPos]++;
-          // The count byte is skipped first, so the password field is written as 0x03, a two-byte
-          // little-endian length, then the password bytes.
-          ipos++;
+          // With no field before it, the count byte is skipped first; the password field is
+          // written as 0x03, a two-byte little-endian length, then the password bytes.
+          if (ipos == stPos) ipos++;
           adata[ipos] = 0x03;
           ipos++;
           byte[] bTmp = BitConverter.GetBytes(inCard.Password.Length);
