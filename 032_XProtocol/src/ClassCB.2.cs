@@ -31,7 +31,7 @@ namespace XProtocol
             {
                 sba = System.Text.Encoding.ASCII.GetBytes(s[5]);		//set byte array
             }
-            Array.ConstrainedCopy(sba, 0, ba, bStart, bLength);
+            Array.ConstrainedCopy(sba, 0, ba, bStart, Math.Min(sba.Length, (int)bLength));
         }
     }
 }
