@@ -37,9 +37,8 @@ namespace XProtocol
             byte[] myDate = StringToByteArray(DateTime.Now.GetDateTimeFormats('r')[0]);
             string snewdate = "";
             byte[] sdate=new byte[64];
-            // Reads myDate.Length characters from the digit string of that length, which throws
-            // whenever the string is shorter; a 29-character date gives "29", 2 characters.
-            System.Text.Encoding.UTF8.GetBytes(myDate.Length.ToString(), 0, myDate.Length, sdate, 0);
+            // Copies the date bytes into the start of the zero-padded 64-byte block.
+            Array.Copy(myDate, 0, sdate, 0, myDate.Length);
             // snewdate is built but never read.
             snewdate = myDate.Length.ToString("X2") + snewdate;
             int x = 0;
