@@ -43,7 +43,8 @@ namespace XProtocol
             string strEnd = arrayOfString[5];
 
             // A longer start value keeps its last characters.
-            if (strBegin.Length > iNum) strBegin = strBegin.Substring(strBegin.Length - iNum, iNum);
+            int iMaxLen = (CodeRule == 0x00) ? iNum : iNum * 2;
+            if (strBegin.Length > iMaxLen) strBegin = strBegin.Substring(strBegin.Length - iMaxLen, iMaxLen);
             byte[] tmpbyte = new byte[iNum];
             if (CodeRule == 0x00/*ASCII*/)
             {
@@ -68,7 +69,7 @@ namespace XProtocol
 
                 for (int i = 0; i < iByte; i++)
                 {
-                    tmpbyte[i] = Convert.ToByte(strBegin.Substring(i * 2, 2), 10);
+                    tmpbyte[i] = Convert.ToByte(strBegin.Substring(i * 2, 2), 16);
                 }
                 Array.ConstrainedCopy(tmpbyte, 0, ba, bStJmp, iNum);
                 _iAddress += iNum;
