@@ -81,8 +81,8 @@ namespace XProtocol
                 bty = System.Text.Encoding.Default.GetBytes(sValueA);
                 ba[iAddr] = 2;
             }
-            // Copies bty.Length-1 bytes, so the last byte of bty is never written.
-            Array.ConstrainedCopy(bty, 0, ba, iAddr + 1, bty.Length - 1);
+            // Copies bty, up to the iDataLen-1 bytes that follow the type byte.
+            Array.ConstrainedCopy(bty, 0, ba, iAddr + 1, Math.Min(bty.Length, iDataLen - 1));
             
             _iAddress += iDataLen;
         }
