@@ -20,14 +20,13 @@ namespace XProtocol
             bLength = Convert.ToByte(s[0]);
             bStart = Convert.ToByte(s[1]);
             byte[] myHash = new byte[bLength];
-            // The joined columns are used as a file path whose contents are hashed, so the line
-            // throws unless such a file exists.
+            // The joined columns are hashed as bytes.
             foreach (string ss in s)
             {
                 tem = tem + ss;
             }
 
-            myHash = myhashFunction(tem);
+            myHash = myhashFunction(System.Text.Encoding.UTF8.GetBytes(tem));
 
             Array.ConstrainedCopy(myHash, 0, ba, 0, 16);
         }
