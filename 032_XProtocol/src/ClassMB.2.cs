@@ -52,9 +52,10 @@ namespace XProtocol
                     {
                         temary = s[5].Split(',');
                         tem = temary[bType - 1];
-                        // The chosen option's ASCII bytes must be at least bLength long or the
-                        // copy throws.
-                        Array.ConstrainedCopy(System.Text.Encoding.ASCII.GetBytes(tem), 0, ba, bStart, bLength);
+                        // The chosen option's ASCII bytes are cut or zero-padded to bLength.
+                        byte[] temb = System.Text.Encoding.ASCII.GetBytes(tem);
+                        Array.ConstrainedCopy(temb, 0, sba, 0, Math.Min(temb.Length, (int)bLength));
+                        Array.ConstrainedCopy(sba, 0, ba, bStart, bLength);
                     }
                 }
                 else
@@ -70,7 +71,8 @@ namespace XProtocol
             }
             else
             {
-                sba = System.Text.Encoding.ASCII.GetBytes(s[5]);		//set byte array
+                byte[] temb = System.Text.Encoding.ASCII.GetBytes(s[5]);
+                Array.ConstrainedCopy(temb, 0, sba, 0, Math.Min(temb.Length, (int)bLength));		//set byte array
                 Array.ConstrainedCopy(sba, 0, ba, bStart, bLength);
             }
             _iAddress += bLength;
