@@ -51,16 +51,15 @@ namespace XProtocol
             {
                 temary = s[5].Split(',');
                 tem = temary[bType - 1];
-                ba[bStart] = Convert.ToByte(tem);
-                // This copies the zeroed sba over the bytes just written, so the field ends up all
-                // zero.
+                // This clears the field with the zeroed sba, then writes the picked byte.
                 Array.ConstrainedCopy(sba, 0, ba, bStart, bLength);
+                ba[bStart] = Convert.ToByte(tem);
             }
             else
             {
-                // UTF-8 bytes must cover at least bLength or ConstrainedCopy throws; shorter text
-                // fails rather than being padded.
-                sba = System.Text.Encoding.UTF8.GetBytes(s[5]);		//set byte array
+                // UTF-8 bytes are cut to bLength; shorter text is padded with zeros.
+                byte[] sbt = System.Text.Encoding.UTF8.GetBytes(s[5]);
+                Array.Copy(sbt, 0, sba, 0, Math.Min(sbt.Length, (int)bLength));		//set byte array
                 Array.ConstrainedCopy(sba, 0, ba, bStart, bLength);
             }
 
