@@ -47,8 +47,8 @@ namespace XProtocol
                 ba[bStJmp + i] = 0xFF;
             }
             Encoding.ASCII.GetBytes(strBegin, 0, strBegin.Length, ba, bStJmp);
-            // Advances by the text length, not by the field width.
-            _iAddress += strBegin.Length;
+            // Advances by the field width.
+            _iAddress += iByte;
         }
     }
 }
