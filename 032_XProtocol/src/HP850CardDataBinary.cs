@@ -7,7 +7,7 @@ namespace XProtocol
 {
     public class HP850CardDataBinary
     {
-        private int _StdCardLen = 0;
+        private int _StdCardLen = 34;
         public int StdCardLen
         {
             get
@@ -24,8 +24,7 @@ namespace XProtocol
             int offset = 0;
             foreach (string record in inDataList)
             {
-                // StdCardLen must be read once first; the field starts at zero until the getter
-                // runs.
+                // The field starts at the standard card length of 34 bytes.
                 Array.ConstrainedCopy(GetBinary(record), 0, result, offset, _StdCardLen);
                 offset += _StdCardLen;
             }
@@ -101,9 +100,8 @@ namespace XProtocol
 
         public byte[] GetBinaryFP(List<string> inDataList)
         {
-            // 34 + 772 = 806 per record, one byte less than each 807-byte card, so the last
-            // template byte is dropped.
-            int cardLen = _StdCardLen + 386 + 386;
+            // 1 + 34 + 772 = 807 per record, matching each 807-byte card.
+            int cardLen = 1 + _StdCardLen + 386 + 386;
             byte[] result = new byte[cardLen * inDataList.Count];
             int offset = 0;
             foreach (string record in inDataList)
