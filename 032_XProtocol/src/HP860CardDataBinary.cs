@@ -13,8 +13,8 @@ namespace XProtocol
             get
             {
                 // Name flag at parameter 19 times 16 plus 18 bytes for the number and flags, e.g.
-                // 1 gives 34 and 0 gives 18. The getter also stores this value, so the list
-                // methods see the right length only after it has been read.
+                // 1 gives 34 and 0 gives 18. The getter also stores this value; GetBinary reads it
+                // when it has not been read or set.
                 _StdCardLen = (int)(_systemParam[19] * 16) + 2 + 16;
                 return _StdCardLen;
             }
@@ -33,8 +33,8 @@ namespace XProtocol
 
         public byte[] GetBinary(List<string> inDataList)
         {
-            // Uses the stored length, which is zero until StdCardLen is read or set, giving an
-            // empty result.
+            // Uses the stored length, reading StdCardLen first when it has not been read or set.
+            if (_StdCardLen == 0) _StdCardLen = StdCardLen;
             byte[] val = new byte[_StdCardLen * inDataList.Count];
             int nStart = 0;
             foreach (string line in inDataList)
@@ -51,10 +51,9 @@ namespace XProtocol
         /// <returns></returns>
         public byte[] GetBinaryFP(List<string> inDataList)
         {
-            // Each record is StdCardLen plus two 386-byte templates, e.g. 34 + 772 = 806 when the
-            // name is on, which is one byte less than the 807 built per card, so the last template
-            // byte is dropped.
-            int cardLen = _StdCardLen + 2 * 193 * 2;
+            // Each record is the 35-byte header plus two 386-byte templates, 807 bytes as built
+            // per card, whether the name is on or off.
+            int cardLen = 35 + 2 * 193 * 2;
             byte[] val = new byte[cardLen * inDataList.Count];
             int nStart = 0;
             foreach (string line in inDataList)
