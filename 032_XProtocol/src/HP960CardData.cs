@@ -27,8 +27,8 @@ namespace XProtocol
         }
         /// <summary>
         /// Shared by the ref-address encoders, so an unaddressed line continues where the previous
-        /// one of any of those kinds stopped. It is never reset, so a second MakeParameter call
-        /// starts from the old value.
+        /// one of any of those kinds stopped. It is reset to 0 at the start of each MakeParameter
+        /// call.
         /// </summary>
         int _Address = 0;
         //控制
@@ -182,8 +182,8 @@ namespace XProtocol
         public byte[] MakeParameter(string inXmlPath, string inCtrlPath)
         {
             byte[] cardParam;
-            // sbXml and sbCtrl are never cleared, so calling this again on the same instance
-            // appends to data from the earlier call.
+            // sbXml, sbCtrl and the running address are reset so each call starts from fresh data.
+            sbXml.Clear(); sbCtrl.Clear(); _Address = 0;
             LoadXmlDataFile(inXmlPath);//加载XML数据文件
             LoadCtrlFile(inCtrlPath);//加载控制文件
             Merge();
@@ -196,6 +196,7 @@ namespace XProtocol
         public byte[] MakeParameter( string inDataPath)
         {
             byte[] cardParam;
+            sbXml.Clear(); sbCtrl.Clear(); _Address = 0;
             LoadXmlDataFile(inDataPath);//加载XML数据文件
             LoadCtrlFile();//加载控制文件
             Merge();
