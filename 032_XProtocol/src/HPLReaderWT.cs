@@ -198,6 +198,8 @@ namespace XProtocol
         /// </summary>
         public void MakeParameter(string inXmlPath,string inCtrlPath)
         {
+            sbXml.Clear();
+            sbCtrl.Clear();
             LoadXmlDataFile(inXmlPath);
             LoadCtrlFile(inCtrlPath);
             Merge();
@@ -214,6 +216,8 @@ namespace XProtocol
 
         public void MakeParameter(string inDataPath)
         {
+            sbXml.Clear();
+            sbCtrl.Clear();
             LoadXmlDataFile(inDataPath);
             LoadCtrlFile();
             Merge();
