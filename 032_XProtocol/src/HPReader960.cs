@@ -62,9 +62,9 @@ namespace XProtocol
                 sLine = srReader.ReadLine();
                 if (string.IsNullOrEmpty(sLine))
                     continue;
-                // Only lines from the first one with "====" at positions 1-4 onward are kept. Any
-                // non-empty line shorter than five characters throws here.
-                if (sLine.Substring(1, 4) == "====")
+                // Only lines from the first one with "====" at positions 1-4 onward are kept. A
+                // line shorter than five characters is never taken as the marker.
+                if (sLine.Length >= 5 && sLine.Substring(1, 4) == "====")
                     bUserReg = true;
                 if (bUserReg)
                     sbCtrl.Add(sLine);
