@@ -275,9 +275,9 @@
           ipos += inCard.Password.Length;
           adata[ipos] = 0;
         }
-        // The terminating zero follows the last field, and the buffer is cut down to the bytes
-        // actually written.
-        ipos++;
+        // The terminating zero follows the last field (the count byte when there is none), and
+        // the buffer is cut down to the bytes actually written.
+        if (ipos == stPos) ipos++;
         adata[ipos] = 0;
         Array.Resize(ref adata, ipos + 1);
         return adata;
