@@ -48,7 +48,8 @@ namespace XProtocol
             CodeRule = systemByte & 0x80;
             cardNoByte = (byte)(systemByte & 0x3F);
             string oldStr = sValue;
-            if (sValue.Length > cardNoByte) sValue = sValue.Substring(sValue.Length - cardNoByte, cardNoByte);
+            int maxLen = (CodeRule == 0x00) ? cardNoByte : cardNoByte * 2;
+            if (sValue.Length > maxLen) sValue = sValue.Substring(sValue.Length - maxLen, maxLen);
             byte[] bytes = new byte[cardNoByte];
             if (CodeRule == 0x00/*ASCII*/)
             {
