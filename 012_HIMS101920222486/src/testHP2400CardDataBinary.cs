@@ -69,10 +69,11 @@ namespace HIMS101920222486
             // out and not used here.
             int Len = (byte)(systemByte & 0x3f);//取出数据域长度
             String sStr = sValue;
-            // Keeps the rightmost Len characters, so the low-order digits survive. For example,
-            // "123456789" with Len 6 becomes "456789".
-            if (sValue.Length > Len)//如果数据域太大 则默认去掉数字高位
-                sValue = sValue.Substring(sValue.Length - Len, Len);
+            // Keeps the rightmost Len characters (2*Len digits in digit-pair mode), so the
+            // low-order digits survive. For example, "123456789" with Len 6 becomes "456789".
+            int MaxLen = (msb == 0) ? Len : Len * 2;
+            if (sValue.Length > MaxLen)//如果数据域太大 则默认去掉数字高位
+                sValue = sValue.Substring(sValue.Length - MaxLen, MaxLen);
             byte[] bValue = new byte[Len];
             if (msb == 0) //如果无字母时 !!!注意这里 ，如果是身份证号，则不能用
             {
