@@ -35,6 +35,21 @@ namespace Tests
         }
 
         [Fact]
+        public void HP2400CardDataBinary_packs_a_digit_pair_card_two_digits_a_byte()
+        {
+            HP2400CardDataBinary bin = new HP2400CardDataBinary { SystemParam = new byte[] { 0, 0, 0x82, 0, 0, 0, 0, 0, 0 } };
+            Assert.Equal(new byte[] { 1, 0x12, 0x34 }, bin.GetBinary("1,1234"));
+        }
+
+        [Fact]
+        public void ClassGcuCardNum_packs_a_BCD_card_two_digits_a_byte()
+        {
+            byte[] ba = new byte[3];
+            new ClassGcuCardNum().MakeValue(ba, "130\t1\t0\t0\t1234\t");
+            Assert.Equal(new byte[] { 0, 0x12, 0x34 }, ba);
+        }
+
+        [Fact]
         public void HP2400TimeHoliday_packs_time_sections_and_holidays_into_their_tables()
         {
             HP2400TimeHoliday th = new HP2400TimeHoliday();
