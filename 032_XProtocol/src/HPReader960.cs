@@ -170,6 +170,8 @@ namespace XProtocol
 
         public byte[] MakeParameter(string inXmlPath, string inCtrlPath)
         {
+            sbXml.Clear();
+            sbCtrl.Clear();
             LoadXmlDataFile(inXmlPath);//加载XML数据文件
             LoadCtrlFile(inCtrlPath);//加载控制文件
             Merge();
