@@ -82,9 +82,9 @@ namespace XProtocol
                 sLine = srReader.ReadLine();
                 if (string.IsNullOrEmpty(sLine))
                     continue;
-                // Template lines before the first "====" marker are skipped. Non-empty lines under
-                // five characters throw.
-                if (sLine.Substring(1, 4) == "====")
+                // Template lines before the first "====" marker are skipped. A line under five
+                // characters is never taken as the marker.
+                if (sLine.Length >= 5 && sLine.Substring(1, 4) == "====")
                     bUserReg = true;
                 if (bUserReg)
                     sbCtrl.Add(sLine);
