@@ -49,7 +49,7 @@ namespace XProtocol
         /// <summary>
         /// Keeps only lines from the first one whose characters 1-4 are "====" onward, then drops
         /// that marker line; a file with no marker leaves sbCtrl empty and RemoveAt(0) throws.
-        /// Non-empty lines shorter than five characters make Substring throw.
+        /// A line shorter than five characters is never taken as the marker.
         /// </summary>
         private void LoadCtrlFile(string inDataPath)
         {
@@ -61,7 +61,7 @@ namespace XProtocol
             {
                 sLine = sr.ReadLine();
                 if (string.IsNullOrEmpty(sLine)) continue;
-                if (sLine.Substring(1, 4) == "====") isHot = true;
+                if (sLine.Length >= 5 && sLine.Substring(1, 4) == "====") isHot = true;
                 if (isHot) sbCtrl.Add(sLine);
             }
             sr.Close();
@@ -78,7 +78,7 @@ namespace XProtocol
             {
                 sLine = sr.ReadLine();
                 if (string.IsNullOrEmpty(sLine)) continue;
-                if (sLine.Substring(1, 4) == "====") isHot = true;
+                if (sLine.Length >= 5 && sLine.Substring(1, 4) == "====") isHot = true;
                 if (isHot) sbCtrl.Add(sLine);
             }
             sr.Close();
