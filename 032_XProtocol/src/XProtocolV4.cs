@@ -122,8 +122,8 @@ public event EventHandler onUpdateEventHandler = null;
                 {
                     continue;
                 }
-                // A non-empty line shorter than five characters makes Substring throw.
-                if (tem.Substring(1, 4) == "====")
+                // A line shorter than five characters is never taken as the marker.
+                if (tem.Length >= 5 && tem.Substring(1, 4) == "====")
                 {
                     GetData = true;
                 }
