@@ -137,12 +137,12 @@ public event EventHandler onUpdateEventHandler = null;
             sbCtrl.RemoveAt(0);
         }
         /// <summary>
-        /// Appends each child of the root as "name=inner text". The list is not cleared, so
-        /// repeated calls add to earlier entries.
+        /// Fills the list afresh with each child of the root as "name=inner text".
         /// </summary>
         private void LoadXmlDataFile(string inDataPath)
         {
             XmlReader reader = null;
+            sbXml.Clear();
 
             reader = new XmlTextReader(inDataPath);
 
@@ -185,12 +185,13 @@ public event EventHandler onUpdateEventHandler = null;
         }
 
         /// <summary>
-        /// Encodes the current template into a zeroed 256-byte buffer. _Address carries over
-        /// between lines, so a line without a hex offset is placed right after the previous field.
+        /// Encodes the current template into a zeroed 256-byte buffer. _Address starts at 0 and
+        /// carries over between lines, so a line without a hex offset is placed right after the
+        /// previous field.
         /// </summary>
         private byte[] DoDataToByte()
         {
-
+            _Address = 0;
 
             byte[] bytes = new byte[256];
             Array.Clear(bytes, 0, bytes.Length);
