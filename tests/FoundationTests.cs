@@ -62,6 +62,28 @@ namespace Tests
             Assert.Equal(new byte[] { 0xFF, 0x12, 0x25, 1, 0xFF }, new ArraySegment<byte>(hol, 305, 5));
         }
 
+        private static readonly string FPCard = "1,123,,Ann,1,,,,," + new string('0', 770) + "AB," + new string('0', 770) + "AB";
+
+        [Fact]
+        public void HP850CardDataBinary_encodes_card_lists_in_whole_34_and_807_byte_records()
+        {
+            HP850CardDataBinary bin = new HP850CardDataBinary();
+            byte[] fp = bin.GetBinaryFP(new List<string> { FPCard, FPCard });
+            Assert.Equal(2 * 807, fp.Length);
+            Assert.Equal(0xAB, fp[806]);
+            Assert.Equal(68, bin.GetBinary(new List<string> { "1,123,,Ann", "1,456,,Bob" }).Length);
+        }
+
+        [Fact]
+        public void HP860CardDataBinary_with_the_name_off_encodes_card_lists_in_whole_18_and_807_byte_records()
+        {
+            HP860CardDataBinary bin = new HP860CardDataBinary { SystemParam = new byte[20] };
+            byte[] fp = bin.GetBinaryFP(new List<string> { FPCard, FPCard });
+            Assert.Equal(2 * 807, fp.Length);
+            Assert.Equal(0xAB, fp[806]);
+            Assert.Equal(36, bin.GetBinary(new List<string> { "1,123,,Ann", "1,456,,Bob" }).Length);
+        }
+
         private class frmSample : HDLanguageForm
         {
             public Button btnOK = new Button { Name = "btnOK", Text = "OK" };
