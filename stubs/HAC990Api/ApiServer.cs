@@ -1,5 +1,5 @@
 // Stand-in for the HAC-990 terminal's JSON web API (HTTP, port 5500), the host that
-// 011_HAC990APIClient's HAC990ApiClient talks to. It serves only the endpoints that client calls,
+// HAC990APIClient's HAC990ApiClient talks to. It serves only the endpoints that client calls,
 // with the request and reply shapes of its classes, every reply wrapped as
 // {success, message, errorCode, data}. It checks the login (POST /api/Login/Authenticate with
 // {"userID","pwd"}) and the bearer token of every other call, keeps in memory what is posted or
