@@ -6,7 +6,7 @@ namespace WCLDevice24
 {
 	public partial class ucRAC510
 	{
-		// The controls InitializeComponent (ucRAC510.2.cs) creates.
+		// The controls InitializeComponent (ucRAC510.Layout.cs) creates.
 		private GroupBox RW_Memory_GBox;
 		private TextBox RWM_Value_TBox;
 		private Label RWM_Length_Lab;
