@@ -6,7 +6,7 @@ namespace WCLDevice24
 {
 	public partial class ucRAC512
 	{
-		// The controls InitializeComponent (ucRAC512.2.cs) creates.
+		// The controls InitializeComponent (ucRAC512.Layout.cs) creates.
 		private TabControl tabControl1;
 		private TabPage tabPage2;
 		private GroupBox groupBox7;
