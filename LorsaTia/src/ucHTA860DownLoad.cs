@@ -248,7 +248,7 @@ namespace LorsaTia
 
                 //時段表 TimeSec1
 
-                byte[] TimeSec = FillByte(new byte[4 * 128], (byte)0xFF);
+                byte[] TimeSec = FillByte(new byte[TIMESECLEN * 128], (byte)0xFF);
 
                 if (ckbTimeZone.Checked)
                 {
@@ -271,10 +271,10 @@ namespace LorsaTia
                             // and their slot stays 0xFF.
                             if (startTime.Length >= 4 && endTime.Length >= 4)
                             {
-                                TimeSec[i * 4 + 0] = Byte.Parse(startTime.Substring(0, 2), System.Globalization.NumberStyles.HexNumber);
-                                TimeSec[i * 4 + 1] = Byte.Parse(startTime.Substring(2, 2), System.Globalization.NumberStyles.HexNumber);
-                                TimeSec[i * 4 + 2] = Byte.Parse(endTime.Substring(0, 2), System.Globalization.NumberStyles.HexNumber);
-                                TimeSec[i * 4 + 3] = Byte.Parse(endTime.Substring(2, 2), System.Globalization.NumberStyles.HexNumber);
+                                TimeSec[i * TIMESECLEN + 0] = Byte.Parse(startTime.Substring(0, 2), System.Globalization.NumberStyles.HexNumber);
+                                TimeSec[i * TIMESECLEN + 1] = Byte.Parse(startTime.Substring(2, 2), System.Globalization.NumberStyles.HexNumber);
+                                TimeSec[i * TIMESECLEN + 2] = Byte.Parse(endTime.Substring(0, 2), System.Globalization.NumberStyles.HexNumber);
+                                TimeSec[i * TIMESECLEN + 3] = Byte.Parse(endTime.Substring(2, 2), System.Globalization.NumberStyles.HexNumber);
                             }
                         }
                     }
@@ -283,7 +283,7 @@ namespace LorsaTia
                     sDownloadTag += "0";
 
                 //Week TSG1
-                byte[] Week = FillByte(new byte[7 * 128], (byte)0xFF);
+                byte[] Week = FillByte(new byte[WEEKTIMELEN * 128], (byte)0xFF);
 
                 if (ckbZone.Checked)
                 {
@@ -296,13 +296,13 @@ namespace LorsaTia
                             break;
                         }
                         DataRow dr = dsTimeGroup.Tables[0].Rows[i];
-                        Week[i * 7 + 0] = dr["TSG1"].ToString() == string.Empty ? (byte)0xff : System.Convert.ToByte(dr["TSG1"]);
-                        Week[i * 7 + 1] = dr["TSG2"].ToString() == string.Empty ? (byte)0xff : System.Convert.ToByte(dr["TSG2"]);
-                        Week[i * 7 + 2] = dr["TSG3"].ToString() == string.Empty ? (byte)0xff : System.Convert.ToByte(dr["TSG3"]);
-                        Week[i * 7 + 3] = dr["TSG4"].ToString() == string.Empty ? (byte)0xff : System.Convert.ToByte(dr["TSG4"]);
-                        Week[i * 7 + 4] = dr["TSG5"].ToString() == string.Empty ? (byte)0xff : System.Convert.ToByte(dr["TSG5"]);
-                        Week[i * 7 + 5] = dr["TSG6"].ToString() == string.Empty ? (byte)0xff : System.Convert.ToByte(dr["TSG6"]);
-                        Week[i * 7 + 6] = dr["TSG0"].ToString() == string.Empty ? (byte)0xff : System.Convert.ToByte(dr["TSG0"]);
+                        Week[i * WEEKTIMELEN + 0] = dr["TSG1"].ToString() == string.Empty ? (byte)0xff : System.Convert.ToByte(dr["TSG1"]);
+                        Week[i * WEEKTIMELEN + 1] = dr["TSG2"].ToString() == string.Empty ? (byte)0xff : System.Convert.ToByte(dr["TSG2"]);
+                        Week[i * WEEKTIMELEN + 2] = dr["TSG3"].ToString() == string.Empty ? (byte)0xff : System.Convert.ToByte(dr["TSG3"]);
+                        Week[i * WEEKTIMELEN + 3] = dr["TSG4"].ToString() == string.Empty ? (byte)0xff : System.Convert.ToByte(dr["TSG4"]);
+                        Week[i * WEEKTIMELEN + 4] = dr["TSG5"].ToString() == string.Empty ? (byte)0xff : System.Convert.ToByte(dr["TSG5"]);
+                        Week[i * WEEKTIMELEN + 5] = dr["TSG6"].ToString() == string.Empty ? (byte)0xff : System.Convert.ToByte(dr["TSG6"]);
+                        Week[i * WEEKTIMELEN + 6] = dr["TSG0"].ToString() == string.Empty ? (byte)0xff : System.Convert.ToByte(dr["TSG0"]);
                     }
                 }
                 else
@@ -310,7 +310,7 @@ namespace LorsaTia
 
                 //holiday
 
-                byte[] Holiday = FillByte(new byte[3 * 200], (byte)0xFF);
+                byte[] Holiday = FillByte(new byte[HOLIDAYLEN * 200], (byte)0xFF);
 
                 if (ckbHoliday.Checked)
                 {
@@ -336,9 +336,9 @@ namespace LorsaTia
                         {
                             // "20241225" becomes 0x12 0x25. The year is not sent in this table,
                             // because the half of the table holding the entry marks its year.
-                            Holiday[i * 3] = Byte.Parse(sDate.Substring(4, 2), System.Globalization.NumberStyles.HexNumber);
-                            Holiday[i * 3 + 1] = Byte.Parse(sDate.Substring(6, 2), System.Globalization.NumberStyles.HexNumber);
-                            Holiday[i * 3 + 2] = System.Convert.ToByte(dr["Holiday_TimeSec"]);
+                            Holiday[i * HOLIDAYLEN] = Byte.Parse(sDate.Substring(4, 2), System.Globalization.NumberStyles.HexNumber);
+                            Holiday[i * HOLIDAYLEN + 1] = Byte.Parse(sDate.Substring(6, 2), System.Globalization.NumberStyles.HexNumber);
+                            Holiday[i * HOLIDAYLEN + 2] = System.Convert.ToByte(dr["Holiday_TimeSec"]);
                         }
                     }
                     // Same query for the following year. Its entries are written from slot 100
@@ -358,9 +358,9 @@ namespace LorsaTia
                         string sDate = dr["Holiday_date"].ToString().Trim();
                         if (sDate.Length == 8)
                         {
-                            Holiday[(i + 100) * 3] = Byte.Parse(sDate.Substring(4, 2), System.Globalization.NumberStyles.HexNumber);
-                            Holiday[(i + 100) * 3 + 1] = Byte.Parse(sDate.Substring(6, 2), System.Globalization.NumberStyles.HexNumber);
-                            Holiday[(i + 100) * 3 + 2] = System.Convert.ToByte(dr["Holiday_TimeSec"]);
+                            Holiday[(i + 100) * HOLIDAYLEN] = Byte.Parse(sDate.Substring(4, 2), System.Globalization.NumberStyles.HexNumber);
+                            Holiday[(i + 100) * HOLIDAYLEN + 1] = Byte.Parse(sDate.Substring(6, 2), System.Globalization.NumberStyles.HexNumber);
+                            Holiday[(i + 100) * HOLIDAYLEN + 2] = System.Convert.ToByte(dr["Holiday_TimeSec"]);
                         }
                     }
                 }
