@@ -651,31 +651,31 @@ namespace LorsaTia
                         HACHoliday2[0] = 0x01; //结束位默认FFFF
                         HACHoliday2[1] = 0x00;
                         //设置填充值为4byte长
-                        int xxx = 4;
-                        int indexxxx = 0;
+                        int iHolidayLen = 4;
+                        int iHolidayCount = 0;
 
-                        for (int i = 0; i < dsHoliday2.Tables[0].Rows.Count && indexxxx < 100; i++)
+                        for (int i = 0; i < dsHoliday2.Tables[0].Rows.Count && iHolidayCount < 100; i++)
                         {
                             DataRow dr = dsHoliday2.Tables[0].Rows[i];
                             // "20240315" becomes 0x20 0x24 0x03 0x15.
-                            HACHoliday2[indexxxx * xxx + 2] = Byte.Parse(dr["Holiday_Date"].ToString().Substring(0, 2), System.Globalization.NumberStyles.HexNumber);
-                            HACHoliday2[indexxxx * xxx + 3] = Byte.Parse(dr["Holiday_Date"].ToString().Substring(2, 2), System.Globalization.NumberStyles.HexNumber);
-                            HACHoliday2[indexxxx * xxx + 4] = Byte.Parse(dr["Holiday_Date"].ToString().Substring(4, 2), System.Globalization.NumberStyles.HexNumber);
-                            HACHoliday2[indexxxx * xxx + 5] = Byte.Parse(dr["Holiday_Date"].ToString().Substring(6, 2), System.Globalization.NumberStyles.HexNumber);
-                            indexxxx = indexxxx + 1;
+                            HACHoliday2[iHolidayCount * iHolidayLen + 2] = Byte.Parse(dr["Holiday_Date"].ToString().Substring(0, 2), System.Globalization.NumberStyles.HexNumber);
+                            HACHoliday2[iHolidayCount * iHolidayLen + 3] = Byte.Parse(dr["Holiday_Date"].ToString().Substring(2, 2), System.Globalization.NumberStyles.HexNumber);
+                            HACHoliday2[iHolidayCount * iHolidayLen + 4] = Byte.Parse(dr["Holiday_Date"].ToString().Substring(4, 2), System.Globalization.NumberStyles.HexNumber);
+                            HACHoliday2[iHolidayCount * iHolidayLen + 5] = Byte.Parse(dr["Holiday_Date"].ToString().Substring(6, 2), System.Globalization.NumberStyles.HexNumber);
+                            iHolidayCount = iHolidayCount + 1;
                         }
                         // Next year's dated holidays continue from where this year's entries
                         // ended. Recurring holidays are not repeated here because the "9999"
                         // entries already cover every year.
                         dsHoliday2 = AccessDB.Query(String.Format(@"select distinct Holiday_Date from Holiday where Holiday_Date>='{0}0101' and Holiday_Date<='{0}1231' and  (ModuleType='0' or ModuleType='' or ModuleType is null) and len(Holiday_Date)=8  order by Holiday_Date", DateTime.Now.Year + 1));
-                        for (int i = 0; i < dsHoliday2.Tables[0].Rows.Count && indexxxx < 100; i++)
+                        for (int i = 0; i < dsHoliday2.Tables[0].Rows.Count && iHolidayCount < 100; i++)
                         {
                             DataRow dr = dsHoliday2.Tables[0].Rows[i];
-                            HACHoliday2[indexxxx * xxx + 2] = Byte.Parse(dr["Holiday_Date"].ToString().Substring(0, 2), System.Globalization.NumberStyles.HexNumber);
-                            HACHoliday2[indexxxx * xxx + 3] = Byte.Parse(dr["Holiday_Date"].ToString().Substring(2, 2), System.Globalization.NumberStyles.HexNumber);
-                            HACHoliday2[indexxxx * xxx + 4] = Byte.Parse(dr["Holiday_Date"].ToString().Substring(4, 2), System.Globalization.NumberStyles.HexNumber);
-                            HACHoliday2[indexxxx * xxx + 5] = Byte.Parse(dr["Holiday_Date"].ToString().Substring(6, 2), System.Globalization.NumberStyles.HexNumber);
-                            indexxxx = indexxxx + 1;
+                            HACHoliday2[iHolidayCount * iHolidayLen + 2] = Byte.Parse(dr["Holiday_Date"].ToString().Substring(0, 2), System.Globalization.NumberStyles.HexNumber);
+                            HACHoliday2[iHolidayCount * iHolidayLen + 3] = Byte.Parse(dr["Holiday_Date"].ToString().Substring(2, 2), System.Globalization.NumberStyles.HexNumber);
+                            HACHoliday2[iHolidayCount * iHolidayLen + 4] = Byte.Parse(dr["Holiday_Date"].ToString().Substring(4, 2), System.Globalization.NumberStyles.HexNumber);
+                            HACHoliday2[iHolidayCount * iHolidayLen + 5] = Byte.Parse(dr["Holiday_Date"].ToString().Substring(6, 2), System.Globalization.NumberStyles.HexNumber);
+                            iHolidayCount = iHolidayCount + 1;
                         }
 
                         if (rac2000Info.HACHoliday == null) rac2000Info.HACHoliday = new List<byte[]>();
