@@ -1535,21 +1535,21 @@ namespace SyviDex
             {
                 try
                 {
-                    string jjj = dgvMakeupUNI.Rows[i].Cells["UNIHoliday_Id"].Value.ToString();
-                    string hhh = dgvMakeupUNI.Rows[i].Cells["UNIHoliday_Date"].Value.ToString();
+                    string sHolidayId = dgvMakeupUNI.Rows[i].Cells["UNIHoliday_Id"].Value.ToString();
+                    string sHolidayDate = dgvMakeupUNI.Rows[i].Cells["UNIHoliday_Date"].Value.ToString();
 
                     // A row whose date is empty is skipped, so it is not written back after the
                     // delete above.
-                    if (hhh == string.Empty)
+                    if (sHolidayDate == string.Empty)
                         continue;
 
                     // The parse only checks the date. The stored value is always the digits as
                     // typed, not the parsed date.
                     DateTime aDate = DateTime.Now;
                     if (this.chkFixMakupDay.Checked)
-                        aDate = Convert.ToDateTime("2025/" + hhh.Substring(0, 2) + "/" + hhh.Substring(2, 2));
+                        aDate = Convert.ToDateTime("2025/" + sHolidayDate.Substring(0, 2) + "/" + sHolidayDate.Substring(2, 2));
                     else
-                        aDate = Convert.ToDateTime(hhh.Substring(0, 4) + "/" + hhh.Substring(4, 2) + "/" + hhh.Substring(6, 2));
+                        aDate = Convert.ToDateTime(sHolidayDate.Substring(0, 4) + "/" + sHolidayDate.Substring(4, 2) + "/" + sHolidayDate.Substring(6, 2));
 
                     // The combo value is one of the weekday codes "1" to "7" from GetWeekdayList,
                     // and it is written to Makeup_Date.
@@ -1559,8 +1559,8 @@ namespace SyviDex
                     // getHolidaye matches ModuleType exactly, so these rows never appear in the
                     // holiday list.
                     string strSql = string.Format("insert into Holiday(Holiday_id,Holiday_Date,Makeup_Date,Holiday_TimeSec,ModuleType) values('{0}','{1}','{2}','0','{3}_Makeup')",
-                        SqlText(jjj),
-                        SqlText(hhh),
+                        SqlText(sHolidayId),
+                        SqlText(sHolidayDate),
                         cmb.Value,
                         strMyModuleType);
 
