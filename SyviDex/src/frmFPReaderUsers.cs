@@ -518,8 +518,7 @@ ORDER BY Emp.dep_id, Emp.emp_no";
         {
 
             var brush = new SolidBrush(dataGridView.RowHeadersDefaultCellStyle.ForeColor);
-            int sjisfont = e.RowIndex + 1;
-            e.Graphics.DrawString(sjisfont.ToString(CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font ?? dataGridView.Font, brush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 4);
+            e.Graphics.DrawString((e.RowIndex + 1).ToString(CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font ?? dataGridView.Font, brush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 4);
 
         }
         /// <summary>

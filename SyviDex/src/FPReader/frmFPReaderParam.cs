@@ -319,7 +319,6 @@ namespace SyviDex.FPReader
         private byte[] DataOutput1()
         {
             byte[] bySend;
-            int za;
             try
             {
                 IsValid();
@@ -338,11 +337,9 @@ namespace SyviDex.FPReader
             else if (rb0004_3.Checked) bySend[0] = 0x02;
 
             //=====Data 2=============
-            za = 0;
             // Both inputs are capped at 15, so each fits a nibble. Start 1 and count 8 give (1 <<
             // 4) + 8 = 0x18.
-            za = ((byte)numericUpDown1.Value << 4) + (byte)numericUpDown2.Value;
-            bySend[1] = (byte)za;
+            bySend[1] = (byte)(((byte)numericUpDown1.Value << 4) + (byte)numericUpDown2.Value);
 
             //=====Data 3=============
             if (ck0004_9.Checked) bySend[2] = 0x01;
