@@ -111,12 +111,12 @@ namespace SyviDex
                                 // Same pair of writes as the 2400 branch (reader N and N+16, table
                                 // 12), sent through the 2400N library. A return value of 0 counts
                                 // as success.
-                                ret = SDKLibrary.CommunicateTools.CRAC2400N_DLL.SetSlaveDevice(cdevice.Address, Convert.ToInt32(cdevice.AddressExt), "", bcagentMode, (int)Convert.ToInt16(drs[0]["DeployDevice_No"].ToString()), (int)iDeviceWrite, bSendReaderData, bSendReaderData.Length, 8000);
+                                ret = SDKLibrary.CommunicateTools.CRAC2400N_DLL.SetSlaveDevice(cdevice.Address, Convert.ToInt32(cdevice.AddressExt), "", bcagentMode, Convert.ToInt16(drs[0]["DeployDevice_No"].ToString()), iDeviceWrite, bSendReaderData, bSendReaderData.Length, 8000);
                                 if (ret == 0)
                                 {
                                     bSet = true;
                                 }
-                                ret = SDKLibrary.CommunicateTools.CRAC2400N_DLL.SetSlaveDevice(cdevice.Address, Convert.ToInt32(cdevice.AddressExt), "", bcagentMode, (int)Convert.ToInt16(drs[0]["DeployDevice_No"].ToString())+16, (int)iDeviceWrite, bSendReaderData, bSendReaderData.Length, 8000);
+                                ret = SDKLibrary.CommunicateTools.CRAC2400N_DLL.SetSlaveDevice(cdevice.Address, Convert.ToInt32(cdevice.AddressExt), "", bcagentMode, Convert.ToInt16(drs[0]["DeployDevice_No"].ToString())+16, iDeviceWrite, bSendReaderData, bSendReaderData.Length, 8000);
                                 if (ret == 0)
                                 {
                                     bSet = true;
