@@ -284,12 +284,12 @@ namespace CaldeVik
                                     // The device is pinged with a 3000 ms timeout before the
                                     // channel is opened. A non-zero ping result skips the open and
                                     // is reported as not connected.
-                                    resultCode = CHTA8x0_DLL.PingDevice(address, (int)port, (int)RAC2000Id, 3000);
+                                    resultCode = CHTA8x0_DLL.PingDevice(address, port, RAC2000Id, 3000);
                                     if (resultCode != 0)
                                     {
                                         break;
                                     }
-                                    resultCode = CHTA8x0_DLL.OpenChannel(address, (int)port, ref handle);
+                                    resultCode = CHTA8x0_DLL.OpenChannel(address, port, ref handle);
                                     break;
                                 }
                             case "RAC340":
