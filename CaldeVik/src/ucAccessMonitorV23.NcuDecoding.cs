@@ -80,7 +80,7 @@ namespace CaldeVik
                 if (nodenum > 0)
                 {
                     int nodecount = 0;
-                    string xxsTemp = string.Empty;
+                    string sDecodeTrace = string.Empty;
 
                     try
                     {
@@ -98,9 +98,9 @@ namespace CaldeVik
 
                         foreach (string value in OutSideSendData)
                         {
-                            // xxsTemp collects a letter at each stage. If a record throws, ERR4
+                            // sDecodeTrace collects a letter at each stage. If a record throws, ERR4
                             // shows the raw line and how far it got.
-                            xxsTemp = value + "\n";
+                            sDecodeTrace = value + "\n";
 
                             clSaveEvent clsaveevent = new clSaveEvent();
 
@@ -120,7 +120,7 @@ namespace CaldeVik
                             }
 
                             string EventCodeBase = EventCode;
-                            xxsTemp += "a";
+                            sDecodeTrace += "a";
 
                             // For these event families the last four characters hold variable
                             // data. The lookup therefore uses the family code, so "03030A00" is
@@ -177,7 +177,7 @@ namespace CaldeVik
                                     this.NewEventCode_Type = "";
                                 }
 
-                                xxsTemp += "b";
+                                sDecodeTrace += "b";
 
                                 // "20090403160023" gives the date "2009/04/03", the full
                                 // "2009/04/03 16:00:23" and the time "16:00:23". A field shorter
@@ -192,7 +192,7 @@ namespace CaldeVik
                                 // database lookups and the saved value compare as plain text.
                                 this.cCard = sTempSaveData[6].Replace("\0", "");
 
-                                xxsTemp += "c";
+                                sDecodeTrace += "c";
 
                                 // The hex reader number is stored as a decimal string. "0010"
                                 // becomes "16", and "FFFF" is replaced by hex 999, which is 2457.
@@ -390,14 +390,14 @@ namespace CaldeVik
                                     }
                                 }
 
-                                xxsTemp += "e";
+                                sDecodeTrace += "e";
                                 clsaveevent.doSave(ds, this.EventCode_Level, this.cDate,
                                                     this.EventCode_Name, this.EventCode, this.cCard, this.DoorName, this.DeviceID,
                                                     this.DeviceName, this.DeviceType, this.Device1ID, this.Device1Name, cEventDate,
                                                         cReaderID, strShift, strInOut, card_type, cCompany,//加卡別
                                                         NewEventCode_Id, NewEventCode_Name, NewEventCode_Type, cGroup, ""); //加上原始事件編號，原始事件名稱，原始事件分類
 
-                                xxsTemp += "f";
+                                sDecodeTrace += "f";
                                 doRefreshScreen("RAC2400N-16");
                             }
                         }
@@ -409,7 +409,7 @@ namespace CaldeVik
                         _SendNCU.IsDecodeCheckOK = false;
 
                         CommMsg.MyConsolewrite("DecodeNcu", "ERR3:" + ex.Message);
-                        CommMsg.MyConsolewrite("DecodeNcu", "ERR4:" + xxsTemp);
+                        CommMsg.MyConsolewrite("DecodeNcu", "ERR4:" + sDecodeTrace);
                     }
                 }
             }
