@@ -450,7 +450,7 @@ namespace SyviDex.FPReader
             bb[8] = rbPlaysound0.Checked ? 1 : 0;
 
             strSql = string.Format(strSql, bb);
-            int a2 = op.ExecuteNoQuery(strSql);
+            op.ExecuteNoQuery(strSql);
         }
 
         /// <summary>
