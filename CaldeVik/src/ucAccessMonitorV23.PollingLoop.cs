@@ -603,7 +603,7 @@ namespace CaldeVik
         private void Dowork_PollingNCU(
             string ddid, string address, string addressExt, int nodeid, string _DeviceType_Id, int iRowindex)
         {
-            _SendNCU.AddressExt = Convert.ToInt32(3196);
+            _SendNCU.AddressExt = 3196;
             _SendNCU.Address = address;
             _SendNCU.Nodenumber = nodeid;
             _SendNCU.IsWriteHex = true;
