@@ -448,11 +448,11 @@ namespace LorsaTia
                         // falls back to an all-zero string.
                         if (strParam1.Substring(0, 1) == "0")
                         {
-                            info.DoorCard = cGetDeviceCard.doGetDeviceAuth(drDevice.Row["DeployDevice_iD"].ToString(), rdbAllDownLoad.Checked, Convert.ToInt16(0), Convert.ToInt16(0));
+                            info.DoorCard = cGetDeviceCard.doGetDeviceAuth(drDevice.Row["DeployDevice_iD"].ToString(), rdbAllDownLoad.Checked, 0, 0);
                         }
                         else
                         {
-                            info.DoorCard = cGetDeviceCard.doGetDeviceAuth(drDevice.Row["DeployDevice_iD"].ToString(), rdbAllDownLoad.Checked, Convert.ToInt16(1), Convert.ToInt16(1));
+                            info.DoorCard = cGetDeviceCard.doGetDeviceAuth(drDevice.Row["DeployDevice_iD"].ToString(), rdbAllDownLoad.Checked, 1, 1);
                         }
                     }
                     else

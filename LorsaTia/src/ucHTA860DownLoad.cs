@@ -468,11 +468,11 @@ namespace LorsaTia
                         if (s4.Substring(0, 1) == "0")
                         {
                             rac2000Info.DoorCard = cGetDeviceCard.doGetDeviceAuth(drv.Row["DeployDevice_iD"].ToString(), rdbAllDownLoad.Checked,
-                                Convert.ToInt16(0), Convert.ToInt16(0));
+                                0, 0);
                         }
                         else
                         {
-                            rac2000Info.DoorCard = cGetDeviceCard.doGetDeviceAuth(drv.Row["DeployDevice_iD"].ToString(), rdbAllDownLoad.Checked, Convert.ToInt16(1), Convert.ToInt16(1));
+                            rac2000Info.DoorCard = cGetDeviceCard.doGetDeviceAuth(drv.Row["DeployDevice_iD"].ToString(), rdbAllDownLoad.Checked, 1, 1);
 
                         }
                     }

@@ -552,14 +552,14 @@ namespace LorsaTia
                             if (dpcnfg.Substring(0, 1) == "0")
                             {
                                 rac2000Info.DoorCard = cGetDeviceCard.doGetDeviceAuth(dv.Row["DeployDevice_iD"].ToString(),
-                                rdbAllDownLoad.Checked, Convert.ToInt16(0),
-                                Convert.ToInt16(0));
+                                rdbAllDownLoad.Checked, 0,
+                                0);
                             }
                             else
                             {
                                 rac2000Info.DoorCard = cGetDeviceCard.doGetDeviceAuth(dv.Row["DeployDevice_iD"].ToString(),
-                                rdbAllDownLoad.Checked, Convert.ToInt16(1),
-                                Convert.ToInt16(1));
+                                rdbAllDownLoad.Checked, 1,
+                                1);
                             }
                            
                         }
