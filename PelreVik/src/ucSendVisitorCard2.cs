@@ -339,7 +339,7 @@ namespace PelreVik
             //加载访客时间
             strSql = "select paramid,ParamCode,paramName,ParamValue from parameter where paramGroup='27'";
 
-            DataSet aa = ConnectionData.AccessDB.Query(strSql);
+            DataSet dsVisitTime = ConnectionData.AccessDB.Query(strSql);
             try
             {
                 // The visiting hours rely on row order: the first row of parameter group 27 must
@@ -347,13 +347,13 @@ namespace PelreVik
                 // only the time, so a stored "08:30" becomes today 08:30:00 and the end gets :59
                 // seconds. A missing row or a bad time is swallowed and the pickers keep their
                 // earlier values.
-                if (aa.Tables[0].Rows[0]["ParamId"].ToString() == "28")
+                if (dsVisitTime.Tables[0].Rows[0]["ParamId"].ToString() == "28")
                 {
-                    dateTimePicker1.Value = Convert.ToDateTime(dateTimePicker1.Value.ToString("yyyy-MM-dd") + " " + aa.Tables[0].Rows[0]["ParamValue"].ToString() + ":00");
+                    dateTimePicker1.Value = Convert.ToDateTime(dateTimePicker1.Value.ToString("yyyy-MM-dd") + " " + dsVisitTime.Tables[0].Rows[0]["ParamValue"].ToString() + ":00");
                 }
-                if (aa.Tables[0].Rows[1]["ParamId"].ToString() == "29")
+                if (dsVisitTime.Tables[0].Rows[1]["ParamId"].ToString() == "29")
                 {
-                    dateTimePicker2.Value = Convert.ToDateTime(dateTimePicker2.Value.ToString("yyyy-MM-dd") + " " + aa.Tables[0].Rows[1]["ParamValue"].ToString() + ":59");
+                    dateTimePicker2.Value = Convert.ToDateTime(dateTimePicker2.Value.ToString("yyyy-MM-dd") + " " + dsVisitTime.Tables[0].Rows[1]["ParamValue"].ToString() + ":59");
                 }
             }
             catch { }
