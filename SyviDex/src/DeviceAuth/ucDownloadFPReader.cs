@@ -989,14 +989,14 @@ namespace SyviDex.DeviceAuth
             /// [通訊管理員]
             uint h = 0U;
 
-            string Salt = ((int)DateTime.Now.DayOfWeek).ToString();
-            if (Salt == "0")
+            string strWeekDay = ((int)DateTime.Now.DayOfWeek).ToString();
+            if (strWeekDay == "0")
             {
-                Salt = "7";
+                strWeekDay = "7";
             }
             string y = DateTime.Now.Year.ToString();
             string m = DateTime.Now.ToString("MMdd");
-            string w = (y + m + Salt);
+            string w = (y + m + strWeekDay);
             string t = DateTime.Now.ToString("HHmmss");
 
             /// [開啟連線並從入參中還回通訊管理員]
