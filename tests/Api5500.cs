@@ -5,7 +5,7 @@ using HAC990Api;
 namespace Tests
 {
     /// <summary>
-    /// The HAC-990 API stand-in on 127.0.0.1:5500, the port that 017, 022 and 027 always call;
+    /// The HAC-990 API stand-in on 127.0.0.1:5500, the port that WCLAPIDevice, FendaLin and CaldeVik always call;
     /// another test run on the same machine may hold the port a while, so the start waits for it.
     /// </summary>
     static class Api5500

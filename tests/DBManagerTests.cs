@@ -11,7 +11,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The database manager (013 frmDBMain) on databases the tests make, reached through the Access
+    /// The database manager (HAMSDBManager frmDBMain) on databases the tests make, reached through the Access
     /// stand-in. Verify and Upgrade run on the form's worker thread and end in a message box, which the
     /// test reads (its caption) and closes.
     /// </summary>

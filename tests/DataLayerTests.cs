@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The data layer (001, 008, 010) on the empty databases the build makes from the schema,
+    /// The data layer (BusinessObjectAccess, ConnectionData, PersistentAccess) on the empty databases the build makes from the schema,
     /// copied to a temp folder that clHAMSConnection points at.
     /// </summary>
     public class DataLayerTests : TempDatabase

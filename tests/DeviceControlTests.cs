@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// 024's device settings controls through their own handlers, on the database the build makes
+    /// WCLDevice24's device settings controls through their own handlers, on the database the build makes
     /// (copied to a temp folder) and against the TCP device stand-in on 127.0.0.1.
     /// </summary>
     public class DeviceControlTests : TempDatabase

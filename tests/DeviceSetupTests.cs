@@ -15,8 +15,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The device set-up program (022): frmDS's device tree on a copy of the empty HAMS.mdb, and
-    /// DeviceSettingsForm's jobs against the HAC-990 web API stand-in, which 022 always reaches
+    /// The device set-up program (FendaLin): frmDS's device tree on a copy of the empty HAMS.mdb, and
+    /// DeviceSettingsForm's jobs against the HAC-990 web API stand-in, which FendaLin always reaches
     /// on port 5500 of the device row's address.
     /// </summary>
     public class DeviceSetupTests : TempDatabase

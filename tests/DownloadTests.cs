@@ -17,7 +17,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The authority downloads of 020 and 021, run from their controls as the main program shows
+    /// The authority downloads of LorsaTia and ElvaNex, run from their controls as the main program shows
     /// them, on a copy of the empty HAMS.mdb with employees, cards and grants for one device row
     /// at 127.0.0.1 (the RAC-2000 family through HDACS.dll's stand-in, HAC-100 over TCP).
     /// </summary>
@@ -30,7 +30,7 @@ namespace Tests
 
         private void Device(string type, int port, string parent)
         {
-            // 020 lists top-level devices by an empty parent, 021 by none (NULL).
+            // LorsaTia lists top-level devices by an empty parent, ElvaNex by none (NULL).
             op.ExecuteNoQuery("INSERT INTO DeployDevice (DeployDevice_Id,Dep_DeployDevice_Id,DeviceType_Id,DeployDevice_No,DeployDeviceName,DeployDevice_IP,IsDelete,DeployConnType,IP_Port,Param1) VALUES ('0000000001'," + (parent == null ? "NULL" : "''") + ",?,1,'D1','127.0.0.1','1','0',?,'')",
                 Operation.NewParameter("@c", type), Operation.NewParameter("@d", port.ToString()));
         }

@@ -16,7 +16,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// 026 elevator control on the empty database the build makes (copied to a temp folder) and
+    /// LanmeLor elevator control on the empty database the build makes (copied to a temp folder) and
     /// the device stand-in.
     /// </summary>
     public class ElevatorTests : TempDatabase

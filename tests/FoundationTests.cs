@@ -11,7 +11,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// 032 XProtocol, 005 MultiLanguage, 030 VelviLin.
+    /// XProtocol, MultiLanguage, VelviLin.
     /// </summary>
     public class FoundationTests
     {

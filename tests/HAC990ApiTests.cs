@@ -20,7 +20,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>011's HAC990ApiClient against the HAC-990 web API stand-in (stubs/HAC990Api) on 127.0.0.1.</summary>
+    /// <summary>HAC990APIClient's HAC990ApiClient against the HAC-990 web API stand-in (stubs/HAC990Api) on 127.0.0.1.</summary>
     public class HAC990ApiTests : IDisposable
     {
         const string Login = "{\"userID\":\"admin\",\"pwd\":\"1234\"}";

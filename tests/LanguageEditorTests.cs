@@ -10,7 +10,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// 014's language editor (HDMS203302) on a .hdres file the test writes.
+    /// MultiLanguage's language editor (HDMS203302) on a .hdres file the test writes.
     /// </summary>
     public class LanguageEditorTests : IDisposable
     {
@@ -134,7 +134,7 @@ namespace Tests
 namespace Tests
 {
     /// <summary>
-    /// Options' database update (014 clChangeMDBResource) on a copy of the empty HAMS.mdb, with a
+    /// Options' database update (MultiLanguage clChangeMDBResource) on a copy of the empty HAMS.mdb, with a
     /// language file beside it that clHAMSConnection points at.
     /// </summary>
     public class LanguageDatabaseUpdateTests : IDisposable

@@ -16,7 +16,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// 027's live access monitor (ucAccessMonitorV23) on a copy of the empty databases, polling the
+    /// CaldeVik's live access monitor (ucAccessMonitorV23) on a copy of the empty databases, polling the
     /// device stand-in and the HAC-990 API stand-in.
     /// </summary>
     public class MonitorTests : TempDatabase

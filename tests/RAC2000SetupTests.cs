@@ -16,7 +16,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// 023 ucRAC2000 on a form, on a copy of the schema's HAMS.mdb (its CustomDevice rows give the RAC-2000 types);
+    /// GalviVio ucRAC2000 on a form, on a copy of the schema's HAMS.mdb (its CustomDevice rows give the RAC-2000 types);
     /// message boxes are answered OK by a timer on the UI thread.
     /// </summary>
     public class RAC2000SetupTests : TempDatabase

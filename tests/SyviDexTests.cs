@@ -15,7 +15,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// 025's device utility forms on a copy of the empty database, against the device stand-in;
+    /// SyviDex's device utility forms on a copy of the empty database, against the device stand-in;
     /// message boxes are answered OK as they come.
     /// </summary>
     public class SyviDexTests : TempDatabase

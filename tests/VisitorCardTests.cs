@@ -13,7 +13,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// 019 PelreVik: visitor cards, master cards, lost cards, the QR code and its mail, on the Access
+    /// PelreVik: visitor cards, master cards, lost cards, the QR code and its mail, on the Access
     /// stand-in's HAMS.mdb. Each test makes its own rows (ids 19xxxxxxxx) and removes them.
     /// </summary>
     public class VisitorCardTests : IDisposable

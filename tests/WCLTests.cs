@@ -21,8 +21,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// 016's door authority dialog and 017's HAC-990 download, opened as the main program opens
-    /// them, on the empty database the build makes (copied to a temp folder) and, for 017, the
+    /// WCLAccessAuthority's door authority dialog and WCLAPIDevice's HAC-990 download, opened as the main program opens
+    /// them, on the empty database the build makes (copied to a temp folder) and, for WCLAPIDevice, the
     /// HAC-990 web API stand-in on 127.0.0.1:5500, the port the download forces.
     /// </summary>
     public class WCLTests : TempDatabase
@@ -88,7 +88,7 @@ namespace Tests
             op.ExecuteNoQuery("INSERT INTO Card (card_id,Card_Type,Card_Status,IsDelete) VALUES ('" + card + "','0','1','1')");
         }
 
-        /// <summary>The merged right of an employee at the terminal's door (what 025's UpdateEMPAuth makes of AuthGroupDoors).</summary>
+        /// <summary>The merged right of an employee at the terminal's door (what SyviDex's UpdateEMPAuth makes of AuthGroupDoors).</summary>
         void Grant(string device, string emp, int group)
         {
             op.ExecuteNoQuery("INSERT INTO AuthGroupDUMerge (deploydevice_id,doorserial,emp_id,timesecgp_id,TimeSecEx) VALUES ('" + device + "','1','" + emp + "'," + group + ",'" + group + ",-1,-1,-1,-1,-1,-1,-1')");
