@@ -142,7 +142,7 @@ namespace BusinessObjectAccess
                      " ";
             SqlStr = SqlStr + BindWhere() + BindOrder();
             DataSet ds = new DataSet();
-            dba.ExecuteQuery(SqlStr, CommandType.Text, (OleDbParameter[])null, ref ds);
+            dba.ExecuteQuery(SqlStr, CommandType.Text, null, ref ds);
             dba.Dispose();
             return ds;
         }
@@ -159,7 +159,7 @@ namespace BusinessObjectAccess
                      " from AuthGroupUsers " +
                      " ";
             SqlStr = SqlStr + BindWhere() + BindOrder();
-            int rowCount = dba.ExecuteQuery(SqlStr, CommandType.Text, (OleDbParameter[])null, ref ds);
+            int rowCount = dba.ExecuteQuery(SqlStr, CommandType.Text, null, ref ds);
             dba.Dispose();
             return rowCount;
         }

@@ -164,7 +164,7 @@ namespace BusinessObjectAccess
 			// parameters are passed, so any filter values must already be inside that text.
 			SqlStr += BindWhere() + BindOrder();
 			DataSet ds = new DataSet();
-			DBAccess.ExecuteQuery(SqlStr, CommandType.Text, (OleDbParameter[])null, ref ds);
+			DBAccess.ExecuteQuery(SqlStr, CommandType.Text, null, ref ds);
 			DBAccess.Dispose();
 			return ds;
 		}
@@ -178,7 +178,7 @@ namespace BusinessObjectAccess
 			DBAccessor DBAccess = new DBAccessor(ConnStr);
 			SqlStr = " select DeployDevice_Id,DoorSerial,Emp_Id,Emp_CName,PkeyAGUD,PKeyNameAGUD,TimeSecGpName,TimeSecGP_Id from AuthGroupDUMerge ";
 			SqlStr += BindWhere() + BindOrder();
-			int result = DBAccess.ExecuteQuery(SqlStr, CommandType.Text, (OleDbParameter[])null, ref ds);
+			int result = DBAccess.ExecuteQuery(SqlStr, CommandType.Text, null, ref ds);
 			DBAccess.Dispose();
 			return result;
 		}
@@ -390,7 +390,7 @@ namespace BusinessObjectAccess
 			SqlStr = " select DeployDevice_Id,DoorSerial,Emp_Id,Emp_CName,PkeyAGUD,PKeyNameAGUD,TimeSecGpName,TimeSecGP_Id from AuthGroupDUMerge3 ";
 			SqlStr += BindWhere() + BindOrder();
 			DataSet ds = new DataSet();
-			DBAccess.ExecuteQuery(SqlStr, CommandType.Text, (OleDbParameter[])null, ref ds);
+			DBAccess.ExecuteQuery(SqlStr, CommandType.Text, null, ref ds);
 			DBAccess.Dispose();
 			return ds;
 		}
@@ -400,7 +400,7 @@ namespace BusinessObjectAccess
 			DBAccessor DBAccess = new DBAccessor(ConnStr);
 			SqlStr = " select DeployDevice_Id,DoorSerial,Emp_Id,Emp_CName,PkeyAGUD,PKeyNameAGUD,TimeSecGpName,TimeSecGP_Id from AuthGroupDUMerge3 ";
 			SqlStr += BindWhere() + BindOrder();
-			int result = DBAccess.ExecuteQuery(SqlStr, CommandType.Text, (OleDbParameter[])null, ref ds);
+			int result = DBAccess.ExecuteQuery(SqlStr, CommandType.Text, null, ref ds);
 			DBAccess.Dispose();
 			return result;
 		}
@@ -606,7 +606,7 @@ namespace BusinessObjectAccess
 			SqlStr = " select ChkHoliday,ChkTime,Param1,Param2,Param3,Param4,Pkey,PkeyName from AuthGroupDU_publicDoor ";
 			SqlStr += BindWhere() + BindOrder();
 			DataSet ds = new DataSet();
-			DBAccess.ExecuteQuery(SqlStr, CommandType.Text, (OleDbParameter[])null, ref ds);
+			DBAccess.ExecuteQuery(SqlStr, CommandType.Text, null, ref ds);
 			DBAccess.Dispose();
 			return ds;
 		}
@@ -616,7 +616,7 @@ namespace BusinessObjectAccess
 			DBAccessor DBAccess = new DBAccessor(ConnStr);
 			SqlStr = " select ChkHoliday,ChkTime,Param1,Param2,Param3,Param4,Pkey,PkeyName from AuthGroupDU_publicDoor ";
 			SqlStr += BindWhere() + BindOrder();
-			int result = DBAccess.ExecuteQuery(SqlStr, CommandType.Text, (OleDbParameter[])null, ref ds);
+			int result = DBAccess.ExecuteQuery(SqlStr, CommandType.Text, null, ref ds);
 			DBAccess.Dispose();
 			return result;
 		}

@@ -208,7 +208,7 @@ namespace BusinessObjectAccess
                      " ";
             SqlStr = SqlStr + BindWhere() + BindOrder();
             DataSet ds = new DataSet();
-            dba.ExecuteQuery(SqlStr, CommandType.Text, (OleDbParameter[])null, ref ds);
+            dba.ExecuteQuery(SqlStr, CommandType.Text, null, ref ds);
             dba.Dispose();
             return ds;
         }
@@ -224,7 +224,7 @@ namespace BusinessObjectAccess
                      " from CardCar " +
                      " ";
             SqlStr = SqlStr + BindWhere() + BindOrder();
-            int rowCount = dba.ExecuteQuery(SqlStr, CommandType.Text, (OleDbParameter[])null, ref ds);
+            int rowCount = dba.ExecuteQuery(SqlStr, CommandType.Text, null, ref ds);
             dba.Dispose();
             return rowCount;
         }
@@ -250,7 +250,7 @@ namespace BusinessObjectAccess
             if (trimmedWhere.StartsWith("where", StringComparison.OrdinalIgnoreCase))
                 joinWhere = " and " + trimmedWhere.Substring(5);
             SqlStr = SqlStr + joinWhere + BindOrder();
-            int rowCount = dba.ExecuteQuery(SqlStr, CommandType.Text, (OleDbParameter[])null, ref ds);
+            int rowCount = dba.ExecuteQuery(SqlStr, CommandType.Text, null, ref ds);
             dba.Dispose();
             return rowCount;
         }

@@ -439,7 +439,7 @@ DBAccess.MakeInParam( "@deploydevice_id", OleDbType.VarChar, 10, this._deploydev
 			DataSet ds = new DataSet();
 			// No parameters are passed, so any filter values arrive only through the text built by
 			// BindWhere.
-			DBAccess.ExecuteQuery(SqlStr, CommandType.Text, (OleDbParameter[])null, ref ds );
+			DBAccess.ExecuteQuery(SqlStr, CommandType.Text, null, ref ds );
 			DBAccess.Dispose();
 			return ds;
 		}
@@ -453,7 +453,7 @@ DBAccess.MakeInParam( "@deploydevice_id", OleDbType.VarChar, 10, this._deploydev
 			DBAccessor DBAccess = new DBAccessor( ConnStr );
 			SqlStr = " select rowAutoID,DeployDevice_Id,Dep_Id,Dep_DeployDevice_Id,DeviceType_Id,CustomDevice,Door_ID,DeployDevice_No,DeployDeviceName,DeployDevice_IP,DeployDevice_Version,DeployDevice_StartDate,IsDelete,DeployConnType,IP_Port,BaudRate,DiagUp,DeviceOnLine,HolidayControl,IsAccess,IsAttendance,IsParking,IsPatrol,IsElevator,IsHoliday,EEData,EEContinue,EETimeZone,EETimeTable,EEHoliday,EEBell,EEAnti,EEShift,EEMessage,EEAlarmTime,EEPinTime,IsDefault,Param1,R0INOUT,R1INOUT,ModifyMan,ModifyDate,ModifyTime,SortNo,MBLParam from DeployDevice ";
 			SqlStr += BindWhere() + BindOrder();
-			int iTemp = DBAccess.ExecuteQuery(SqlStr, CommandType.Text, (OleDbParameter[])null, ref ds );
+			int iTemp = DBAccess.ExecuteQuery(SqlStr, CommandType.Text, null, ref ds );
 			DBAccess.Dispose();
 			return iTemp;
 		}
