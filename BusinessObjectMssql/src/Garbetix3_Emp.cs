@@ -21,7 +21,7 @@ namespace BusinessObjectMssql
         public DataSet DoSelectEmpPIC(string sEmpId )
         {
             this.SqlStr = "SELECT Emp_Id,PicData from Emp_ext  where 1=1  and Emp_Id=@EmpId ";
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@EmpId", (object)(sEmpId ?? string.Empty)) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@EmpId", sEmpId ?? string.Empty) };
             PersistentMSsql.DBAccessor objDBAccessor = new PersistentMSsql.DBAccessor(this.ConnStr);
             DataSet ds = new DataSet();
             objDBAccessor.ExecuteQuery(this.SqlStr, CommandType.Text, parameters, ref ds);
