@@ -62,7 +62,7 @@ namespace BelleBex
                 iDeviceinfo.Controllername = dr["DeployDeviceName"].ToString();
                 iDeviceinfo.Address = dr["DeployDevice_IP"].ToString();
                 iDeviceinfo.AddressExt = sIPext;
-                iDeviceinfo.Nodeid = (int)System.Convert.ToInt16(dr["DeployDevice_No"].ToString());
+                iDeviceinfo.Nodeid = System.Convert.ToInt16(dr["DeployDevice_No"].ToString());
 
                 Array.Resize(ref cDeviceCommunicationInfo, cDeviceCommunicationInfo.Length + 1);
 
