@@ -260,7 +260,7 @@ namespace DumpTool
             if (_OutFile.Length > 0) sfile = _OutFile;
 
             //刷卡内存开始日期判断（定位）
-            int iCardLen = (int)(cSysData[2]);
+            int iCardLen = cSysData[2];
             // Each record is 4 time bytes, 1 flag byte, 1 event byte, then the card bytes. A card
             // length of 4 gives 10-byte records.
             int iOnceLen = 6 + iCardLen;
@@ -369,7 +369,7 @@ namespace DumpTool
                         if (buffer2[0] >= 128)
                         {
                             //最高位为1时，卡号长度取低4位，按十六进制取卡号
-                            int l = (int)buffer2[0] & 0x0f;
+                            int l = buffer2[0] & 0x0f;
                             CardString = clExchangeByteString.Bytes2HexStr(buffer2, false).Substring(2, l);
                         }
                         // Flag byte 0x35 gives in/out 1, the field at bits 1-3 = 2 and floor 3.
@@ -540,7 +540,7 @@ namespace DumpTool
             int addrext = Convert.ToInt16(_addressExt);
             int iFlashDataLen = _flashdatalen;
 
-            int iRetu = CHTA_DLL.GetFlashMemory(_address, addrext, _nodeid, _flashstartaddr, buf, ref iFlashDataLen, _timeout, (bool)_bisagent);
+            int iRetu = CHTA_DLL.GetFlashMemory(_address, addrext, _nodeid, _flashstartaddr, buf, ref iFlashDataLen, _timeout, _bisagent);
             if (iRetu == 0)
             {                
                 string fileName = "";
@@ -580,7 +580,7 @@ namespace DumpTool
             {
                 int addrext = Convert.ToInt16(_addressExt);
                 DateTime dt = DateTime.Now;
-                int iRet = CHTA_DLL.GetDateTime(_address, addrext, _nodeid,ref dt, _timeout, (bool)_bisagent);
+                int iRet = CHTA_DLL.GetDateTime(_address, addrext, _nodeid,ref dt, _timeout, _bisagent);
 
                 CommMsg.AppendLog(DateTime.Now.ToString("yyyy.MM.dd HH:mm:ss") + "-->Modul(Dump85)" + "IsDeviceOnLine Retrun Code:" + iRet);
                 return iRet;
@@ -601,7 +601,7 @@ namespace DumpTool
             {
                 int addrext = Convert.ToInt16(_addressExt);
                 int isyslen = 0;
-                int iRet = CHTA_DLL.GetSystemParameter(_address, addrext, _nodeid, cSysData,ref isyslen, _timeout, (bool)_bisagent);
+                int iRet = CHTA_DLL.GetSystemParameter(_address, addrext, _nodeid, cSysData,ref isyslen, _timeout, _bisagent);
 
                 CommMsg.AppendLog(DateTime.Now.ToString("yyyy.MM.dd HH:mm:ss") + "-->Modul(Dump85)" + "System Parameter Retrun Code:" + iRet);
                 return iRet;
@@ -621,7 +621,7 @@ namespace DumpTool
             try
             {
                 int addrext = Convert.ToInt16(_addressExt);
-                int iRetu = CHTA_DLL.GetVersion(_address, addrext, _nodeid,ref sVersion , _timeout, (bool)_bisagent);
+                int iRetu = CHTA_DLL.GetVersion(_address, addrext, _nodeid,ref sVersion , _timeout, _bisagent);
                 return iRetu;
             }
             catch (System.Exception )

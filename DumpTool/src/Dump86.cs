@@ -456,8 +456,8 @@ namespace DumpTool
                                             // reader node, yyyyMMddHHmmss, card, s4, s5, model
                                             // "0", the event code in decimal, the shift and a
                                             // trailing 0.
-                                            sPassInfo = "hta860" + (object)ch2 + (object)Garbetix3DeviceId + (object)ch2 + (object)_nodeid + (object)ch2;
-                                            sPassInfo = sPassInfo + dateTime.ToString("yyyyMMddHHmmss") + (object)ch2 + (object)s3 + (object)ch2 + (object)s4 + (object)ch2 + (object)s5 + (object)ch2 + (object)sModel + (object)ch2 + (object)sEventCode + (object)ch2 + (object)sNodeid + (object)ch2 + "0";
+                                            sPassInfo = "hta860" + ch2 + Garbetix3DeviceId + ch2 + _nodeid + ch2;
+                                            sPassInfo = sPassInfo + dateTime.ToString("yyyyMMddHHmmss") + ch2 + s3 + ch2 + s4 + ch2 + s5 + ch2 + sModel + ch2 + sEventCode + ch2 + sNodeid + ch2 + "0";
                                             arrayList.Add(sPassInfo);
                                         }
 
@@ -478,14 +478,14 @@ namespace DumpTool
                                                 // sNodeid 3 gives "0300".
                                                 if (clSystemInfo.sGarbetixWebDeviceType.IndexOf("HTA-870") >= 0)
                                                 {
-                                                    sPassInfo = "hta870" + (object)ch2 + (object)Garbetix3DeviceId + (object)ch2 + _nodeid.ToString("00") + (object)ch2;
-                                                    sPassInfo = sPassInfo + dateTime.ToString("yyyy/MM/dd HH:mm:ss") + (object)ch2 + s3 + (object)ch2 + System.Convert.ToInt16(sNodeid).ToString("00") + "00" + (object)ch2 + "1" + (object)ch2 + "0000";
+                                                    sPassInfo = "hta870" + ch2 + Garbetix3DeviceId + ch2 + _nodeid.ToString("00") + ch2;
+                                                    sPassInfo = sPassInfo + dateTime.ToString("yyyy/MM/dd HH:mm:ss") + ch2 + s3 + ch2 + System.Convert.ToInt16(sNodeid).ToString("00") + "00" + ch2 + "1" + ch2 + "0000";
                                                 }
                                                 else
                                                 {
-                                                    sPassInfo = "hta860" + (object)ch2 + (object)Garbetix3DeviceId + (object)ch2 + _nodeid.ToString("00") + (object)ch2;
+                                                    sPassInfo = "hta860" + ch2 + Garbetix3DeviceId + ch2 + _nodeid.ToString("00") + ch2;
 
-                                                    sPassInfo = sPassInfo + dateTime.ToString("yyyy/MM/dd HH:mm:ss") + (object)ch2 + s3 + (object)ch2 + System.Convert.ToInt16(sNodeid).ToString("00") + "00" + (object)ch2 + "1" + (object)ch2 + "0000";
+                                                    sPassInfo = sPassInfo + dateTime.ToString("yyyy/MM/dd HH:mm:ss") + ch2 + s3 + ch2 + System.Convert.ToInt16(sNodeid).ToString("00") + "00" + ch2 + "1" + ch2 + "0000";
                                                 }
                                             }
                                             else
@@ -493,8 +493,8 @@ namespace DumpTool
                                                 // Any other web device type becomes the first
                                                 // column, followed by the GARBETIX3 fields with a
                                                 // slash date format.
-                                                sPassInfo = clSystemInfo.sGarbetixWebDeviceType + (object)ch2 + (object)Garbetix3DeviceId + (object)ch2 + _nodeid.ToString("00") + (object)ch2;
-                                                sPassInfo = sPassInfo + dateTime.ToString("yyyy/MM/dd HH:mm:ss") + (object)ch2 + s3 + (object)ch2 + s4 + (object)ch2 + s5 + (object)ch2 + sModel + (object)ch2 + sEventCode + (object)ch2 + sNodeid + (object)ch2 + "0";
+                                                sPassInfo = clSystemInfo.sGarbetixWebDeviceType + ch2 + Garbetix3DeviceId + ch2 + _nodeid.ToString("00") + ch2;
+                                                sPassInfo = sPassInfo + dateTime.ToString("yyyy/MM/dd HH:mm:ss") + ch2 + s3 + ch2 + s4 + ch2 + s5 + ch2 + sModel + ch2 + sEventCode + ch2 + sNodeid + ch2 + "0";
                                             }
                                             arrayList.Add(sPassInfo);
                                         }
