@@ -126,7 +126,7 @@ namespace HAMSDBManager
                 m.MenuItems.Add(0, mi);
                 if (sender != null)
                 {
-                    m.Show((Control)(sender as DataGridView), new Point(e.X, e.Y));
+                    m.Show(sender as DataGridView, new Point(e.X, e.Y));
                 }
 
                 m.MenuItems.Add(new MenuItem("Add to where conditon"));
