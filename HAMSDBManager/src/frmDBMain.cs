@@ -755,7 +755,7 @@ namespace HAMSDBManager
         /// <param name="strTable"></param>
         private void UpdateEventCode(string strConn, string strTable)
         {
-            string strGarbledToAdd = string.Empty;
+            string strTypeToAdd = string.Empty;
             SetText("");
             SetText("==========開始新增" + strTable + "==========");
 
@@ -796,7 +796,7 @@ namespace HAMSDBManager
         private void UpdateColumn(string strConn)
         {
 
-            string strGarbledToAdd = string.Empty;
+            string strTypeToAdd = string.Empty;
             SetText("");
             SetText("==========開始新增資料欄位==========");
 
@@ -815,7 +815,7 @@ namespace HAMSDBManager
 
                 foreach (DataRow r in dtCompareColumn.Rows)
                 {
-                    strGarbledToAdd = string.Empty;
+                    strTypeToAdd = string.Empty;
                     // DATA_TYPE is the numeric type code from the OLE DB columns schema. Only
                     // codes 130, 3 and 5 are handled.
                     switch (r["DATA_TYPE"].ToString())
@@ -823,14 +823,14 @@ namespace HAMSDBManager
                         case "130":
                             // The source length is carried over. Example: CHARACTER_MAXIMUM_LENGTH
                             // 50 gives TEXT(50).
-                            strGarbledToAdd = "TEXT(" + r["CHARACTER_MAXIMUM_LENGTH"] + ")";
+                            strTypeToAdd = "TEXT(" + r["CHARACTER_MAXIMUM_LENGTH"] + ")";
                             break;
                         // Codes 3 and 5 both become a plain NUMBER column.
                         case "3":
-                            strGarbledToAdd = "NUMBER";
+                            strTypeToAdd = "NUMBER";
                             break;
                         case "5":
-                            strGarbledToAdd = "NUMBER";
+                            strTypeToAdd = "NUMBER";
                             break;
                         default:
                             break;
@@ -839,7 +839,7 @@ namespace HAMSDBManager
                     // Any other type code stops the upgrade here. Columns added earlier in this
                     // loop stay added, because no transaction is used, and a new Verify will no
                     // longer list them.
-                    if (strGarbledToAdd.Equals(string.Empty))
+                    if (strTypeToAdd.Equals(string.Empty))
                     {
                         throw new Exception("更新Table:["
                                     + r["TABLE_NAME"] + "]的Column:["
@@ -854,7 +854,7 @@ namespace HAMSDBManager
                         + r["COLUMN_NAME"] + "]，請稍候。。。");
                     commandExt = new OleDbCommand("ALTER TABLE "
                         + r["TABLE_NAME"] + " ADD COLUMN " + r["COLUMN_NAME"] + " "
-                        + strGarbledToAdd + ";"
+                        + strTypeToAdd + ";"
                         , cnnOne);
                     // The table and column names are inserted without brackets, so they must be
                     // valid bare Jet identifiers.
