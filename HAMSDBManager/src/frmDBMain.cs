@@ -1597,7 +1597,6 @@ namespace HAMSDBManager
                         foreach (DataRow r in dt.Rows)
                         {
                             Console.Write("  {0}", r[2]);
-                            string sAbc = "SELECT * FROM {0}";
                             lbTables.Items.Add(r["TABLE_NAME"].ToString());
 
 
@@ -1637,7 +1636,6 @@ namespace HAMSDBManager
                     foreach (DataRow r in dt.Rows)
                     {
                         Console.Write("  {0}", r[2]);
-                        string sAbc = "SELECT * FROM {0}";
                         lbTables.Items.Add(r["TABLE_NAME"].ToString());
 
                     }
