@@ -1562,8 +1562,8 @@ namespace MultiLanguage
                 excelCon.Open();
 
                 //创建EXCEL工作簿
-                OleDbCommand csomd = new OleDbCommand();
-                csomd.Connection = excelCon;
+                OleDbCommand cmd = new OleDbCommand();
+                cmd.Connection = excelCon;
                 foreach (DataTable tbl in source.Tables)
                 {
                     string strCol = "";
@@ -1581,29 +1581,29 @@ namespace MultiLanguage
                     strCol = strCol.Remove(strCol.Length - 1);
                     strName = strName.Remove(strName.Length - 1);
                     strBlank = strBlank.Remove(strBlank.Length - 1);
-                    csomd.Parameters.Clear();
-                    csomd.CommandText = "create table [" + tbl.TableName + "] (" + strCol + ")";
-                    csomd.ExecuteNonQuery();
+                    cmd.Parameters.Clear();
+                    cmd.CommandText = "create table [" + tbl.TableName + "] (" + strCol + ")";
+                    cmd.ExecuteNonQuery();
 
                     //将資料写入工作簿
-                    csomd.CommandText = "INSERT INTO [" + tbl.TableName + "] (" + strName + ") VALUES(" + strBlank + ")";
+                    cmd.CommandText = "INSERT INTO [" + tbl.TableName + "] (" + strName + ") VALUES(" + strBlank + ")";
                     foreach (DataRow dr in tbl.Rows)
                     {
-                        csomd.Parameters.Clear();
+                        cmd.Parameters.Clear();
                         for (int i = 0; i < colcnt; i++)
                         {
-                            csomd.Parameters.AddWithValue("?", dr[i].ToString());
+                            cmd.Parameters.AddWithValue("?", dr[i].ToString());
                         }
 
                         try
                         {
                             // A failed row insert only records the error and continues. The method
                             // still returns true, and ErrorMsg holds the last row error.
-                            csomd.ExecuteNonQuery();
+                            cmd.ExecuteNonQuery();
                         }
                         catch (Exception r)
                         {
-                            ErrorMsg = r.Message + "\n" + csomd.CommandText;
+                            ErrorMsg = r.Message + "\n" + cmd.CommandText;
                         }
                     }
                 }
