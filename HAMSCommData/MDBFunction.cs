@@ -7,7 +7,7 @@ using CommLibrary;
 namespace HAMSCommData
 {
     /// <summary>
-    /// Copies the rows of one table from one Access file to another (019's visitor swipe report
+    /// Copies the rows of one table from one Access file to another (PelreVik's visitor swipe report
     /// gathers the visitors and each day's events into a working file this way).
     /// </summary>
     public class MDBFunction
