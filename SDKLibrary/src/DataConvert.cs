@@ -247,7 +247,7 @@ public static class DataConvert
     public static int intToBitint(int inInt, int inLsh, int inMask)
     {
         int OutInt = 0;
-        OutInt = (int)(inInt << inLsh) & inMask;
+        OutInt = (inInt << inLsh) & inMask;
         return OutInt;
     }
 

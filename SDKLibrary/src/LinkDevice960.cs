@@ -124,7 +124,7 @@ namespace SDKLibrary
                         // The result of this parse is not used, but the parse still throws if the
                         // device returns digits that do not form a valid date.
                         DateTime da = Convert.ToDateTime(strDay.Substring(0, 4) + "/" + strDay.Substring(4, 2) + "/" + strDay.Substring(6, 2) + " " + strTime.Substring(0, 2) + ":" + strTime.Substring(2, 2) + ":" + strTime.Substring(4, 2));
-                        sNow = (string)(strDay.Substring(0, 4) + "/" + strDay.Substring(4, 2) + "/" + strDay.Substring(6, 2) + " " + strTime.Substring(0, 2) + ":" + strTime.Substring(2, 2) + ":" + strTime.Substring(4, 2));
+                        sNow = strDay.Substring(0, 4) + "/" + strDay.Substring(4, 2) + "/" + strDay.Substring(6, 2) + " " + strTime.Substring(0, 2) + ":" + strTime.Substring(2, 2) + ":" + strTime.Substring(4, 2);
                     }
                     else
                     {

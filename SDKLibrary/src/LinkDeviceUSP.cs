@@ -86,7 +86,7 @@ namespace SDKLibrary
             sBuff[2] = (byte)(DeviceWTable.Device_Time_Out & 0xFF);
             sBuff[3] = (byte)(DeviceWTable.Device_Time_Out >> 8);
 
-            sBuff[4] = (byte)(DeviceWTable.WTable);
+            sBuff[4] = DeviceWTable.WTable;
 
             sBuff[5] = (byte)(DeviceWTable.Data_Len & 0xFF);
             sBuff[6] = (byte)(DeviceWTable.Data_Len >> 8);

@@ -854,7 +854,7 @@ namespace SDKLibrary
                                    
                                     // The acknowledgement reuses the packet number of the reply it
                                     // confirms, replacing the number that the encoder put in.
-                                    command0504[8] = (byte)(newresPacketno);
+                                    command0504[8] = newresPacketno;
                                     _packetNO = newresPacketno;
 
                                     SendDataOnly(command0504, command0504.Length);
@@ -1077,7 +1077,7 @@ namespace SDKLibrary
                                 // This acknowledgement carries a 1-byte payload of zero, unlike
                                 // the empty one sent by NCU3196.
                                 command0504 = EncodeProtocolNCU(command0x05, command0x04, cData, 1);
-                                command0504[8] = (byte)(newresPacketno);
+                                command0504[8] = newresPacketno;
 
                                 SendDataOnly(command0504, command0504.Length);
                                 CommMsg.MyConsolewrite("05" + PType.ToString("D2"), "AP回傳ACK");

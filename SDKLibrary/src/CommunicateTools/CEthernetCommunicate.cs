@@ -232,7 +232,7 @@ namespace SDKLibrary.CommunicateTools
 
                             // The check sees the whole accumulated buffer each time and reports
                             // the frame as inclusive start and end indexes.
-                            readResult = (bool)(inCheckFun(this._ReadBuffer, _ReadSize, ref readStart, ref readEnd));
+                            readResult = inCheckFun(this._ReadBuffer, _ReadSize, ref readStart, ref readEnd);
                             clHamsDebug.doOutConsole("_TcpClient.inCheckFun()..." + readResult.ToString() + "_ReadSize < mMaxReadSize(" + _ReadSize.ToString() + "<" + mMaxReadSize.ToString() + ")", DebugTag.MSG);
                         }
                         _IsCMDSuccess = true;

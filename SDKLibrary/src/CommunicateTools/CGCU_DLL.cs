@@ -52,7 +52,7 @@ namespace SDKLibrary.CommunicateTools {
                 Array.Clear(outBuffer, 0, 1024);
                 int outBufSize = 0;
                 int ioErrorCode = 0;
-                if (!(pDeviceGCU as CDeviceGCU).DoPolling(iPrevRecord, outBuffer, ref outBufSize, ref ioErrorCode))
+                if (!pDeviceGCU.DoPolling(iPrevRecord, outBuffer, ref outBufSize, ref ioErrorCode))
                 {
                     return ioErrorCode;
                 }
@@ -489,8 +489,8 @@ namespace SDKLibrary.CommunicateTools {
 
             #region Check parameter for DoSingleDeleteCard
             // Bit 7 of byte 2 selects BCD-packed ids, and the low nibble gives the digit count.
-            bool isCheckId = (((byte)inBuffer[2] & 0x80) == 0x80) ? true : false;
-            int cardIDSize = (byte)inBuffer[2] & 0x0F;
+            bool isCheckId = ((inBuffer[2] & 0x80) == 0x80) ? true : false;
+            int cardIDSize = inBuffer[2] & 0x0F;
 
             //카드 코드를 FN10의 설정 값에 맞추어 자릿수를 맞춘다.
             int pos_start = inCardID.Length <= cardIDSize ? 0 : inCardID.Length - cardIDSize;
@@ -515,7 +515,7 @@ namespace SDKLibrary.CommunicateTools {
                 string id_byte = string.Format("{0}0", inCardID.Substring(pos_start));
                 for (int i = 0; i < id_byte.Length / 2; i++)
                 {
-                    codeData[i] = (Byte)CommLibrary.CTalismanBox.Int32ToBCD(Convert.ToInt32(id_byte.Substring(i * 2, 2), 10));
+                    codeData[i] = CommLibrary.CTalismanBox.Int32ToBCD(Convert.ToInt32(id_byte.Substring(i * 2, 2), 10));
                 }
             }
             #endregion

@@ -61,7 +61,7 @@ namespace SDKLibrary.CommunicateTools
                 }
                 else
                 {
-                    commTool = (ICommunicate)sCT_List[iCTIndex].CommunicateTool;
+                    commTool = sCT_List[iCTIndex].CommunicateTool;
                 }
                 // Handles come from a counter starting at 1 and are not reused while any channel
                 // stays open. A handle maps to a list index, not to the communicator itself.
@@ -659,12 +659,12 @@ namespace SDKLibrary.CommunicateTools
         public static System.DateTime GetTimeFrom4Bytes
             (byte inByte1, byte inByte2, byte inByte3, byte inByte4)
         {
-            int second = (int)(inByte1 & 0x3F);//Bit0-Bit5
-            int minute = (int)((inByte2 & 0xF) << 2) | ((inByte1 & 0xC0) >> 6);//Bit6-Bit11
-            int hour = (int)((inByte3 & 0x1) << 4) | ((inByte2 & 0xF0) >> 4);//Bit12-Bit16
-            int day = (int)((inByte3 & 0x3E) >> 1);//Bit17-Bit21
-            int month = (int)((inByte4 & 0x3) << 2) | ((inByte3 & 0xC0) >> 6);//Bit22-Bit25
-            int year = 2000 + (int)((inByte4 & 0xFC) >> 2);//Bit26-Bit31
+            int second = inByte1 & 0x3F;//Bit0-Bit5
+            int minute = ((inByte2 & 0xF) << 2) | ((inByte1 & 0xC0) >> 6);//Bit6-Bit11
+            int hour = ((inByte3 & 0x1) << 4) | ((inByte2 & 0xF0) >> 4);//Bit12-Bit16
+            int day = (inByte3 & 0x3E) >> 1;//Bit17-Bit21
+            int month = ((inByte4 & 0x3) << 2) | ((inByte3 & 0xC0) >> 6);//Bit22-Bit25
+            int year = 2000 + ((inByte4 & 0xFC) >> 2);//Bit26-Bit31
 
             DateTime datetime;
 

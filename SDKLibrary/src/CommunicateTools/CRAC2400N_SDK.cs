@@ -220,7 +220,7 @@ namespace SDKLibrary.CommunicateTools
             }
 
             packid = (byte)0;
-            packid = (byte)cReceiveData[8];//xcmd
+            packid = cReceiveData[8];//xcmd
             ackPackNo = packid;
             if (receiveLen > 16)
             {

@@ -79,8 +79,8 @@ namespace SDKLibrary.CommunicateTools
                     // The first body byte packs two values: the high nibble is the user-ID length
                     // and the low nibble is the state. Example: 0x29 gives a length of 2 and a
                     // state of 9.
-                    int tmpUserID_Length = (int)((bPolling[i + tmpBaseOffset] & 0xF0) >> 4);
-                    int tmpState = (int)((bPolling[i + tmpBaseOffset] & 0x0F));
+                    int tmpUserID_Length = (bPolling[i + tmpBaseOffset] & 0xF0) >> 4;
+                    int tmpState = bPolling[i + tmpBaseOffset] & 0x0F;
                     tmpBaseOffset++;
                     int tmpEmpNo = (int)bPolling[i + tmpBaseOffset]; tmpBaseOffset++;
                     int tmpRecordBaseAddress = i + tmpBaseOffset;
@@ -211,8 +211,8 @@ namespace SDKLibrary.CommunicateTools
                         break;
                     }
                     int tmpBaseOffset = 0;
-                    int tmpUserID_Length = (int)((bPolling[i + tmpBaseOffset] & 0xF0) >> 4);
-                    int tmpState = (int)((bPolling[i + tmpBaseOffset] & 0x0F));
+                    int tmpUserID_Length = (bPolling[i + tmpBaseOffset] & 0xF0) >> 4;
+                    int tmpState = bPolling[i + tmpBaseOffset] & 0x0F;
                     tmpBaseOffset++;
                     int tmpEmpNo = (int)bPolling[i + tmpBaseOffset]; tmpBaseOffset++;
                     int tmpRecordBaseAddress = i + tmpBaseOffset;
@@ -1127,7 +1127,7 @@ namespace SDKLibrary.CommunicateTools
                     else
                     {
                         //HexToASCII
-                        int high = (int)((tmpBuffer[j] & 0xF0) >> 4);
+                        int high = (tmpBuffer[j] & 0xF0) >> 4;
                         if (0 <= high && high <= 9)
                             sbCombine.Append(high.ToString());
                         else

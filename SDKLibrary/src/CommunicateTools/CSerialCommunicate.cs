@@ -221,7 +221,7 @@ namespace SDKLibrary.CommunicateTools
                             _ReadSize += tmpLength;
 
                             // A success flag is set only when bytes actually arrived.
-                            readResult = (bool)(inCheckFun(this._ReadBuffer, _ReadSize, ref readStart, ref readEnd));
+                            readResult = inCheckFun(this._ReadBuffer, _ReadSize, ref readStart, ref readEnd);
                             _IsCMDSuccess = true;
                         }
                     }

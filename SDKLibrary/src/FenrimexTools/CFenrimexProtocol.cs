@@ -44,9 +44,9 @@ namespace SDKLibrary.FenrimexTools
             byte[] outBuffer = new byte[6];
 
             outBuffer[0] = COMMAND_STX;
-            outBuffer[1] = (byte)COMMAND_ACK;
+            outBuffer[1] = COMMAND_ACK;
             outBuffer[2] = (byte)inNode;
-            outBuffer[3] = (byte)COMMAND_ACK;
+            outBuffer[3] = COMMAND_ACK;
             outBuffer[4] = GetXOR(outBuffer, 2, 2);
             outBuffer[5] = GetSUM(outBuffer, 2, 3);
 
