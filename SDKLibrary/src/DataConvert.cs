@@ -246,9 +246,7 @@ public static class DataConvert
     /// </summary>
     public static int intToBitint(int inInt, int inLsh, int inMask)
     {
-        int OutInt = 0;
-        OutInt = (inInt << inLsh) & inMask;
-        return OutInt;
+        return (inInt << inLsh) & inMask;
     }
 
     /// <summary>

@@ -39,11 +39,9 @@ namespace SDKLibrary
         /// </summary>
         public int OpenChannel(bool isTcp, string txtIPAddress, string txtIpPort, ref uint RAC2000Handle)
         {
-            int ret = -1;
             // The isTcp flag is ignored here; the port string must parse as an integer, otherwise
             // Convert throws before any channel is opened.
-            ret = CRAC2400DLL.OpenChannel(txtIPAddress, Convert.ToInt32(txtIpPort), ref RAC2000Handle);
-            return ret;
+            return CRAC2400DLL.OpenChannel(txtIPAddress, Convert.ToInt32(txtIpPort), ref RAC2000Handle);
         }
 
         /// <summary>

@@ -363,8 +363,7 @@ namespace SDKLibrary
         private byte[] GetBytesInt32(Int32 argument)
         {
             //將數字轉成 byte[] 陣列
-            byte[] h = BitConverter.GetBytes(argument);
-            return h;
+            return BitConverter.GetBytes(argument);
         }
         public void doExplodeWiegand(byte[] bSource)
         {

@@ -23,14 +23,10 @@ namespace SDKLibrary.CommunicateTools
 
         public bool doConnect(string inIP, int inPort1)
         {
-            bool ret = false;
-
             // Each connect builds a new channel and does not close any earlier one.
             cncu = new CEthernetCommunicate(inIP, inPort1);
 
-            ret = cncu.Connect();
-
-            return ret;
+            return cncu.Connect();
         }
 
         public bool doDisConnect()
