@@ -694,8 +694,8 @@ namespace SDKLibrary
         {
             int res = 0;
             int ilen = 0;
-            byte[] fp1 = new byte[386];
-            byte[] fp2 = new byte[386];
+            byte[] fp1 = new byte[myCPxF.FP_SIZE];
+            byte[] fp2 = new byte[myCPxF.FP_SIZE];
             uint nodehandle = 0;
             
             //ip

@@ -231,7 +231,7 @@ namespace SDKLibrary.CommunicateTools
                 tValidLength = (tEEnds << 8 | tEStar) + GCU_MIN_READ_LENGTH;
             }
             // The strict < test requires the end byte to lie inside the data read so far.
-            if (((tStartIndex + tValidLength) < inLength) && inBuffer[tStartIndex + tValidLength] == 0x03)
+            if (((tStartIndex + tValidLength) < inLength) && inBuffer[tStartIndex + tValidLength] == END_RESPONS_FLAG)
             {
                 outStartIndex = tStartIndex;
                 outEndIndex = tStartIndex + tValidLength;
@@ -327,7 +327,7 @@ namespace SDKLibrary.CommunicateTools
                 tValidLength = (tEEnds << 8 | tEStar) + RCU_MIN_READ_LENGTH;
             }
 
-            if (((tStartIndex + tValidLength) < inLength) && inBuffer[tStartIndex + tValidLength - 2] == 0x03)
+            if (((tStartIndex + tValidLength) < inLength) && inBuffer[tStartIndex + tValidLength - 2] == END_RESPONS_FLAG)
             {
                 outStartIndex = tStartIndex;
                 outEndIndex = tStartIndex + tValidLength;

@@ -81,7 +81,7 @@ namespace SDKLibrary.CommunicateTools
         /// Uses 3195 for sending and DEFAULT_PORT_2 (3196) for replies.
         /// </summary>
         public CNCU_Communicate(string inIP)
-            : base(inIP, 3195)
+            : base(inIP, DEFAULT_PORT_1)
         {
             InitializeNCU(DEFAULT_PORT_2);
         }

@@ -18,12 +18,12 @@ namespace SDKLibrary.CommunicateTools
         public static int OpenChannel(string inAddress, ref uint outHandle)
         {
             // The default ports are 3195 for the first connection and 3196 for the second.
-            return OpenChannel(inAddress, 3195, 3196, ref outHandle);
+            return OpenChannel(inAddress, CNCU_Communicate.DEFAULT_PORT_1, CNCU_Communicate.DEFAULT_PORT_2, ref outHandle);
         }
 
         public static int OpenChannel(string inAddress, int inPort, ref uint outHandle)
         {
-            return OpenChannel(inAddress, inPort, 3196, ref outHandle);
+            return OpenChannel(inAddress, inPort, CNCU_Communicate.DEFAULT_PORT_2, ref outHandle);
         }
 
         public static int OpenChannel(string inAddress, int inPort1, int inPort2, ref uint outHandle)

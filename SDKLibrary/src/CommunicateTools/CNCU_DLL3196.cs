@@ -22,7 +22,7 @@ namespace SDKLibrary.CommunicateTools
         public static int OpenChannel(string inAddress, ref uint outHandle)
         {
             // This overload uses 3195 and 3196 as the two ports.
-            return CNCU_DLL.OpenChannel(inAddress, 3195, 3196, ref outHandle);
+            return CNCU_DLL.OpenChannel(inAddress, CNCU_Communicate.DEFAULT_PORT_1, CNCU_Communicate.DEFAULT_PORT_2, ref outHandle);
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace SDKLibrary.CommunicateTools
         /// </returns>
         public static int OpenChannel(string inAddress, int inPort, ref uint outHandle)
         {
-            return CNCU_DLL.OpenChannel(inAddress, inPort, 3196, ref outHandle);
+            return CNCU_DLL.OpenChannel(inAddress, inPort, CNCU_Communicate.DEFAULT_PORT_2, ref outHandle);
         }
 
         /// <summary>

@@ -16,7 +16,7 @@ namespace SDKLibrary.CommunicateTools
         /// <returns>0 : success, else fail</returns>
         public static int OpenChannel(string inAddress, int inPort, ref uint outHandle)
         {
-            return CNCU_DLL.OpenChannel(inAddress, inPort, 3196, ref outHandle);
+            return CNCU_DLL.OpenChannel(inAddress, inPort, CNCU_Communicate.DEFAULT_PORT_2, ref outHandle);
         }
 
         /// <summary>

@@ -387,12 +387,12 @@ namespace SDKLibrary.FenrimexTools
                 ioErrorCode = -4003;
                 return false;
             }
-            if (inBuffer.Length < 7)
+            if (inBuffer.Length < ACommunicateBase.FENRIMEX_MIN_READ_LENGTH)
             {
                 ioErrorCode = -1103;
                 return false;
             }
-            if (inBuffer[0] != 0x7E)
+            if (inBuffer[0] != ACommunicateBase.FENRIMEX_HEAD_FLAG)
             {
                 ioErrorCode = -1005;
                 return false;
