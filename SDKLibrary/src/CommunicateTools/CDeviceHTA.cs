@@ -178,7 +178,7 @@ namespace SDKLibrary.CommunicateTools
             int count = 0;
 
             //不去理會關門狀況
-            byte[] last65 = new byte[32] {255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255,
+            byte[] blankHead = new byte[32] {255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255,
                 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255 
             };
             while (idx < measureLen)
@@ -203,13 +203,13 @@ namespace SDKLibrary.CommunicateTools
                     }
                     // Only packets longer than 32 bytes are tested. Shorter ones leave the 0xFF
                     // run count unchanged.
-                    if (len > last65.Length)
+                    if (len > blankHead.Length)
                     {
                         //讀取這一包開頭的 32 個位元組
-                        byte[] tempArray = new byte[last65.Length];
-                        Array.Copy(inBuffer, off + 3, tempArray, 0, last65.Length);
+                        byte[] tempArray = new byte[blankHead.Length];
+                        Array.Copy(inBuffer, off + 3, tempArray, 0, blankHead.Length);
                         // Comparing the hex strings amounts to a byte-by-byte equality test.
-                        if (BitConverter.ToString(tempArray) == BitConverter.ToString(last65))
+                        if (BitConverter.ToString(tempArray) == BitConverter.ToString(blankHead))
                         {
                             count = count + 1;
                             if(count > 5)

@@ -234,14 +234,14 @@ namespace SDKLibrary.CommunicateTools
                 byte[] _baExternelNO = Encoding.ASCII.GetBytes(strCardNO);
                 string _strNodeID = _iNodeID.ToString("D");
                 byte[] _baNodeID = Encoding.ASCII.GetBytes(_strNodeID);
-                string _straryexif1 = _iCardType.ToString("X2");
-                byte[] _baryexif1 = Encoding.ASCII.GetBytes(_straryexif1);
+                string _strCardType = _iCardType.ToString("X2");
+                byte[] _baCardType = Encoding.ASCII.GetBytes(_strCardType);
 
                 // 搬動到輸出緩衝區
                 Array.Copy(_baDT, 0, outBuffer, k * 72 + 12, _baDT.Length);
                 Array.Copy(_baExternelNO, 0, outBuffer, k * 72 + 32, Math.Min(_baExternelNO.Length, 72 - 32));
                 Array.Copy(_baNodeID, 0, outBuffer, k * 72 + 52, _baNodeID.Length);
-                Array.Copy(_baryexif1, 0, outBuffer, k * 72 + 62, _baryexif1.Length);
+                Array.Copy(_baCardType, 0, outBuffer, k * 72 + 62, _baCardType.Length);
                 // The count tracks only records actually written, so a loop that stops early gives
                 // an accurate outRecord.
                 _iOutCount = k + 1;
