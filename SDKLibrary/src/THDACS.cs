@@ -46,7 +46,7 @@ namespace SDKLibrary {
         [DllImport("HDACS.dll", EntryPoint = "hacDelCard")] public static extern int DelCard(int iNodeID,  string cCardNo, int iCardLen, UInt32 hComm, int iTimeout);
         [DllImport("HDACS.dll", EntryPoint = "hacGetRAMData")] public static extern int GetRAMData(int iNodeID, byte[] cRAMData, ref int iReceiveDataLen, int iRAMAddr, int iRAMLen, UInt32 hComm, int iTimeout);
         [DllImport("HDACS.dll", EntryPoint = "hacSetRAMData")] public static extern int SetRAMData(int iNodeID, byte[] cRAMData, int iRAMAddr, int iRAMLen, UInt32 hComm, int iTimeout);
-        // RAC-2000 EEPROM, RAC-2000G (Z) cards and the open call with an unsigned timeout, which the RAC-2000 downloads (021, 028) and monitor (027) call.
+        // RAC-2000 EEPROM, RAC-2000G (Z) cards and the open call with an unsigned timeout, which the RAC-2000 downloads (ElvaNex, IxleLix) and monitor (CaldeVik) call.
         [DllImport("HDACS.dll", EntryPoint = "hacGetEEData")] public static extern int GetEEData(int iNodeID, byte[] cEEData, ref int iReceiveDataLen, int iEEAddr, int iEELen, UInt32 hComm, int iTimeout);
         [DllImport("HDACS.dll", EntryPoint = "hacSetEEData")] public static extern int SetEEData(int iNodeID, byte[] cEEData, int iEEAddr, int iEELen, UInt32 hComm, int iTimeout);
         [DllImport("HDACS.dll", EntryPoint = "hacAddZCard")] public static extern int AddZCard(int iNodeID, string cCardNo, int iCardLen, string ipassword, int passlen, char cStatus, UInt32 hComm, int iTimeout);

@@ -5,7 +5,7 @@ namespace SDKLibrary.CommunicateTools
 {
     /// <summary>
     /// Helpers shared by the downloaders and monitors that read fixed-layout records out of a
-    /// device buffer (026 Rac2000ELDownload, 027 ucAccessMonitorV23).
+    /// device buffer (LanmeLor Rac2000ELDownload, CaldeVik ucAccessMonitorV23).
     /// </summary>
     public static class TCommon
     {
