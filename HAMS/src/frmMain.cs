@@ -35,54 +35,54 @@ namespace HAMS
         /// <summary>The HAC-990 models, as ucHAC990DownLoad.strDeviceTypeAPI lists them: the doors the HAC-990 authority dialog offers.</summary>
         const string HAC990Models = "('HAC-990PE','HAC-990PM','HAC-990PMFA', 'HAC-990PEFA')";
 
-        /// <summary>The model keys 025's frmDirectDownload.doDownloadJob has a download for (another leaves it without one).</summary>
+        /// <summary>The model keys SyviDex's frmDirectDownload.doDownloadJob has a download for (another leaves it without one).</summary>
         static readonly string[] HamsModels = { "HAMS-10", "HAMS-19", "HAMS-20", "HAMS-24", "HDE-200", "HDE-960", "HDE-100", "HDE-UNI", "HAC-990" };
 
         static frmMain()
         {
-            // 023: RAC-2000 device set-up.
+            // RAC-2000 device set-up.
             Add("tsmDevice", "tsmRAC2000", k => new GalviVio.ucRAC2000());
-            // 018, 029: attendance and swipe reports.
+            // Attendance and swipe reports.
             Add("tsmReport", "tsmAttendRptLate", k => new SydeLia.ucAttendRptbyLate());
             Add("tsmReport", "tsmAttendRptNotSwip", k => new SydeLia.ucAttendRptbyNoSwip());
             Add("tsmReport", "swipCardFirstLastToolStripMenuItem", k => new ZenviRex.ucSwipCardFirstLast());
             Add("tsmReport", "tsmUnknowReport", k => new ZenviRex.ucUnknowReport(Caption("tsmUnknowReport")));
-            // 028: parking report.
+            // Parking report.
             Add("tsmReport", "tsmRPTCarData", k => new IxleLix.ucRPTCarData());
-            // 019: visitor and temporary cards, visitor parameters.
+            // Visitor and temporary cards, visitor parameters.
             Add("tsmCard", "tsmSendVisitorCard", k => new PelreVik.ucSendVisitorCard2());
             Add("tsmCard", "tsmSendTempCard", k => new PelreVik.ucSendTempCard());
             Add("tsmCard", "tsmVisitorParameter", k => new PelreVik.frmParameter());
-            // 016: door authority of an authority group, per device family.
+            // Door authority of an authority group, per device family.
             Add("tsmAuthority", "tsmComboAuthDoorHAC990", k => new WCLAccessAuthority.HAC990.frmComboAuthDoor { Authpkey = k, strDoorFilter = HAC990Models }, "Aut_Pkey");
             Add("tsmAuthority", "tsmComboAuthDoorRAC960", k => new WCLAccessAuthority.RAC960.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
             Add("tsmAuthority", "tsmComboAuthDoorRAC2000", k => new WCLAccessAuthority.RAC2000.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
             Add("tsmAuthority", "tsmComboAuthDoorRAC2000PK", k => new WCLAccessAuthority.RAC2000PK.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
-            // 027: the live access monitor (unattended when the program starts with an AUTO argument).
+            // The live access monitor (unattended when the program starts with an AUTO argument).
             Add("tsmMonitor", "tsmAccessMonitor", k => new CaldeVik.ucAccessMonitorV23(clHamsInfo.strAuto.Length > 0));
-            // 017: HAC-990 time groups and holidays, and the download to the HAC-990 terminals.
+            // HAC-990 time groups and holidays, and the download to the HAC-990 terminals.
             Add("tsmAuthority", "tsmTimeGroupAPI", k => new WCLAPIDevice.xfrmTimeGroupAPI { sTitle = Caption("tsmTimeGroupAPI") });
             Add("tsmDownload", "tsmHAC990DownLoad", k => new WCLAPIDevice.ucHAC990DownLoad());
-            // 020, 021: authority downloads to the controllers (RAC-9xx/HAC, HTA-860, HDE-120, RAC-2000, HDP-100).
+            // Authority downloads to the controllers (RAC-9xx/HAC, HTA-860, HDE-120, RAC-2000, HDP-100).
             Add("tsmDownload", "tsmRAC960DownLoad", k => new LorsaTia.ucRAC2000DownLoad("DR"));
             Add("tsmDownload", "tsmHTA860DownLoad", k => new LorsaTia.ucHTA860DownLoad("DR"));
             Add("tsmDownload", "tsmHDE120Download", k => new LorsaTia.ucHDE120Download());
             Add("tsmDownload", "tsmRAC2000DownLoad", k => new ElvaNex.ucRAC2000DownLoad("DR"));
             Add("tsmDownload", "tsmRAC2000PKDownLoad", k => new ElvaNex.frmDownLoad2000("PK"));
-            // 027 DownloadAuto: 025's direct download of a model family's merged authority (HAMS-10/19/20/24, HDE-200/960/100/UNI, HAC-990), then the monitor.
+            // ucAccessMonitorV23.DownloadAuto: SyviDex's direct download of a model family's merged authority (HAMS-10/19/20/24, HDE-200/960/100/UNI, HAC-990), then the monitor.
             // A key it does not know is refused with the keys it knows, and no screen opens.
             Add("tsmDownload", "tsmDirectDownload", k => { if (Array.IndexOf(HamsModels, k) < 0) { CommMsg.Myinformation(Caption("HamsModel") + ": " + string.Join(", ", HamsModels)); return null; }
                 CaldeVik.ucAccessMonitorV23 mon = new CaldeVik.ucAccessMonitorV23(false); mon.DownloadAuto(k, "", false); return mon; }, "HamsModel");
-            // 026: elevator control: controllers and floors, authority groups, downloads.
+            // Elevator control: controllers and floors, authority groups, downloads.
             Add("tsmElevator", "tsmHAC101ElevatorDeviceSetUp", k => new LanmeLor.ucHAC101ElevatorDeviceSetUp());
             Add("tsmElevator", "tsmAddFloorNo", k => new LanmeLor.frmAddFloorNo("new", "", ""));
             Add("tsmElevator", "tsbElevatorGroup", k => new LanmeLor.frmElevatorGroupSetUp());
             Add("tsmElevator", "tsmComboAuthDoorElevator", k => new LanmeLor.frmComboAuthDoor { Authpkey = k }, "Aut_Pkey");
             Add("tsmElevator", "tsmElevatorDownloadHDE100", k => new LanmeLor.ucElevatorAADownload());
             Add("tsmElevator", "tsmElevatorDownloadHAC101", k => new LanmeLor.ucElevatorAADownload("'HAC-101PE','HAC-101PM','HDE-120'"));
-            // 022: device set-up (the device tree and the selected device's settings).
+            // Device set-up (the device tree and the selected device's settings).
             Add("tsmDevice", "tsmDevice19", k => new FendaLin.ucDevice19());
-            // 025: device utility forms: Mifare/DESFire parameters, fingerprint readers, time groups, door authority.
+            // Device utility forms: Mifare/DESFire parameters, fingerprint readers, time groups, door authority.
             Add("tsmDevice", "tsmDeviceMifare", k => new SyviDex.frmDeviceMifare());
             Add("tsmDevice", "tsbAutoAddUser", k => new SyviDex.frmFPReaderSet());
             Add("tsmDevice", "tsmFPReaderUsers", k => new SyviDex.frmFPReaderUsers { SAuthKey = k }, "FPReader_Pkey");
