@@ -23,8 +23,6 @@ namespace FendaLin
         public event EventHandler reloadself;
 
         // The device families in the tree: each loads its own controllers into it.
-        // 023 (ucRAC2000) and 024 (ucHAC4200N, ucHTA500, ...) add their families here and in
-        // CreateDeviceScreen.
         private readonly List<IAddToDatabase> lstFamily = new List<IAddToDatabase>
         {
             new CAdd2Db_HAC990(),
@@ -68,7 +66,7 @@ namespace FendaLin
 
         /// <summary>
         /// The settings screen of the device's type, holding the device; null for a type with no
-        /// screen here. A 024 control is put in inHost (when given) before it takes the device, so
+        /// screen here. A WCLDevice24 control is put in inHost (when given) before it takes the device, so
         /// that its Load has filled the lists the device's settings select from.
         /// </summary>
         public static Control CreateDeviceScreen(TreeNodeDeviceProfile inNode, Control inHost = null)
@@ -79,12 +77,11 @@ namespace FendaLin
                 frm = new DeviceSettingsForm();
             else if (sType.StartsWith("HAC-100") || sType.StartsWith("HAC-710"))
                 frm = new Hac100Form();
-            // 023: the device controls of the other families are joined here by their issues.
             if (frm != null)
                 frm.DeviceProfile = inNode;
             if (frm != null)
                 return frm;
-            // 024: the settings controls take the device through DeviceProfile and BytesDataInput.
+            // The WCLDevice24 settings controls take the device through DeviceProfile and BytesDataInput.
             ClassLibraryGroup.DraromexUC.ucTemplate uc = null;
             if (sType.StartsWith("HAC-4200") || sType.StartsWith("HAC-2100"))
                 uc = new WCLDevice24.ucHAC4200N();
