@@ -40,7 +40,7 @@ namespace ClassLibraryGroup.AuthDownload.HDE200
 
         protected override int DeleteAllCards(uint inHandle, int iNode)
         {
-            // The device has no erase-all command: it is initialised with mode 4, the mode 020's
+            // The device has no erase-all command: it is initialised with mode 4, the mode LorsaTia's
             // clDown19All clears a controller with.
             return CHDE200_DLL.Init(iNode, 4, inHandle, TIMEOUT);
         }
