@@ -255,7 +255,7 @@ namespace FendaLin
                     Control[] udClass = Controls.Find("ndShift" + showIdx.ToString(), true);
                     if (udClass.Length == 1)
                     {
-                        ((NumericUpDown)udClass[0]).Value = (decimal)Convert.ToInt16(item.ShiftCode); 
+                        ((NumericUpDown)udClass[0]).Value = Convert.ToInt16(item.ShiftCode); 
                     }
                     showIdx++;
                 }

@@ -184,7 +184,7 @@ namespace FendaLin
         {
             this.InitializeUI();
             doloadcomb();
-            toolStripLabel1.Text = ((TreeNode)this.DeviceProfile).Text;
+            toolStripLabel1.Text = this.DeviceProfile.Text;
             idxshift = 0;
             idxbell = 0;
             doShowBell(idxshift);

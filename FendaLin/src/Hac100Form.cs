@@ -98,7 +98,7 @@ namespace FendaLin {
 
                     // A value outside the control's Minimum to Maximum range throws and stops all
                     // later sections from loading.
-                    this.BellDurationUpDown.Value = (decimal)Convert.ToInt16(this.RacDevice.dicUI05["0006"], 16);
+                    this.BellDurationUpDown.Value = Convert.ToInt16(this.RacDevice.dicUI05["0006"], 16);
 
                     switch(Convert.ToInt16(this.RacDevice.dicUI05["0007"])) {
                     case 0:
@@ -245,7 +245,7 @@ namespace FendaLin {
                     } catch {
                     }
                     //0002 韦根数据格式
-                    this.DoorTypeCombo.SelectedIndex = (short)Convert.ToInt16((this.RacDevice.dicDoorPorperty["0002"].Substring(2, 2)) + this.RacDevice.dicDoorPorperty["0002"].Substring(0, 2), 16);
+                    this.DoorTypeCombo.SelectedIndex = Convert.ToInt16((this.RacDevice.dicDoorPorperty["0002"].Substring(2, 2)) + this.RacDevice.dicDoorPorperty["0002"].Substring(0, 2), 16);
 
                     //0006 消防联动输出
                     //正常显示数据
@@ -254,13 +254,13 @@ namespace FendaLin {
                     else    //负数显示
                         this.DoorLockModeCombo.SelectedIndex = 129;
                     //0018 消防联动输出后免开门时间	
-                    this.DoorLinkCombo.SelectedIndex = (short)Convert.ToInt16((this.RacDevice.dicDoorPorperty["0018"].Substring(2, 2)) + this.RacDevice.dicDoorPorperty["0018"].Substring(0, 2), 16);
+                    this.DoorLinkCombo.SelectedIndex = Convert.ToInt16((this.RacDevice.dicDoorPorperty["0018"].Substring(2, 2)) + this.RacDevice.dicDoorPorperty["0018"].Substring(0, 2), 16);
 
                     //0009 进入状态灯控制
-                    this.DoorScheduleCombo.SelectedIndex = (short)Convert.ToInt16((this.RacDevice.dicDoorPorperty["0009"].Substring(2, 2)) + this.RacDevice.dicDoorPorperty["0009"].Substring(0, 2), 16);
+                    this.DoorScheduleCombo.SelectedIndex = Convert.ToInt16((this.RacDevice.dicDoorPorperty["0009"].Substring(2, 2)) + this.RacDevice.dicDoorPorperty["0009"].Substring(0, 2), 16);
 
                     //0010 退出状态灯控制
-                    this.DoorGroupCombo.SelectedIndex = (short)Convert.ToInt16((this.RacDevice.dicDoorPorperty["0010"].Substring(2, 2)) + this.RacDevice.dicDoorPorperty["0010"].Substring(0, 2), 16);
+                    this.DoorGroupCombo.SelectedIndex = Convert.ToInt16((this.RacDevice.dicDoorPorperty["0010"].Substring(2, 2)) + this.RacDevice.dicDoorPorperty["0010"].Substring(0, 2), 16);
 
                     //0011 0012 0013 卡号识别模式设置
                     if(!IsNumber(this.RacDevice.dicDoorPorperty["0011"].ToString())) {
@@ -326,8 +326,8 @@ namespace FendaLin {
 
                     // The anti-passback values are used directly as list indexes and must fall
                     // inside each list.
-                    this.AntiPassbackFirstCombo.SelectedIndex = (short)Convert.ToInt16(this.HtaDevice.dicTaParam["0011-1"]);
-                    this.AntiPassbackSecondCombo.SelectedIndex = (short)Convert.ToInt16(this.HtaDevice.dicTaParam["0012-1"]);
+                    this.AntiPassbackFirstCombo.SelectedIndex = Convert.ToInt16(this.HtaDevice.dicTaParam["0011-1"]);
+                    this.AntiPassbackSecondCombo.SelectedIndex = Convert.ToInt16(this.HtaDevice.dicTaParam["0012-1"]);
                 } else {
                     this.AntiPassbackFirstCombo.SelectedIndex = 0;
                     this.AntiPassbackSecondCombo.SelectedIndex = 1;
