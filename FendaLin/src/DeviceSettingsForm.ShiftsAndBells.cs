@@ -596,11 +596,11 @@ namespace FendaLin
 
         static DataTable GetFunCollectTable()
         {
-            DataTable dtErrMes = new DataTable();
-            dtErrMes.Columns.Add("ID", typeof(string));
-            dtErrMes.Columns.Add("FunText", typeof(string));
-            dtErrMes.Columns.Add("FunData", typeof(string));
-            return dtErrMes;
+            DataTable dt = new DataTable();
+            dt.Columns.Add("ID", typeof(string));
+            dt.Columns.Add("FunText", typeof(string));
+            dt.Columns.Add("FunData", typeof(string));
+            return dt;
         }
 
         /// <summary>

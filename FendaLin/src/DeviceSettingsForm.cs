@@ -200,18 +200,18 @@ public partial class DeviceSettingsForm : ClassLibraryGroup.Forms.frmTemplate
     }
     private void doloadInOut()
     {
-        var obmark = " select EEData,EEBell,EEAnti,EEShift,EEMessage,EEContinue,EEPinTime,EEAlarmTime,Param1,R0INOUT,R1INOUT from DeployDevice  where DeployDevice_Id=? ";
+        var sSQL = " select EEData,EEBell,EEAnti,EEShift,EEMessage,EEContinue,EEPinTime,EEAlarmTime,Param1,R0INOUT,R1INOUT from DeployDevice  where DeployDevice_Id=? ";
         System.Data.OleDb.OleDbParameter[] p = new System.Data.OleDb.OleDbParameter[] {
                  new System.Data.OleDb.OleDbParameter( ":0" , System.Data.OleDb.OleDbType.VarChar ) { Value = _DeviceProfile.DeviceProfile.Objid.ToString() }
         };
-        DataSet dsbaud = dbOperation.ExecuteQuery(obmark, p);
+        DataSet ds = dbOperation.ExecuteQuery(sSQL, p);
         try
         {
             // R0INOUT and R1INOUT are read as indexes into the combo boxes. If there is no row, a
             // null value or text that is not a number, the catch falls back to relay 0 = 0 and
             // relay 1 = 1.
-            relay0InOutBox.SelectedIndex = Convert.ToInt16(dsbaud.Tables[0].Rows[0]["R0INOUT"].ToString());
-            relay1InOutBox.SelectedIndex = Convert.ToInt16(dsbaud.Tables[0].Rows[0]["R1INOUT"].ToString());
+            relay0InOutBox.SelectedIndex = Convert.ToInt16(ds.Tables[0].Rows[0]["R0INOUT"].ToString());
+            relay1InOutBox.SelectedIndex = Convert.ToInt16(ds.Tables[0].Rows[0]["R1INOUT"].ToString());
         }
         catch
         {

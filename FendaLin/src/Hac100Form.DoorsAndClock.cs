@@ -216,10 +216,10 @@ namespace FendaLin
             try
             {
                 //---------- CMD_GET_DOORIO_2104 -----------//
-                int iTotalDoor = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_GET_DOORIO_2104, _eeSend, 1, _eeCommand, ref _eeLen, ref iStatus);
+                int iRet = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_GET_DOORIO_2104, _eeSend, 1, _eeCommand, ref _eeLen, ref iStatus);
                 // Here the return value is the status and iStatus is the out parameter, the
                 // reverse of the bell and shift upload.
-                if (iTotalDoor == 0)
+                if (iRet == 0)
                 {
                     // The raw reply is kept in _eeShift so tsbSetDoor_Click can write it back with
                     // 2103. Reading must therefore happen before setting.
@@ -260,13 +260,13 @@ namespace FendaLin
                 else
                 {
                     lnkComm.doCloseChannel(uiChNo);
-                    CommMsg.Myinformation(string.Format("{0}, {1}", CommMsg.GetUniqueText("APP_Forms_Class_UI_Text_Control_uc68E003"), iTotalDoor.ToString()));
+                    CommMsg.Myinformation(string.Format("{0}, {1}", CommMsg.GetUniqueText("APP_Forms_Class_UI_Text_Control_uc68E003"), iRet.ToString()));
                     return;
                 }
 
                 //---------- CMD_GET_RELAY_2101 -----------//
-                iTotalDoor = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_GET_RELAY_2101, _eeSend, 1, _eeCommand, ref _eeLen, ref iStatus);
-                if (iTotalDoor == 0)
+                iRet = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_GET_RELAY_2101, _eeSend, 1, _eeCommand, ref _eeLen, ref iStatus);
+                if (iRet == 0)
                 {
                     // The relay reply is kept in _eeDaySave and sent back unchanged by 2100 in
                     // tsbSetDoor_Click.
@@ -282,13 +282,13 @@ namespace FendaLin
                 else
                 {
                     lnkComm.doCloseChannel(uiChNo);
-                    CommMsg.Myinformation(string.Format("{0}, {1}", CommMsg.GetUniqueText("APP_Forms_Class_UI_Text_Control_uc68E003"), iTotalDoor.ToString()));
+                    CommMsg.Myinformation(string.Format("{0}, {1}", CommMsg.GetUniqueText("APP_Forms_Class_UI_Text_Control_uc68E003"), iRet.ToString()));
                     return;
                 }
 
                 //---------- CMD_GET_MCODE_2107 -----------//
-                iTotalDoor = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_GET_MCODE_2107, _eeSend, 1, _eeCommand, ref _eeLen, ref iStatus);
-                if (iTotalDoor == 0)
+                iRet = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_GET_MCODE_2107, _eeSend, 1, _eeCommand, ref _eeLen, ref iStatus);
+                if (iRet == 0)
                 {
                     // The full reply is kept in _eeData. Both parsing here and the 2106 write
                     // later skip its first two bytes.
@@ -445,7 +445,7 @@ namespace FendaLin
                 else
                 {
                     lnkComm.doCloseChannel(uiChNo);
-                    CommMsg.Myinformation(string.Format("{0}, {1}", CommMsg.GetUniqueText("APP_Forms_Class_UI_Text_Control_uc68E003"), iTotalDoor.ToString()));
+                    CommMsg.Myinformation(string.Format("{0}, {1}", CommMsg.GetUniqueText("APP_Forms_Class_UI_Text_Control_uc68E003"), iRet.ToString()));
                     return;
                 }
 
@@ -511,33 +511,33 @@ namespace FendaLin
             // its last byte, so its length must be at least 3, or an exception is thrown.
             Array.Resize<Byte>(ref _eeSend, _eeShift.Length - 3);
             Array.Copy(_eeShift, 2, _eeSend, 0, _eeShift.Length - 3);
-            int iTotalDoor = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_SET_DOORIO_2103, _eeSend, _eeSend.Length, _eeCommand, ref _eeLen, ref iStatus);
-            if (iTotalDoor != 0 | _eeCommand[1] != 0)
+            int iRet = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_SET_DOORIO_2103, _eeSend, _eeSend.Length, _eeCommand, ref _eeLen, ref iStatus);
+            if (iRet != 0 | _eeCommand[1] != 0)
             {
                 lnkComm.doCloseChannel(uiChNo);
-                CommMsg.Myinformation(string.Format("{0}, {1}", CommMsg.GetUniqueText("APP_Forms_Class_UI_Text_Control_uc68E005"), iTotalDoor.ToString()));
+                CommMsg.Myinformation(string.Format("{0}, {1}", CommMsg.GetUniqueText("APP_Forms_Class_UI_Text_Control_uc68E005"), iRet.ToString()));
                 return;
             }
 
             //---------- CMD_SET_RELAY_2100 -----------//
             Array.Resize<Byte>(ref _eeSend, _eeDaySave.Length);
             Array.Copy(_eeDaySave, 0, _eeSend, 0, _eeDaySave.Length);
-            iTotalDoor = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_SET_RELAY_2100, _eeSend, _eeSend.Length, _eeCommand, ref _eeLen, ref iStatus);
-            if (iTotalDoor != 0 | _eeCommand[1] != 0)
+            iRet = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_SET_RELAY_2100, _eeSend, _eeSend.Length, _eeCommand, ref _eeLen, ref iStatus);
+            if (iRet != 0 | _eeCommand[1] != 0)
             {
                 lnkComm.doCloseChannel(uiChNo);
-                CommMsg.Myinformation(string.Format("{0}, {1}", CommMsg.GetUniqueText("APP_Forms_Class_UI_Text_Control_uc68E005"), iTotalDoor.ToString()));
+                CommMsg.Myinformation(string.Format("{0}, {1}", CommMsg.GetUniqueText("APP_Forms_Class_UI_Text_Control_uc68E005"), iRet.ToString()));
                 return;
             }
 
             //---------- CMD_SET_MCODE_2106 -----------//
             Array.Resize<Byte>(ref _eeSend, _eeData.Length - 2);
             Array.Copy(_eeData, 2, _eeSend, 0, _eeData.Length - 2);
-            iTotalDoor = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_SET_MCODE_2106, _eeSend, _eeSend.Length, _eeCommand, ref _eeLen, ref iStatus);
-            if (iTotalDoor != 0 | _eeCommand[1] != 0)
+            iRet = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_SET_MCODE_2106, _eeSend, _eeSend.Length, _eeCommand, ref _eeLen, ref iStatus);
+            if (iRet != 0 | _eeCommand[1] != 0)
             {
                 lnkComm.doCloseChannel(uiChNo);
-                CommMsg.Myinformation(string.Format("{0}, {1}", CommMsg.GetUniqueText("APP_Forms_Class_UI_Text_Control_uc68E005"), iTotalDoor.ToString()));
+                CommMsg.Myinformation(string.Format("{0}, {1}", CommMsg.GetUniqueText("APP_Forms_Class_UI_Text_Control_uc68E005"), iRet.ToString()));
                 return;
             }
 
@@ -638,8 +638,8 @@ namespace FendaLin
             uiResult = lnkComm.doOpenChannel(clDeviceInfo.Address, clDeviceInfo.AddressExt, ref uiChNo);
             clDeviceInfo.CommHandle = uiChNo;
 
-            int iTotalDoor = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_GET_DATETIME_2003, _eeData, 1, _eeCommand, ref iStatus, ref _eeLen);
-            if (iTotalDoor == 0)
+            int iRet = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_GET_DATETIME_2003, _eeData, 1, _eeCommand, ref iStatus, ref _eeLen);
+            if (iRet == 0)
             {
                 DateTime ReadDateTimeValue = new DateTime();
 
@@ -654,7 +654,7 @@ namespace FendaLin
             }
             else
             {
-                CommMsg.Myinformation(string.Format("{0}, {1}", MultiLanguage.HDLanguageResource.GetControlText(this.Name, "RAC008", "Error Code of Get Time"), iTotalDoor.ToString()));
+                CommMsg.Myinformation(string.Format("{0}, {1}", MultiLanguage.HDLanguageResource.GetControlText(this.Name, "RAC008", "Error Code of Get Time"), iRet.ToString()));
             }
 
             lnkComm.doCloseChannel(uiChNo);
@@ -683,8 +683,8 @@ namespace FendaLin
 
             // The reply carries the firmware version number and serial. The failure branch reuses
             // the get-time error text.
-            int iTotalDoor = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_GET_TOTAL_2200, _eeData, 1, _eeCommand, ref iStatus, ref _eeLen);
-            if (iTotalDoor == 0)
+            int iRet = lnkComm.doUniCommnad(clDeviceInfo, Cmd.CMD_GET_TOTAL_2200, _eeData, 1, _eeCommand, ref iStatus, ref _eeLen);
+            if (iRet == 0)
             {
                 int _VerNo = 0, _VerSN = 0;
                 objUni.doGET_TOTAL2200(_eeCommand, ref _VerNo, ref _VerSN, ref _eeLen);
@@ -693,7 +693,7 @@ namespace FendaLin
             }
             else
             {
-                CommMsg.Myinformation(string.Format("{0}, {1}", MultiLanguage.HDLanguageResource.GetControlText(this.Name, "RAC008", "Error Code of Get Time"), iTotalDoor.ToString()));
+                CommMsg.Myinformation(string.Format("{0}, {1}", MultiLanguage.HDLanguageResource.GetControlText(this.Name, "RAC008", "Error Code of Get Time"), iRet.ToString()));
             }
 
             lnkComm.doCloseChannel(uiChNo);

@@ -91,7 +91,7 @@ namespace FendaLin
 				if(RacDevice.dicDoorPorperty.Count==0)
 					RacDevice.dicDoorPorperty=new System.Collections.Generic.Dictionary<string,string> ();
 
-				string sdk = "00000000000000000000000000000000";
+				string sZeroPad = "00000000000000000000000000000000";
 				RacDevice.dicDoorPorperty["0003"] = (DoorAutoCheck.Checked?1:0).ToString("X2");
 				RacDevice.dicDoorPorperty["0004"] = (DoorForceCheck.Checked?1:0).ToString("X2");
 				RacDevice.dicDoorPorperty["0005"] = (DoorEnableCheck.Checked?1:0).ToString("X2");
@@ -119,7 +119,7 @@ namespace FendaLin
 				{
 					// The text's bytes become hex digits, padded with zeros and cut to 32
 					// characters, which is 16 bytes of code.
-					RacDevice.dicDoorPorperty["0011"] = (CommMsg.Bytes2HexStr(CommMsg.StringToByteArray(DoorCodeOneText.Text), false) + sdk).Substring(0, 32);
+					RacDevice.dicDoorPorperty["0011"] = (CommMsg.Bytes2HexStr(CommMsg.StringToByteArray(DoorCodeOneText.Text), false) + sZeroPad).Substring(0, 32);
 				}
 
 				if (!IsNumber(DoorCodeTwoText.Text))
@@ -129,7 +129,7 @@ namespace FendaLin
 				}
 				else
 				{
-					RacDevice.dicDoorPorperty["0012"] = (CommMsg.Bytes2HexStr(CommMsg.StringToByteArray(DoorCodeTwoText.Text), false) + sdk).Substring(0, 32);
+					RacDevice.dicDoorPorperty["0012"] = (CommMsg.Bytes2HexStr(CommMsg.StringToByteArray(DoorCodeTwoText.Text), false) + sZeroPad).Substring(0, 32);
 				}
 				if (!IsNumber(DoorCodeThreeText.Text))
 				{
@@ -138,7 +138,7 @@ namespace FendaLin
 				}
 				else
 				{
-					RacDevice.dicDoorPorperty["0013"] = (CommMsg.Bytes2HexStr(CommMsg.StringToByteArray(DoorCodeThreeText.Text), false) + sdk).Substring(0, 32);
+					RacDevice.dicDoorPorperty["0013"] = (CommMsg.Bytes2HexStr(CommMsg.StringToByteArray(DoorCodeThreeText.Text), false) + sZeroPad).Substring(0, 32);
 				}
 
 				RacDevice.dicDoorPorperty["0019"] = Convert.ToInt16(DoorValueUpDown.Value).ToString("X2");
@@ -159,7 +159,7 @@ namespace FendaLin
 				}
 				if (HtaDevice.dicDoorPorperty.Count == 0)
 					HtaDevice.dicDoorPorperty = new System.Collections.Generic.Dictionary<string, string>();
-				sdk = "00000000000000000000000000000000";
+				sZeroPad = "00000000000000000000000000000000";
 				// This value is replaced at line 150 after the new parameters are encoded; only
 				// the encoded form reaches the database.
 				string jb_data = CommMsg.Bytes2HexStr(_eeAnti, false);

@@ -543,9 +543,9 @@ namespace FendaLin
             int iResult = -1;
             setDeviceComm();
             byte[] abyParamter = new byte[10];
-            int nButeffer = -1;
+            int nOpenResult = -1;
             uint nHandle = 0;
-            nButeffer = lnkComm.doOpenChannel(clDeviceInfo.Address, clDeviceInfo.AddressExt, ref nHandle);
+            nOpenResult = lnkComm.doOpenChannel(clDeviceInfo.Address, clDeviceInfo.AddressExt, ref nHandle);
             clDeviceInfo.CommHandle = nHandle;
             // The parameter buffer is all zeros and only its first byte is sent.
             int iCmd = lnkComm.doUniCommnad(clDeviceInfo, Cmd.EM_PH2001_FUNCTION_COMMUNICATION_SETTING, abyParamter, 1, abyData, ref iReceiveLen, ref iResult);
@@ -624,10 +624,10 @@ namespace FendaLin
             setDeviceComm();
             byte[] abyParamter = new byte[10];
             int iCmd;
-            int nButeffer = -1;
+            int nOpenResult = -1;
             uint nHandle = 0;
-            nButeffer = lnkComm.doOpenChannel(clDeviceInfo.Address, clDeviceInfo.AddressExt, ref nHandle);
-            if (nButeffer != 0)
+            nOpenResult = lnkComm.doOpenChannel(clDeviceInfo.Address, clDeviceInfo.AddressExt, ref nHandle);
+            if (nOpenResult != 0)
             {
                 bRe = false;
                 return bRe;
@@ -710,9 +710,9 @@ namespace FendaLin
             int iResult = -1;
             setDeviceComm();
             byte[] abyParamter = new byte[10];
-            int iButeffer = -1;
+            int iOpenResult = -1;
             uint nHandle = 0;
-            iButeffer = lnkComm.doOpenChannel(clDeviceInfo.Address, clDeviceInfo.AddressExt, ref nHandle);
+            iOpenResult = lnkComm.doOpenChannel(clDeviceInfo.Address, clDeviceInfo.AddressExt, ref nHandle);
             clDeviceInfo.CommHandle = nHandle;
             int iCmd = lnkComm.doUniCommnad(clDeviceInfo, Cmd.EM_PH2105_DOOR_SENSOR_STATUS, abyParamter, 1, abyData, ref iReceiveLen, ref iResult);
             if (iCmd == 0)
