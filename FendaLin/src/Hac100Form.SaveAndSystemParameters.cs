@@ -100,7 +100,7 @@ namespace FendaLin
 				RacDevice.dicDoorPorperty["0016"] = (DoorSirenCheck.Checked?1:0).ToString("X2");
 
 				// Index goes out as four hex digits with the low byte first, so index 5 becomes
-				// "0500" and 300 (0x012C) becomes "2C01"; lines 92-94 use the same order.
+				// "0500" and 300 (0x012C) becomes "2C01"; InitializeUI reads them back in the same order.
 				RacDevice.dicDoorPorperty["0002"] = DoorTypeCombo.SelectedIndex.ToString("X4").Substring(2, 2) + DoorTypeCombo.SelectedIndex.ToString("X4").Substring(0, 2);
 				RacDevice.dicDoorPorperty["0006"] = DoorLockModeCombo.SelectedIndex.Equals(0x81) ? "FFFF" : DoorLockModeCombo.SelectedIndex.ToString("X4").Substring(2, 2) + DoorLockModeCombo.SelectedIndex.ToString("X4").Substring(0, 2);
 				RacDevice.dicDoorPorperty["0018"] = DoorLinkCombo.SelectedIndex.ToString("X4").Substring(2, 2) + DoorLinkCombo.SelectedIndex.ToString("X4").Substring(0, 2);
@@ -160,7 +160,7 @@ namespace FendaLin
 				if (HtaDevice.dicDoorPorperty.Count == 0)
 					HtaDevice.dicDoorPorperty = new System.Collections.Generic.Dictionary<string, string>();
 				sZeroPad = "00000000000000000000000000000000";
-				// This value is replaced at line 150 after the new parameters are encoded; only
+				// This value is replaced below after the new parameters are encoded; only
 				// the encoded form reaches the database.
 				string jb_data = CommMsg.Bytes2HexStr(_eeAnti, false);
 
