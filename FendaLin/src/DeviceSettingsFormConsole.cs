@@ -457,7 +457,6 @@ namespace FendaLin
         {
             try
             {
-                int iv_Err = 0;
                 string st_CmdParam = string.Empty;
                 st_CmdParam = JsonConvert.SerializeObject(objFuncCollect);
                 _IAddToDatabase.SetEE_Continue(_DeviceProfile.DeviceProfile, st_CmdParam);
