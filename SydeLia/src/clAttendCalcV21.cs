@@ -1640,7 +1640,7 @@ namespace SydeLia
                                                     drsAttend[0]["DutyOnTime"] = sSwipTime;
                                                     drsAttend[0]["Status_am"] = "00";
                                                     drsAttend[0]["Status_amext"] = getStatusCode("00");
-                                                    drsAttend[0]["FlexMins"] = Convert.ToString("0");
+                                                    drsAttend[0]["FlexMins"] = "0";
                                                     continue;
                                                 }
                                                 else if (DtSwip > clattinfo.Dtclass1dutyon && DtSwip <= clattinfo.Dtclass1flexstop)
@@ -1720,7 +1720,7 @@ namespace SydeLia
                                                     drsAttend[0]["DutyOnTime"] = sSwipTime;
                                                     drsAttend[0]["Status_am"] = "00";
                                                     drsAttend[0]["Status_amext"] = getStatusCode("00");
-                                                    drsAttend[0]["FlexMins"] = Convert.ToString("0");
+                                                    drsAttend[0]["FlexMins"] = "0";
                                                     continue;
                                                 }
                                                 else if (DtSwip >= clattinfo.Dtclass1latestart && DtSwip <= clattinfo.Dtclass1lateend)
@@ -1739,7 +1739,7 @@ namespace SydeLia
                                                         drsAttend[0]["DutyOnTime"] = sSwipTime;
                                                         drsAttend[0]["Status_am"] = "01";
                                                         drsAttend[0]["Status_amext"] = getStatusCode("01");
-                                                        drsAttend[0]["FlexMins"] = Convert.ToString("0");
+                                                        drsAttend[0]["FlexMins"] = "0";
                                                         drsAttend[0]["LateMins"] = String.Format("{0:0}", llateintervaltime);
                                                     }
                                                     continue;
@@ -1749,7 +1749,7 @@ namespace SydeLia
                                                     drsAttend[0]["DutyOnTime"] = sSwipTime;
                                                     drsAttend[0]["Status_am"] = "07";
                                                     drsAttend[0]["Status_amext"] = getStatusCode("07");
-                                                    drsAttend[0]["FlexMins"] = Convert.ToString("0");
+                                                    drsAttend[0]["FlexMins"] = "0";
                                                     continue;
                                                 }
 

@@ -435,17 +435,17 @@ namespace SydeLia
             DGVPrinter printer = new DGVPrinter();
             printer.Title = tst_Title.Text;
             printer.SubTitle = txtStartDate.Text + "-" + txtEndDate.Text;
-            printer.ColumnWidths.Add("rptEmp_cName", (float)dgvReport.Columns["rptEmp_cName"].Width);
-            printer.ColumnWidths.Add("rptDepName", (float)dgvReport.Columns["rptDepName"].Width);
-            printer.ColumnWidths.Add("rptEmp_No", (float)dgvReport.Columns["rptEmp_No"].Width);
-            printer.ColumnWidths.Add("rptLateTimes", (float)dgvReport.Columns["rptLateTimes"].Width);
-            printer.ColumnWidths.Add("rptLateMins", (float)dgvReport.Columns["rptLateMins"].Width);
+            printer.ColumnWidths.Add("rptEmp_cName", dgvReport.Columns["rptEmp_cName"].Width);
+            printer.ColumnWidths.Add("rptDepName", dgvReport.Columns["rptDepName"].Width);
+            printer.ColumnWidths.Add("rptEmp_No", dgvReport.Columns["rptEmp_No"].Width);
+            printer.ColumnWidths.Add("rptLateTimes", dgvReport.Columns["rptLateTimes"].Width);
+            printer.ColumnWidths.Add("rptLateMins", dgvReport.Columns["rptLateMins"].Width);
 
             foreach (DataGridViewColumn column in dgvReport.Columns)
             {
                 if (column.Name.Substring(0, 3) == "Day")
                 {
-                    printer.ColumnWidths.Add(column.Name, (float)dgvReport.Columns[column.Name].Width);
+                    printer.ColumnWidths.Add(column.Name, dgvReport.Columns[column.Name].Width);
                 }
             }
             printer.PrintPreviewDataGridView(dgvReport);
@@ -516,7 +516,7 @@ namespace SydeLia
             {
                 foreach (DataRow dr in dtSortColumns.Rows)
                 {
-                    dgvReport.Columns[dr["colname"].ToString()].DisplayIndex = (int)Convert.ToInt16(dr["sortno"].ToString());
+                    dgvReport.Columns[dr["colname"].ToString()].DisplayIndex = Convert.ToInt16(dr["sortno"].ToString());
                     dgvReport.Columns[dr["colname"].ToString()].Visible = dr["itemcheck"].ToString() == "1";
                 }
             }
