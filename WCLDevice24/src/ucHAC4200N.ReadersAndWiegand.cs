@@ -49,8 +49,8 @@ namespace WCLDevice24
                     readertimeout = new byte[2]
                 };
                 // Reader timeout is two bytes, low byte first: 100 and 0 give a value of 100.
-                structure.readertimeout[0] = Convert.ToByte((int)100);
-                structure.readertimeout[1] = Convert.ToByte((int)0);
+                structure.readertimeout[0] = Convert.ToByte(100);
+                structure.readertimeout[1] = Convert.ToByte(0);
                 structure.readernodeno = new byte[2];
                 // Reader node number is split low byte, then high byte. Reader 300 gives 44 (300 %
                 // 256) and 1 (300 / 256).
@@ -61,39 +61,39 @@ namespace WCLDevice24
                 // The payload is three bytes: the item code 4, the flag byte, and 0xff.
                 int length = 3;
                 structure.datalength = new byte[2];
-                structure.datalength[0] = Convert.ToByte((int)(length & 0xff));
-                structure.datalength[1] = Convert.ToByte((int)(length >> 8));
+                structure.datalength[0] = Convert.ToByte(length & 0xff);
+                structure.datalength[1] = Convert.ToByte(length >> 8);
                 // Each checkbox sets one bit of the flag byte. Bit 0x40 has no checkbox, so it is
                 // always sent as 0, and a value read back with that bit set is lost on the next
                 // write.
                 byte num7 = 0;
                 if (this.ucReaderW4_010.Checked)
                 {
-                    num7 = Convert.ToByte((int)(num7 | 1));
+                    num7 = Convert.ToByte(num7 | 1);
                 }
                 if (this.ucReaderW4_011.Checked)
                 {
-                    num7 = Convert.ToByte((int)(num7 | 2));
+                    num7 = Convert.ToByte(num7 | 2);
                 }
                 if (this.ucReaderW4_012.Checked)
                 {
-                    num7 = Convert.ToByte((int)(num7 | 4));
+                    num7 = Convert.ToByte(num7 | 4);
                 }
                 if (this.ucReaderW4_013.Checked)
                 {
-                    num7 = Convert.ToByte((int)(num7 | 8));
+                    num7 = Convert.ToByte(num7 | 8);
                 }
                 if (this.ucReaderW4_014.Checked)
                 {
-                    num7 = Convert.ToByte((int)(num7 | 0x10));
+                    num7 = Convert.ToByte(num7 | 0x10);
                 }
                 if (this.ucReaderW4_015.Checked)
                 {
-                    num7 = Convert.ToByte((int)(num7 | 0x20));
+                    num7 = Convert.ToByte(num7 | 0x20);
                 }
                 if (this.ucReaderW4_017.Checked)
                 {
-                    num7 = Convert.ToByte((int)(num7 | 0x80));
+                    num7 = Convert.ToByte(num7 | 0x80);
                 }
              
                 byte[] src = clCreateCommandStruct.StructToBytes(structure);
@@ -112,8 +112,8 @@ namespace WCLDevice24
                 // plus one value byte.
                 length = 2;
                 structure.datalength = new byte[2];
-                structure.datalength[0] = Convert.ToByte((int)(length & 0xff));
-                structure.datalength[1] = Convert.ToByte((int)(length >> 8));
+                structure.datalength[0] = Convert.ToByte(length & 0xff);
+                structure.datalength[1] = Convert.ToByte(length >> 8);
                 src = clCreateCommandStruct.StructToBytes(structure);
                 // Convert.ToByte throws if the control value is above 255 or has a fraction, and
                 // that exception is not caught in this handler.
@@ -140,8 +140,8 @@ namespace WCLDevice24
                 // The payload is the item code 0x16 followed by the ASCII text, so its length is
                 // text length + 1. For "12345" that is 6.
                 length = this.ucReaderW22.Text.Length +1;
-                structure.datalength[0] = Convert.ToByte((int)(length & 0xff));
-                structure.datalength[1] = Convert.ToByte((int)(length >> 8));
+                structure.datalength[0] = Convert.ToByte(length & 0xff);
+                structure.datalength[1] = Convert.ToByte(length >> 8);
                 src = clCreateCommandStruct.StructToBytes(structure);
                 Array.Resize<byte>(ref buffer, src.Length + this.ucReaderW22.Text.Length);
                 Array.Resize<byte>(ref buffer4, this.ucReaderW22.Text.Length + 1);
@@ -283,8 +283,8 @@ namespace WCLDevice24
                 }
                 this.ucReaderW22.Text = Encoding.ASCII.GetString(tr.Write22);
                 // Assigning a NumericUpDown value outside its Minimum and Maximum throws.
-                this.ucReaderW24.Value = (decimal)tr.Write24;
-                this.ucReaderW25.Value = (decimal)tr.Write25;
+                this.ucReaderW24.Value = tr.Write24;
+                this.ucReaderW25.Value = tr.Write25;
                 CommMsg.Myinformation(HDLanguageResource.GetControlText(this.Name, "uc68E006", "Read OK"));
             }
             else
@@ -332,31 +332,31 @@ namespace WCLDevice24
             byte num5 = 0;
             if (this.ucReaderW4_010.Checked)
             {
-                num5 = Convert.ToByte((int)(num5 | 1));
+                num5 = Convert.ToByte(num5 | 1);
             }
             if (this.ucReaderW4_011.Checked)
             {
-                num5 = Convert.ToByte((int)(num5 | 2));
+                num5 = Convert.ToByte(num5 | 2);
             }
             if (this.ucReaderW4_012.Checked)
             {
-                num5 = Convert.ToByte((int)(num5 | 4));
+                num5 = Convert.ToByte(num5 | 4);
             }
             if (this.ucReaderW4_013.Checked)
             {
-                num5 = Convert.ToByte((int)(num5 | 8));
+                num5 = Convert.ToByte(num5 | 8);
             }
             if (this.ucReaderW4_014.Checked)
             {
-                num5 = Convert.ToByte((int)(num5 | 0x10));
+                num5 = Convert.ToByte(num5 | 0x10);
             }
             if (this.ucReaderW4_015.Checked)
             {
-                num5 = Convert.ToByte((int)(num5 | 0x20));
+                num5 = Convert.ToByte(num5 | 0x20);
             }
             if (this.ucReaderW4_017.Checked)
             {
-                num5 = Convert.ToByte((int)(num5 | 0x80));
+                num5 = Convert.ToByte(num5 | 0x80);
             }
             byte[] src = clCreateCommandStruct.StructToBytes(structure);
             byte[] buffer = new byte[3];
@@ -476,14 +476,14 @@ namespace WCLDevice24
 				{
 					// The row key is "Bit" followed by the bit count. For example, "Bit26" gives
 					// 26.
-					sendData[0] = Convert.ToByte((short)Convert.ToInt16(row.Cells["WiegandKey"].Value.ToString().Replace("Bit", "")));
+					sendData[0] = Convert.ToByte(Convert.ToInt16(row.Cells["WiegandKey"].Value.ToString().Replace("Bit", "")));
 					// The row value is hex with commas and spaces removed. It needs at least 10
 					// bytes: one flag byte followed by 9 table bytes.
 					byte[] src = CommMsg.HexStrToBytes(row.Cells["WiegandValue"].Value.ToString().Replace(",", "").Replace(" ", ""));
 					// Bit 0 of the flag byte is sent as byte 1 and bit 1 as byte 2. A flag of 0x03
 					// gives 1 and 1.
-					sendData[1] = Convert.ToByte((int)(src[0] & 1));
-					sendData[2] = Convert.ToByte((int)((src[0] & 2) >> 1));
+					sendData[1] = Convert.ToByte(src[0] & 1);
+					sendData[2] = Convert.ToByte((src[0] & 2) >> 1);
 					Array.Copy(src, 1, sendData, 3, 9);
 					int num6 = lnkComm.doUniCommnad(this.clDeviceInfo, UniCommandList.Cmd.Uni2109, sendData, 12, Comm, ref pages, ref num2);
 					if (num6 != 0)
@@ -541,7 +541,7 @@ namespace WCLDevice24
 					if (keyValuePair.Key.Replace("Bit", "") == "xx")
 						continue;
 
-					sendData[0] = Convert.ToByte((short)Convert.ToInt16(keyValuePair.Key.Replace("Bit", "")));
+					sendData[0] = Convert.ToByte(Convert.ToInt16(keyValuePair.Key.Replace("Bit", "")));
 
 					int ret = lnkComm.doUniCommnad(this.clDeviceInfo, UniCommandList.Cmd.Uni210A, sendData, 1, Comm, ref pages, ref num2);
 					if (ret == 0)
@@ -550,7 +550,7 @@ namespace WCLDevice24
 						// The reply's enable byte and special byte are packed back into one flag
 						// byte: enable + special × 2. Values 1 and 1 give 3, which is the reverse
 						// of the split done when sending.
-						buffer3[0] = Convert.ToByte((int)(Comm[2] + (Comm[3] * 2)));
+						buffer3[0] = Convert.ToByte(Comm[2] + (Comm[3] * 2));
 						Array.Copy(Comm, 4, buffer3, 1, 9);
 						cUniDeviceCommand.DicWiegand[keyValuePair.Key] = CommMsg.Bytes2HexStr(buffer3, true).Replace(" ", ",");
 						// Drops the last character, left over at the end of the hex string.

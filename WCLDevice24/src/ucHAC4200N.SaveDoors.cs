@@ -22,72 +22,72 @@ namespace WCLDevice24 {
         /// </summary>
         private void SaveDoorInfo(int iDoorindex) {
             string zero32 = "00000000000000000000000000000000";
-            ((clUniBase)obj510s[iDoorindex]).stUniDoorIO[0].iDoorRelay = uni2104_02_0.SelectedIndex == 0 ? 0xFFFF : (int)(uni2104_02_1.Value * 10);
-            ((clUniBase)obj510s[iDoorindex]).stUniDoorIO[0].iDoorAlarm = uni2104_03_0.SelectedIndex == 1 ? 0xFFFF : uni2104_03_0.SelectedIndex == 0 ? 0 : (int)(uni2104_03_1.Value * 10);
-            ((clUniBase)obj510s[iDoorindex]).stUniDoorIO[0].iDoorPush = uni2104_04.SelectedIndex == 2 ? 0xFF : uni2104_04.SelectedIndex;
-            ((clUniBase)obj510s[iDoorindex]).stUniDoorIO[0].iDoorCase = uni2104_05.SelectedIndex == 1 ? 255 : 1;
+            obj510s[iDoorindex].stUniDoorIO[0].iDoorRelay = uni2104_02_0.SelectedIndex == 0 ? 0xFFFF : (int)(uni2104_02_1.Value * 10);
+            obj510s[iDoorindex].stUniDoorIO[0].iDoorAlarm = uni2104_03_0.SelectedIndex == 1 ? 0xFFFF : uni2104_03_0.SelectedIndex == 0 ? 0 : (int)(uni2104_03_1.Value * 10);
+            obj510s[iDoorindex].stUniDoorIO[0].iDoorPush = uni2104_04.SelectedIndex == 2 ? 0xFF : uni2104_04.SelectedIndex;
+            obj510s[iDoorindex].stUniDoorIO[0].iDoorCase = uni2104_05.SelectedIndex == 1 ? 255 : 1;
             // The sensor combo has a different number of entries on HAC-2100 units, so the index
             // that maps to 0xFF is 4 there and 2 on other models; other indexes are stored as they
             // are.
             if (DeviceProfile.DeviceProfile.Devicetype_id.Contains("HAC-2100")) {
-                ((clUniBase)obj510s[iDoorindex]).stUniDoorIO[0].iDoorSensor = uni2104_06.SelectedIndex == 4 ? 0xFF : uni2104_06.SelectedIndex;
+                obj510s[iDoorindex].stUniDoorIO[0].iDoorSensor = uni2104_06.SelectedIndex == 4 ? 0xFF : uni2104_06.SelectedIndex;
             } else {
-                ((clUniBase)obj510s[iDoorindex]).stUniDoorIO[0].iDoorSensor = uni2104_06.SelectedIndex == 2 ? 0xFF : uni2104_06.SelectedIndex;
+                obj510s[iDoorindex].stUniDoorIO[0].iDoorSensor = uni2104_06.SelectedIndex == 2 ? 0xFF : uni2104_06.SelectedIndex;
             }
-            ((clUniBase)obj510s[iDoorindex]).stUniDoorIO[0].iDoorDetectTime = (int)(uni2104_07.Value * 10);
-            ((clUniBase)obj510s[iDoorindex]).stUniDoorIO[0].iDoorDetectAlarm = uni2104_08.SelectedIndex + 1;
-            ((clUniBase)obj510s[iDoorindex]).stUniDoorIO[0].iDoorRelayMode = uni2104_09.SelectedIndex;
-            ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0003"] = (uni2107_03.Checked ? 1 : 0).ToString("X2");
-            ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0004"] = (uni2107_04.Checked ? 1 : 0).ToString("X2");
-            ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0005"] = (uni2107_05.Checked ? 1 : 0).ToString("X2");
-            ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0008"] = (uni2107_08.SelectedIndex).ToString("X2");
-            ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0014"] = (uni2107_14.Checked ? 1 : 0).ToString("X2");
-            ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0015"] = (uni2107_15.Checked ? 1 : 0).ToString("X2");
-            ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0016"] = (uni2107_16.Checked ? 1 : 0).ToString("X2");
-            ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0002"] = uni2107_02.SelectedIndex.ToString("X4").Substring(2, 2) + uni2107_02.SelectedIndex.ToString("X4").Substring(0, 2);
-            ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0006"] = uni2107_06.SelectedIndex == 129 ? "FFFF" : uni2107_06.SelectedIndex.ToString("X4").Substring(2, 2) + uni2107_06.SelectedIndex.ToString("X4").Substring(0, 2);
-            ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0018"] = uni2107_18.SelectedIndex.ToString("X4").Substring(2, 2) + uni2107_18.SelectedIndex.ToString("X4").Substring(0, 2);
-            ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0009"] = uni2107_09.SelectedIndex.ToString("X4").Substring(2, 2) + uni2107_09.SelectedIndex.ToString("X4").Substring(0, 2);
-            ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0010"] = uni2107_10.SelectedIndex.ToString("X4").Substring(2, 2) + uni2107_10.SelectedIndex.ToString("X4").Substring(0, 2);
+            obj510s[iDoorindex].stUniDoorIO[0].iDoorDetectTime = (int)(uni2104_07.Value * 10);
+            obj510s[iDoorindex].stUniDoorIO[0].iDoorDetectAlarm = uni2104_08.SelectedIndex + 1;
+            obj510s[iDoorindex].stUniDoorIO[0].iDoorRelayMode = uni2104_09.SelectedIndex;
+            obj510s[iDoorindex].dicDoorPorperty["0003"] = (uni2107_03.Checked ? 1 : 0).ToString("X2");
+            obj510s[iDoorindex].dicDoorPorperty["0004"] = (uni2107_04.Checked ? 1 : 0).ToString("X2");
+            obj510s[iDoorindex].dicDoorPorperty["0005"] = (uni2107_05.Checked ? 1 : 0).ToString("X2");
+            obj510s[iDoorindex].dicDoorPorperty["0008"] = (uni2107_08.SelectedIndex).ToString("X2");
+            obj510s[iDoorindex].dicDoorPorperty["0014"] = (uni2107_14.Checked ? 1 : 0).ToString("X2");
+            obj510s[iDoorindex].dicDoorPorperty["0015"] = (uni2107_15.Checked ? 1 : 0).ToString("X2");
+            obj510s[iDoorindex].dicDoorPorperty["0016"] = (uni2107_16.Checked ? 1 : 0).ToString("X2");
+            obj510s[iDoorindex].dicDoorPorperty["0002"] = uni2107_02.SelectedIndex.ToString("X4").Substring(2, 2) + uni2107_02.SelectedIndex.ToString("X4").Substring(0, 2);
+            obj510s[iDoorindex].dicDoorPorperty["0006"] = uni2107_06.SelectedIndex == 129 ? "FFFF" : uni2107_06.SelectedIndex.ToString("X4").Substring(2, 2) + uni2107_06.SelectedIndex.ToString("X4").Substring(0, 2);
+            obj510s[iDoorindex].dicDoorPorperty["0018"] = uni2107_18.SelectedIndex.ToString("X4").Substring(2, 2) + uni2107_18.SelectedIndex.ToString("X4").Substring(0, 2);
+            obj510s[iDoorindex].dicDoorPorperty["0009"] = uni2107_09.SelectedIndex.ToString("X4").Substring(2, 2) + uni2107_09.SelectedIndex.ToString("X4").Substring(0, 2);
+            obj510s[iDoorindex].dicDoorPorperty["0010"] = uni2107_10.SelectedIndex.ToString("X4").Substring(2, 2) + uni2107_10.SelectedIndex.ToString("X4").Substring(0, 2);
             // Text that is not numeric is stored as "8E" followed by the raw text, padded with
             // zeros and cut to 32 characters; numeric text is converted to bytes and then hex
             // instead. Either way the value is always exactly 32 hex characters, so long input is
             // silently truncated.
             if (!IsNumber(uni2107_11.Text)) {
                 string tt = "00000000000000000000000000000000";
-                ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0011"] = ("8E" + uni2107_11.Text.ToString() + tt).Substring(0, 32);
+                obj510s[iDoorindex].dicDoorPorperty["0011"] = ("8E" + uni2107_11.Text + tt).Substring(0, 32);
             } else {
-                ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0011"] = (CommLibrary.CommMsg.Bytes2HexStr(CommLibrary.CommMsg.StringToByteArray(uni2107_11.Text), false) + zero32).Substring(0, 32);
+                obj510s[iDoorindex].dicDoorPorperty["0011"] = (CommLibrary.CommMsg.Bytes2HexStr(CommLibrary.CommMsg.StringToByteArray(uni2107_11.Text), false) + zero32).Substring(0, 32);
             }
             if (!IsNumber(uni2107_12.Text)) {
                 string tt = "00000000000000000000000000000000";
-                ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0012"] = ("8E" + uni2107_12.Text.ToString() + tt).Substring(0, 32);
+                obj510s[iDoorindex].dicDoorPorperty["0012"] = ("8E" + uni2107_12.Text + tt).Substring(0, 32);
             } else {
-                ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0012"] = (CommLibrary.CommMsg.Bytes2HexStr(CommLibrary.CommMsg.StringToByteArray(uni2107_12.Text), false) + zero32).Substring(0, 32);
+                obj510s[iDoorindex].dicDoorPorperty["0012"] = (CommLibrary.CommMsg.Bytes2HexStr(CommLibrary.CommMsg.StringToByteArray(uni2107_12.Text), false) + zero32).Substring(0, 32);
             }
             if (!IsNumber(uni2107_13.Text)) {
                 string tt = "00000000000000000000000000000000";
-                ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0013"] = ("8E" + uni2107_13.Text.ToString() + tt).Substring(0, 32);
+                obj510s[iDoorindex].dicDoorPorperty["0013"] = ("8E" + uni2107_13.Text + tt).Substring(0, 32);
             } else {
-                ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0013"] = (CommLibrary.CommMsg.Bytes2HexStr(CommLibrary.CommMsg.StringToByteArray(uni2107_13.Text), false) + zero32).Substring(0, 32);
+                obj510s[iDoorindex].dicDoorPorperty["0013"] = (CommLibrary.CommMsg.Bytes2HexStr(CommLibrary.CommMsg.StringToByteArray(uni2107_13.Text), false) + zero32).Substring(0, 32);
             }
 
-            ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0019"] = System.Convert.ToInt16(uni2107_19.Value).ToString("X2");
-            ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0017"] = (uni2107_17_0.Checked ? 0 : (uni2107_17_1.Checked ? 1 : 2)).ToString("X2");
-            ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0020"] = (uni2107_20_0.Checked ? 0 : (uni2107_20_1.Checked ? 1 : uni2107_20_2.Checked ? 2 : 3)).ToString("X2");
-            ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0021"] = comboBox1.SelectedIndex == 0 ? "01" : "02";
-            ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0022"] = comboBox2.SelectedIndex == 0 ? "01" : "02";
-            ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0023"] = uni2107_23.Checked ? "01" : "00";
-            ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0024"] = uni2107_24.Checked ? "01" : "00";
+            obj510s[iDoorindex].dicDoorPorperty["0019"] = System.Convert.ToInt16(uni2107_19.Value).ToString("X2");
+            obj510s[iDoorindex].dicDoorPorperty["0017"] = (uni2107_17_0.Checked ? 0 : (uni2107_17_1.Checked ? 1 : 2)).ToString("X2");
+            obj510s[iDoorindex].dicDoorPorperty["0020"] = (uni2107_20_0.Checked ? 0 : (uni2107_20_1.Checked ? 1 : uni2107_20_2.Checked ? 2 : 3)).ToString("X2");
+            obj510s[iDoorindex].dicDoorPorperty["0021"] = comboBox1.SelectedIndex == 0 ? "01" : "02";
+            obj510s[iDoorindex].dicDoorPorperty["0022"] = comboBox2.SelectedIndex == 0 ? "01" : "02";
+            obj510s[iDoorindex].dicDoorPorperty["0023"] = uni2107_23.Checked ? "01" : "00";
+            obj510s[iDoorindex].dicDoorPorperty["0024"] = uni2107_24.Checked ? "01" : "00";
 
             // Index 0 stores "0000" and index 1 stores "FFFF"; every later index is shifted down
             // by one before encoding, so index 2 encodes the value 1.
             switch (uni2107_25.SelectedIndex) {
             case 0:
-                ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0025"] = "0000";
+                obj510s[iDoorindex].dicDoorPorperty["0025"] = "0000";
                 break;
             case 1:
-                ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0025"] = "FFFF";
+                obj510s[iDoorindex].dicDoorPorperty["0025"] = "FFFF";
                 break;
             default:
                 // SelectedIndex minus one is written as four hex digits with the two bytes
@@ -95,10 +95,10 @@ namespace WCLDevice24 {
                 // becomes "0200" and is stored as "0200".
                 string cor = (uni2107_25.SelectedIndex - 1).ToString("X4");
                 int value = System.Convert.ToInt32(cor.Substring(2, 2) + cor.Substring(0, 2), 16);
-                ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0025"] = value.ToString("X4");
+                obj510s[iDoorindex].dicDoorPorperty["0025"] = value.ToString("X4");
                 break;
             }
-            ((clUniBase)obj510s[iDoorindex]).dicDoorPorperty["0026"] = Convert.ToInt16(uni2107_26.Value).ToString("X2");
+            obj510s[iDoorindex].dicDoorPorperty["0026"] = Convert.ToInt16(uni2107_26.Value).ToString("X2");
         }
 
         /// <summary>

@@ -190,7 +190,7 @@ namespace WCLDevice24
                 ret = lnkComm.doUniCommnad(clDeviceInfo, SDKLibrary.UniCommandList.Cmd.CMD_GET_DATETIME, SndData, 1, Data, ref iReturnLen, ref Return);
 
 
-                ((EvbeVex.clUniBase)obj510).doGET_DATETIME2003(Data, ref dtM, ref Return);
+                obj510.doGET_DATETIME2003(Data, ref dtM, ref Return);
                 // Month and day are left-padded to two digits by prefixing "0" and keeping the
                 // last two characters: 3 gives "03", 12 gives "012" then "12".
                 string mo = "0" + dtM.Month.ToString();
@@ -241,7 +241,7 @@ namespace WCLDevice24
                 obj510.doGET_INFO2001(Data, ref Return);
                 // The version string comes from key "0003" of the info dictionary that
                 // doGET_INFO2001 has just filled, so that call must run first.
-                Ver = String.Format("{0}: {1}", HDLanguageResource.GetControlText(this.Name, "f96011", "Version"), ((EvbeVex.clUniBase)obj510).dicSYS01["0003"]);
+                Ver = String.Format("{0}: {1}", HDLanguageResource.GetControlText(this.Name, "f96011", "Version"), obj510.dicSYS01["0003"]);
 
 
             }
@@ -260,7 +260,7 @@ namespace WCLDevice24
                 obj510.doGET_TOTAL2200(Data, ref PwrTotalFp, ref PwrMaxTotalFp, ref Return);
                 // The resource format takes three values: the stored fingerprint count, the
                 // maximum fingerprint count, and entry "0020" from the info dictionary.
-                Ver += "\r\n" + string.Format(CommLibrary.CommMsg.GetUniqueText("APP_Forms_Class_UI_Text_Control_RAC001"), PwrTotalFp, PwrMaxTotalFp, ((EvbeVex.clUniBase)obj510).dicSYS01["0020"]);
+                Ver += "\r\n" + string.Format(CommLibrary.CommMsg.GetUniqueText("APP_Forms_Class_UI_Text_Control_RAC001"), PwrTotalFp, PwrMaxTotalFp, obj510.dicSYS01["0020"]);
 
 
             }
@@ -717,7 +717,7 @@ namespace WCLDevice24
                     {
                         // The index is sent as the 4-byte int from BitConverter, so it takes the
                         // machine's byte order, which is little-endian on Windows PCs.
-                        SndData = BitConverter.GetBytes((int)pwrIndex);
+                        SndData = BitConverter.GetBytes(pwrIndex);
                         ret = lnkComm.doUniCommnad(clDeviceInfo, SDKLibrary.UniCommandList.Cmd.CMD_GETONE_FP_INDEX, SndData, 4, verData, ref iReturnLen, ref Return);
 
                         // A template whose command fails, or whose reply does not decode to one

@@ -90,7 +90,7 @@ namespace WCLDevice24
             Array.Resize(ref bw, _eeShift.Length - 3);
             Array.Copy(_eeShift, 2, bw, 0, _eeShift.Length - 3);
             int intCmdRet = lnkComm.doUniCommnad(
-                 clDeviceInfo, (UniCommandList.Cmd)((int)UniCommandList.Cmd.CMD_WRITE_DOORIO), bw, bw.Length, outData, ref Len, ref ErrorCode);
+                 clDeviceInfo, UniCommandList.Cmd.CMD_WRITE_DOORIO, bw, bw.Length, outData, ref Len, ref ErrorCode);
             // A non-zero outData[1] counts as failure even when the call returns 0. The
             // non-short-circuit | evaluates both sides.
             if (intCmdRet != 0 | outData[1] != 0)
@@ -105,7 +105,7 @@ namespace WCLDevice24
             Array.Resize(ref bw, _eeData.Length - 3);
             Array.Copy(_eeData, 2, bw, 0, _eeData.Length - 3);
             intCmdRet = lnkComm.doUniCommnad(
-                 clDeviceInfo, (UniCommandList.Cmd)((int)UniCommandList.Cmd.CMD_WRITE_MCODE), bw, bw.Length, outData, ref Len, ref ErrorCode);
+                 clDeviceInfo, UniCommandList.Cmd.CMD_WRITE_MCODE, bw, bw.Length, outData, ref Len, ref ErrorCode);
             if (intCmdRet != 0 | outData[1] != 0)
             {
                 lnkComm.doCloseChannel(channel);
@@ -117,7 +117,7 @@ namespace WCLDevice24
             Array.Resize(ref bw, _eeBell.Length);
             Array.Copy(_eeBell, 0, bw, 0, _eeBell.Length);
             intCmdRet = lnkComm.doUniCommnad(
-                 clDeviceInfo, (UniCommandList.Cmd)((int)UniCommandList.Cmd.CMD_WRITE_UIFORMAT), bw, bw.Length, outData, ref Len, ref ErrorCode);
+                 clDeviceInfo, UniCommandList.Cmd.CMD_WRITE_UIFORMAT, bw, bw.Length, outData, ref Len, ref ErrorCode);
             if (intCmdRet != 0 | outData[1] != 0)
             {
                 lnkComm.doCloseChannel(channel);
@@ -154,7 +154,7 @@ namespace WCLDevice24
                 // its hex bytes, padded or cut to 32 characters. For example "AB" becomes "8EAB"
                 // followed by 28 zeros.
                 string strTemp = "00000000000000000000000000000000";
-                (obj510.dicDoorPorperty)["0011"] = ("8E" + this.uni2107_0011.Text.ToString() + strTemp).Substring(0, 32);
+                (obj510.dicDoorPorperty)["0011"] = ("8E" + this.uni2107_0011.Text + strTemp).Substring(0, 32);
             }
             else
                 (obj510.dicDoorPorperty)["0011"] = (CommMsg.Bytes2HexStr(CommMsg.StringToByteArray(uni2107_0011.Text), false) + STR_EMPTY).Substring(0, 32);
@@ -163,7 +163,7 @@ namespace WCLDevice24
             if (!IsNumber(uni2107_0012.Text))
             {
                 string strTemp = "00000000000000000000000000000000";
-                (obj510.dicDoorPorperty)["0012"] = ("8E" + this.uni2107_0012.Text.ToString() + strTemp).Substring(0, 32);
+                (obj510.dicDoorPorperty)["0012"] = ("8E" + this.uni2107_0012.Text + strTemp).Substring(0, 32);
             }
             else
                 (obj510.dicDoorPorperty)["0012"] = (CommMsg.Bytes2HexStr(CommMsg.StringToByteArray(uni2107_0012.Text), false) + STR_EMPTY).Substring(0, 32);
@@ -172,7 +172,7 @@ namespace WCLDevice24
             if (!IsNumber(uni2107_0013.Text))
             {
                 string strTemp = "00000000000000000000000000000000";
-                (obj510.dicDoorPorperty)["0013"] = ("8E" + this.uni2107_0013.Text.ToString() + strTemp).Substring(0, 32);
+                (obj510.dicDoorPorperty)["0013"] = ("8E" + this.uni2107_0013.Text + strTemp).Substring(0, 32);
             }
             else
                 (obj510.dicDoorPorperty)["0013"] = (CommMsg.Bytes2HexStr(CommMsg.StringToByteArray(uni2107_0013.Text), false) + STR_EMPTY).Substring(0, 32);
@@ -317,7 +317,7 @@ namespace WCLDevice24
             clDeviceInfo.CommHandle = channel;
 
             int intCmdRet = lnkComm.doUniCommnad(
-                 clDeviceInfo, (UniCommandList.Cmd)((int)UniCommandList.Cmd.CMD_READ_DOORIO), bw, 1, outData, ref Len, ref ErrorCode);
+                 clDeviceInfo, UniCommandList.Cmd.CMD_READ_DOORIO, bw, 1, outData, ref Len, ref ErrorCode);
 
             if (intCmdRet == 0)
             {
@@ -331,12 +331,12 @@ namespace WCLDevice24
 
                 // Device values are in tenths; 35 shows as 3.5. A value outside the control's
                 // range makes the Value setter throw.
-                this.uni2104_0002.Value = System.Convert.ToDecimal((int)obj510.stUniDoorIO[0].iDoorRelay) / 10;
-                this.uni2104_0003.Value = System.Convert.ToDecimal((int)obj510.stUniDoorIO[0].iDoorAlarm) / 10;
+                this.uni2104_0002.Value = System.Convert.ToDecimal(obj510.stUniDoorIO[0].iDoorRelay) / 10;
+                this.uni2104_0003.Value = System.Convert.ToDecimal(obj510.stUniDoorIO[0].iDoorAlarm) / 10;
                 this.uni2104_0004.SelectedIndex = (obj510.stUniDoorIO[0].iDoorPush < 2) ? obj510.stUniDoorIO[0].iDoorPush : 2;
                 this.uni2104_0005.SelectedIndex = (obj510.stUniDoorIO[0].iDoorCase < 2) ? obj510.stUniDoorIO[0].iDoorCase : 2;
                 this.uni2104_0006.SelectedIndex = (obj510.stUniDoorIO[0].iDoorSensor < 2) ? obj510.stUniDoorIO[0].iDoorSensor : 2;
-                this.uni2104_0007.Value = System.Convert.ToDecimal((int)obj510.stUniDoorIO[0].iDoorDetectTime) / 10;
+                this.uni2104_0007.Value = System.Convert.ToDecimal(obj510.stUniDoorIO[0].iDoorDetectTime) / 10;
                 // Reverses the one-based store. A device value of 0 gives an index of -1, which
                 // clears the selection.
                 this.uni2104_0008.SelectedIndex = obj510.stUniDoorIO[0].iDoorDetectAlarm - 1;
@@ -349,7 +349,7 @@ namespace WCLDevice24
             }
 
             intCmdRet = lnkComm.doUniCommnad(
-                 clDeviceInfo, (UniCommandList.Cmd)((int)UniCommandList.Cmd.CMD_READ_UIFORMAT), bw, 1, outData, ref Len, ref ErrorCode);
+                 clDeviceInfo, UniCommandList.Cmd.CMD_READ_UIFORMAT, bw, 1, outData, ref Len, ref ErrorCode);
 
             if (intCmdRet == 0)
             {
@@ -361,7 +361,7 @@ namespace WCLDevice24
 
                 try
                 {
-                    uni2007_0007.SelectedIndex = (int)(System.Convert.ToInt16(obj510.dicUI05["0007"]));
+                    uni2007_0007.SelectedIndex = System.Convert.ToInt16(obj510.dicUI05["0007"]);
                 }
                 catch { }
             }
@@ -373,7 +373,7 @@ namespace WCLDevice24
             }
 
             intCmdRet = lnkComm.doUniCommnad(
-                 clDeviceInfo, (UniCommandList.Cmd)((int)UniCommandList.Cmd.CMD_READ_MCODE), bw, 1, outData, ref Len, ref ErrorCode);
+                 clDeviceInfo, UniCommandList.Cmd.CMD_READ_MCODE, bw, 1, outData, ref Len, ref ErrorCode);
             if (intCmdRet == 0)
             {
                 Array.Resize(ref _eeData, Len);
@@ -384,15 +384,15 @@ namespace WCLDevice24
                 Array.Copy(_eeData, 2, out5, 0, _eeData.Length - 2);
                 obj510.doGET_MCODE2107(out5, out5.Length, ref ErrorCode);
 
-                uni2107_0004.SelectedIndex = (int)System.Convert.ToInt16(obj510.dicDoorPorperty["0004"], 16);
+                uni2107_0004.SelectedIndex = System.Convert.ToInt16(obj510.dicDoorPorperty["0004"], 16);
                 // Decoded text has NULs and all spaces removed, so any spaces in the stored text
                 // are lost on reading.
                 uni2107_0011.Text = (CommMsg.ByteArrayToString(CommMsg.HexStrToBytes(obj510.dicDoorPorperty["0011"]))).Replace('\0', ' ').Replace(" ", "");
                 uni2107_0012.Text = (CommMsg.ByteArrayToString(CommMsg.HexStrToBytes(obj510.dicDoorPorperty["0012"]))).Replace('\0', ' ').Replace(" ", "");
                 uni2107_0013.Text = (CommMsg.ByteArrayToString(CommMsg.HexStrToBytes(obj510.dicDoorPorperty["0013"]))).Replace('\0', ' ').Replace(" ", "");
-                uni2107_0014.SelectedIndex = (int)System.Convert.ToInt16(obj510.dicDoorPorperty["0014"], 16);
-                uni2107_0016.SelectedIndex = (int)System.Convert.ToInt16(obj510.dicDoorPorperty["0016"], 16);
-                uni2107_0017.SelectedIndex = (int)System.Convert.ToInt16(obj510.dicDoorPorperty["0017"], 16);
+                uni2107_0014.SelectedIndex = System.Convert.ToInt16(obj510.dicDoorPorperty["0014"], 16);
+                uni2107_0016.SelectedIndex = System.Convert.ToInt16(obj510.dicDoorPorperty["0016"], 16);
+                uni2107_0017.SelectedIndex = System.Convert.ToInt16(obj510.dicDoorPorperty["0017"], 16);
                 uni2107_0019.Value = System.Convert.ToInt32(obj510.dicDoorPorperty["0019"], 16);
                 switch (System.Convert.ToInt16(obj510.dicDoorPorperty["0020"]))
                 {
@@ -420,7 +420,7 @@ namespace WCLDevice24
                 }
                 try
                 {
-                    uni2107_0022.SelectedIndex = (int)System.Convert.ToInt16(obj510.dicDoorPorperty["0022"], 16);
+                    uni2107_0022.SelectedIndex = System.Convert.ToInt16(obj510.dicDoorPorperty["0022"], 16);
                 }
                 catch { }
             }
@@ -432,13 +432,13 @@ namespace WCLDevice24
             }
 
             intCmdRet = lnkComm.doUniCommnad(
-                 clDeviceInfo, (UniCommandList.Cmd)((int)UniCommandList.Cmd.CMD_READ_INFOR), bw, 1, outData, ref Len, ref ErrorCode);
+                 clDeviceInfo, UniCommandList.Cmd.CMD_READ_INFOR, bw, 1, outData, ref Len, ref ErrorCode);
             if (intCmdRet == 0)
             {
                 obj510.doGET_INFO2001(outData, ref ErrorCode);
                 try
                 {
-                    this.CardMode_CBox.SelectedIndex = (int)System.Convert.ToInt16(obj510.dicSYS01["001E"]);
+                    this.CardMode_CBox.SelectedIndex = System.Convert.ToInt16(obj510.dicSYS01["001E"]);
                 }
                 catch { }
             }
@@ -488,7 +488,7 @@ namespace WCLDevice24
             clDeviceInfo.CommHandle = channel;
 
             int intCmdRet = lnkComm.doUniCommnad(
-                 clDeviceInfo, (UniCommandList.Cmd)((int)UniCommandList.Cmd.CMD_READ_MF), bw, 1, outData, ref Len, ref ErrorCode);
+                 clDeviceInfo, UniCommandList.Cmd.CMD_READ_MF, bw, 1, outData, ref Len, ref ErrorCode);
             if (intCmdRet != 0)
             {
                 lnkComm.doCloseChannel(channel);
@@ -534,7 +534,7 @@ namespace WCLDevice24
             bw = uc86MifareReader1.DataOutputUni();
 
             int intCmdRet = lnkComm.doUniCommnad(
-                 clDeviceInfo, (UniCommandList.Cmd)((int)UniCommandList.Cmd.CMD_WRITE_MF), bw, bw.Length, outData, ref Len, ref ErrorCode);
+                 clDeviceInfo, UniCommandList.Cmd.CMD_WRITE_MF, bw, bw.Length, outData, ref Len, ref ErrorCode);
 
             lnkComm.doCloseChannel(channel);
 
@@ -569,7 +569,7 @@ namespace WCLDevice24
             clDeviceInfo.CommHandle = channel;
 
             int intCmdRet = lnkComm.doUniCommnad(
-                 clDeviceInfo, (UniCommandList.Cmd)((int)UniCommandList.Cmd.CMD_READ_DATETIME), bw, 1, outData, ref Len, ref ErrorCode);
+                 clDeviceInfo, UniCommandList.Cmd.CMD_READ_DATETIME, bw, 1, outData, ref Len, ref ErrorCode);
             string strDateTime = "";
 
             if (intCmdRet == 0)
@@ -618,7 +618,7 @@ namespace WCLDevice24
             bw[1] = 1;
 
             int intCmdRet = lnkComm.doUniCommnad(
-                 clDeviceInfo, (UniCommandList.Cmd)((int)UniCommandList.Cmd.CMD_SET_FDELETE), bw, 2, outData, ref Len, ref ErrorCode);
+                 clDeviceInfo, UniCommandList.Cmd.CMD_SET_FDELETE, bw, 2, outData, ref Len, ref ErrorCode);
             string strDateTime = "";
 
             lnkComm.doCloseChannel(channel);
@@ -653,7 +653,7 @@ namespace WCLDevice24
             clDeviceInfo.CommHandle = channel;
 
             int intCmdRet = lnkComm.doUniCommnad(
-                 clDeviceInfo, (UniCommandList.Cmd)((int)UniCommandList.Cmd.CMD_READ_INFOR), bw, 1, outData, ref Len, ref ErrorCode);
+                 clDeviceInfo, UniCommandList.Cmd.CMD_READ_INFOR, bw, 1, outData, ref Len, ref ErrorCode);
             if (intCmdRet == 0)
             {
                 obj510.doGET_INFO2001(outData, ref ErrorCode);
@@ -661,7 +661,7 @@ namespace WCLDevice24
                 // The record info reply is parsed without checking its return code. On failure the
                 // totals come from whatever is left in outData.
                 intCmdRet = lnkComm.doUniCommnad(
-                    clDeviceInfo, (UniCommandList.Cmd)((int)UniCommandList.Cmd.CMD_READ_RECORDINFO), bw, 1, outData, ref Len, ref ErrorCode);
+                    clDeviceInfo, UniCommandList.Cmd.CMD_READ_RECORDINFO, bw, 1, outData, ref Len, ref ErrorCode);
                 int iCardAmount = 0;
                 int iRecordAmount = 0;
                 obj510.doGET_TOTAL2200(outData, ref iCardAmount, ref iRecordAmount, ref ErrorCode);

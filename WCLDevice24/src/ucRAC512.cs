@@ -175,7 +175,7 @@
               if (!IsNumber(uni2107_0011.Text))
               {
                   string strpad1 = "00000000000000000000000000000000";
-                  obj510.dicDoorPorperty["0011"] = ("8E" + uni2107_0011.Text.ToString() + strpad1).Substring(0, 32);
+                  obj510.dicDoorPorperty["0011"] = ("8E" + uni2107_0011.Text + strpad1).Substring(0, 32);
               }
               else
               {
@@ -185,7 +185,7 @@
               if (!IsNumber(uni2107_0012.Text))
               {
                   string strpad2 = "00000000000000000000000000000000";
-                  obj510.dicDoorPorperty["0012"] = ("8E" + uni2107_0012.Text.ToString() + strpad2).Substring(0, 32);
+                  obj510.dicDoorPorperty["0012"] = ("8E" + uni2107_0012.Text + strpad2).Substring(0, 32);
               }
               else
               {
@@ -195,7 +195,7 @@
               if (!IsNumber(uni2107_0013.Text))
               {
                   string strpad3 = "00000000000000000000000000000000";
-                  obj510.dicDoorPorperty["0013"] = ("8E" + uni2107_0013.Text.ToString() + strpad3).Substring(0, 32);
+                  obj510.dicDoorPorperty["0013"] = ("8E" + uni2107_0013.Text + strpad3).Substring(0, 32);
               }
               else
               {
