@@ -29,10 +29,10 @@ namespace ElvaNex
             // The panel is built on Load, not in the constructor, so it exists only once the form
             // is shown; FormClosing relies on it being set by then.
             uDownLoad = new ucRAC2000DownLoad(_parModul);
-            ((System.Windows.Forms.Control)uDownLoad).Parent = (System.Windows.Forms.Control)pnlDownLoad;
+            uDownLoad.Parent = pnlDownLoad;
             // The panel asks to close through this event rather than closing its parent itself.
             uDownLoad.UserControlCloseClick += new ucRAC2000DownLoad.UserControlEvent(uDownLoad_UserControlCloseClick);
-            ((System.Windows.Forms.Control)uDownLoad).Dock = System.Windows.Forms.DockStyle.Fill;
+            uDownLoad.Dock = System.Windows.Forms.DockStyle.Fill;
         }
 
         private void uDownLoad_UserControlCloseClick(object sender, EventArgs e)

@@ -499,7 +499,7 @@ namespace ElvaNex.RAC2200
                     try
                     {
                         NormalCard bCard;
-                        bCard = (NormalCard)_rac2000.DoorCard[0];
+                        bCard = _rac2000.DoorCard[0];
                         bCard.CardID = "FFFFF";
                         UpdateXML(bCard, _rac2000.DeploydevieID);
                     }
@@ -593,7 +593,7 @@ namespace ElvaNex.RAC2200
                                     try
                                     {
                                         NormalCard bCard ;
-                                        bCard = (NormalCard)_rac2000.DoorCard[0];
+                                        bCard = _rac2000.DoorCard[0];
                                         bCard.CardID = "FFFFF";
                                         UpdateXML(bCard, _rac2000.DeploydevieID);
                                     }
@@ -737,7 +737,7 @@ namespace ElvaNex.RAC2200
                                     try
                                     {
                                         NormalCard bCard;
-                                        bCard = (NormalCard)_rac2000.DoorCard[0];
+                                        bCard = _rac2000.DoorCard[0];
                                         bCard.CardID = "FFFFF";
                                         UpdateXML(bCard, _rac2000.DeploydevieID);
                                     }
@@ -753,7 +753,7 @@ namespace ElvaNex.RAC2200
                                     try
                                     {
                                         NormalCard bCard;
-                                        bCard = (NormalCard)_rac2000.DoorCard[0];
+                                        bCard = _rac2000.DoorCard[0];
                                         bCard.CardID = "FFFFF";
                                         UpdateXML(bCard, _rac2000.DeploydevieID);
                                     }
