@@ -402,7 +402,7 @@ namespace IxleLix
                                             Array.Copy(GetZipData(aCard.Password, 14 - data.Length), 0, cardData, cardcount * CARDLENP + data.Length, 14 - data.Length);
 
                                         cardData[cardcount * CARDLENP + 14] = (byte)(aCard.timeIndex); //時段
-                                        cardData[cardcount * CARDLENP + 15] = (byte)(aCard.status);    //狀態
+                                        cardData[cardcount * CARDLENP + 15] = aCard.status;    //狀態
                                     }
                                     cardcount++;
                                 }
