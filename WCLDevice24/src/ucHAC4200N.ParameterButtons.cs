@@ -144,10 +144,8 @@ namespace WCLDevice24
         {
             foreach (Control T in ctrls)
             {
-                string s1;
                 if (T is UserControl)
                 {
-                    s1 = null;
                     if (T is ClassLibraryGroup.DraromexUC.NCUGCU.ucReaderDoor4200)
                     {
                         if ((T as ClassLibraryGroup.DraromexUC.NCUGCU.ucReaderDoor4200).cbMaterP.SelectedIndex != 0)
@@ -237,7 +235,6 @@ namespace WCLDevice24
             }
             try
             {
-                string dyear = null;
                 LD24.Address = _DeviceProfile.DeviceProfile.Address;
                 LD24.AddressExt = _DeviceProfile.DeviceProfile.AddressExt;
                 LD24.Nodeid = _DeviceProfile.DeviceProfile.Deploydevice_no;
@@ -299,7 +296,6 @@ namespace WCLDevice24
                 {
                     String[] re;
                     int istart = 0;
-                    int i = 0;
                     for (int findindex = 0; findindex < SlaveArray.Count; findindex++)
                     {
                         if (SlaveArray[findindex].Trim() == "")

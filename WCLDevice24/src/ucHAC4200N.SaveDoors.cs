@@ -54,20 +54,17 @@ namespace WCLDevice24 {
             // instead. Either way the value is always exactly 32 hex characters, so long input is
             // silently truncated.
             if (!IsNumber(uni2107_11.Text)) {
-                string tt = "00000000000000000000000000000000";
-                obj510s[iDoorindex].dicDoorPorperty["0011"] = ("8E" + uni2107_11.Text + tt).Substring(0, 32);
+                obj510s[iDoorindex].dicDoorPorperty["0011"] = ("8E" + uni2107_11.Text + zero32).Substring(0, 32);
             } else {
                 obj510s[iDoorindex].dicDoorPorperty["0011"] = (CommLibrary.CommMsg.Bytes2HexStr(CommLibrary.CommMsg.StringToByteArray(uni2107_11.Text), false) + zero32).Substring(0, 32);
             }
             if (!IsNumber(uni2107_12.Text)) {
-                string tt = "00000000000000000000000000000000";
-                obj510s[iDoorindex].dicDoorPorperty["0012"] = ("8E" + uni2107_12.Text + tt).Substring(0, 32);
+                obj510s[iDoorindex].dicDoorPorperty["0012"] = ("8E" + uni2107_12.Text + zero32).Substring(0, 32);
             } else {
                 obj510s[iDoorindex].dicDoorPorperty["0012"] = (CommLibrary.CommMsg.Bytes2HexStr(CommLibrary.CommMsg.StringToByteArray(uni2107_12.Text), false) + zero32).Substring(0, 32);
             }
             if (!IsNumber(uni2107_13.Text)) {
-                string tt = "00000000000000000000000000000000";
-                obj510s[iDoorindex].dicDoorPorperty["0013"] = ("8E" + uni2107_13.Text + tt).Substring(0, 32);
+                obj510s[iDoorindex].dicDoorPorperty["0013"] = ("8E" + uni2107_13.Text + zero32).Substring(0, 32);
             } else {
                 obj510s[iDoorindex].dicDoorPorperty["0013"] = (CommLibrary.CommMsg.Bytes2HexStr(CommLibrary.CommMsg.StringToByteArray(uni2107_13.Text), false) + zero32).Substring(0, 32);
             }

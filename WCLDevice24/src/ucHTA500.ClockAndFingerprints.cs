@@ -367,7 +367,6 @@ namespace WCLDevice24
                 if (folderBrowserDialog1.ShowDialog() == DialogResult.OK)
                 {
                     string[] allF = Directory.GetFiles(folderBrowserDialog1.SelectedPath);
-                    int count = 0;
                     ArrayList arSql = new ArrayList();
 
                     // Files are taken in pairs, in the order Directory.GetFiles returns them. The

@@ -143,7 +143,6 @@ namespace WCLDevice24
             var re1 = true;
             var rdata = new byte[256];
             CommMsg.FillMemory(rdata, rdata.Length, 0);
-            string errInfo = "";
             int rLength = 0;
             int funcode = -1;
 
@@ -638,7 +637,6 @@ namespace WCLDevice24
                 //0x2502
                 fundat = BitConverter.GetBytes(xi);
                 err2 = lnkComm.doUniCommnad(clDeviceInfo, UniCommandList.Cmd.C_READ_SIREN_TABLE, fundat, 2, rdata, ref rLength, ref funcode);
-                string msg = "";
                 if (err2 == 0)
                 {
                     obj510.doREADSIRENTABLE2502(rdata, rLength, xi, ref funcode);

@@ -153,8 +153,7 @@ namespace WCLDevice24
                 // Non-numeric text is stored as "8E" followed by the raw text itself rather than
                 // its hex bytes, padded or cut to 32 characters. For example "AB" becomes "8EAB"
                 // followed by 28 zeros.
-                string strTemp = "00000000000000000000000000000000";
-                (obj510.dicDoorPorperty)["0011"] = ("8E" + this.uni2107_0011.Text + strTemp).Substring(0, 32);
+                (obj510.dicDoorPorperty)["0011"] = ("8E" + this.uni2107_0011.Text + STR_EMPTY).Substring(0, 32);
             }
             else
                 (obj510.dicDoorPorperty)["0011"] = (CommMsg.Bytes2HexStr(CommMsg.StringToByteArray(uni2107_0011.Text), false) + STR_EMPTY).Substring(0, 32);
@@ -162,8 +161,7 @@ namespace WCLDevice24
             //12
             if (!IsNumber(uni2107_0012.Text))
             {
-                string strTemp = "00000000000000000000000000000000";
-                (obj510.dicDoorPorperty)["0012"] = ("8E" + this.uni2107_0012.Text + strTemp).Substring(0, 32);
+                (obj510.dicDoorPorperty)["0012"] = ("8E" + this.uni2107_0012.Text + STR_EMPTY).Substring(0, 32);
             }
             else
                 (obj510.dicDoorPorperty)["0012"] = (CommMsg.Bytes2HexStr(CommMsg.StringToByteArray(uni2107_0012.Text), false) + STR_EMPTY).Substring(0, 32);
@@ -171,8 +169,7 @@ namespace WCLDevice24
             //13
             if (!IsNumber(uni2107_0013.Text))
             {
-                string strTemp = "00000000000000000000000000000000";
-                (obj510.dicDoorPorperty)["0013"] = ("8E" + this.uni2107_0013.Text + strTemp).Substring(0, 32);
+                (obj510.dicDoorPorperty)["0013"] = ("8E" + this.uni2107_0013.Text + STR_EMPTY).Substring(0, 32);
             }
             else
                 (obj510.dicDoorPorperty)["0013"] = (CommMsg.Bytes2HexStr(CommMsg.StringToByteArray(uni2107_0013.Text), false) + STR_EMPTY).Substring(0, 32);
@@ -570,7 +567,6 @@ namespace WCLDevice24
 
             int intCmdRet = lnkComm.doUniCommnad(
                  clDeviceInfo, UniCommandList.Cmd.CMD_READ_DATETIME, bw, 1, outData, ref Len, ref ErrorCode);
-            string strDateTime = "";
 
             if (intCmdRet == 0)
             {
@@ -619,7 +615,6 @@ namespace WCLDevice24
 
             int intCmdRet = lnkComm.doUniCommnad(
                  clDeviceInfo, UniCommandList.Cmd.CMD_SET_FDELETE, bw, 2, outData, ref Len, ref ErrorCode);
-            string strDateTime = "";
 
             lnkComm.doCloseChannel(channel);
 

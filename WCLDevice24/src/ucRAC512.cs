@@ -29,7 +29,6 @@
               clDeviceInfo.Nodeid = _DeviceProfile.DeviceProfile.Deploydevice_no;
               eeCommand = obj510.doCMD_SET_DATETIME_2002(inDateTime);
               Ret = lnkComm.doUniCommnad(clDeviceInfo, UniCommandList.Cmd.CMD_SET_DATETIME_2002, eeCommand, 7, eeData, ref ORetnDataLen, ref ORetnCmdStatus);
-              string booktext = "";
               DateTime dateTime = new DateTime();
               if (Ret == 0)
               {
@@ -174,8 +173,7 @@
               // and cut to 32 hex characters, so the result is always exactly 32 characters long.
               if (!IsNumber(uni2107_0011.Text))
               {
-                  string strpad1 = "00000000000000000000000000000000";
-                  obj510.dicDoorPorperty["0011"] = ("8E" + uni2107_0011.Text + strpad1).Substring(0, 32);
+                  obj510.dicDoorPorperty["0011"] = ("8E" + uni2107_0011.Text + strpad).Substring(0, 32);
               }
               else
               {
@@ -184,8 +182,7 @@
 
               if (!IsNumber(uni2107_0012.Text))
               {
-                  string strpad2 = "00000000000000000000000000000000";
-                  obj510.dicDoorPorperty["0012"] = ("8E" + uni2107_0012.Text + strpad2).Substring(0, 32);
+                  obj510.dicDoorPorperty["0012"] = ("8E" + uni2107_0012.Text + strpad).Substring(0, 32);
               }
               else
               {
@@ -194,8 +191,7 @@
 
               if (!IsNumber(uni2107_0013.Text))
               {
-                  string strpad3 = "00000000000000000000000000000000";
-                  obj510.dicDoorPorperty["0013"] = ("8E" + uni2107_0013.Text + strpad3).Substring(0, 32);
+                  obj510.dicDoorPorperty["0013"] = ("8E" + uni2107_0013.Text + strpad).Substring(0, 32);
               }
               else
               {
@@ -604,7 +600,6 @@
               clDeviceInfo.CommHandle = CommId;
 
               Ret = lnkComm.doUniCommnad(clDeviceInfo, UniCommandList.Cmd.CMD_GET_DATETIME_2003, eeCommand, 1, eeData, ref ORetnDataLen, ref ORetnCmdStatus);
-              string booktext = "";
               if (Ret == 0)
               {
                   DateTime dateTime = new DateTime();
@@ -641,7 +636,6 @@
               // defined by the device protocol.
               eeCommand[0] = 1; eeCommand[1] = 1;
               Ret = lnkComm.doUniCommnad(clDeviceInfo, UniCommandList.Cmd.CMD_ACITON_RELOAD_2110, eeCommand, 2, eeData, ref ORetnDataLen, ref ORetnCmdStatus);
-              string booktext = "";
               lnkComm.doCloseChannel(CommId);
               if (Ret == 0) CommMsg.Myinformation(MultiLanguage.HDLanguageResource.GetControlText(this.Name, "uc68E004", "OK"));
               else CommMsg.Myinformation(string.Format("{0}, {1}", MultiLanguage.HDLanguageResource.GetControlText(this.Name, "uc68E005", "Failure"), Ret.ToString()));
