@@ -362,9 +362,6 @@ namespace ElvaNex
                         Download += "1";
                         int Door1SwipPass = 0;
                         int Door2SwipPass = 0;
-                        int Door3SwipPass = 0;
-                        int Door4SwipPass = 0;
-                        string Param16 = "0000";
                         if (dr.Row["Door1SwipPass"] != DBNull.Value)
                         {
                             Door1SwipPass = Convert.ToInt16(dr.Row["Door1SwipPass"].ToString());

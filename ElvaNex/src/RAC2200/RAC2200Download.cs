@@ -292,7 +292,6 @@ namespace ElvaNex.RAC2200
         int SetCardCount(int iNodeID, int icount)
         {
             int iRet = -1;
-            int iAddr = 0;
             for (int i = 0; i < TRYCOUNT; i++)
             {
                 byte[] cEEData = new byte[10];
