@@ -648,7 +648,6 @@ namespace IxleLix
         private int SetCardCount(int iNodeID, int icount)
         {
             int ret = -1;
-            int addr = 0;
 
             for (int i = 0; i < TRYCOUNT; i++)
             {
