@@ -46,7 +46,6 @@ namespace GalviVio
             SDKLibrary.clDeviceCommunicationInfo[] ConnStrAll = thisLoadDevice.doLoad("", thisLoadDevice.doAddDeviceId("", txtDeployDeviceId.Text), "");
             if (ConnStrAll.Length != 1) return;
 
-            string strReadCMD = "";
             // Command 30 reads the HID reader flag. Only the answer "01" ticks the box, and any
             // other answer, including an empty one, leaves it unticked.
             ret = myRW.doSendCMD(ref ConnStrAll[0], 30, "R", "", ref strAnswer, ref dwrc);
@@ -69,10 +68,8 @@ namespace GalviVio
                     }
 					if (ret )
 					{
-                        // curTimeOut, min, devno and the loop counter dorr1 are set up here, but
-                        // none of them changes the result of the read.
-                        int curTimeOut = 5000;
-						int min = 112;
+                        // devno and the loop counter dorr1 are set up here, but neither changes
+                        // the result of the read.
 						int dorr1 = 0;
 						int idata = 0;
 						// The loop runs idata from 0 to 21, but only cases 0, 2, 4, 5, 6, 8, 11,
