@@ -250,7 +250,6 @@ namespace ZenviRex
             String strwork1 = txtWork1.Text.Replace("'", "''");
             String strwork2 = txtWork2.Text.Replace("'", "''");
             String condition = "";
-            String qryPF_ID = "";
 
             DateTimeFunction ddfun = new DateTimeFunction();
             if (string.Compare(sdstart, sdend) > 0) ////反置
@@ -292,7 +291,6 @@ namespace ZenviRex
             string sPathAttend = sPath + "HAMS_" + sdstart.Substring(0, 4) + ".mdb";
             string sPathEmp = sPath + "HAMS.mdb";
 
-            string sProofPath = "";
 
             opat.ConnStr = string.Format(clHAMSConnection.HAMSFileString, sPathAttend);
             string sqlAttend = " SELECT p.eventDate,p.eventTime,p.eventCard,p.personID,e.emp_no,e.emp_Cname,p.deptname FROM " +

@@ -135,7 +135,6 @@ namespace ZenviRex
             string strMsg = "";
             string aFileName = this.txtStartDate.Text;
 
-            DataSet dateFile = null;
             DataTable reportTable = clReportExportData.doExhangeDGV(dgvReport);
             if (reportTable == null) return;
             DataSet  dsReport =new DataSet();
