@@ -535,13 +535,13 @@ namespace WCLDevice24
         /// <summary>Builds the daylight-saving block (2503) from the controls into _eeDaySave.</summary>
         private void doBuildDaySave()
         {
-            int iiiii = 0;
+            int daySaveMode = 0;
             // Index 0 of uni2504_0001 means off and writes 0. Otherwise the sub-option index plus
             // one is written, giving 1 or 2. The read side maps 0 to off, 1 to the first option
             // and anything else to the second.
             if (uni2504_0001.SelectedIndex != 0) //save all
-                iiiii = uni2504_0001_1.SelectedIndex + 1;
-            obj510.dicDaySave["0001-1"] = iiiii.ToString("X2");
+                daySaveMode = uni2504_0001_1.SelectedIndex + 1;
+            obj510.dicDaySave["0001-1"] = daySaveMode.ToString("X2");
             // Stored as MMDDhhmm in decimal digits. The 30th of March at 02:00 becomes "03300200".
             obj510.dicDaySave["0002-4"] = uni2504_0002_1.UI_Month.ToString("00") + uni2504_0002_1.UI_Day.ToString("00") + uni2504_0002_2.UI_Hour.ToString("00") + uni2504_0002_2.UI_Minute.ToString("00");
             obj510.dicDaySave["0006-4"] = uni2504_0006_1.UI_Month.ToString("00") + uni2504_0006_1.UI_Day.ToString("00") + uni2504_0006_2.UI_Hour.ToString("00") + uni2504_0006_2.UI_Minute.ToString("00");

@@ -39,11 +39,11 @@
                   obj510.doGET_DATETIME2003(eeData, ref dateTime, ref ORetnCmdStatus);
                   // Pads the month and day to two digits. For example, 3 becomes "03" and 12 stays
                   // "12".
-                  string aaa = "0" + dateTime.Month.ToString();
-                  aaa = aaa.Substring(aaa.Length - 2, 2);
-                  string bbb = "0" + dateTime.Day.ToString();
-                  bbb = bbb.Substring(bbb.Length - 2, 2);
-                  string retlongdatetime = dateTime.Year.ToString() + "/" + aaa + "/" + bbb + dateTime.ToString(" HH:mm:ss");
+                  string month = "0" + dateTime.Month.ToString();
+                  month = month.Substring(month.Length - 2, 2);
+                  string day = "0" + dateTime.Day.ToString();
+                  day = day.Substring(day.Length - 2, 2);
+                  string retlongdatetime = dateTime.Year.ToString() + "/" + month + "/" + day + dateTime.ToString(" HH:mm:ss");
                   CommMsg.Myinformation(string.Format("{0}\n{1}", MultiLanguage.HDLanguageResource.GetControlText(this.Name, "uc68E002", "Set Time OK"), retlongdatetime));
               }
               else
@@ -604,11 +604,11 @@
               {
                   DateTime dateTime = new DateTime();
                   obj510.doGET_DATETIME2003(eeData, ref dateTime, ref ORetnCmdStatus);
-                  string aaa = "0" + dateTime.Month.ToString();
-                  aaa = aaa.Substring(aaa.Length - 2, 2);
-                  string bbb = "0" + dateTime.Day.ToString();
-                  bbb = bbb.Substring(bbb.Length - 2, 2);
-                  string retlongdatetime = dateTime.Year.ToString() + "/" + aaa + "/" + bbb + dateTime.ToString(" HH:mm:ss");
+                  string month = "0" + dateTime.Month.ToString();
+                  month = month.Substring(month.Length - 2, 2);
+                  string day = "0" + dateTime.Day.ToString();
+                  day = day.Substring(day.Length - 2, 2);
+                  string retlongdatetime = dateTime.Year.ToString() + "/" + month + "/" + day + dateTime.ToString(" HH:mm:ss");
                   CommMsg.Myinformation(string.Format("{0}\n{1}", MultiLanguage.HDLanguageResource.GetControlText(this.Name, "RAC007", "Get Time OK"), retlongdatetime));
               }
               else
