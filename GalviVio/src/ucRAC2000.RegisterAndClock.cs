@@ -427,12 +427,12 @@ namespace GalviVio
                 Int32 rtn = 0; string sLog = string.Empty; int EntryNo = 0;
                 // The PC time is shifted by the hour adjustment stored for this controller before
                 // it is converted to the 7-byte form written to the device.
-                DateTime obj = clGetDateTime.doGet(clGetDeviceAdjustHour.doGetHour(txtDeployDeviceId.Text));
+                DateTime dtSet = clGetDateTime.doGet(clGetDeviceAdjustHour.doGetHour(txtDeployDeviceId.Text));
 
                 //@A186
                 #region @A186
                 setDeviceComm();
-                rtn = lnkComm.doOnceCommandWrite(clDeviceInfo, 1, clDeviceDateTime.doTo7Byte(obj), 7, ref EntryNo);
+                rtn = lnkComm.doOnceCommandWrite(clDeviceInfo, 1, clDeviceDateTime.doTo7Byte(dtSet), 7, ref EntryNo);
                 #endregion @A186
 
                 if (rtn == 0)//正常
