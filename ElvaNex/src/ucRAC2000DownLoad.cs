@@ -239,10 +239,10 @@ namespace ElvaNex
                             // example, "0830" becomes bytes 0x08 and 0x30. Values with fewer than
                             // 4 characters, or null values, leave 0xFF in that slot, so each slot
                             // index stays tied to its row position.
-                            TimeSecDL[i * 4] = byte.Parse(strStart.Substring(0, 2), System.Globalization.NumberStyles.HexNumber);
-                            TimeSecDL[i * 4 + 1] = byte.Parse(strStart.Substring(2, 2), System.Globalization.NumberStyles.HexNumber);
-                            TimeSecDL[i * 4 + 2] = byte.Parse(strEnd.Substring(0, 2), System.Globalization.NumberStyles.HexNumber);
-                            TimeSecDL[i * 4 + 3] = byte.Parse(strEnd.Substring(2, 2), System.Globalization.NumberStyles.HexNumber);
+                            TimeSecDL[i * TIMESECLEN] = byte.Parse(strStart.Substring(0, 2), System.Globalization.NumberStyles.HexNumber);
+                            TimeSecDL[i * TIMESECLEN + 1] = byte.Parse(strStart.Substring(2, 2), System.Globalization.NumberStyles.HexNumber);
+                            TimeSecDL[i * TIMESECLEN + 2] = byte.Parse(strEnd.Substring(0, 2), System.Globalization.NumberStyles.HexNumber);
+                            TimeSecDL[i * TIMESECLEN + 3] = byte.Parse(strEnd.Substring(2, 2), System.Globalization.NumberStyles.HexNumber);
                         }
                     }
                 }
@@ -260,13 +260,13 @@ namespace ElvaNex
                     {
                         if (i >= dsWeek.Tables[0].Rows.Count) break;
                         DataRow dr = dsWeek.Tables[0].Rows[i];
-                        TimeGroupDL[i * 7] = dr["TSG1"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG1"]);
-                        TimeGroupDL[i * 7 + 1] = dr["TSG2"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG2"]);
-                        TimeGroupDL[i * 7 + 2] = dr["TSG3"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG3"]);
-                        TimeGroupDL[i * 7 + 3] = dr["TSG4"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG4"]);
-                        TimeGroupDL[i * 7 + 4] = dr["TSG5"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG5"]);
-                        TimeGroupDL[i * 7 + 5] = dr["TSG6"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG6"]);
-                        TimeGroupDL[i * 7 + 6] = dr["TSG0"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG0"]);
+                        TimeGroupDL[i * WEEKTIMELEN] = dr["TSG1"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG1"]);
+                        TimeGroupDL[i * WEEKTIMELEN + 1] = dr["TSG2"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG2"]);
+                        TimeGroupDL[i * WEEKTIMELEN + 2] = dr["TSG3"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG3"]);
+                        TimeGroupDL[i * WEEKTIMELEN + 3] = dr["TSG4"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG4"]);
+                        TimeGroupDL[i * WEEKTIMELEN + 4] = dr["TSG5"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG5"]);
+                        TimeGroupDL[i * WEEKTIMELEN + 5] = dr["TSG6"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG6"]);
+                        TimeGroupDL[i * WEEKTIMELEN + 6] = dr["TSG0"].ToString() == string.Empty ? (byte)0xff : Convert.ToByte(dr["TSG0"]);
                     }
                 }
                 else Download += "0";
@@ -293,9 +293,9 @@ namespace ElvaNex
                             // Month and day are taken from characters 5–8 and read as hex in the
                             // same way. For example, day text "25" becomes 0x25. Only 8-character
                             // dates are written; any other length leaves that entry at 0xFF.
-                            HolidayDL[i * 3] = byte.Parse(strDate.Substring(4, 2), System.Globalization.NumberStyles.HexNumber);
-                            HolidayDL[i * 3 + 1] = byte.Parse(strDate.Substring(6, 2), System.Globalization.NumberStyles.HexNumber);
-                            HolidayDL[i * 3 + 2] = Convert.ToByte(dr["Holiday_TimeSec"]);
+                            HolidayDL[i * HOLIDAYLEN] = byte.Parse(strDate.Substring(4, 2), System.Globalization.NumberStyles.HexNumber);
+                            HolidayDL[i * HOLIDAYLEN + 1] = byte.Parse(strDate.Substring(6, 2), System.Globalization.NumberStyles.HexNumber);
+                            HolidayDL[i * HOLIDAYLEN + 2] = Convert.ToByte(dr["Holiday_TimeSec"]);
                         }
                     }
                     DataSet dsHolidaty2 = AccessDB.Query(string.Format("select distinct Holiday_Date, Holiday_TimeSec from Holiday where Holiday_Date>='{0}0101' and Holiday_Date<='{0}1231' and  (ModuleType='0' or ModuleType='' or ModuleType is null) and len(Holiday_Date)=8 union select '{0}'+Holiday_Date,Holiday_TimeSec from Holiday where Holiday_Date>='0101' and Holiday_Date<='1231' and  (ModuleType='0' or ModuleType='' or ModuleType is null) and len(Holiday_Date)=4  order by Holiday_Date", System.DateTime.Now.Year + 1));
@@ -307,9 +307,9 @@ namespace ElvaNex
                         string strDate = dr["Holiday_date"].ToString().Trim();
                         if (strDate.Length == 8)
                         {
-                            HolidayDL[(i + 100) * 3] = byte.Parse(strDate.Substring(4, 2), System.Globalization.NumberStyles.HexNumber);
-                            HolidayDL[(i + 100) * 3 + 1] = byte.Parse(strDate.Substring(6, 2), System.Globalization.NumberStyles.HexNumber);
-                            HolidayDL[(i + 100) * 3 + 2] = Convert.ToByte(dr["Holiday_TimeSec"]);
+                            HolidayDL[(i + 100) * HOLIDAYLEN] = byte.Parse(strDate.Substring(4, 2), System.Globalization.NumberStyles.HexNumber);
+                            HolidayDL[(i + 100) * HOLIDAYLEN + 1] = byte.Parse(strDate.Substring(6, 2), System.Globalization.NumberStyles.HexNumber);
+                            HolidayDL[(i + 100) * HOLIDAYLEN + 2] = Convert.ToByte(dr["Holiday_TimeSec"]);
                         }
                     }
                 }
