@@ -96,7 +96,7 @@ namespace EvbeVex
             else
             {
                 bRes = false;
-                iError = (int)inData[1];
+                iError = inData[1];
             }
             return bRes;
         }
@@ -173,7 +173,7 @@ namespace EvbeVex
                 bRes = false;
                 // On failure the error code is taken from byte 0 here, not from byte 1 as in the
                 // other readers.
-                iError = (int)inData[0];
+                iError = inData[0];
             }
             return bRes;
         }
@@ -229,7 +229,7 @@ namespace EvbeVex
                 bRes = false;
                 // The error code is read from byte 1 even though the failure here comes from the
                 // struct mapping or a key conversion.
-                iError = (int)inData[1];
+                iError = inData[1];
             }
             return bRes;
         }
@@ -374,7 +374,7 @@ namespace EvbeVex
             {//1.3.2.2
                 // The door count is read but only the first door block is decoded; the array
                 // always has four slots, and three stay empty.
-                int DoorCnt = (int)inData[1];
+                int DoorCnt = inData[1];
                 int[] DoorLen = new int[10] { 1, 2, 2, 1, 1, 1, 2, 1, 1, 1 };
                 stUniDoorIO = new strUniDoorIO[4];
                 int ipos = 2;
@@ -401,7 +401,7 @@ namespace EvbeVex
             else
             {
                 bRes = false;
-                iError = (int)inData[1];
+                iError = inData[1];
             }
             return bRes;
         }
@@ -498,7 +498,7 @@ namespace EvbeVex
             bool bRes = true;
             if (inData[0] == 0)
             {//1.3.2.5
-                int DoorCnt = (int)inData[1];
+                int DoorCnt = inData[1];
                 // One 7-byte status block per door, with the count from byte 1; a short reply
                 // leaves the remaining entries at zero.
                 stUniDoorStatus = new strUniDoorStatus[DoorCnt];
@@ -522,7 +522,7 @@ namespace EvbeVex
             else
             {
                 bRes = false;
-                iError = (int)inData[1];
+                iError = inData[1];
             }
             return bRes;
         }
@@ -745,7 +745,7 @@ namespace EvbeVex
             else
             {
                 bRes = false;
-                iError = (int)inData[0];
+                iError = inData[0];
             }
             return bRes;
         }
@@ -805,7 +805,7 @@ namespace EvbeVex
             else
             {
                 bRes = false;
-                iError = (int)inData[0];
+                iError = inData[0];
             }
             return bRes;
         }
@@ -822,7 +822,7 @@ namespace EvbeVex
             // count and opcode items.
             if (inData[0] == 0)//1.1.1.5
             {//前2BYTE不讀取
-                int DoorCnt = (int)inData[1];
+                int DoorCnt = inData[1];
                 // The array is sized from the count before parsing; entries after an early break
                 // stay null.
                 Array.Resize(ref cards, DoorCnt);
@@ -872,9 +872,9 @@ namespace EvbeVex
                         if (ipos + oplen > inData.Length) { bRes = false; break; }
                         switch (opcode)
                         {
-                            case 0x02: termodel.Cardtype = (int)inData[ipos]; ipos += oplen; break;
+                            case 0x02: termodel.Cardtype = inData[ipos]; ipos += oplen; break;
                             // Codes 0x02 and 0x03 both write Cardtype, so the later item wins.
-                            case 0x03: termodel.Cardtype = (int)inData[ipos]; ipos += oplen; break;
+                            case 0x03: termodel.Cardtype = inData[ipos]; ipos += oplen; break;
                             case 0x04: byte[] bb = new byte[oplen];
                                 Array.Copy(inData, ipos, bb, 0, oplen);
                                 termodel.Displaymsg = CommMsg.Bytes2HexStr(bb, false);
@@ -908,7 +908,7 @@ namespace EvbeVex
             else
             {
                 bRes = false;
-                iError = (int)inData[0];
+                iError = inData[0];
             }
             return bRes;
         }
@@ -941,8 +941,8 @@ namespace EvbeVex
                         // Stops at a truncated record; the partial record is still stored before
                         // the loop ends.
                         if (ipos + 2 > inData.Length) { bRes = false; break; }
-                        int opcode = (int)inData[ipos];
-                        int oplen = (int)inData[ipos + 1];
+                        int opcode = inData[ipos];
+                        int oplen = inData[ipos + 1];
                         ipos += 2;
 
 
@@ -992,7 +992,7 @@ namespace EvbeVex
             else
             {
                 bRes = false;
-                iError = (int)inData[0];
+                iError = inData[0];
             }
             return bRes;
         }
@@ -1020,8 +1020,8 @@ namespace EvbeVex
                     for (int j = 0; j < icol; j++)
                     {
                         if (ipos + 2 > inData.Length) { bRes = false; break; }
-                        int opcode = (int)inData[ipos];
-                        int oplen = (int)inData[ipos + 1];
+                        int opcode = inData[ipos];
+                        int oplen = inData[ipos + 1];
                         ipos += 2;
                         try
                         {
@@ -1059,7 +1059,7 @@ namespace EvbeVex
             else
             {
                 bRes = false;
-                iError = (int)inData[0];
+                iError = inData[0];
             }
             return bRes;
         }
@@ -1219,7 +1219,7 @@ namespace EvbeVex
             else
             {
                 bRes = false;
-                iError = (int)inData[0];
+                iError = inData[0];
             }
             return bRes;
         }
@@ -1276,7 +1276,7 @@ namespace EvbeVex
             else
             {
                 bRes = false;
-                iError = (int)inData[0];
+                iError = inData[0];
             }
             return bRes;
         }
