@@ -1394,11 +1394,11 @@ namespace EvbeVex
             {
                 // Non-ASCII characters become '?' in ASCII; a null argument throws and an all-zero
                 // buffer is returned.
-                byte[] aa = System.Text.Encoding.ASCII.GetBytes(inUserNo);
-                byte[] bb = System.Text.Encoding.ASCII.GetBytes(inPassword);
+                byte[] userBytes = System.Text.Encoding.ASCII.GetBytes(inUserNo);
+                byte[] passwordBytes = System.Text.Encoding.ASCII.GetBytes(inPassword);
 
-                Array.Copy(aa, 0, outData, 0, aa.Length > 10 ? 10 : aa.Length);
-                Array.Copy(bb, 0, outData, 10, bb.Length > 10 ? 10 : bb.Length);
+                Array.Copy(userBytes, 0, outData, 0, userBytes.Length > 10 ? 10 : userBytes.Length);
+                Array.Copy(passwordBytes, 0, outData, 10, passwordBytes.Length > 10 ? 10 : passwordBytes.Length);
             }
             catch { }
             return outData;
