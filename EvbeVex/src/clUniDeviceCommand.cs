@@ -50,7 +50,6 @@ namespace EvbeVex
             Array.Copy(inCard.bUniCardId, 0, mydata, i, 16);
             i = i + 16;
 
-            int FalgPosition = 6;
             int FlagPasswordPosition = i;
 
             // The byte after the 16-byte card id is an item count. It starts at 6 when a password
@@ -79,7 +78,6 @@ namespace EvbeVex
             }
             else
             {
-                FalgPosition = 5;
                 mydata[i] = 5;  //無個人密碼認證
                 PasswordFlagPosition = i;
                 i++;
@@ -315,7 +313,6 @@ namespace EvbeVex
             Array.Copy(inCard.bUniCardId, 0, mydata, i, 16);
             i = i + 16;
 
-            int FalgPosition = 5;
             int FlagPasswordPosition = i;
 
             if (inCard.Password.Length > 0)
@@ -338,7 +335,6 @@ namespace EvbeVex
             }
             else
             {
-                FalgPosition = 5;
                 mydata[i] = 4;  //無個人密碼認證
                 i++;
 
@@ -598,7 +594,6 @@ namespace EvbeVex
                 Array.Copy(inCard[x].bUniCardId, 0, mydata, i, 16);
                 i = i + 16;
 
-                int FalgPosition = 6;
                 // Position of this card's item count byte, reset for every card.
                 int FlagPasswordPosition = i;
 
@@ -640,7 +635,6 @@ namespace EvbeVex
                 }
                 else
                 {
-                    FalgPosition = 5;
                     mydata[i] = 5;  //無個人密碼認證
                     PasswordFlagPosition = i;
                     i++;
@@ -844,7 +838,6 @@ namespace EvbeVex
             Array.Copy(inCard.bUniCardId, 0, mydata, i, 16);
             i = i + 16;
 
-            int FalgPosition = 2;
             int FlagPasswordPosition = i;
 
             FlagPasswordPosition = i;
@@ -855,7 +848,6 @@ namespace EvbeVex
             }
             else
             {
-                FalgPosition = 1;
                 mydata[i] = 1;  //無個人密碼認證
                 i++;
             }           
