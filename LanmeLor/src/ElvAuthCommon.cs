@@ -136,27 +136,27 @@ namespace LanmeLor
         public static String[] CharacterDiversionstringArrayx(string str)
         {
             
-            int sss = 0;
+            int commaCount = 0;
             for (int i = 0; i < str.Length; i++)
             {
                 if (str[i].ToString() == ",")
                 {
-                    sss++;
+                    commaCount++;
                 }
             }
             str = str.Substring(0, str.LastIndexOf(","));
-            String[] sArray = new string[sss];
+            String[] sArray = new string[commaCount];
 
-            if (sss==1)
+            if (commaCount==1)
             {
                 sArray[0] = str;
                 return sArray;
             }
-            for (int i = 0; i < sss; i++)
+            for (int i = 0; i < commaCount; i++)
             {
                 sArray[i] = str.Substring(str.LastIndexOf(",") + 1, str.Length - (str.LastIndexOf(",") + 1));
                 string k = str;
-                if (i + 1 == sss)
+                if (i + 1 == commaCount)
                 {
                     break;
                 }

@@ -228,13 +228,13 @@ namespace LanmeLor
                 }
             }
 
-            string d12 = "1";
+            string deployDeviceNo = "1";
 
             //得到下個設備的序號，這個序號為(tcp/ip轉485的設備使用)DeployDevice表的SortNo欄位
             string nextSortNo = getNextDeviceSortNo();
             //发布电梯语句
             string strsql = "insert into DeployDevice(DeployDevice_Id,DeviceType_Id,DeployDeviceName,IsDelete,IsAccess,IsAttendance,IsParking,IsPatrol,IsElevator,IsHoliday,DeployDevice_No,DeployConnType,DeployDevice_IP,BaudRate,sortno)" +
-                "values('" + DeployDevice_Id + "','" + "HDE-100" + "','" + DeployDeviceName + "','" + "1" + "','" + "0" + "','" + "0" + "','" + "0" + "','" + "0" + "','" + "1" + "','" + DeployType + "'," + d12 + ",'1','COM1','19200'," + nextSortNo + ")";
+                "values('" + DeployDevice_Id + "','" + "HDE-100" + "','" + DeployDeviceName + "','" + "1" + "','" + "0" + "','" + "0" + "','" + "0" + "','" + "0" + "','" + "1" + "','" + DeployType + "'," + deployDeviceNo + ",'1','COM1','19200'," + nextSortNo + ")";
 
             int count = ConnectionData.AccessDB.ExecuteSql(strsql);
 

@@ -161,11 +161,11 @@ namespace LanmeLor
                         obj.doGET_DATETIME2003(srByte, ref dt, ref rev);
                         // Month and day are padded to two digits. For example, 3 becomes "03",
                         // giving a display like 2024/03/05 08:15:00.
-                        string mount = "0" + dt.Month.ToString();
-                        mount = mount.Substring(mount.Length - 2, 2);
+                        string month = "0" + dt.Month.ToString();
+                        month = month.Substring(month.Length - 2, 2);
                         string day = "0" + dt.Day.ToString();
                         day = day.Substring(day.Length - 2, 2);
-                        string strShowDateTime = dt.Year.ToString() + "/" + mount + "/" + day + dt.ToString(" HH:mm:ss");
+                        string strShowDateTime = dt.Year.ToString() + "/" + month + "/" + day + dt.ToString(" HH:mm:ss");
                         CommMsg.Myinformation(string.Format("{0}\n{1}", CommMsg.GetUniqueText("APP_Forms_Class_UI_Text_Control_uc68E002"), strShowDateTime));
                     }
                     else
@@ -210,11 +210,11 @@ namespace LanmeLor
                     {
                         DateTime d = new DateTime();
                         obj.doGET_DATETIME2003(srByte, ref d, ref rev);
-                        string mount = "0" + d.Month.ToString();
-                        mount = mount.Substring(mount.Length - 2, 2);
+                        string month = "0" + d.Month.ToString();
+                        month = month.Substring(month.Length - 2, 2);
                         string day = "0" + d.Day.ToString();
                         day = day.Substring(day.Length - 2, 2);
-                        string strShowDateTime = d.Year.ToString() + "/" + mount + "/" + day + d.ToString(" HH:mm:ss");
+                        string strShowDateTime = d.Year.ToString() + "/" + month + "/" + day + d.ToString(" HH:mm:ss");
                         CommMsg.Myinformation(string.Format("{0}\n{1}", CommMsg.GetUniqueText("APP_Forms_Class_UI_Text_Control_RAC007"), strShowDateTime));
 
                     }
@@ -679,11 +679,11 @@ namespace LanmeLor
                 {
                     DateTime d = new DateTime();
                     obj.doGET_DATETIME2003(srByte, ref d, ref rev);
-                    string mount = "0" + d.Month.ToString();
-                    mount = mount.Substring(mount.Length - 2, 2);
+                    string month = "0" + d.Month.ToString();
+                    month = month.Substring(month.Length - 2, 2);
                     string day = "0" + d.Day.ToString();
                     day = day.Substring(day.Length - 2, 2);
-                    string strShowDateTime = d.Year.ToString() + "/" + mount + "/" + day + d.ToString(" HH:mm:ss");
+                    string strShowDateTime = d.Year.ToString() + "/" + month + "/" + day + d.ToString(" HH:mm:ss");
                     CommMsg.Myinformation(string.Format("{0}\n{1}", CommMsg.GetUniqueText("APP_Forms_Class_UI_Text_Control_RAC007"), strShowDateTime));
 
                 }
