@@ -210,7 +210,7 @@ namespace LanmeLor
         {
             try
             {
-                string sTimeName = this.cbTimeGroup.Text as string;
+                string sTimeName = this.cbTimeGroup.Text;
 
                 // With no time group selected, SelectedValue is null and this throws, so the catch
                 // leaves the grid unchanged.
