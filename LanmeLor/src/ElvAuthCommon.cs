@@ -155,7 +155,6 @@ namespace LanmeLor
             for (int i = 0; i < commaCount; i++)
             {
                 sArray[i] = str.Substring(str.LastIndexOf(",") + 1, str.Length - (str.LastIndexOf(",") + 1));
-                string k = str;
                 if (i + 1 == commaCount)
                 {
                     break;

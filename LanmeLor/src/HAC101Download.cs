@@ -116,7 +116,6 @@ namespace LanmeLor
 
         racHandle = 0;
         int iResult = -1;
-        int _DLTimeout = TIMEOUT;
         cAgentCode = CommLibrary.clHamsInfo.cAgentCode;
 
         // The channel is opened at most TRYCOUNT (3) times. Before each attempt any previous
@@ -282,10 +281,8 @@ namespace LanmeLor
                       // The delete is tried at most four times: nTotalTry reaches 4 and the
                       // nTotalTry > 3 check breaks out.
                       int nTotalTry = 0;
-                      int tryCount = 0;
                       do
                       {
-                        tryCount = -1;
                         _ResultDesp = 刪除失敗;
                         byte[] uCardid = new byte[10];
                         // IDs longer than 11 characters are packed as a length byte (length + 128)
@@ -824,11 +821,9 @@ namespace LanmeLor
 
 
         int nTotalTry = 0;
-        int tryCount = 0;
 
         do
         {
-          tryCount = -1;
           _msg = 卡號已在資料庫;
           // The card ID is packed into uCardid the same way as in the delete path, after a leading
           // 0xFF byte. uCardid is not passed on; doAddOneCardUni receives the card object.
@@ -934,10 +929,8 @@ namespace LanmeLor
 
 
         int nTotalTry = 0;
-        int tryCount = 0;
         do
         {
-          tryCount = -1;
           _msg = 卡號已在資料庫;
 
           // The packed IDs built in this loop are discarded; only the NormalCard array is sent

@@ -96,7 +96,6 @@ namespace LanmeLor
                 racHandle = 0;
                 int iR = -1;
                 Int32 iTimeout = TIMEOUT;
-                int iSendLen = 0; 
                 // Tries to open the channel up to TRYCOUNT (3) times, and gives up with the last
                 // error code if none succeeds.
                 for (int i = 0; i < TRYCOUNT; i++)
@@ -501,7 +500,6 @@ namespace LanmeLor
         {
             int iR = -1;
             int iSendLen = 0;
-            int iRecLen = 0;
             for (int iJ = 0; iJ < TRYCOUNT; iJ++)
             {
                 byte[] aCard = new byte[10];
