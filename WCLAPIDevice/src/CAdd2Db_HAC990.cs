@@ -134,11 +134,11 @@ namespace WCLAPIDevice
                 _DD.R1inout = "1";   //R1狀態
 
                 //控制器、管理器
-                string kk1 = "HAC-100PE,HAC-100PM,HAC-710PE,HAC-710PM,HAC-710PEF,HAC-710PMF,HAC-A12PE-BE,HAC-A12PM-BE";
+                string controllerTypes = "HAC-100PE,HAC-100PM,HAC-710PE,HAC-710PM,HAC-710PEF,HAC-710PMF,HAC-A12PE-BE,HAC-A12PM-BE";
                 // IndexOf does a substring test on the comma list, so a type id that is part of a
                 // listed name also matches. Only matching types get the default tables and the 64
                 // schedule rows.
-                if (kk1.IndexOf(myProfileTN.DeviceProfile.Devicetype_id) >= 0)
+                if (controllerTypes.IndexOf(myProfileTN.DeviceProfile.Devicetype_id) >= 0)
                 {
                     //預設響鈴表
                     string EEBell = "000000000100000101000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000";
@@ -297,11 +297,11 @@ namespace WCLAPIDevice
         /// </summary>
         protected void InserMasterReader(TreeNodeDeviceProfile profileTN)
         {
-            string sp1, sp2;
+            string controllerId, deviceTypeId;
             string sin = string.Empty;
             string sout = string.Empty;
-            sp1 = profileTN.DeviceProfile.Objid;
-            sp2 = profileTN.DeviceProfile.Devicetype_id;
+            controllerId = profileTN.DeviceProfile.Objid;
+            deviceTypeId = profileTN.DeviceProfile.Devicetype_id;
             string ss1 = null;
             int lll = 0;
             sin = null;
@@ -324,14 +324,14 @@ namespace WCLAPIDevice
             _dr.Readerout_id = sout;
             // i stays 0, so the door serial and the reader's DeployDevice_No are always 1.
             _dr.Doorserial = (i + 1).ToString();
-            _dr.Holiday_id = sp1;       //以controlid當doorid
+            _dr.Holiday_id = controllerId;       //以controlid當doorid
             _dr.DoInsert();
 
             ss1 = " insert into DeployDevice "
                 + " (DeployDevice_Id,Dep_DeployDevice_Id,DeviceType_Id,Door_ID,DeployDevice_No,DeployDeviceName,IsDelete,IsAccess,IsAttendance,IsParking,IsPatrol,Iselevator,DiagUp) "
                 + " values('" + sin
-                + "','" + SqlText(sp1)
-                + "','" + SqlText(sp2)
+                + "','" + SqlText(controllerId)
+                + "','" + SqlText(deviceTypeId)
                 + "','" + sdoor
                 + "'," + (i + 1).ToString()
                 + ",'" + SqlText(profileTN.DeviceProfile.Deploydevicename)
