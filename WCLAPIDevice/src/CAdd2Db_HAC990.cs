@@ -303,7 +303,6 @@ namespace WCLAPIDevice
             controllerId = profileTN.DeviceProfile.Objid;
             deviceTypeId = profileTN.DeviceProfile.Devicetype_id;
             string ss1 = null;
-            int lll = 0;
             sin = null;
 
             ArrayList dbarray = new ArrayList();

@@ -131,7 +131,6 @@ namespace WCLAPIDevice
                 // logged and Progress reaches 100.
                 if (_hac990.DownloadTag.Length < 3) return;
                 
-                int timeout = TIMEOUT;
                 bool bCompleted = false;
 
                 
@@ -626,7 +625,6 @@ namespace WCLAPIDevice
                     sDelOK = CommMsg.GetTextSTRINGS("STR_Rac2000ELDownload_026");
                 }
                 int iRetry = 0;
-                bool bret = false;
 
                 #region 下傳資料
                 string aAction = sDelOK;
