@@ -152,10 +152,10 @@ namespace WCLAPIDevice
 
                     // These values are stored as hex text in the device row. Later Get/SetEE_*
                     // calls read and overwrite the same columns.
-                    _DD.Eeshift = EEShift.ToString();
-                    _DD.Eedata = EEData.ToString();
-                    _DD.Eebell = EEBell.ToString();
-                    _DD.Eeanti = EEAnti.ToString();
+                    _DD.Eeshift = EEShift;
+                    _DD.Eedata = EEData;
+                    _DD.Eebell = EEBell;
+                    _DD.Eeanti = EEAnti;
                     _DD.Eeholiday = "0100002800";   //00 28 
                     // Param1 starts as 20 zeros. GetUPWParam_Data and SetUPWParam_Data read and
                     // write this same column.
