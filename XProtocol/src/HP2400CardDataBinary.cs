@@ -18,7 +18,7 @@ namespace XProtocol
                 _StdCardLen += SystemParam[2] & 0x3F;
                 _StdCardLen += SystemParam[3];
                 _StdCardLen += SystemParam[4];
-                _StdCardLen += (int)(SystemParam[5]) * 4;
+                _StdCardLen += SystemParam[5] * 4;
                 _StdCardLen += SystemParam[6];
                 _StdCardLen += SystemParam[7];
                 _StdCardLen += SystemParam[8];
@@ -217,7 +217,7 @@ namespace XProtocol
             _StdCardLen += SystemParam[2] & 0x3F;
             _StdCardLen += SystemParam[3];
             _StdCardLen += SystemParam[4];
-            _StdCardLen += (int)(SystemParam[5]) * 4;
+            _StdCardLen += SystemParam[5] * 4;
             _StdCardLen += SystemParam[6];
             _StdCardLen += SystemParam[7];
             _StdCardLen += SystemParam[8];
@@ -225,7 +225,7 @@ namespace XProtocol
             int nStart = 0;
             foreach (string line in inDataList)
             {
-                Array.ConstrainedCopy((Array)GetBinary(line), 0, val, nStart, _StdCardLen);
+                Array.ConstrainedCopy(GetBinary(line), 0, val, nStart, _StdCardLen);
                 nStart += _StdCardLen;
             }
             return val;
@@ -242,7 +242,7 @@ namespace XProtocol
             _StdCardLen += SystemParam[2] & 0x3F;
             _StdCardLen += SystemParam[3];
             _StdCardLen += SystemParam[4];
-            _StdCardLen += (int)(SystemParam[5]) * 4;
+            _StdCardLen += SystemParam[5] * 4;
             _StdCardLen += SystemParam[6];
             _StdCardLen += SystemParam[7];
             _StdCardLen += SystemParam[8];

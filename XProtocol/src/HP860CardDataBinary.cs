@@ -15,7 +15,7 @@ namespace XProtocol
                 // Name flag at parameter 19 times 16 plus 18 bytes for the number and flags, e.g.
                 // 1 gives 34 and 0 gives 18. The getter also stores this value; GetBinary reads it
                 // when it has not been read or set.
-                _StdCardLen = (int)(_systemParam[19] * 16) + 2 + 16;
+                _StdCardLen = _systemParam[19] * 16 + 2 + 16;
                 return _StdCardLen;
             }
             set { _StdCardLen = value; }
@@ -39,7 +39,7 @@ namespace XProtocol
             int nStart = 0;
             foreach (string line in inDataList)
             {
-                Array.ConstrainedCopy((Array)GetBinary(line), 0, val, nStart, _StdCardLen);
+                Array.ConstrainedCopy(GetBinary(line), 0, val, nStart, _StdCardLen);
                 nStart += _StdCardLen;
             }
             return val;
