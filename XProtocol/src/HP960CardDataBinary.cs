@@ -88,8 +88,6 @@ namespace XProtocol
             ba[iLen] = (byte)b1;
 
             
-            bool iFlag = false;
-
             byte[] bytData = new byte[16];//存储Name
             for (int i = 0; i < 16; i++)
             {
