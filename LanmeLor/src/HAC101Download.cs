@@ -55,7 +55,7 @@ namespace LanmeLor
     Dictionary<string, NormalCard> dicMultiCard = new Dictionary<string, NormalCard>();
 
 
-    /// <summary>020's HDE-120 download (ucHDE120Download): the same Universal steps; no make-up days.</summary>
+    /// <summary>LorsaTia's HDE-120 download (ucHDE120Download): the same Universal steps; no make-up days.</summary>
     public HAC101Download(LorsaTia.HDE120Info info)
       : this(new HAC101Info { DeviceType = info.DeviceType, DeviceName = info.DeviceName, IPCom = info.IPCom, PortBandrate = info.PortBandrate, DeviceID = info.DeviceID, AllDownload = info.AllDownload, DownloadTag = info.DownloadTag, DoorCard = info.DoorCard, TimeSec = info.TimeSec, Week = info.Week, Holiday = info.Holiday, HACWeek = info.HACWeek, HACHoliday = info.HACHoliday, HACMakeupDay = new List<byte[]>(), DeploydevieID = info.DeploydevieID })
     {

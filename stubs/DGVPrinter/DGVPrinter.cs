@@ -1,5 +1,5 @@
 // Stand-in for the DGVPrinter library (outside code, not served by any registry): only the members
-// the reports of 018/029 and ZenviRex.frmReportCenter call. It prints a DataGridView through a
+// the reports of SydeLia/ZenviRex and ZenviRex.frmReportCenter call. It prints a DataGridView through a
 // PrintDocument: title, subtitle, then the visible columns in display order as a table, one page
 // after another, and shows it in a print preview.
 using System;

@@ -1,4 +1,4 @@
-// Device stand-in (see Device.cs), the GCU card table of the controllers that 015's GCU/AGC
+// Device stand-in (see Device.cs), the GCU card table of the controllers that SDKLibrary's GCU/AGC
 // commands reach: kept as the commands send it and answered from what is kept, as the Universal
 // card table is. Function 5 (RW or write) adds records (count, then the records, all of one
 // length), 6 deletes the record of one card number, 8 deletes them all; the version read (RW

@@ -1,5 +1,5 @@
-// Device stand-in (see Device.cs), the HDE-100 elevator controller's cards as 026's
-// Rac2000ELDownload sends them through 015's CHDE100DLL (the HDE-960 card commands in GCU
+// Device stand-in (see Device.cs), the HDE-100 elevator controller's cards as LanmeLor's
+// Rac2000ELDownload sends them through SDKLibrary's CHDE100DLL (the HDE-960 card commands in GCU
 // read/write frames): function 5 adds cards of 23 bytes (type, 12-byte card number, holiday, time
 // group, 8 floor bytes), 6 deletes the card named in ASCII, 7 answers its 23 bytes (none when it
 // is not held); they are kept in the GCU card table (Device.GcuCards.cs) by their number, which

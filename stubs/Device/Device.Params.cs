@@ -1,5 +1,5 @@
 // Stand-in for the access controllers (continued from Device.cs): what a controller holds before
-// anything is set, and the tables that the device set-up screens (022 Hac100Form, 024's
+// anything is set, and the tables that the device set-up screens (FendaLin's Hac100Form, WCLDevice24's
 // ucHAC4200N, ucHTA500, ucRAC510, ucRAC512, ucHDE200) set and read back.
 //   Universal 2001     its system information: entries of code, length, value, ended by code 0
 //   2100/2103/2106     a door's relay, door IO and door properties, kept per door (the first byte

@@ -1,4 +1,4 @@
-// Stand-in for the access controllers, readers and NCUs that SDKLibrary (and 031's Universal
+// Stand-in for the access controllers, readers and NCUs that SDKLibrary (and EvbeVex's Universal
 // commands) reach over TCP (default ports 4660, 3195, 3196). It listens on loopback, reads the
 // command frames the SDK writes and answers each with a reply of the shape the SDK's decoders
 // check. It keeps what set commands send and answers get commands with it (until then what a

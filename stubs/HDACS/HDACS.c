@@ -1,5 +1,5 @@
-/* Stand-in for HDACS.dll, the native controller library that 015's THDACS declares (called by
-   CHDE200N_DLL, LinkDevice960 and the RAC-2000 downloads of 021, 025-028). No device is behind
+/* Stand-in for HDACS.dll, the native controller library that SDKLibrary's THDACS declares (called by
+   CHDE200N_DLL, LinkDevice960 and the RAC-2000 downloads of ElvaNex, SyviDex, LanmeLor, CaldeVik and IxleLix). No device is behind
    it: it answers as a connected one would. Channels and sockets get handles, calls succeed, cards
    added are kept in a table (deleted ones removed), and what is written to EE, RAM, flash,
    parameter and NCU tables, the date-time and the agent code is kept in memory for the process

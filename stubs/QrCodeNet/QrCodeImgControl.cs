@@ -1,5 +1,5 @@
 // Stand-in for QrCode.Net's QrCodeImgControl (Gma.QrCodeNet.Encoding.Windows.Forms), which no
-// registry serves. Only what 019 uses: Text (the text to encode), Image (the QR code of that text)
+// registry serves. Only what PelreVik uses: Text (the text to encode), Image (the QR code of that text)
 // and the inherited Visible. The encoding is done by the served package QRCoder.
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,4 +1,4 @@
-// Stand-in for an SMTP server (the host of 019's visitor QR-code mail, Parameter group 17 SmtpServer/
+// Stand-in for an SMTP server (the host of PelreVik's visitor QR-code mail, Parameter group 17 SmtpServer/
 // SmtpPort): accepts each message on 127.0.0.1 and keeps it (sender, recipients, raw DATA text) in
 // Messages; run alone it also writes each message to a .eml file in the current folder.
 using System;

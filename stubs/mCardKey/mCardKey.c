@@ -1,4 +1,4 @@
-/* Stand-in for mCardKey_DLL.dll, the native card-key library that 019's DraromexSDK calls
+/* Stand-in for mCardKey_DLL.dll, the native card-key library that PelreVik's DraromexSDK calls
    (mCardEncryptionData, mCardTimeLimitedEncryptionData). The real key generation is not here:
    each entry point hands its input data back as it is, and its length in the out size. */
 #include <string.h>
