@@ -249,8 +249,6 @@ namespace WCLAccessAuthority.HAC990
         /// </summary>
         private void btn_ok_Click(object sender, EventArgs e)
         {
-            ArrayList arraySQL = new ArrayList();
-            
             string sSql = "SELECT '1'as DelMark, * " +
                           "FROM AuthGroupDoors WHERE Aut_Pkey='" + SqlText(Authpkey) + "'";
             DataSet ds = op.ExecuteQuery(sSql);

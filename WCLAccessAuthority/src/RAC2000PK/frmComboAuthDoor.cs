@@ -276,7 +276,6 @@ namespace WCLAccessAuthority.RAC2000PK
 
         private void btn_ok_Click(object sender, System.EventArgs e)
         {
-            ArrayList aList = new ArrayList();
             string strSql = "SELECT '1'as DelMark, * FROM AuthGroupDoors WHERE Aut_Pkey='" + EscapeSql(Authpkey) + "'";
             DataSet dsDoor = op.ExecuteQuery(strSql);
 
