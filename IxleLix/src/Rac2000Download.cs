@@ -76,7 +76,7 @@ namespace IxleLix
         /// </summary>
         public int TIMEOUTforFP = 6000;
         /// <summary>
-        /// The download controls' cards (020 LorsaTia, 021 ElvaNex), one per DoorCard entry in the
+        /// The download controls' cards (LorsaTia, ElvaNex), one per DoorCard entry in the
         /// same order; each is handed back through updateOK or updateFail once it is written.
         /// </summary>
         private SDKLibrary.NormalCard[] _cards;
@@ -98,13 +98,13 @@ namespace IxleLix
         {
         }
 
-        /// <summary>020's download controls' controller settings.</summary>
+        /// <summary>LorsaTia's download controls' controller settings.</summary>
         public Rac2000Download(LorsaTia.Rac2000Info info)
             : this(new Rac2000Info { DeviceType = info.DeviceType, DeviceName = info.DeviceName, IPCom = info.IPCom, PortBandrate = info.PortBandrate, DeviceID = info.DeviceID, AllDownload = info.AllDownload, DownloadTag = info.DownloadTag, DoorCard = Cards(info.DoorCard), TimeSec = info.TimeSec, Week = info.Week, Holiday = info.Holiday }, info.DoorCard)
         {
         }
 
-        /// <summary>021's download control's controller settings.</summary>
+        /// <summary>ElvaNex's download control's controller settings.</summary>
         public Rac2000Download(ElvaNex.Rac2000Info info)
             : this(new Rac2000Info { DeviceType = info.DeviceType, DeviceName = info.DeviceName, IPCom = info.IPCom, PortBandrate = info.PortBandrate, DeviceID = info.DeviceID, AllDownload = info.AllDownload, DownloadTag = info.DownloadTag, DoorCard = Cards(info.DoorCard), TimeSec = info.TimeSec, Week = info.Week, Holiday = info.Holiday }, info.DoorCard)
         {
