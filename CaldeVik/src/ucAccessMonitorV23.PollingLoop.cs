@@ -113,7 +113,7 @@ namespace CaldeVik
                             {
                                 // Host names are resolved here. When several addresses come back,
                                 // the last one in the list is used.
-                                IPAddress[] addresslist = (IPAddress[])Dns.GetHostAddresses(address);
+                                IPAddress[] addresslist = Dns.GetHostAddresses(address);
                                 foreach (IPAddress theaddress in addresslist)
                                 {
                                     // IP搜尋  Add 3/16

@@ -533,9 +533,9 @@ namespace SDKLibrary
                     {
                         continue;                     
                     }
-                    Min = CommMsg.DEC2BCD((int)Convert .ToInt16(ts[j].Substring(0,2))); 
+                    Min = CommMsg.DEC2BCD(Convert .ToInt16(ts[j].Substring(0,2))); 
                     WriteData[index] = Convert.ToByte(Min);
-                    Min = CommMsg.DEC2BCD((int)Convert.ToInt16(ts[j].Substring(2, 2)));
+                    Min = CommMsg.DEC2BCD(Convert.ToInt16(ts[j].Substring(2, 2)));
                     index++;
                     WriteData[index] = Convert.ToByte(Min);
                     index++;
@@ -605,9 +605,9 @@ namespace SDKLibrary
                 // ts[3], then ts[4] as is. With 600 bytes, a is 0 or 1 and b is 0–99, so a=1, b=4
                 // lands at 312.
                 index = Convert.ToByte(ts[0]) * 300 + Convert.ToByte(ts[1]) * 3;
-                WriteData[index] = Convert.ToByte(CommMsg.DEC2BCD((int)Convert.ToInt16(ts[2])));
+                WriteData[index] = Convert.ToByte(CommMsg.DEC2BCD(Convert.ToInt16(ts[2])));
                 index++;
-                WriteData[index] = Convert.ToByte(CommMsg.DEC2BCD((int)Convert.ToInt16(ts[3])));
+                WriteData[index] = Convert.ToByte(CommMsg.DEC2BCD(Convert.ToInt16(ts[3])));
                 index++;
                 WriteData[index] = Convert.ToByte(ts[4]);
             }

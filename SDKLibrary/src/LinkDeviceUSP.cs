@@ -523,9 +523,9 @@ namespace SDKLibrary
                     // Empty fields are skipped without leaving a gap, so the times after them move
                     // up.
                     if (string.IsNullOrEmpty(strArr[i])) continue;
-                    Temp = CommMsg.DEC2BCD((int)(Convert.ToInt16(strArr[i].Substring(0, 2))));
+                    Temp = CommMsg.DEC2BCD(Convert.ToInt16(strArr[i].Substring(0, 2)));
                     buff[index] = Convert.ToByte(Temp);
-                    Temp = CommMsg.DEC2BCD((int)(Convert.ToInt16(strArr[i].Substring(2, 2))));
+                    Temp = CommMsg.DEC2BCD(Convert.ToInt16(strArr[i].Substring(2, 2)));
                     index++;
                     buff[index] = Convert.ToByte(Temp);
                     index++;

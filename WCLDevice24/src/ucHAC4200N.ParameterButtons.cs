@@ -57,7 +57,7 @@ namespace WCLDevice24
             cUniDeviceCommand.doImplodeWiegand(sw72);
 
             List<KeyValuePair<string, string>> lstDic = new List<KeyValuePair<string, string>>();
-            lstDic.AddRange((IEnumerable<KeyValuePair<string, string>>)cUniDeviceCommand.DicWiegand);
+            lstDic.AddRange(cUniDeviceCommand.DicWiegand);
             dgvWiegand.DataSource = lstDic;
 
             try

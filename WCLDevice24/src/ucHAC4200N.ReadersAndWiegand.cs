@@ -472,7 +472,7 @@ namespace WCLDevice24
 			this.clDeviceInfo.Nodeid = this._DeviceProfile.DeviceProfile.Deploydevice_no;
 			try
 			{
-				foreach (DataGridViewRow row in (IEnumerable)this.dgvWiegand.Rows)
+				foreach (DataGridViewRow row in this.dgvWiegand.Rows)
 				{
 					// The row key is "Bit" followed by the bit count. For example, "Bit26" gives
 					// 26.

@@ -185,9 +185,9 @@ namespace ZenviRex
             DGVPrinter printer = new DGVPrinter();
             printer.Title = tst_Title.Text;
             printer.SubTitle = txtStartDate.Text + "-" + txtEndDate.Text;
-            printer.ColumnWidths.Add("eventDate", (float)dgvReport.Columns["eventDate"].Width);
-            printer.ColumnWidths.Add("eventTime", (float)dgvReport.Columns["eventTime"].Width);
-            printer.ColumnWidths.Add("personName", (float)dgvReport.Columns["personName"].Width);
+            printer.ColumnWidths.Add("eventDate", dgvReport.Columns["eventDate"].Width);
+            printer.ColumnWidths.Add("eventTime", dgvReport.Columns["eventTime"].Width);
+            printer.ColumnWidths.Add("personName", dgvReport.Columns["personName"].Width);
             printer.ColumnWidths.Add("deptName", (float)dgvReport.Columns["deptName"].Width);
             printer.ColumnWidths.Add("deviceName", (float)dgvReport.Columns["deviceName"].Width);
             printer.ColumnWidths.Add("eventCard", (float)dgvReport.Columns["eventCard"].Width);

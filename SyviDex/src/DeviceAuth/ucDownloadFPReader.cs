@@ -553,7 +553,7 @@ namespace SyviDex.DeviceAuth
             NormalCard[] tmp_Card = new NormalCard[imax];
             for (int i = 0; i < _CardData.Length; i++)
             {
-                NormalCard nCards = (NormalCard)_CardData[i];
+                NormalCard nCards = _CardData[i];
                 nCards.DLStatus = "Start";
                 // The slot is written before the DeleteOnly test. A DeleteOnly card is overwritten
                 // by the next card, so in batch mode it is neither sent nor reported through
