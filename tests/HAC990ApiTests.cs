@@ -8,6 +8,7 @@ using HAC990Api;
 using HAC990APIClient;
 using HAC990APIClient.attendance;
 using HAC990APIClient.belltimes;
+using HAC990APIClient.characteristic;
 using HAC990APIClient.doorinfo;
 using HAC990APIClient.events;
 using HAC990APIClient.holidays;
@@ -98,6 +99,18 @@ namespace Tests
             Assert.True((await client.UpdateUser(new mdUserRequest { Username = "Lin2" }, "00012345")).Success);
             var del = await client.DeleteUserBatch(new MdBatchDeleteRequest { CardIds = new List<string> { "00012345" } });
             Assert.Equal(1, del.Data.Success);
+        }
+
+        [Fact]
+        public async Task Characteristic_gives_a_face_picture_only_for_jpeg_data()
+        {
+            // "AAAA" is not JPEG: AddUserBatch sends it as feature data; "/9j/2w==" is a JPEG start
+            await client.AddUserBatch(new List<mdUserRequest> { new mdUserRequest { CardId = "1", FacePic = "AAAA" }, new mdUserRequest { CardId = "2", FaceChara = "/9j/2w==" } });
+            var face = new CharacteristicRequest { Characteristic = new List<string> { "facePic", "faceChara" } };
+            var feature = await client.Getcharacteristic("1", face);
+            Assert.Equal("AAAA", feature.Data.FaceChara);
+            Assert.Null(feature.Data.FacePic);
+            Assert.Equal("/9j/2w==", (await client.Getcharacteristic("2", face)).Data.FacePic);
         }
 
         [Fact]

@@ -153,7 +153,7 @@ namespace HAC990APIClient
             if (response.Success)
             {
                 // JPG の場合
-                if (!string.IsNullOrWhiteSpace(response.Data.FaceChara))
+                if (new ImageHelper().IsJpegBase64(response.Data.FaceChara))
                     response.Data.FacePic = response.Data.FaceChara;
 
                 // 特徴点も JPG どちらも無い場合はエラー扱い
