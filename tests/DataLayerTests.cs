@@ -116,6 +116,37 @@ namespace Tests
         }
 
         [Fact]
+        public void A_card_event_update_writes_each_value_to_its_column_of_the_row_it_names()
+        {
+            CardEvent e = new CardEvent { Event_date = "2030/05/02", Event_time = "08:00:00", Eventcode_id = "01", Deploydevice_id = "0000000001", Doorid = "1", Card_id = "1001", Userid = "E1", Emp_cname = "Lee" };
+            Assert.Equal(1, e.DoInsert());
+            Assert.Equal(1, new CardEvent { Event_date = "2030/05/02", Event_time = "09:00:00", Eventcode_id = "01", Deploydevice_id = "0000000001", Doorid = "1", Card_id = "1002", Userid = "E2", Emp_cname = "Kim" }.DoInsert());
+            e.Emp_cname = "Park";
+            Assert.Equal(1, e.DoUpdate());
+            CardEvent list = new CardEvent();
+            list.OrderByList.Add("Card_Id");
+            DataTable t = list.DoSelect().Tables[0];
+            Assert.Equal(new object[] { "1001", "E1", "Park" }, new[] { t.Rows[0]["Card_Id"], t.Rows[0]["UserId"], t.Rows[0]["Emp_CName"] });
+            Assert.Equal("Kim", t.Rows[1]["Emp_CName"]);
+        }
+
+        [Fact]
+        public void A_pub_event_update_select_and_delete_touch_only_the_row_its_id_names()
+        {
+            File.Copy(dir + "HAMS_.mdb", dir + "HAMS_" + DateTime.Now.Year + ".mdb");
+            Assert.Equal(1, new PubEvent { Eventcard = "1001", Eventdate = "2030/05/02" }.DoInsert());
+            Assert.Equal(1, new PubEvent { Eventcard = "1002", Eventdate = "2030/05/02" }.DoInsert());
+            Operation year = new Operation { ConnStr = string.Format(clHAMSConnection.HAMSYearString, DateTime.Now.Year) };
+            PubEvent e = new PubEvent { RowAutoID = Convert.ToInt32(year.ExecuteScalar("select rowAutoID from PubEvent where eventCard = '1002'")) };
+            Assert.Equal(1, e.DoSelectOne());
+            e.Eventcard = "1003";
+            Assert.Equal(1, e.DoUpdate());
+            Assert.Equal("1001,1003", string.Join(",", year.ExecuteQuery("select eventCard from PubEvent order by eventCard").Tables[0].Rows.Cast<DataRow>().Select(r => r[0])));
+            Assert.Equal(1, e.DoDelete());
+            Assert.Equal("1001", year.ExecuteScalar("select eventCard from PubEvent"));
+        }
+
+        [Fact]
         public void Operation_runs_a_query_a_non_query_a_scalar_and_a_transaction()
         {
             Operation op = new Operation();

@@ -179,6 +179,13 @@ namespace BusinessObjectAccess
 			get { return _card_type; }
 		}
 
+		private int _rowautoid;
+		public int RowAutoID
+		{  
+			set{ _rowautoid = value;}
+			get{return _rowautoid;}
+		}
+
 		#endregion
 		#region 自定义方法
 		/// <summary>
@@ -235,9 +242,9 @@ namespace BusinessObjectAccess
 			if(this.ConnStr == String.Empty )
 				return 0;
 			DBAccessor dbAccesser = new DBAccessor(this.ConnStr);
-			// The same positional rule applies: parameter order must follow the SET list.
+			// The same positional rule applies: parameter order must follow the SET list, then the key.
 			this.SqlStr  =  " update  PubEvent  set  eventType=@eventType,eventDate=@eventDate,eventTime=@eventTime,eventName=@eventName,eventCode=@eventCode,eventCard=@eventCard,personID=@personID,personName=@personName,deptID=@deptID,deptName=@deptName,deptCode=@deptCode,deviceID=@deviceID,deviceName=@deviceName,deviceType=@deviceType,doorName=@doorName,deviceL1ID=@deviceL1ID,deviceL1Name=@deviceL1Name,readerNo=@readerNo,IsKey=@IsKey,InOut=@InOut,TransMark=@TransMark,eventShift=@eventShift,Card_Type=@Card_Type " +
-				" where 1=1  ";
+				" where 1=1  and rowAutoID=@rowAutoID ";
 			OleDbParameter[] parameters ={
 											 dbAccesser.MakeInParam("@eventtype", OleDbType.VarChar,50,this._eventtype),
 											 dbAccesser.MakeInParam("@eventdate", OleDbType.VarChar,10,this._eventdate),
@@ -261,7 +268,8 @@ namespace BusinessObjectAccess
 											 dbAccesser.MakeInParam("@inout", OleDbType.VarChar,1,this._inout),
 											 dbAccesser.MakeInParam("@transmark", OleDbType.VarChar,1,this._transmark),
 											 dbAccesser.MakeInParam("@eventShift", OleDbType.VarChar,5,this._eventshift),
-											 dbAccesser.MakeInParam("@Card_Type",OleDbType.VarChar,1,this._card_type)
+											 dbAccesser.MakeInParam("@Card_Type",OleDbType.VarChar,1,this._card_type),
+											 dbAccesser.MakeInParam("@rowAutoID", OleDbType.Integer,4,this._rowautoid)
 										 };
 			int iCount = - 1;
 			iCount = dbAccesser.ExecuteNonQuery(this.SqlStr,CommandType.Text,parameters);
@@ -278,6 +286,7 @@ namespace BusinessObjectAccess
 			DBAccessor dbAccesser = new DBAccessor(this.ConnStr);
 			this.SqlStr  =  " delete from  PubEvent  where 1=1  and rowAutoID=@rowAutoID";
 			OleDbParameter[] parameters ={
+											 dbAccesser.MakeInParam("@rowAutoID", OleDbType.Integer,4,this._rowautoid)
 										 };
 			int iCount = -1;
 			iCount = dbAccesser.ExecuteNonQuery(this.SqlStr,CommandType.Text,parameters);
@@ -359,6 +368,7 @@ namespace BusinessObjectAccess
 			this.SqlStr  = " select rowAutoID,eventType,eventDate,eventTime,eventName,eventCode,eventCard,personID,personName,deptID,deptName,deptCode,deviceID,deviceName,deviceType,doorName,deviceL1ID,deviceL1Name,readerNo,IsKey,InOut,TransMark,eventShift,Card_Type from PubEvent " +
 				" where 1=1  and rowAutoID=@rowAutoID ";
 			OleDbParameter[] parameters ={
+											 dbAccesser.MakeInParam("@rowAutoID", OleDbType.Integer,4,this._rowautoid)
 										 };
 			int iResult = 0;
 			try
