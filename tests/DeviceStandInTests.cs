@@ -145,6 +145,35 @@ namespace Tests
         }
 
         [Fact]
+        public void NCU_SDK_command_hands_the_reply_to_the_caller()
+        {
+            using (Device device = new Device())
+            {
+                CRAC2400N_SDK sdk = new CRAC2400N_SDK("127.0.0.1");
+                Assert.Equal(0, sdk.OpenChannel("127.0.0.1", device.Start(0)[0]));
+                byte[] reply = new byte[64];
+                int len = 0, code = 0;
+                Assert.Equal(0, sdk.hsNCUSet(0x0A01, new byte[] { 1, 2, 3 }, 3, reply, ref len, ref code, 1000));
+                len = 0;
+                Assert.Equal(0, sdk.hsNCUSet(0x0A01, new byte[0], 0, reply, ref len, ref code, 1000));
+                Assert.Equal(new byte[] { 1, 2, 3 }, reply.Skip(12).Take(3).ToArray());
+                sdk.CloseChannel();
+            }
+        }
+
+        [Fact]
+        public void NCU_0505_returns_the_reply_data()
+        {
+            using (Device device = new Device(null, new[] { new byte[] { 0x11, 0x22, 0x33 } }))
+            {
+                SendNCU ncu = new SendNCU();
+                ncu.Address = "127.0.0.1";
+                ncu.AddressExt = device.Start(0)[0];
+                Assert.Equal(new byte[] { 0x11, 0x22, 0x33 }, ncu.NCU3196_0505());
+            }
+        }
+
+        [Fact]
         public void A_refused_connection_gives_the_open_channel_fault()
         {
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);

@@ -1046,9 +1046,7 @@ namespace SDKLibrary
                 }
                 #region 0502
                 byte[] command0504 = EncodeProtocolNCU(0x05, PType, null, 0);
-                // Nothing is parsed, so Stats keeps the -1 set above and is never 0x00. The copy
-                // and ACK branch below depends on that value.
-                SendDataNoParse(command0504, command0504.Length, ref recieveDataBuffer, ref _ReceiveDataLen);
+                SendData(command0504, command0504.Length, ref recieveDataBuffer, ref _ReceiveDataLen);
                 CommMsg.MyConsolewrite("05" + PType.ToString("D2"), "資料送出");
 
                 //====parse begin

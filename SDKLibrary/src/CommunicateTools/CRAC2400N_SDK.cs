@@ -408,7 +408,9 @@ namespace SDKLibrary.CommunicateTools
             bool bRet = true;
             try
             {
-                tmpNewCT.Talk(cBuff, 0, iLen, new CheckFunction(ACommunicateBase.NCU_CheckBuffer));
+                byte[] reply = tmpNewCT.Talk(cBuff, 0, iLen, new CheckFunction(ACommunicateBase.NCU_CheckBuffer));
+                mReceiveLen = reply == null ? 0 : reply.Length;
+                if (reply != null) Array.Copy(reply, mReceiveBuf, mReceiveLen);
             }
             catch(Exception ex)
             {
@@ -426,9 +428,9 @@ namespace SDKLibrary.CommunicateTools
 
             try
             {
-                System.Net.Sockets.NetworkStream ns = _TcpClient.GetStream();
-                if (ns.CanRead)
-                    ns.BeginRead(mReceiveBuf, mReceiveLen, DEFAULT_BUFFER_LENGTH - mReceiveLen, new AsyncCallback(ReceiveCallBack), ns);
+                dwBytesRead = (uint)Math.Min(mReceiveLen, iLen);
+                Array.Copy(mReceiveBuf, cReceiveBuff, dwBytesRead);
+                mReceiveLen = 0;
             }
             catch (Exception ex)
             {
