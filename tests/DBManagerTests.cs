@@ -128,6 +128,22 @@ namespace Tests
         }
 
         [Fact]
+        public void Verify_and_Upgrade_bring_in_the_event_code_table_when_the_local_database_has_none()
+        {
+            string std = NewDb("create table Door (Door_Id TEXT(10))", EventCodeTable, "insert into EventCode values ('2', 'HMS', 'Door closed')");
+            string local = NewDb("create table Door (Door_Id TEXT(10))");
+            SelectDB(local, std);
+            using (frmDBMain f = new frmDBMain())
+            {
+                Assert.Equal("提示", RunJob(f, "tsbVerify_Click"));
+                Assert.Contains("[Table:EventCode]", Mess(f));
+                Assert.Equal("更新完成", RunJob(f, "tsbUpgrade_Click"));
+            }
+            using (DBAccessor db = new DBAccessor("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + local))
+                Assert.Equal("Door closed", db.ExecuteScalar("select EventCode_Name from EventCode where EventCode_Id = '2'", System.Data.CommandType.Text, null));
+        }
+
+        [Fact]
         public void Generator_tabs_turn_a_table_of_the_selected_MDB_into_csharp()
         {
             string db = NewDb("create table Door (Door_Id TEXT(10), DoorName TEXT(50), DoorSerial INTEGER)");

@@ -437,6 +437,7 @@ namespace HAMSDBManager
         /// <param name="strTableName"></param>
         public void CompareEventCode(string strTableName)
         {
+            dtCompareEventCode = new DataTable();
             //確認當DB內沒有EventCode時不進行比對
             foreach (DataRow r in dtCompareTable.Rows)
             {
@@ -449,8 +450,6 @@ namespace HAMSDBManager
             SetText("");
             SetText("==========開始檢查是否有新增" + strTableName + "==========");
         
-
-            dtCompareEventCode = new DataTable();
 
 
 
