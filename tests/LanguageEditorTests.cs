@@ -112,6 +112,17 @@ namespace Tests
             Assert.Equal("Close", CurrentValue(2));
         }
 
+        [Fact]
+        public void Replace_all_whole_words_changes_the_word_in_each_row_wherever_it_stands()
+        {
+            ((System.Data.DataRowView)Field<BindingSource>("bsRes")[2])["CurrentResValue"] = "Close and save";
+            editor.DoFindReplace(2, "Save", "Guardar", false, true, true, 0);
+            Assert.Equal("Guardar file", CurrentValue(0));
+            Assert.Equal("Guardar all", CurrentValue(1));
+            Assert.Equal("Close and Guardar", CurrentValue(2));
+            Assert.Equal("OK", CurrentValue(3));
+        }
+
         // The EXCEL menu's export writes a sheet to a new .xls and its load reads the first sheet back (stubs/OleDb on NPOI).
         [Fact]
         public void Excel_export_writes_the_resource_rows_to_an_xls_that_the_excel_load_reads_back()

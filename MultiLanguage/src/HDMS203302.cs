@@ -1197,12 +1197,12 @@ namespace MultiLanguage
 
                 i = Down ? i + 1 : i - 1;
                 bool condition = Down ? (i < bsRes.Count) : (i >= 0) ;
-                string strfind = @"\b";
-                int m = -1;
                 bool bFind = false;
 
                 while (condition)
                 {
+                    string strfind = @"\b";
+                    int m = -1;
                     DataRowView drv = ((DataRowView)bsRes[i]);
                     string value = drv["CurrentResValue"].ToString();
                     if (MatchAll)
