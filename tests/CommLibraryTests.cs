@@ -27,6 +27,36 @@ namespace Tests
         }
 
         [Fact]
+        public void ClChkSQL_passes_an_allowed_statement_but_still_refuses_a_comment_after_it()
+        {
+            string msg = "";
+            Assert.True(ClChkSQL.CheckExecuteSQL("UPDATE PubEvent SET inout='1' WHERE EventID='5'", ref msg));
+            Assert.False(ClChkSQL.CheckExecuteSQL("UPDATE PubEvent SET inout='1' -- WHERE EventID='5'", ref msg));
+        }
+
+        [Fact]
+        public void clBitOperator_pads_a_short_bit_string_on_the_left_and_reports_success()
+        {
+            byte[] b = null;
+            Assert.True(clBitOperator.doBinStringToByte("101", ref b));
+            Assert.Equal(new byte[] { 0x05 }, b);
+            Assert.True(clBitOperator.doBinStringToByte("100000110000010", ref b));
+            Assert.Equal(new byte[] { 0x41, 0x82 }, b);
+        }
+
+        [Fact]
+        public void CommMsg_MyFindControl_hands_back_the_named_user_control()
+        {
+            System.Windows.Forms.Panel panel = new System.Windows.Forms.Panel();
+            System.Windows.Forms.UserControl uc = new System.Windows.Forms.UserControl();
+            uc.Name = "ucDoor";
+            panel.Controls.Add(uc);
+            object found = null;
+            CommMsg.MyFindControl(panel.Controls, "UCDOOR", ref found);
+            Assert.Same(uc, found);
+        }
+
+        [Fact]
         public void ATTUtility_rounds_a_half_up_and_cuts_an_exact_value_as_it_is()
         {
             ATTUtility att = new ATTUtility();

@@ -86,19 +86,13 @@ namespace CommLibrary
             bool flag = true;
             sMsg = "OK";
 
-            // These exact statements skip every check. They are matched case-sensitively, before
-            // the text is lowered.
-            if (str.Contains("] SELECT * FROM [MS Access"))
-                return flag;
+            // These allowed fragments are taken out, case-sensitively and before the text is
+            // lowered, so only they skip the checks: the rest of the text is still checked.
+            str = str.Replace("] SELECT * FROM [MS Access", "");
 
-            if (str.Contains("ALTER TABLE PubEvent ALTER"))
-                return flag;
+            str = str.Replace("ALTER TABLE PubEvent ALTER", "");
 
-            if (str.Contains("UPDATE PubEvent SET inout"))
-                return flag;
-
-            if (str.Contains("UPDATE PubEvent SET inout"))
-                return flag;
+            str = str.Replace("UPDATE PubEvent SET inout", "");
 
             str = str.ToLower();
 

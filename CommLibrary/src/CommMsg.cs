@@ -808,7 +808,7 @@ namespace CommLibrary
             return result;
         }
 
-        public static void MyFindControl(Control.ControlCollection ctrls, string ControlName, object obj)
+        public static void MyFindControl(Control.ControlCollection ctrls, string ControlName, ref object obj)
         {
             obj = FindControlByName(ctrls, ControlName);
         }

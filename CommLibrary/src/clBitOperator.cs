@@ -42,7 +42,7 @@ namespace CommLibrary
 
                 if (iMod != 0)
                 {
-                    sBin = ("00000000" + sBin).Substring(8 - iMod, sBin.Length + (8 - iMod));
+                    sBin = ("00000000" + sBin).Substring(iMod, sBin.Length + (8 - iMod));
                 }
 
                 Array.Resize(ref bOut, sBin.Length / 8);
@@ -53,6 +53,7 @@ namespace CommLibrary
                     bOut[iLoop] = Convert.ToByte(sBin.Substring(i, 8), 2);
                     iLoop++;
                 }
+                bResult = true;
             }
             catch
             {
