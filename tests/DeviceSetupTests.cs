@@ -253,6 +253,22 @@ namespace Tests
         }
 
         [Fact]
+        public void DeviceSettingsForm_shows_and_saves_a_stored_door_on_relay_1_with_its_relay_mode_and_number_apart()
+        {
+            DeviceProfile dp = AddDevice("0000000001", "HAC-990", "5500", "");
+            WCLAPIDevice.CAdd2Db_HAC990 db = new WCLAPIDevice.CAdd2Db_HAC990();
+            db.SetEE_PingTime(dp, "{\"relay\":{\"relayNo\":1,\"actionTime\":\"50\"},\"doorIo\":{\"openActionMode\":\"30\",\"relayActionMode\":\"0\"},\"doorControl\":{}}");
+            using (DeviceSettingsForm frm = new DeviceSettingsForm { DeviceProfile = new TreeNodeDeviceProfile(dp) })
+            {
+                frm.Show();
+                frm.btnSave_Click(null, EventArgs.Empty);
+            }
+            Newtonsoft.Json.Linq.JObject door = Newtonsoft.Json.Linq.JObject.Parse(db.GetEE_PingTime(dp));
+            Assert.Equal(1, (int)door["relay"]["relayNo"]);
+            Assert.Equal("0", (string)door["doorIo"]["relayActionMode"]);
+        }
+
+        [Fact]
         public void Hac100Form_sets_and_reads_the_door_IO_through_the_device()
         {
             using (DeviceStandIn.Device device = new DeviceStandIn.Device())

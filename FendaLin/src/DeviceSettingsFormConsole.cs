@@ -337,7 +337,8 @@ namespace FendaLin
             }
 
             //中繼1
-            uni2104_09.SelectedIndex = Convert.ToInt16(objDoorIO.Relay.RelayNo);
+            // The relay number has no box on this screen: Save sends it back as read, apart from the
+            // relay action mode in uni2104_09.
 
             //動作時間
             uni2104_09_1.Value = Convert.ToDecimal(objDoorIO.Relay.ActionTime) / 10;
@@ -557,7 +558,6 @@ namespace FendaLin
                 objDoorIO.DoorIo.RelayActionMode = uni2104_09.SelectedIndex.ToString();
                 objDoorIO.DoorIo.TamperAlarmMode = (uni2104_10.SelectedIndex + 1).ToString();
 
-                objDoorIO.Relay.RelayNo = uni2104_09.SelectedIndex;
                 objDoorIO.Relay.ActionTime = (uni2104_09_1.Value * 10).ToString();
                 objDoorIO.DoorControl.AlwaysOpenWeekId = uni2107_02.SelectedIndex.ToString();
                 // The last item of uni2107_06 is stored as 65535. Every other position is stored
