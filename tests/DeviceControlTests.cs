@@ -446,6 +446,30 @@ namespace Tests
         }
 
         [Fact]
+        public void RAC512_read_that_loses_the_controller_after_the_door_IO_shows_only_the_error()
+        {
+            // a link that carries the first command to the stand-in and its reply back, then drops
+            System.Net.Sockets.TcpListener l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            l.Start();
+            new System.Threading.Thread(() =>
+            {
+                byte[] b = new byte[4096];
+                using (System.Net.Sockets.TcpClient c = l.AcceptTcpClient())
+                using (System.Net.Sockets.TcpClient d = new System.Net.Sockets.TcpClient("127.0.0.1", port))
+                {
+                    d.GetStream().Write(b, 0, c.GetStream().Read(b, 0, b.Length));
+                    c.GetStream().Write(b, 0, d.GetStream().Read(b, 0, b.Length));
+                }
+                l.Stop();
+            }) { IsBackground = true }.Start();
+            ucRAC512 uc = new ucRAC512();
+            uc.BytesDataInput(Controller("HAC-512", ((System.Net.IPEndPoint)l.LocalEndpoint).Port));
+            List<string> shown = Invoke(uc, "btnGetOtherParam_Click");
+            Assert.Single(shown);
+            Assert.NotEqual("Read OK", shown[0]);
+        }
+
+        [Fact]
         public void HDE200_sets_its_parameters_and_reader_open_time_and_reads_them_back()
         {
             Controller("HDE-200", port);

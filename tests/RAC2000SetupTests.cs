@@ -176,6 +176,18 @@ namespace Tests
                 Assert.Equal("12345", op.ExecuteScalar("select MasterCard from DeployDeviceConfig where DeployDevice_Id = ?", Operation.NewParameter("@id", id)));
             }
         }
+
+        [Fact]
+        public void Reading_with_no_controller_chosen_leaves_read_download_and_set_time_usable()
+        {
+            using (Form host = new Form())
+            {
+                ucRAC2000 uc = Open(host);
+                Click(uc, "tsbDataRead_Click");
+                Assert.Equal(new[] { true, true, true }, new[] { Field<ToolStripButton>(uc, "tsbDataRead").Enabled,
+                    Field<ToolStripButton>(uc, "tsbDataDownLoad").Enabled, Field<Button>(uc, "btnSetTime").Enabled });
+            }
+        }
         [Fact]
         public void Download_writes_the_parameters_into_the_controller_EEPROM_through_the_RAC2000_DLL()
         {

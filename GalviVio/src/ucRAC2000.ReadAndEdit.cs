@@ -41,10 +41,9 @@ namespace GalviVio
             clLoadDevice thisLoadDevice = new clLoadDevice();
 
             // The connection info is looked up by the device id in txtDeployDeviceId. Anything
-            // other than exactly one match returns at once, before the buttons are enabled again,
-            // so they stay disabled after this early exit.
+            // other than exactly one match enables the buttons again and returns at once.
             SDKLibrary.clDeviceCommunicationInfo[] ConnStrAll = thisLoadDevice.doLoad("", thisLoadDevice.doAddDeviceId("", txtDeployDeviceId.Text), "");
-            if (ConnStrAll.Length != 1) return;
+            if (ConnStrAll.Length != 1) { btnSetTime.Enabled = true; tsbDataDownLoad.Enabled = true; tsbDataRead.Enabled = true; return; }
 
             // Command 30 reads the HID reader flag. Only the answer "01" ticks the box, and any
             // other answer, including an empty one, leaves it unticked.

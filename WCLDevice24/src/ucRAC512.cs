@@ -409,6 +409,7 @@
               {
                   lnkComm.doCloseChannel(CommId);
                   CommMsg.Myinformation(string.Format("{0}, {1}", CommMsg.GetUniqueText("APP_Forms_Class_UI_Text_Control_uc68E003"), Ret.ToString()));
+                  return;
               }
 
               #region GETMCODE 07 mcode
@@ -484,6 +485,7 @@
               {
                   lnkComm.doCloseChannel(CommId);
                   CommMsg.Myinformation(string.Format("{0}, {1}", CommMsg.GetUniqueText("APP_Forms_Class_UI_Text_Control_uc68E003"), Ret.ToString()));
+                  return;
               }
               #endregion
 
@@ -505,6 +507,7 @@
               {
                   lnkComm.doCloseChannel(CommId);
                   CommMsg.Myinformation(string.Format("{0}, {1}", CommMsg.GetUniqueText("APP_Forms_Class_UI_Text_Control_uc68E003"), Ret.ToString()));
+                  return;
               }
 
               #endregion
