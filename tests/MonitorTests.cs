@@ -153,6 +153,25 @@ namespace Tests
         }
 
         [Fact]
+        public void Event_code_disabled_is_not_saved_from_a_Universal_controller_either()
+        {
+            DateTime at = new DateTime(DateTime.Now.Year - 1, 3, 15, 10, 30, 45);
+            // a Universal 2204 record: BCD date-time, event type 00, card event 00nn0000, ASCII card; the column count (4) leads the first
+            Func<byte, DateTime, byte[]> swipe = (evt, t) => new byte[] { 0x01, 7 }.Concat(CommMsg.HexStrToBytes(t.ToString("yyyyMMddHHmmss")))
+                .Concat(new byte[] { 0x02, 1, 0, 0x07, 4, 0, evt, 0, 0, 0x08, 8 }).Concat(System.Text.Encoding.ASCII.GetBytes("12ABCDEF")).ToArray();
+            EventCode("UNI", "00010000", "0001", "Normal", "0");
+            EventCode("UNI", "00020000", "0002", "Refused", "0");
+            op.ExecuteNoQuery("UPDATE EventCode SET COMPANYID='Disable' WHERE Product_Id='UNI' AND EventCode_Id='00020000'");
+            using (DeviceStandIn.Device device = new DeviceStandIn.Device(null, new[] { new byte[] { 4 }.Concat(swipe(2, at)).ToArray(), swipe(1, at.AddMinutes(1)) }))
+            {
+                Controller("RAC-510PE", device.Start(0)[0]);
+                using (ucAccessMonitorV23 mon = new ucAccessMonitorV23(false))
+                    Poll(mon, at.Year, 1);
+                Assert.Equal(new[] { "00010000" }, Events(at.Year).Rows.Cast<DataRow>().Select(r => r["eventCode"].ToString()));
+            }
+        }
+
+        [Fact]
         public void Ticking_a_controller_in_the_receive_group_polls_it_and_keeps_the_tick_unticking_stops_it()
         {
             DateTime at = new DateTime(DateTime.Now.Year - 1, 3, 15, 10, 30, 45);

@@ -256,21 +256,6 @@ namespace CaldeVik
                                     NewEventCode_Name = "";
                                     NewEventCode_Type = "";
                                 }
-                                clSaveEvent saveevent = new clSaveEvent();
-                                saveevent.opcctv = opcctv;
-                                saveevent.bCCTV = bCCTV;
-                                saveevent.doSave(ds, EventCode_Level, clEvent.EventTime.ToString("HH:mm:ss"), EventCode_Name, EventCode, cCard, DoorName,
-                                                    DeviceID, DeviceName, DeviceType, Device1ID, Device1Name, eventDate, cReaderID, strShift, strInOut,
-                                                    strCard_Type, sorgshift, NewEventCode_Id, NewEventCode_Name, NewEventCode_Type, strCardGroup,sSwipePic);
-
-                                //--巡更
-                                if (strCard_Type == "4" && ds.Tables[0].Rows.Count > 0)
-                                {
-                                    classPatrolMonitor cPatrolMon = new classPatrolMonitor(ds.Tables[0].Rows[0]["emp_ID"].ToString(), cCard,
-                                         ds.Tables[0].Rows[0]["Emp_CName"].ToString(), cDate, DeviceID);
-                                    ucPatrol.AddPollingData(cPatrolMon);
-                                }
-
                                 try
                                 {
                                     if (clHamsDebug.pDebugMonitor == DebugTag.Message)
@@ -291,6 +276,21 @@ namespace CaldeVik
                                 {
                                     clHamsDebug.doOutConsole("查詢事件Exception-" + ex.Message, DebugTag.debugDisplay);
                                     AppendTxtLog(string.Format("{0}:{1}", "In-Polling-info_1", ex.Message.ToString()));
+                                }
+
+                                clSaveEvent saveevent = new clSaveEvent();
+                                saveevent.opcctv = opcctv;
+                                saveevent.bCCTV = bCCTV;
+                                saveevent.doSave(ds, EventCode_Level, clEvent.EventTime.ToString("HH:mm:ss"), EventCode_Name, EventCode, cCard, DoorName,
+                                                    DeviceID, DeviceName, DeviceType, Device1ID, Device1Name, eventDate, cReaderID, strShift, strInOut,
+                                                    strCard_Type, sorgshift, NewEventCode_Id, NewEventCode_Name, NewEventCode_Type, strCardGroup,sSwipePic);
+
+                                //--巡更
+                                if (strCard_Type == "4" && ds.Tables[0].Rows.Count > 0)
+                                {
+                                    classPatrolMonitor cPatrolMon = new classPatrolMonitor(ds.Tables[0].Rows[0]["emp_ID"].ToString(), cCard,
+                                         ds.Tables[0].Rows[0]["Emp_CName"].ToString(), cDate, DeviceID);
+                                    ucPatrol.AddPollingData(cPatrolMon);
                                 }
 
                                 doRefreshScreen("HAC-990");

@@ -426,29 +426,6 @@ namespace CaldeVik
                                         NewEventCode_Type = "";
                                     }
 
-                                    clSaveEvent sev = new clSaveEvent();
-                                    sev.opcctv = opcctv;
-                                    sev.bCCTV = bCCTV;
-
-                                    string sShiftDec = strShift;
-                                    if (strShift != null && string.Empty != strShift && strShift != "99")
-                                    {
-                                        sShiftDec = Convert.ToInt32(strShift, 16).ToString();
-                                    }
-                                    clHamsDebug.doOutConsole("EventCode-" + EventCode, DebugMode.InfoS);
-                                    sev.doSave(ds, EventCode_Level,
-                                        data.Swipdate.ToString("HH:mm:ss"),
-                                        EventCode_Name, EventCode, cCard, DoorName,
-                                        DeviceID, DeviceName, DeviceType,
-                                        Device1ID, Device1Name, cCurDate, cReaderID.ToString(), sShiftDec, strInOut, cardtypes, shift, NewEventCode_Id, NewEventCode_Name, NewEventCode_Type, cardGroup, "");
-                                    if (cardtypes == "4" && ds.Tables[0].Rows.Count > 0)
-                                    {
-                                        classPatrolMonitor pmpatrol
-                                            = new classPatrolMonitor(ds.Tables[0].Rows[0]["emp_ID"].ToString(), cCard, ds.Tables[0].Rows[0]["Emp_CName"].ToString(),
-                                            cDate, DeviceID);
-                                        ucPatrol.AddPollingData(pmpatrol);
-                                    }
-
                                     try
                                     {
                                         if (clHamsDebug.pDebugMonitor == DebugTag.Show)
@@ -471,6 +448,29 @@ namespace CaldeVik
                                         clHamsDebug.doOutConsole("查詢事件Exception-" + er4.Message, DebugMode.InfoS);
                                         AppendTxtLog(string.Format("{0}:{1}", "In-Polling-info_1", er4.Message.ToString()));
                                     }                                                                      
+
+                                    clSaveEvent sev = new clSaveEvent();
+                                    sev.opcctv = opcctv;
+                                    sev.bCCTV = bCCTV;
+
+                                    string sShiftDec = strShift;
+                                    if (strShift != null && string.Empty != strShift && strShift != "99")
+                                    {
+                                        sShiftDec = Convert.ToInt32(strShift, 16).ToString();
+                                    }
+                                    clHamsDebug.doOutConsole("EventCode-" + EventCode, DebugMode.InfoS);
+                                    sev.doSave(ds, EventCode_Level,
+                                        data.Swipdate.ToString("HH:mm:ss"),
+                                        EventCode_Name, EventCode, cCard, DoorName,
+                                        DeviceID, DeviceName, DeviceType,
+                                        Device1ID, Device1Name, cCurDate, cReaderID.ToString(), sShiftDec, strInOut, cardtypes, shift, NewEventCode_Id, NewEventCode_Name, NewEventCode_Type, cardGroup, "");
+                                    if (cardtypes == "4" && ds.Tables[0].Rows.Count > 0)
+                                    {
+                                        classPatrolMonitor pmpatrol
+                                            = new classPatrolMonitor(ds.Tables[0].Rows[0]["emp_ID"].ToString(), cCard, ds.Tables[0].Rows[0]["Emp_CName"].ToString(),
+                                            cDate, DeviceID);
+                                        ucPatrol.AddPollingData(pmpatrol);
+                                    }
 
                                     doRefreshScreen(strDeviceType);
                                 }
