@@ -416,6 +416,20 @@ namespace Tests
         }
 
         [Fact]
+        public void HTA500_mother_card_fingerprint_add_sends_the_templates_of_the_card_in_its_box()
+        {
+            TreeNodeDeviceProfile tn = Controller("HTA-500", port);
+            string fp1 = string.Concat(Enumerable.Repeat("11", 386)), fp2 = string.Concat(Enumerable.Repeat("22", 386));
+            op.ExecuteNoQuery("INSERT INTO EFZ_FP (cardnum, FP11, FP21) VALUES ('1000000001', ?, ?)", Operation.NewParameter("@f1", fp1), Operation.NewParameter("@f2", fp2));
+            ucHTA500 uc = new ucHTA500();
+            uc.BytesDataInput(tn);
+            Field<TextBox>(uc, "uni2509_0001").Text = "1000000001";
+            Assert.Equal(new[] { "OK" }, Invoke(uc, "MotherCardFP_Add_Btn_Click"));
+            var values = (Dictionary<string, byte[]>)typeof(DeviceStandIn.Device).GetField("values", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(device);
+            Assert.Equal(new byte[] { 2 }.Concat(CommMsg.HexStrToBytes(fp1 + fp2)), values["T35"]);
+        }
+
+        [Fact]
         public void RAC510_sets_the_door_and_display_parameters_and_reads_them_back()
         {
             ucRAC510 back = SetAndReadBack<ucRAC510>("RAC-510", uc =>
@@ -428,6 +442,20 @@ namespace Tests
             Assert.Equal(6, Field<NumericUpDown>(back, "uni2104_0002").Value);
             Assert.Equal(2, Field<ComboBox>(back, "uni2104_0005").SelectedIndex);
             Assert.Equal(1, Field<ComboBox>(back, "uni2007_0007").SelectedIndex);
+            Assert.Equal(12, Field<NumericUpDown>(back, "uni2107_0019").Value);
+        }
+
+        [Fact]
+        public void RAC510_door_codes_that_are_not_all_digits_are_set_and_read_back_with_the_rest()
+        {
+            ucRAC510 back = SetAndReadBack<ucRAC510>("RAC-510", uc =>
+            {
+                Field<TextBox>(uc, "uni2107_0011").Text = "1234#";
+                Field<TextBox>(uc, "uni2107_0013").Text = "9999";
+                Field<NumericUpDown>(uc, "uni2107_0019").Value = 12;
+            });
+            Assert.Equal("1234#", Field<TextBox>(back, "uni2107_0011").Text);
+            Assert.Equal("9999", Field<TextBox>(back, "uni2107_0013").Text);
             Assert.Equal(12, Field<NumericUpDown>(back, "uni2107_0019").Value);
         }
 
@@ -467,6 +495,32 @@ namespace Tests
             List<string> shown = Invoke(uc, "btnGetOtherParam_Click");
             Assert.Single(shown);
             Assert.NotEqual("Read OK", shown[0]);
+        }
+
+        [Fact]
+        public void RAC512_Mifare_read_that_the_controller_leaves_unanswered_fails_and_lets_the_link_go()
+        {
+            // a controller that takes the command and never answers; it notes when the link is closed
+            System.Net.Sockets.TcpListener l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            l.Start();
+            bool closed = false;
+            System.Threading.Thread silent = new System.Threading.Thread(() =>
+            {
+                byte[] b = new byte[4096];
+                using (System.Net.Sockets.TcpClient c = l.AcceptTcpClient())
+                {
+                    try { while (c.GetStream().Read(b, 0, b.Length) > 0) { } }
+                    catch (IOException) { }
+                    closed = true;
+                }
+                l.Stop();
+            }) { IsBackground = true };
+            silent.Start();
+            ucRAC512 uc = new ucRAC512();
+            uc.BytesDataInput(Controller("HAC-512", ((System.Net.IPEndPoint)l.LocalEndpoint).Port));
+            List<string> shown = Invoke(uc, "btnGetMifare_Click");
+            Assert.StartsWith("Failure, ", Assert.Single(shown));
+            Assert.True(silent.Join(5000) && closed);
         }
 
         [Fact]

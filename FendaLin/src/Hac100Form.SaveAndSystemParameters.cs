@@ -107,10 +107,10 @@ namespace FendaLin
 				RacDevice.dicDoorPorperty["0009"] = DoorScheduleCombo.SelectedIndex.ToString("X4").Substring(2, 2) + DoorScheduleCombo.SelectedIndex.ToString("X4").Substring(0, 2);
 				RacDevice.dicDoorPorperty["0010"] = DoorGroupCombo.SelectedIndex.ToString("X4").Substring(2, 2) + DoorGroupCombo.SelectedIndex.ToString("X4").Substring(0, 2);
 
-				// Text that IsNumber rejects is stored as "8E" plus the raw text, padded with
-				// zeros and cut to 32 characters; number text goes through the hex conversion
-				// instead.
-				if (!IsNumber(DoorCodeOneText.Text))
+				// Hex-digit text that IsNumber rejects (a hex card number) is stored as "8E" plus
+				// the raw text, padded with zeros and cut to 32 characters; other text goes through
+				// the hex conversion instead, as raw non-hex text would void the whole block's hex.
+				if (!IsNumber(DoorCodeOneText.Text) && CommMsg.isCheckHex(DoorCodeOneText.Text))
 				{
 					string _tmp="00000000000000000000000000000000";
 					RacDevice.dicDoorPorperty["0011"] = ("8E" + DoorCodeOneText.Text.ToString()+_tmp).Substring (0, 32);
@@ -122,7 +122,7 @@ namespace FendaLin
 					RacDevice.dicDoorPorperty["0011"] = (CommMsg.Bytes2HexStr(CommMsg.StringToByteArray(DoorCodeOneText.Text), false) + sZeroPad).Substring(0, 32);
 				}
 
-				if (!IsNumber(DoorCodeTwoText.Text))
+				if (!IsNumber(DoorCodeTwoText.Text) && CommMsg.isCheckHex(DoorCodeTwoText.Text))
 				{
 					string _tmp="00000000000000000000000000000000";
 					RacDevice.dicDoorPorperty["0012"] = ("8E" + DoorCodeTwoText.Text.ToString()+_tmp).Substring (0, 32);
@@ -131,7 +131,7 @@ namespace FendaLin
 				{
 					RacDevice.dicDoorPorperty["0012"] = (CommMsg.Bytes2HexStr(CommMsg.StringToByteArray(DoorCodeTwoText.Text), false) + sZeroPad).Substring(0, 32);
 				}
-				if (!IsNumber(DoorCodeThreeText.Text))
+				if (!IsNumber(DoorCodeThreeText.Text) && CommMsg.isCheckHex(DoorCodeThreeText.Text))
 				{
 					string _tmp="00000000000000000000000000000000";
 					RacDevice.dicDoorPorperty["0013"] = ("8E" + DoorCodeThreeText.Text.ToString()+_tmp).Substring (0, 32);

@@ -49,21 +49,22 @@ namespace WCLDevice24 {
             obj510s[iDoorindex].dicDoorPorperty["0018"] = uni2107_18.SelectedIndex.ToString("X4").Substring(2, 2) + uni2107_18.SelectedIndex.ToString("X4").Substring(0, 2);
             obj510s[iDoorindex].dicDoorPorperty["0009"] = uni2107_09.SelectedIndex.ToString("X4").Substring(2, 2) + uni2107_09.SelectedIndex.ToString("X4").Substring(0, 2);
             obj510s[iDoorindex].dicDoorPorperty["0010"] = uni2107_10.SelectedIndex.ToString("X4").Substring(2, 2) + uni2107_10.SelectedIndex.ToString("X4").Substring(0, 2);
-            // Text that is not numeric is stored as "8E" followed by the raw text, padded with
-            // zeros and cut to 32 characters; numeric text is converted to bytes and then hex
-            // instead. Either way the value is always exactly 32 hex characters, so long input is
-            // silently truncated.
-            if (!IsNumber(uni2107_11.Text)) {
+            // Text of hex digits that is not all decimal (a hex card number) is stored as "8E"
+            // followed by the raw text, padded with zeros and cut to 32 characters; other text is
+            // converted to bytes and then hex instead, as raw non-hex text would void the hex of
+            // the whole block. Either way the value is always exactly 32 hex characters, so long
+            // input is silently truncated.
+            if (!IsNumber(uni2107_11.Text) && CommLibrary.CommMsg.isCheckHex(uni2107_11.Text)) {
                 obj510s[iDoorindex].dicDoorPorperty["0011"] = ("8E" + uni2107_11.Text + zero32).Substring(0, 32);
             } else {
                 obj510s[iDoorindex].dicDoorPorperty["0011"] = (CommLibrary.CommMsg.Bytes2HexStr(CommLibrary.CommMsg.StringToByteArray(uni2107_11.Text), false) + zero32).Substring(0, 32);
             }
-            if (!IsNumber(uni2107_12.Text)) {
+            if (!IsNumber(uni2107_12.Text) && CommLibrary.CommMsg.isCheckHex(uni2107_12.Text)) {
                 obj510s[iDoorindex].dicDoorPorperty["0012"] = ("8E" + uni2107_12.Text + zero32).Substring(0, 32);
             } else {
                 obj510s[iDoorindex].dicDoorPorperty["0012"] = (CommLibrary.CommMsg.Bytes2HexStr(CommLibrary.CommMsg.StringToByteArray(uni2107_12.Text), false) + zero32).Substring(0, 32);
             }
-            if (!IsNumber(uni2107_13.Text)) {
+            if (!IsNumber(uni2107_13.Text) && CommLibrary.CommMsg.isCheckHex(uni2107_13.Text)) {
                 obj510s[iDoorindex].dicDoorPorperty["0013"] = ("8E" + uni2107_13.Text + zero32).Substring(0, 32);
             } else {
                 obj510s[iDoorindex].dicDoorPorperty["0013"] = (CommLibrary.CommMsg.Bytes2HexStr(CommLibrary.CommMsg.StringToByteArray(uni2107_13.Text), false) + zero32).Substring(0, 32);

@@ -31,10 +31,10 @@ namespace WCLDevice24
             int Node = -1, Timeout = -1;
             TryGetParameters(ref LinkInfo, ref Node, ref Timeout);
 
-            // The device's Controllerid is the cardnum key into efz_fp. Only the first matching
-            // row is used.
-            string tsqlt = $"select * from efz_fp where cardnum='{SqlText(Convert.ToString(optdevice.Controllerid))}'";
-            DataSet ds2 = op.ExecuteQuery(tsqlt);
+            // The mother card number in its box is the cardnum key into efz_fp. Only the first
+            // matching row is used.
+            string tsqlt = "select * from efz_fp where cardnum=?";
+            DataSet ds2 = op.ExecuteQuery(tsqlt, new System.Data.OleDb.OleDbParameter("@cardnum", uni2509_0001.Text));
 
             if (ds2.Tables[0].Rows.Count <= 0)
             {

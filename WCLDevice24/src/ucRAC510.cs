@@ -148,18 +148,19 @@ namespace WCLDevice24
             (obj510.dicDoorPorperty)["0004"] = this.uni2107_0004.SelectedIndex.ToString("X2");
 
             //11
-            if (!IsNumber(uni2107_0011.Text))
+            if (!IsNumber(uni2107_0011.Text) && CommMsg.isCheckHex(uni2107_0011.Text))
             {
-                // Non-numeric text is stored as "8E" followed by the raw text itself rather than
-                // its hex bytes, padded or cut to 32 characters. For example "AB" becomes "8EAB"
-                // followed by 28 zeros.
+                // Text of hex digits that is not all decimal (a hex card number) is stored as "8E"
+                // followed by the text itself, padded or cut to 32 characters. For example "AB"
+                // becomes "8EAB" followed by 28 zeros. Other text (e.g. "12#4") takes the hex
+                // bytes below, as raw non-hex text would void the hex of the whole block.
                 (obj510.dicDoorPorperty)["0011"] = ("8E" + this.uni2107_0011.Text + STR_EMPTY).Substring(0, 32);
             }
             else
                 (obj510.dicDoorPorperty)["0011"] = (CommMsg.Bytes2HexStr(CommMsg.StringToByteArray(uni2107_0011.Text), false) + STR_EMPTY).Substring(0, 32);
 
             //12
-            if (!IsNumber(uni2107_0012.Text))
+            if (!IsNumber(uni2107_0012.Text) && CommMsg.isCheckHex(uni2107_0012.Text))
             {
                 (obj510.dicDoorPorperty)["0012"] = ("8E" + this.uni2107_0012.Text + STR_EMPTY).Substring(0, 32);
             }
@@ -167,7 +168,7 @@ namespace WCLDevice24
                 (obj510.dicDoorPorperty)["0012"] = (CommMsg.Bytes2HexStr(CommMsg.StringToByteArray(uni2107_0012.Text), false) + STR_EMPTY).Substring(0, 32);
 
             //13
-            if (!IsNumber(uni2107_0013.Text))
+            if (!IsNumber(uni2107_0013.Text) && CommMsg.isCheckHex(uni2107_0013.Text))
             {
                 (obj510.dicDoorPorperty)["0013"] = ("8E" + this.uni2107_0013.Text + STR_EMPTY).Substring(0, 32);
             }

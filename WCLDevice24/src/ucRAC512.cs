@@ -168,10 +168,12 @@
               obj510.dicDoorPorperty["0008"] = "00";
               obj510.dicDoorPorperty["0009"] = "0000";
 
-              // Non-numeric text gets an "8E" marker and is stored as raw characters. Numeric text
-              // is hex-encoded byte by byte. Either way, the value is padded with '0' characters
-              // and cut to 32 hex characters, so the result is always exactly 32 characters long.
-              if (!IsNumber(uni2107_0011.Text))
+              // Text of hex digits that is not all decimal (a hex card number) gets an "8E" marker
+              // and is stored as raw characters. Other text is hex-encoded byte by byte, as raw
+              // non-hex text would void the hex of the whole block. Either way, the value is padded
+              // with '0' characters and cut to 32 hex characters, so the result is always exactly
+              // 32 characters long.
+              if (!IsNumber(uni2107_0011.Text) && CommMsg.isCheckHex(uni2107_0011.Text))
               {
                   obj510.dicDoorPorperty["0011"] = ("8E" + uni2107_0011.Text + strpad).Substring(0, 32);
               }
@@ -180,7 +182,7 @@
                   obj510.dicDoorPorperty["0011"] = (CommMsg.Bytes2HexStr(CommMsg.StringToByteArray(uni2107_0011.Text), false) + strpad).Substring(0, 32);
               }
 
-              if (!IsNumber(uni2107_0012.Text))
+              if (!IsNumber(uni2107_0012.Text) && CommMsg.isCheckHex(uni2107_0012.Text))
               {
                   obj510.dicDoorPorperty["0012"] = ("8E" + uni2107_0012.Text + strpad).Substring(0, 32);
               }
@@ -189,7 +191,7 @@
                   obj510.dicDoorPorperty["0012"] = (CommMsg.Bytes2HexStr(CommMsg.StringToByteArray(uni2107_0012.Text), false) + strpad).Substring(0, 32);
               }
 
-              if (!IsNumber(uni2107_0013.Text))
+              if (!IsNumber(uni2107_0013.Text) && CommMsg.isCheckHex(uni2107_0013.Text))
               {
                   obj510.dicDoorPorperty["0013"] = ("8E" + uni2107_0013.Text + strpad).Substring(0, 32);
               }
@@ -541,9 +543,9 @@
               Ret = lnkComm.doOpenChannel(clDeviceInfo.Address, clDeviceInfo.AddressExt, ref CommId);
               clDeviceInfo.CommHandle = CommId;
               Ret = lnkComm.doUniCommnad(clDeviceInfo, UniCommandList.Cmd.CMD_GET_MIFARE_CL_210D, eeCommand, 1, eeData, ref ORetnDataLen, ref ORetnCmdStatus);
-              // On failure the channel is not closed in this method.
               if (Ret != 0)
               {
+                  lnkComm.doCloseChannel(CommId);
                   CommMsg.Myinformation(string.Format("{0}, {1}", MultiLanguage.HDLanguageResource.GetControlText(this.Name, "uc68E005", "Failure"), Ret.ToString()));
               }
               else
