@@ -5,7 +5,7 @@ using System.Security.Cryptography;
 namespace XProtocol
 {
     /// <summary>
-    /// Hashes with MD5 and always writes 16 bytes at offset 0, not at the parsed offset.
+    /// Hashes with MD5 and always writes 16 bytes at the parsed offset.
     /// </summary>
     class ClassHS
     {
@@ -28,7 +28,7 @@ namespace XProtocol
 
             myHash = myhashFunction(System.Text.Encoding.UTF8.GetBytes(tem));
 
-            Array.ConstrainedCopy(myHash, 0, ba, 0, 16);
+            Array.ConstrainedCopy(myHash, 0, ba, bStart, 16);
         }
 
         private byte[] myhashFunction(string sFile)
