@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -141,6 +142,59 @@ namespace Tests
                 Assert.Equal(1, count);
                 Assert.Equal("7", Encoding.ASCII.GetString(rows, 0, 12).TrimEnd('\0'));
                 Assert.Equal("123456", Encoding.ASCII.GetString(rows, 32, 20).TrimEnd('\0'));
+            }
+        }
+
+        [Fact]
+        public void GCU_event_poll_with_the_EM_card_type_writes_the_packed_card_digits_as_text()
+        {
+            // reader 0001, time 2021-03-15 10:30:45, card type 01, 14 packed digits, code 07
+            byte[] swipe = { 0x01, 0x00, 0xAD, 0xA7, 0xDE, 0x54, 0x01, 0x12, 0x34, 0x56, 0x78, 0x90, 0x12, 0x34, 0x07 };
+            using (Device device = new Device(null, new[] { swipe }))
+            {
+                int port = device.Start(0)[0];
+                uint handle = 0;
+                Assert.Equal(0, CGCU_DLL.OpenChannel("127.0.0.1", port, ref handle));
+                byte[] rows = new byte[72 * 4];
+                int count = 0;
+                Assert.Equal(0, CGCU_DLL.PollingEx(1, 0, rows, ref count, handle, 3000, (int)CARD_TYPE.CT_EM, 1));
+                CGCU_DLL.CloseChannel(handle);
+                Assert.Equal(1, count);
+                Assert.Equal("12345678901234", Encoding.ASCII.GetString(rows, 32, 20).TrimEnd('\0'));
+                Assert.Equal("7", Encoding.ASCII.GetString(rows, 0, 12).TrimEnd('\0'));
+            }
+        }
+
+        [Fact]
+        public void Time_actions_written_to_a_RAC_2400_report_success()
+        {
+            DataTable t = new DataTable();
+            foreach (string c in new[] { "DeployDevice_No", "ReaderAllPass", "ReaderPin", "ReaderMDCard", "ReaderKeyLock", "ReaderAnti", "DoorAllPass", "DoorHolidayOff" })
+                t.Columns.Add(c);
+            t.Rows.Add("2", "1", "0", "1", "0", "1", "1", "0");
+            using (Device device = new Device())
+            {
+                DeviceWriteTimeAction write = new DeviceWriteTimeAction();
+                write.Address = "127.0.0.1";
+                write.AddressEx = device.Start(0)[0].ToString();
+                write.Nodeid = 1;
+                write.DeviceType = "RAC-2400-A";
+                write.pDr = t.Rows[0];
+                Assert.Equal(0, write.WriteTable());
+            }
+        }
+
+        [Fact]
+        public void NCU_3196_command_by_address_is_sent_on_the_channel_its_login_opened()
+        {
+            using (Device device = new Device())
+            {
+                int port = device.Start(0)[0];
+                int len = 0;
+                Assert.Equal(0, CNCU_DLL3196.Command("127.0.0.1", port, "", 7, 7, new byte[] { 1, 2, 3 }, 3, null, ref len, 3000));
+                byte[] reply = new byte[8];
+                Assert.Equal(0, CNCU_DLL.Command("127.0.0.1", port, "", 7, 7, null, 0, reply, ref len, 3000));
+                Assert.Equal(new byte[] { 1, 2, 3 }, reply.Take(len).ToArray());
             }
         }
 

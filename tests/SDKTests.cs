@@ -119,6 +119,46 @@ namespace Tests
         }
 
         [Fact]
+        public void HDE200_table_write_fails_when_the_device_refuses_an_earlier_chunk_and_takes_the_last()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            // Reads whole frames (a 512-byte chunk has the two-byte length): refuses the first with
+            // status 3 and takes the next; stops when the channel closes.
+            Task device = Task.Run(() =>
+            {
+                using (TcpClient client = listener.AcceptTcpClient())
+                {
+                    NetworkStream stream = client.GetStream();
+                    Func<byte[], int, bool> read = (buf, from) =>
+                    {
+                        for (int n; from < buf.Length; from += n)
+                            if ((n = stream.Read(buf, from, buf.Length - from)) <= 0) return false;
+                        return true;
+                    };
+                    foreach (byte status in new byte[] { 3, 0 })
+                    {
+                        byte[] frame = new byte[11];
+                        if (!read(frame, 0)) break;
+                        Array.Resize(ref frame, 11 + (frame[9] | frame[10] << 8) + 3);
+                        if (!read(frame, 11)) break;
+                        byte[] answer = GcuReply(frame, status, 0);
+                        stream.Write(answer, 0, answer.Length);
+                    }
+                }
+                listener.Stop();
+            });
+            uint handle = 0;
+            Assert.Equal(0, CHDE200_DLL.OpenChannel("127.0.0.1", port, ref handle));
+            int error = 0;
+            bool written = new GcuMakeSetTableData(handle, 1).SetTableHde200(0, 1024, new byte[1024], ref error);
+            CHDE200_DLL.CloseChannel(handle);
+            device.Wait();
+            Assert.False(written);
+        }
+
+        [Fact]
         public void RCU_read_frame_and_reply_check()
         {
             byte[] frame = CRCU2442.sReadEncode(2, 7, 0x10);

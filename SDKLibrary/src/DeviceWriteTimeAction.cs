@@ -18,7 +18,7 @@ namespace SDKLibrary
         public String pServerPath { get { return _pServerPath; } set { _pServerPath = value; } }
         /// <summary>
         /// Returns -1 when there is no row or the device type matches neither model. Otherwise it
-        /// returns the controller's result code.
+        /// returns the controller's result code (for the older model 0, or -1 when a write fails).
         /// </summary>
         public int WriteTable()
         {
@@ -54,7 +54,7 @@ namespace SDKLibrary
                             _pdr["ReaderAnti"].ToString() + "," +
                             _pdr["DoorAllPass"].ToString() + "," +
                             _pdr["DoorHolidayOff"].ToString();
-                linkDevice.SetTimeAction(str);
+                iTemp = linkDevice.SetTimeAction(str) ? 0 : -1;
                 CommunicateTools.CRAC2400DLL.CloseChannel(nHandle);
                 #endregion
             }

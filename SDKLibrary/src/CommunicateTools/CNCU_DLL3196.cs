@@ -162,7 +162,7 @@ namespace SDKLibrary.CommunicateTools
         public static int Logout(uint inHandle, int inTimeout)
         {
             int iRet = 0;
-            CDeviceNCU _NCU = null;
+            CDeviceNCU _NCU = CNCU_DLL.GetDeviceObjectByHandle(inHandle, inTimeout);
             if (_NCU != null)
             {
                 int outReValue = 0;
@@ -226,7 +226,7 @@ namespace SDKLibrary.CommunicateTools
             int iRet = 0;
             uint hHandle = 0;
             iRet = Login(inAddress, inPort, inPassword, ref hHandle, inTimeout);
-            if (iRet == 0) { iRet = Command(inCMD, inSubCMD, inBuffer, inBufSize, outBuffer, ref outBufSize, hHandle, inTimeout); }
+            if (iRet == 0) { iRet = CNCU_DLL.Command(inCMD, inSubCMD, inBuffer, inBufSize, outBuffer, ref outBufSize, hHandle, inTimeout); }
             // Logout runs even when the login failed.
             Logout(hHandle, inTimeout);
             return iRet;
