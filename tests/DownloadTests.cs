@@ -142,6 +142,42 @@ namespace Tests
         }
 
         [Fact]
+        public void HDE120_download_with_holidays_ticked_and_no_holiday_record_goes_on_to_the_cards()
+        {
+            using (DeviceStandIn.Device dev = new DeviceStandIn.Device())
+            {
+                int port = dev.Start(0)[0];
+                // LanmeLor's download as ucHDE120Download starts it: holidays and cards ticked, an empty holiday list
+                LorsaTia.HDE120Info info = new LorsaTia.HDE120Info
+                {
+                    DeviceType = "HDE-120WS", DeviceName = "D1", IPCom = "127.0.0.1", PortBandrate = port, DeviceID = 1, DownloadTag = "0011",
+                    HACHoliday = new List<byte[]>(), DeploydevieID = "0000000001",
+                    DoorCard = new[] { new NormalCard { CardID = "11110001", CardName = "Amy", Password = "", EmpNo = "E1", status = 1, timeIndex = 1 } }
+                };
+                Type type = typeof(LorsaTia.ucHDE120Download).Assembly.GetType("LanmeLor.HAC101Download");
+                using (Control download = (Control)Activator.CreateInstance(type, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { info }, null))
+                {
+                    foreach (string name in new[] { "updateOK", "updateFail" })
+                    {
+                        EventInfo ev = type.GetEvent(name);
+                        ev.AddEventHandler(download, System.Linq.Expressions.Expression.Lambda(ev.EventHandlerType, System.Linq.Expressions.Expression.Empty(),
+                            System.Linq.Expressions.Expression.Parameter(typeof(NormalCard))).Compile());
+                    }
+                    Stopwatch sw = Stopwatch.StartNew();
+                    while ((int)type.GetField("Progress").GetValue(download) != 100 && sw.ElapsedMilliseconds < 60000)
+                        System.Threading.Thread.Sleep(50);
+                }
+                clDeviceCommunicationInfo device = new clDeviceCommunicationInfo { Address = "127.0.0.1", AddressExt = port.ToString(), Nodeid = 1 };
+                byte[] reply = new byte[2048];
+                int len = 0, err = 0;
+                Assert.Equal(0, new SDKLibrary.CommunicateTools.LinkDeviceCommand().doUniCommnad(device, UniCommandList.Cmd.CMD_GETONE_FP_INDEX, new byte[16], 16, reply, ref len, ref err));
+                clUniCardAccess[] list = null;
+                Assert.True(new clUniRAC510().doREADCARD2203(reply.Take(len).ToArray(), ref list, ref err));
+                Assert.Equal(new[] { "11110001" }, list.Select(c => c.Cardno));
+            }
+        }
+
+        [Fact]
         public void HTA860_full_download_of_every_table_to_a_HAC100_puts_the_cards_and_the_week_table_into_the_controller()
         {
             Device("HAC-100PE", 0, "");

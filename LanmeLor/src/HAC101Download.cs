@@ -766,14 +766,14 @@ namespace LanmeLor
     }
 
     /// <summary>
-    /// Sends each record of HoliWeek with the given command and record length. A null list counts
-    /// as success (0). An empty list returns -1. Failures on earlier records are only logged; the
-    /// value returned is the result of the last record sent.
+    /// Sends each record of HoliWeek with the given command and record length. A null or empty
+    /// list counts as success (0). Failures on earlier records are only logged; the value
+    /// returned is the result of the last record sent.
     /// </summary>
     private int DownloadData100(clDeviceCommunicationInfo deviceinfo, List<byte[]> HoliWeek, UniCommandList.Cmd cmd, int iLength, ICommunicate _MyCommunicate)
     {
       int iResult = -1;
-      if (HoliWeek == null)
+      if (HoliWeek == null || HoliWeek.Count == 0)
       {
         return 0;
       }

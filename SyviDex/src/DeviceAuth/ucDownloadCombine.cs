@@ -230,7 +230,7 @@ namespace SyviDex.DeviceAuth
                         CRAC340DLL.OpenChannel(strAddress, Convert.ToInt32(strAddressExt), ref hComm);
                         _objDevice.CommHandle = hComm;
                         doDownLoadCard2000();
-                        CRAC340DLL.CloseChannel(hComm);
+                        CRAC340DLL.CloseChannel(_objDevice.CommHandle);
                         i = _CardData.Length;
 
                         // Events are null-checked because no handler may be attached.
@@ -820,7 +820,7 @@ namespace SyviDex.DeviceAuth
                                 {
                                     // This send uses its own channel, opened from Address and
                                     // AddressExt and closed right after. The shared CommHandle is
-                                    // closed first and is not reopened in this method.
+                                    // closed first and opened again after it.
                                     THDACS.CloseChannel(_objDevice.CommHandle);
                                     int nw_size = 1072;
 
@@ -835,6 +835,8 @@ namespace SyviDex.DeviceAuth
                                     CRAC960_DLL.OpenChannel(_objDevice.Address, Convert.ToInt16(_objDevice.AddressExt), ref hcomm);
                                     rs = CRAC960_DLL.PxF_AddCard(iNodeID, bCard, bCard.Length, hcomm, _objDevice.ControllerTimeout, _objDevice.BAgentCode);
                                     CRAC960_DLL.CloseChannel(hcomm);
+                                    CRAC340DLL.OpenChannel(_objDevice.Address, Convert.ToInt32(_objDevice.AddressExt), ref hcomm);
+                                    _objDevice.CommHandle = hcomm;
                                 }
                                 else
                                 {

@@ -112,7 +112,7 @@ namespace SyviDex.DeviceAuth
                     CRAC340DLL.OpenChannel(currentControllerAddress, Convert.ToInt32(currentControllerPort), ref hComm);
                     _objDevice.CommHandle = hComm;
                     doDownLoadCard2000();
-                    CRAC340DLL.CloseChannel(hComm);
+                    CRAC340DLL.CloseChannel(_objDevice.CommHandle);
                     i = _CardData.Length;
                     if (onUpdateProgress != null)
                     {
@@ -475,7 +475,8 @@ namespace SyviDex.DeviceAuth
                                 {
                                     // The FV template write goes over a channel of its own, opened
                                     // from Address with AddressExt as the port and closed right
-                                    // after the write.
+                                    // after the write; the shared CommHandle is closed first and
+                                    // opened again after it.
                                     THDACS.CloseChannel(_objDevice.CommHandle);
 
                                     int iPixLenght = aCard.F3.Length == 552 ? 552 : 1072;
@@ -488,6 +489,8 @@ namespace SyviDex.DeviceAuth
                                     iRetCode = CRAC960_DLL.PxF_AddCard(iNodeID, PxFVCards, PxFVCards.Length,
                                         iNewCommHandle, _objDevice.ControllerTimeout, _objDevice.BAgentCode);
                                     CRAC960_DLL.CloseChannel(iNewCommHandle);
+                                    CRAC340DLL.OpenChannel(_objDevice.Address, Convert.ToInt32(_objDevice.AddressExt), ref iNewCommHandle);
+                                    _objDevice.CommHandle = iNewCommHandle;
                                 }
                                 else
                                 {
