@@ -255,6 +255,27 @@ namespace Tests
         }
 
         [Fact]
+        public void Unattended_mode_skips_a_scheduled_job_that_is_not_set_for_today()
+        {
+            string today = DateTime.Now.ToString("yyyy/MM/dd");
+            string err = "";
+            AccessDB.ExecuteSql_Monitor("INSERT INTO PubEvent (eventType,eventDate,eventTime,eventCode,eventCard,personID,deviceL1ID,readerNo,InOut) VALUES ('1','" + today + "','08:01:02','0001','12ABCDEF','E01','C01','1','0')", ref err, DateTime.Now.Year.ToString());
+            // W1 (Monday) to W7 (Sunday): S02, which comes first, is set for every day but today
+            int w = ((int)DateTime.Now.DayOfWeek + 6) % 7 + 1;
+            string days = string.Join(",", Enumerable.Range(1, 7).Select(d => d == w ? "'0'" : "'1'"));
+            op.ExecuteNoQuery("INSERT INTO ScheduleAuto (ScheduleAuto_Id,AutoStartTime,ActionType,W1,W2,W3,W4,W5,W6,W7) VALUES ('S02','00:00','1'," + days + ")");
+            op.ExecuteNoQuery("INSERT INTO ScheduleAuto (ScheduleAuto_Id,AutoStartTime,ActionType,W1,W2,W3,W4,W5,W6,W7) VALUES ('S01','00:01','1','1','1','1','1','1','1','1')");
+            clHamsConfig.ScheduleExportFile = dir + "EXPORT.TXT";
+            clHamsInfo.strAuto = "AUTO1";
+
+            using (ucAccessMonitorV23 mon = new ucAccessMonitorV23(true))
+                WaitFor(() => op.ExecuteScalar("SELECT LastRunResult FROM ScheduleAuto WHERE ScheduleAuto_Id='S01'").ToString().Length > 0);
+
+            Assert.EndsWith("-->Export 1", op.ExecuteScalar("SELECT LastRunResult FROM ScheduleAuto WHERE ScheduleAuto_Id='S01'").ToString());
+            Assert.Equal("", op.ExecuteScalar("SELECT LastRunResult FROM ScheduleAuto WHERE ScheduleAuto_Id='S02'").ToString());
+        }
+
+        [Fact]
         public void HAC990_events_from_the_API_are_saved_once_each_with_their_photo()
         {
             string photo;

@@ -50,6 +50,8 @@ namespace Tests
             Sql("delete from AuthGroupUsers where emp_id like '19%'");
             Sql("delete from UploadData where CardId like '19%'");
             Sql("delete from parameter where ParamId like '19%'");
+            Sql("delete from ElevatorRelay where DeployDevice_Id like '19%'");
+            Sql("delete from ElevatorAuth where EMP_ID like '19%'");
             // The mail step leaves its QR pictures in the working folder.
             System.IO.File.Delete("hamsqr.jpg");
             System.IO.File.Delete("visitorqrcode.jpg");
@@ -138,6 +140,21 @@ namespace Tests
             Assert.Equal("1", One("select Card_Status from card where card_id=?", Card));
             Assert.Equal("Visitor19", One("select Emp_CName from emp where Emp_Id=?", CardEmp));
             Assert.Equal("2", One("select count(*) from AuthGroupUsers where emp_id=? and aut_pkey in (?,?)", CardEmp, Door, PubDoor));
+        }
+
+        [Fact]
+        public void Registering_a_visitor_with_no_elevator_time_group_leaves_the_cards_floors_as_they_were()
+        {
+            // a public floor, and a floor the card's holder already has; the elevator module has no time group
+            Sql("insert into ElevatorRelay(DeployDevice_Id,ElevatorRelayNo,RelayNo,FloorName,IsUse,ParaPublic) values('1900000020','1','1','Roof19','1','1')");
+            Sql("insert into ElevatorAuth(EMP_ID,DeployDevice_Id,RelayNo,FloorName,TimeGroup,IsAuth,Holiday_Id) values(?,'1900000020','2','Gym19','1','1','0')", CardEmp);
+            using (Form host = new Form())
+            using (new Dialogs(null))
+            {
+                Register(Open(host), 2);
+            }
+            Assert.Equal("1", One("select Card_Status from card where card_id=?", Card));
+            Assert.Equal("Gym19", One("select FloorName from ElevatorAuth where EMP_ID=?", CardEmp));
         }
 
         [Fact]

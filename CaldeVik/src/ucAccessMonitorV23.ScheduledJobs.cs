@@ -71,6 +71,7 @@ namespace CaldeVik
             {
                 string sweek = dtfun.calcWeekday(stoday).ToString();
                 string srunweek = drSch["W" + sweek].ToString();
+                if (srunweek != "1") continue;   //今天不執行
                 string sruntime = drSch["AutoStartTime"].ToString();
                 string sschautoid = drSch["ScheduleAuto_Id"].ToString();
                 string sjob = drSch["ActionType"].ToString();

@@ -268,22 +268,20 @@ namespace EvbeVex
                     int iSwitch = Convert.ToInt16(kv.Key);
                     switch (iSwitch)
                     {
-                        // Values are read as decimal, except the LCD backlight mode, which is read
-                        // as hex; "10" gives 10 here but 16 in case 4. The read method writes
-                        // every value as hex, so a value read back reaches this method as hex
-                        // text.
-                        case 1: stTemp.bDoorNo = Convert.ToByte(Convert.ToInt16(dicUI05[kv.Key])); break;
-                        case 2: stTemp.bLanguage = Convert.ToByte(Convert.ToInt16(dicUI05[kv.Key])); break;
-                        case 3: stTemp.bDateDisplayFormat = Convert.ToByte(Convert.ToInt16(dicUI05[kv.Key])); break;
+                        // Values are read as hex, as the read method writes them, so "1E" gives
+                        // 30 and a value read back is set unchanged.
+                        case 1: stTemp.bDoorNo = Convert.ToByte(Convert.ToInt16(dicUI05[kv.Key], 16)); break;
+                        case 2: stTemp.bLanguage = Convert.ToByte(Convert.ToInt16(dicUI05[kv.Key], 16)); break;
+                        case 3: stTemp.bDateDisplayFormat = Convert.ToByte(Convert.ToInt16(dicUI05[kv.Key], 16)); break;
                         case 4: stTemp.bLCDBacklightMode = Convert.ToByte(Convert.ToInt16(dicUI05[kv.Key], 16)); break;
-                        case 5: stTemp.bKeypadBacklightMode = Convert.ToByte(Convert.ToInt16(dicUI05[kv.Key])); break;
-                        case 6: stTemp.bMsgTimeout = Convert.ToByte(Convert.ToInt16(dicUI05[kv.Key])); break;
-                        case 7: stTemp.bLockNumberKeypad = Convert.ToByte(Convert.ToInt16(dicUI05[kv.Key])); break;
-                        case 8: stTemp.bLockFunctionKey = Convert.ToByte(Convert.ToInt16(dicUI05[kv.Key])); break;
-                        case 9: stTemp.bCardDisplayMode = Convert.ToByte(Convert.ToInt16(dicUI05[kv.Key])); break;
-                        case 10: stTemp.bBackgroundMode = Convert.ToByte(Convert.ToInt16(dicUI05[kv.Key])); break;
-                        case 11: stTemp.bVolume = Convert.ToByte(Convert.ToInt16(dicUI05[kv.Key])); break;
-                        case 12: stTemp.bVoice = Convert.ToByte(Convert.ToInt16(dicUI05[kv.Key])); break;
+                        case 5: stTemp.bKeypadBacklightMode = Convert.ToByte(Convert.ToInt16(dicUI05[kv.Key], 16)); break;
+                        case 6: stTemp.bMsgTimeout = Convert.ToByte(Convert.ToInt16(dicUI05[kv.Key], 16)); break;
+                        case 7: stTemp.bLockNumberKeypad = Convert.ToByte(Convert.ToInt16(dicUI05[kv.Key], 16)); break;
+                        case 8: stTemp.bLockFunctionKey = Convert.ToByte(Convert.ToInt16(dicUI05[kv.Key], 16)); break;
+                        case 9: stTemp.bCardDisplayMode = Convert.ToByte(Convert.ToInt16(dicUI05[kv.Key], 16)); break;
+                        case 10: stTemp.bBackgroundMode = Convert.ToByte(Convert.ToInt16(dicUI05[kv.Key], 16)); break;
+                        case 11: stTemp.bVolume = Convert.ToByte(Convert.ToInt16(dicUI05[kv.Key], 16)); break;
+                        case 12: stTemp.bVoice = Convert.ToByte(Convert.ToInt16(dicUI05[kv.Key], 16)); break;
                         default: break;
                     }
                 }

@@ -25,7 +25,7 @@ namespace FendaLin
 				RacDevice.dicUI05["0002"] =Convert.ToString((BellTypeRadio0.Checked?0:(BellTypeRadio1.Checked?1:(BellTypeRadio2.Checked?2:0))));
 				RacDevice.dicUI05["0003"] =Convert.ToString((BellSoundRadio0.Checked?0:(BellSoundRadio1.Checked?1:(BellSoundRadio2.Checked?2:(BellSoundRadio3.Checked?3:(BellSoundRadio4.Checked?4:(BellSoundRadio5.Checked?5:0)))))));
 				RacDevice.dicUI05["0004"] =Convert.ToString((BellVolumeRadio0.Checked?0:(BellVolumeRadio1.Checked?1:(BellVolumeRadio2.Checked?2:0))));
-				RacDevice.dicUI05["0006"] =Convert.ToString(Convert.ToInt32(BellDurationUpDown.Value));
+				RacDevice.dicUI05["0006"] =Convert.ToInt32(BellDurationUpDown.Value).ToString("X2");
 				RacDevice.dicUI05["0007"] =Convert.ToString(BellAutoRadio0.Checked?0:1);
 				RacDevice.dicUI05["0008"] =Convert.ToString(BellTestRadio0.Checked?0:1);
 				RacDevice.dicUI05["0009"] =Convert.ToString((BellRingRadio0.Checked?0:(BellRingRadio1.Checked?1:(BellRingRadio2.Checked?2:0))));

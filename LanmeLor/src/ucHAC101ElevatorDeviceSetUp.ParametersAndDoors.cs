@@ -239,7 +239,7 @@ namespace LanmeLor
                         case 2: uni2007_04_2.Checked = true; break;
                     }
                     this.groupLanguage.Focus();
-                    this.uni2007_06.Value = Convert.ToInt32(obj.dicUI05["0006"]);
+                    this.uni2007_06.Value = Convert.ToInt32(obj.dicUI05["0006"], 16);
                     switch (Convert.ToInt16(obj.dicUI05["0007"]))
                     {
                         case 0: uni2007_07_0.Checked = true; break;

@@ -44,7 +44,7 @@ namespace PelreVik
             //將newemp根據情況給與公共梯授權
             string TempTG = string.Empty;
             // Takes the first time group of the elevator module whose name is not a lone newline;
-            // if none is found, TempTG stays empty.
+            // if none is found, there is nothing to grant and the old rights are left as they are.
             string strElvSql = "select Top 1 TimeSecGP_Id,TimeSecGpName from TimeGroup where ModuleType = '" + strELVTimeModule + "' and TimeSecGpName <>'\n'";
             DataSet dstg = op.ExecuteQuery(strElvSql);
             if (dstg != null)
@@ -54,6 +54,7 @@ namespace PelreVik
                     TempTG = dstg.Tables[0].Rows[0]["TimeSecGP_Id"].ToString();
                 }
             }
+            if (TempTG.Length == 0) { elvOp.Dispose(); return; }
             ArrayList sList = new ArrayList();
             //刪除電梯權限表中員工原有的記錄
             elvOp.ExecuteNoQuery("Delete  from ElevatorAuth Where EMP_ID = '" + empid + "'");

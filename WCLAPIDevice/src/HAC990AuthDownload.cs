@@ -178,6 +178,7 @@ namespace WCLAPIDevice
                             AppendTxtLog(String.Format("{0} 1 {1}:{2}",
                                DeviceTag, HDLanguageResource.GetString("STR_Rac2000Download_008", CommMsg.GetText("LorsaTiaV4", "ucRAC2000DownLoad", "STRING", "STR_Rac2000Download_008")), clHAC990Msg.GetHAC990ErrMsg(resp1.Message)));
                             this.obj990A = null;
+                            goto EndOfSub;
                         }
                         Progress = 20;
                     }

@@ -433,9 +433,9 @@ namespace WCLDevice24
             if (uni2007_0004_1.Checked)
                 flag = 0x01;
             obj510.dicUI05["0004"] = flag.ToString("X2");
-            // The value goes in as decimal text, as the 2006 encoder reads it; the 2007 decoder
-            // gives it back as hex, which the read parses as hex.
-            obj510.dicUI05["0006"] = Convert.ToInt16(uni2007_0006.Value).ToString();
+            // The value goes in as hex text, as the 2006 encoder reads it and the 2007 decoder
+            // gives it back.
+            obj510.dicUI05["0006"] = Convert.ToInt16(uni2007_0006.Value).ToString("X2");
             obj510.dicUI05["0007"] = uni2007_0007.Checked ? "01" : "00";
             obj510.dicUI05["0008"] = uni2007_0008.Checked ? "01" : "00";
             obj510.doSET_UIFORMAT2006(ref _eeBell);
