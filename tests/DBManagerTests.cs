@@ -144,6 +144,25 @@ namespace Tests
         }
 
         [Fact]
+        public void Upgrade_whose_copy_of_the_event_codes_fails_keeps_the_local_event_code_table()
+        {
+            string std = NewDb("create table Door (Door_Id TEXT(10))", EventCodeTable, "insert into EventCode values ('2', 'HMS', 'Door closed')");
+            string local = NewDb("create table Door (Door_Id TEXT(10))", EventCodeTable, "insert into EventCode values ('1', 'HMS', 'Door open')");
+            // SelectDB after Verify picks a standard database that has no EventCode table to copy from.
+            string other = NewDb("create table Door (Door_Id TEXT(10))");
+            SelectDB(local, std);
+            using (frmDBMain f = new frmDBMain())
+            {
+                Assert.Equal("提示", RunJob(f, "tsbVerify_Click"));
+                SelectDB(local, other);
+                Assert.Null(RunJob(f, "tsbUpgrade_Click"));
+                Assert.Contains("Upgrade失敗，已停止！", Mess(f));
+            }
+            using (DBAccessor db = new DBAccessor("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + local))
+                Assert.Equal("Door open", db.ExecuteScalar("select EventCode_Name from EventCode where EventCode_Id = '1'", System.Data.CommandType.Text, null));
+        }
+
+        [Fact]
         public void Generator_tabs_turn_a_table_of_the_selected_MDB_into_csharp()
         {
             string db = NewDb("create table Door (Door_Id TEXT(10), DoorName TEXT(50), DoorSerial INTEGER)");

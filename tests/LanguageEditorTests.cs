@@ -58,15 +58,18 @@ namespace Tests
             return ((System.Data.DataRowView)Field<BindingSource>("bsRes")[row])["CurrentResValue"].ToString();
         }
 
-        /// <summary>Runs act, answering each message box it opens.</summary>
-        private static void AnswerMessageBoxes(Action act)
+        /// <summary>Runs act, answering each message box it opens (closing it, or with answer).</summary>
+        private static void AnswerMessageBoxes(Action act, DialogResult answer = DialogResult.None)
         {
             using (Timer timer = new Timer { Interval = 100 })
             {
                 timer.Tick += (s, e) =>
                 {
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                        f.Close();
+                        if (answer == DialogResult.None)
+                            f.Close();
+                        else
+                            f.DialogResult = answer;
                 };
                 timer.Start();
                 act();
@@ -123,6 +126,42 @@ namespace Tests
             Assert.Equal("OK", CurrentValue(3));
         }
 
+        [Fact]
+        public void Paste_under_an_app_node_counts_a_line_with_only_one_field_as_not_found_and_takes_the_next_line()
+        {
+            TreeView tree = Field<TreeView>("tvNode");
+            tree.SelectedNode = tree.Nodes[0].Nodes[0];
+            Clipboard.SetText("Don't save\r\nSTR_001\tGuardar archivo");
+            AnswerMessageBoxes(() => Field<ToolStripMenuItem>("tsmiParse").PerformClick());
+            AnswerMessageBoxes(() => Field<ToolStripMenuItem>("tsmiSave").PerformClick());
+            Assert.Equal(4, Field<BindingSource>("bsRes").Count);
+            Assert.Equal("Guardar archivo", SavedString("STR_001", "Value"));
+        }
+
+        [Fact]
+        public void Delete_removes_the_selected_entry_when_another_class_has_the_same_ID()
+        {
+            editor.Close();
+            editor.Dispose();
+            File.WriteAllText(file, File.ReadAllText(file).Replace("</Class>",
+                "</Class>\r\n    <Class Name=\"frmAbout\"><Text><Control ID=\"btnOK\" Type=\"Button\" Value=\"Close\" Version=\"1.0\" Translate=\"1\" /></Text></Class>"));
+            editor = new HDMS203302(file);
+            editor.Show();
+            DataGridView dgv = Field<DataGridView>("dgvResource");
+            Assert.Equal(new[] { "OK", "Close" }, new[] { CurrentValue(3), CurrentValue(4) });
+            dgv.ClearSelection();
+            dgv.Rows[4].Selected = true;
+
+            AnswerMessageBoxes(() => Field<ToolStripButton>("bindingNavigatorDeleteItem").PerformClick(), DialogResult.Yes);
+            AnswerMessageBoxes(() => Field<ToolStripMenuItem>("tsmiSave").PerformClick());
+
+            Assert.Equal(4, dgv.Rows.Count);
+            Assert.Equal("OK", CurrentValue(3));
+            XmlDocument doc = new XmlDocument();
+            doc.Load(file);
+            Assert.Equal(new[] { "frmMain" }, doc.SelectNodes("HUN-LANGUAGE/APP/Class[Text/Control/@ID='btnOK']").Cast<XmlElement>().Select(c => c.GetAttribute("Name")));
+        }
+
         // The EXCEL menu's export writes a sheet to a new .xls and its load reads the first sheet back (stubs/OleDb on NPOI).
         [Fact]
         public void Excel_export_writes_the_resource_rows_to_an_xls_that_the_excel_load_reads_back()
@@ -138,6 +177,23 @@ namespace Tests
             Assert.Equal(sds.Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => string.Join("|", r.ItemArray)),
                 back.Rows.Cast<System.Data.DataRow>().Select(r => string.Join("|", r.ItemArray)));
             Assert.Contains("Save file", back.Rows.Cast<System.Data.DataRow>().Select(r => r["RefResValue"]));
+        }
+
+        [Fact]
+        public void A_second_Excel_export_to_the_same_file_replaces_the_first()
+        {
+            System.Data.DataSet sds = new System.Data.DataSet();
+            sds.Tables.Add(Field<System.Data.DataSet>("_dstNewDataset").Tables["Resource"].Copy());
+            MethodInfo save = typeof(HDMS203302).GetMethod("doSaveEXCEL", BindingFlags.NonPublic | BindingFlags.Instance);
+            Assert.True((bool)save.Invoke(editor, new object[] { sds, Path.Combine(dir, "untranslated"), "" }));
+            sds.Tables[0].Rows[0]["CurrentResValue"] = "Guardar archivo";
+            object[] again = { sds, Path.Combine(dir, "untranslated"), "" };
+            Assert.True((bool)save.Invoke(editor, again));
+            Assert.Equal("", again[2]);
+            object[] load = { Path.Combine(dir, "untranslated.xls"), true, "" };
+            System.Data.DataSet back = (System.Data.DataSet)typeof(HDMS203302).GetMethod("GetDataFromExcel", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, load);
+            Assert.Equal(sds.Tables[0].Rows.Count, back.Tables[0].Rows.Count);
+            Assert.Equal("Guardar archivo", back.Tables[0].Rows[0]["CurrentResValue"]);
         }
     }
 }

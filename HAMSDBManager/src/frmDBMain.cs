@@ -770,15 +770,20 @@ namespace HAMSDBManager
 
             try
             {
-                // The local table is dropped first and then recreated from the standard database,
-                // so every local row is replaced by the standard rows. If the copy fails, the
-                // local table is left missing.
+                // The standard table (CopyString followed by the bracketed table name) is first
+                // copied in beside the local one as strTable_Upgrade, so a failed copy leaves the
+                // local table as it was. Then the local table is dropped and recreated from that
+                // copy, so every local row is replaced by the standard rows.
+                commandExt = new OleDbCommand("SELECT * into " + strTable + "_Upgrade FROM " + Properties.Settings.Default.CopyString + ".[" + strTable + "];", cnnOne);
+                commandExt.ExecuteNonQuery();
                 commandExt = new OleDbCommand("Drop table " + strTable, cnnOne);
                 commandExt.ExecuteNonQuery();
 
                 // The table is always dropped and recopied, including when the check above found
-                // nothing missing. The source is CopyString followed by the bracketed table name.
-                commandExt = new OleDbCommand("SELECT * into " + strTable + " FROM " + Properties.Settings.Default.CopyString + ".[" + strTable + "];", cnnOne);
+                // nothing missing.
+                commandExt = new OleDbCommand("SELECT * into " + strTable + " FROM " + strTable + "_Upgrade;", cnnOne);
+                commandExt.ExecuteNonQuery();
+                commandExt = new OleDbCommand("Drop table " + strTable + "_Upgrade", cnnOne);
                 commandExt.ExecuteNonQuery();
                 SetText("更新" + strTable + "成功！");
             }

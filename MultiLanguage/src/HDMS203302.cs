@@ -724,7 +724,7 @@ namespace MultiLanguage
                         notfind ++;
                         continue;
                     }
-                    dv.RowFilter = string.Format("AppName='{0}'", fields[0].Trim());
+                    dv.RowFilter = string.Format("AppName='{0}'", fields[0].Trim().Replace("'", "''"));
                     if (dv.Count > 0)
                     {
                         if(fields.Length < 5)
@@ -741,8 +741,8 @@ namespace MultiLanguage
                     }
                     else
                     {
-                        dv.RowFilter = string.Format("ctlID='{0}'", fields[0].Trim());
-                        if (dv.Count >= 0)
+                        dv.RowFilter = string.Format("ctlID='{0}'", fields[0].Trim().Replace("'", "''"));
+                        if (dv.Count >= 0 && fields.Length > 1)
                         {
                             tmpappname = curAppName;
                             tmpstrID = fields[0].Trim();
@@ -763,7 +763,7 @@ namespace MultiLanguage
                     // In the short layout tmpclassname stays empty, so only string resources
                     // (ClassName '') can match.
                     dv.RowFilter = string.Format("AppName='{0}' And ctlID='{1}' And ClassName='{2}'", 
-                        tmpappname,tmpstrID,tmpclassname);
+                        tmpappname.Replace("'", "''"), tmpstrID.Replace("'", "''"), tmpclassname.Replace("'", "''"));
                     if (dv.Count > 0)
                     {
                         dv[0].Row["CurrentResValue"] = tmpresvalue;
@@ -977,9 +977,9 @@ namespace MultiLanguage
                             dgvResource.CurrentRow.Selected = true;
                     foreach (DataGridViewRow dvr in dgvResource.SelectedRows)
                     {
-                        // Find matches on ctlID alone, so it returns the first row in the current
-                        // view that has this ID.
-                        int pos = bsRes.Find("ctlID", dvr.Cells["ctlID"].Value);
+                        // The grid row's own bound row, not the first row of the view with its
+                        // ctlID (the same ID may stand under another app or class).
+                        int pos = bsRes.IndexOf(dvr.DataBoundItem);
                         if (pos == -1)
                             continue;
                         DataRowView currow = (DataRowView)bsRes[pos];
@@ -1554,6 +1554,9 @@ namespace MultiLanguage
             if (!excelFileName.ToLower().EndsWith(".xls")) excelFileName += ".xls";
             try
             {
+                // An existing file is deleted first, as a sheet of the same name would stop create table.
+                if (File.Exists(excelFileName))
+                    File.Delete(excelFileName);
                 //建立链接
                 string strCon = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + excelFileName + ";Extended Properties=Excel 8.0;";
 
