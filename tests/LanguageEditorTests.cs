@@ -43,7 +43,8 @@ namespace Tests
 
         public void Dispose()
         {
-            editor.Close();
+            // Unsaved changes (a test that failed before saving) are closed without saving.
+            AnswerMessageBoxes(editor.Close, DialogResult.No);
             editor.Dispose();
             Directory.Delete(dir, true);
         }
@@ -76,11 +77,70 @@ namespace Tests
             }
         }
 
-        private string SavedString(string id, string attribute)
+        private string SavedString(string id, string attribute, string app = "HAMS")
         {
             XmlDocument doc = new XmlDocument();
             doc.Load(file);
-            return ((XmlElement)doc.SelectSingleNode("HUN-LANGUAGE/APP[@Name='HAMS']/StringResource/String[@ID='" + id + "']")).GetAttribute(attribute);
+            return ((XmlElement)doc.SelectSingleNode("HUN-LANGUAGE/APP[@Name='" + app + "']/StringResource/String[@ID='" + id + "']")).GetAttribute(attribute);
+        }
+
+        /// <summary>Opens the file again with apps added after HAMS.</summary>
+        private void ReopenWithApps(string apps)
+        {
+            editor.Close();
+            editor.Dispose();
+            File.WriteAllText(file, File.ReadAllText(file).Replace("</HUN-LANGUAGE>", apps + "\r\n</HUN-LANGUAGE>"));
+            editor = new HDMS203302(file);
+            editor.Show();
+        }
+
+        /// <summary>The add-new button (shown in the advanced mode), answering its dialog with app, ID and value.</summary>
+        private void AddNewString(string app, string id, string value)
+        {
+            ToolStripButton add = Field<ToolStripButton>("bindingNavigatorAddNewItem");
+            add.Visible = true;
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (FormNewRes f in Application.OpenForms.OfType<FormNewRes>().ToList())
+                    {
+                        f.cbAppName.Text = app;
+                        f.txtResID.Text = id;
+                        f.txtResValue.Text = value;
+                        f.DialogResult = DialogResult.OK;
+                    }
+                };
+                timer.Start();
+                add.PerformClick();
+            }
+        }
+
+        [Fact]
+        public void A_new_string_whose_ID_another_app_has_is_saved_under_its_own_app()
+        {
+            ReopenWithApps(@"  <APP Name=""Access"">
+    <StringResource><String ID=""STR_100"" Value=""Door"" Version=""1.0"" Translate=""1"" /></StringResource>
+    <Class Name=""frmAccess""><Text><Control ID=""btnClose"" Type=""Button"" Value=""Close"" Version=""1.0"" Translate=""1"" /></Text></Class>
+  </APP>");
+            AddNewString("Access", "STR_001", "Guardar acceso");
+            AnswerMessageBoxes(() => Field<ToolStripMenuItem>("tsmiSave").PerformClick());
+
+            Assert.Equal("Guardar acceso", SavedString("STR_001", "Value", "Access"));
+            Assert.Equal("Save file", SavedString("STR_001", "Value"));
+        }
+
+        [Fact]
+        public void A_new_string_for_an_app_with_no_entries_yet_is_added_and_saved_under_that_app()
+        {
+            ReopenWithApps(@"  <APP Name=""Report""><Class Name=""frmReport""><Text></Text></Class></APP>");
+            AddNewString("Report", "STR_200", "Informe");
+            System.Data.DataRow added = Field<System.Data.DataSet>("_dstNewDataset").Tables["Resource"].Select("ctlID='STR_200'").Single();
+            Assert.Equal(new object[] { "1", "Report", "Informe" }, new[] { added["AppID"], added["AppName"], added["CurrentResValue"] });
+            AnswerMessageBoxes(() => Field<ToolStripMenuItem>("tsmiSave").PerformClick());
+
+            Assert.Equal("Informe", SavedString("STR_200", "Value", "Report"));
+            Assert.Equal("Save file", SavedString("STR_001", "Value"));
         }
 
         [Fact]

@@ -98,9 +98,9 @@ namespace MultiLanguage
                 {
                     if (dr["Class_Id"].ToString().Equals(string.Empty))
                     {
-                        // The filter is set on the table's shared DefaultView. The Count test
-                        // after the loop reads the same filtered view, so it counts rows with this
-                        // ID under any app, not only this one.
+                        // The filter is set on the table's shared DefaultView: it lists rows with
+                        // this ID under any app, so bFound records a match under this app.
+                        bool bFound = false;
                         _dstCurrentDataset.Tables["String"].DefaultView.RowFilter = string.Format("ID='{0}'", dr["ctlID"]);
                         foreach (DataRowView drv in _dstCurrentDataset.Tables["String"].DefaultView)
                         {
@@ -111,19 +111,26 @@ namespace MultiLanguage
                                 drv.Row["Value"] = dr["CurrentResValue"];
                                 drv.Row["Version"] = dr["CurrentResVersion"];
                                 drv.Row["Translate"] = dr["Translate"];
+                                bFound = true;
                                 break;
                             }
                         }
 
-                        // A new String row is written only when the file has the app and that app
-                        // has a StringResource parent to attach it to.
-                        if (_dstCurrentDataset.Tables["String"].DefaultView.Count == 0)  //_strcurrentFile的檔案無此資源
+                        // A new String row is written only when the file has the app; an app with
+                        // no strings yet first gets a StringResource parent to attach it to.
+                        if (!bFound)  //_strcurrentFile的檔案此程式無此資源
                         {
                             _dstCurrentDataset.Tables["APP"].DefaultView.RowFilter = string.Format("Name='{0}'", dr["AppName"]);
                             if (_dstCurrentDataset.Tables["APP"].DefaultView.Count > 0)  //_strcurrentFile的檔案有此程式
                             {
                                 _dstCurrentDataset.Tables["StringResource"].DefaultView.RowFilter =
                                     string.Format("App_ID='{0}'", _dstCurrentDataset.Tables["APP"].DefaultView[0].Row["App_Id"]);
+                                if (_dstCurrentDataset.Tables["StringResource"].DefaultView.Count == 0) //此程式尚無資源檔
+                                {
+                                    DataRow newres = _dstCurrentDataset.Tables["StringResource"].NewRow();
+                                    newres["APP_Id"] = _dstCurrentDataset.Tables["APP"].DefaultView[0].Row["App_Id"];
+                                    _dstCurrentDataset.Tables["StringResource"].Rows.Add(newres);
+                                }
                                 if (_dstCurrentDataset.Tables["StringResource"].DefaultView.Count > 0) //_strcurrentFile的檔案有此資源檔
                                 {
                                     DataRow newrow = _dstCurrentDataset.Tables["String"].NewRow();
@@ -1077,6 +1084,9 @@ namespace MultiLanguage
                     MessageBox.Show(GetString("STR_HDMS203302_006"));
                     return;
                 }
+                // The app's ID comes from the APP table, which lists every app of the tree, also
+                // one with no entries yet; a typed app name that is not there has none.
+                dv = new DataView(_dstNewDataset.Tables["APP"]);
                 dv.RowFilter = string.Format("AppName='{0}'", frm.cbAppName.Text);
 
                 Changed = true;
@@ -1086,10 +1096,8 @@ namespace MultiLanguage
                     if (bsRes.Current == null)
                         return;
                     DataRowView newrow = bsRes.Current as DataRowView;
-                    // dv[0] is the first grid row of the chosen app, filtered just above. Its
-                    // AppID is copied into the new entry.
-                    newrow["AppID"] = dv[0].Row["AppID"];
-                    newrow["AppName"] = dv[0].Row["AppName"];
+                    newrow["AppID"] = dv.Count > 0 ? dv[0].Row["AppID"] : string.Empty;
+                    newrow["AppName"] = dv.Count > 0 ? dv[0].Row["AppName"] : frm.cbAppName.Text;
                     newrow["Class_Id"] = string.Empty;
                     newrow["ClassName"] = string.Empty;
                     newrow["ResType"] = "String";
@@ -1565,6 +1573,7 @@ namespace MultiLanguage
                 excelCon.Open();
 
                 //创建EXCEL工作簿
+                bool bRowFailed = false;
                 OleDbCommand cmd = new OleDbCommand();
                 cmd.Connection = excelCon;
                 foreach (DataTable tbl in source.Tables)
@@ -1600,18 +1609,19 @@ namespace MultiLanguage
 
                         try
                         {
-                            // A failed row insert only records the error and continues. The method
-                            // still returns true, and ErrorMsg holds the last row error.
+                            // A failed row insert records the error and continues. The method
+                            // then returns false, and ErrorMsg holds the last row error.
                             cmd.ExecuteNonQuery();
                         }
                         catch (Exception r)
                         {
                             ErrorMsg = r.Message + "\n" + cmd.CommandText;
+                            bRowFailed = true;
                         }
                     }
                 }
                 excelCon.Close();
-                return true;
+                return !bRowFailed;
             }
             catch (OleDbException r)
             {
