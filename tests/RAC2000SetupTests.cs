@@ -150,6 +150,7 @@ namespace Tests
                 ee[88] = 0x01; ee[89] = 0x2C;               // 300 cards
                 ee[93] = 0x10; ee[94] = 1; ee[95] = 0x21;    // door 2 illegal card, release code, sensor alarm 2/1
                 ee[96] = 15; ee[98] = 3; ee[99] = 4; ee[102] = 0x12; ee[103] = 0x10; ee[104] = 2; ee[105] = 8; ee[108] = 1;
+                ee[145] = (byte)'4';                         // 9600 baud
                 byte[] wiegand = Enumerable.Range(0, 480).Select(i => (byte)(i % 10 == 0 ? 26 + i / 10 : 0)).ToArray();
                 clDeviceCommunicationInfo info = new clDeviceCommunicationInfo { Address = "127.0.0.1", AddressExt = port.ToString(), Nodeid = 1 };
                 LinkDeviceCommand link = new LinkDeviceCommand();
@@ -159,6 +160,7 @@ namespace Tests
                 ucRAC2000 uc = Open(host);
                 string id = AddController(uc, port.ToString());
                 Field<TabControl>(uc, "tbcDeviceValue").SelectedIndex = 3;
+                Field<RadioButton>(uc, "rdbComPort").Checked = true;   // the COM choice (2400 by default); the read takes the saved row
                 Click(uc, "tsbDataRead_Click");
 
                 Assert.Equal("12345", Field<TextBox>(uc, "txtMasterCard").Text);
@@ -174,6 +176,8 @@ namespace Tests
                 Assert.Equal(48, dgv.Rows.Count);
                 Assert.StartsWith("1B,00", dgv.Rows[1].Cells[1].Value.ToString());
                 Assert.Equal("12345", op.ExecuteScalar("select MasterCard from DeployDeviceConfig where DeployDevice_Id = ?", Operation.NewParameter("@id", id)));
+                Assert.Equal("9600", Field<ComboBox>(uc, "cmbBaudRate").Text);
+                Assert.Equal("9600", op.ExecuteScalar("select BaudRate from DeployDevice where DeployDevice_Id = ?", Operation.NewParameter("@id", id)));
             }
         }
 

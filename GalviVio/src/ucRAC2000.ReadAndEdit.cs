@@ -282,9 +282,8 @@ namespace GalviVio
 									{
 										// The baud rate is only read over a serial link. It comes
 										// from byte 145, which is an ASCII digit from '1' to '6'.
-										// Any other value leaves the combo box as it was. Setting
-										// SelectedText only replaces the selected text in the box;
-										// it does not choose a list item.
+										// Any other value leaves the combo box as it was; a digit
+										// chooses the matching rate in the list.
 										if (rdbComPort.Checked == true)
 										{
 											Array.Copy(readValue, 145, data1, 0, 1);
@@ -292,12 +291,12 @@ namespace GalviVio
 											{
 												char speed = (Char)data1[0];
 												string strTmp = speed.ToString();
-												if (strTmp == "1") { cmbBaudRate.SelectedText = "1200"; };
-												if (strTmp == "2") { cmbBaudRate.SelectedText = "2400"; };
-												if (strTmp == "3") { cmbBaudRate.SelectedText = "4800"; };
-												if (strTmp == "4") { cmbBaudRate.SelectedText = "9600"; };
-												if (strTmp == "5") { cmbBaudRate.SelectedText = "19200"; };
-												if (strTmp == "6") { cmbBaudRate.SelectedText = "38400"; };
+												if (strTmp == "1") { cmbBaudRate.Text = "1200"; };
+												if (strTmp == "2") { cmbBaudRate.Text = "2400"; };
+												if (strTmp == "3") { cmbBaudRate.Text = "4800"; };
+												if (strTmp == "4") { cmbBaudRate.Text = "9600"; };
+												if (strTmp == "5") { cmbBaudRate.Text = "19200"; };
+												if (strTmp == "6") { cmbBaudRate.Text = "38400"; };
 											};
 										}
 										else
