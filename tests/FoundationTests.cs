@@ -50,6 +50,37 @@ namespace Tests
         }
 
         [Fact]
+        public void HP2400CardDataBinary_keeps_a_text_message_of_multibyte_characters_inside_its_slot()
+        {
+            // Widths: card 2 (ASCII), message 3 (type byte and 2 bytes of text), nothing after it.
+            HP2400CardDataBinary bin = new HP2400CardDataBinary { SystemParam = new byte[] { 0, 0, 2, 0, 3, 0, 0, 0, 0 } };
+            byte[] text = System.Text.Encoding.Default.GetBytes("張三");
+            Assert.Equal(new byte[] { 1, (byte)'1', (byte)'2', 2, text[0], text[1] }, bin.GetBinary("1,12,,張三"));
+        }
+
+        [Fact]
+        public void HP2400CardData_packs_an_SBZIP_field_as_BCD_in_its_declared_size()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "sbzip_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                string xml = Path.Combine(dir, "card.xml"), ctf = Path.Combine(dir, "card.ctf");
+                File.WriteAllText(xml, "<Card><ZIP>1234</ZIP></Card>");
+                // A 3-byte SBZIP field at 0, then a 2-byte SB field at the running address.
+                File.WriteAllText(ctf, "=====\n3\t00\t0\t0\t$ZIP$\t\t@SBZIP@\n2\t\t0\t0\tAB\t\t@SB@\n");
+                byte[] param = new byte[16];
+                param[8] = 16;
+                byte[] rec = new HP2400CardData().MakeParameter(xml, ctf, param);
+                Assert.Equal(new byte[] { 0x12, 0x34, 0, (byte)'A', (byte)'B', 0 }, new ArraySegment<byte>(rec, 0, 6));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
         public void HP2400TimeHoliday_packs_time_sections_and_holidays_into_their_tables()
         {
             HP2400TimeHoliday th = new HP2400TimeHoliday();

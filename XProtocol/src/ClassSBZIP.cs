@@ -41,14 +41,15 @@ namespace XProtocol
                 strBegin += "0";
 
             }
-            iByte = (byte)(strBegin.Length / 2);
+            byte iLen = (byte)(strBegin.Length / 2);
+            if (iLen > iByte) iLen = iByte;
             byte[] tmpbyte ;
             tmpbyte = new byte[iByte];
-            for (int i = 0; i < iByte; i++)
+            for (int i = 0; i < iLen; i++)
             {
-                // Digit pairs are stored as their decimal values, not as BCD nibbles; the size in
-                // field 0 is replaced by half the padded length.
-                tmpbyte[i] = Convert.ToByte(strBegin.Substring(i * 2, 2), 10);
+                // Each digit pair is one BCD byte ("12" gives 0x12), within the size in field 0;
+                // the rest of the field stays 0.
+                tmpbyte[i] = Convert.ToByte(strBegin.Substring(i * 2, 2), 16);
             }
             Array.ConstrainedCopy(tmpbyte, 0, ba, bStJmp, iByte);
             _iAddress += iByte;

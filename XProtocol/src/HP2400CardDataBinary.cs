@@ -145,7 +145,7 @@ namespace XProtocol
             {
                 // 0 gives type 0; 1-64 gives type 1 and one byte; other numbers go out as ASCII
                 // with type 2. Text that is not a number is encoded with the default code page as
-                // type 2 and may run past systemByte-1 bytes.
+                // type 2; only its first systemByte-1 bytes are copied, so it stays in its slot.
                 number = Convert.ToInt16(sValue);
                 if (number == 0)
                 {
@@ -167,7 +167,7 @@ namespace XProtocol
                 bytes = Encoding.Default.GetBytes(sValue);
                 inBinary[address] = 2;
             }
-            Array.ConstrainedCopy(bytes, 0, inBinary, address+1, bytes.Length);
+            Array.ConstrainedCopy(bytes, 0, inBinary, address+1, Math.Min(bytes.Length, systemByte-1));
 
         }
 
