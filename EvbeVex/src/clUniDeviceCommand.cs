@@ -1250,13 +1250,13 @@ namespace EvbeVex
 
 
         /// <summary>
-        /// Opens a channel, stores its handle in inDeviceInfo (now also held in clDeviceInfo), and
-        /// sends bEvl as the elevator control command. The open and command results are not
-        /// checked, and this returns true.
+        /// Opens a channel, stores its handle in inDeviceInfo (now also held in clDeviceInfo),
+        /// sends bEvl as the elevator control command and closes the channel, clearing the handle.
+        /// Success needs both the transport result and the device error code to be 0.
         /// </summary>
         public bool doSET_FLOOR_CTRL26_04(clDeviceCommunicationInfo inDeviceInfo, byte[] bEvl)
         {
-            bool bResult = true;
+            bool bResult = false;
 
             byte[] bResponse = new byte[256];
             CommMsg.FillMemory(bResponse, bResponse.Length, 0);
@@ -1272,7 +1272,12 @@ namespace EvbeVex
 
             int iRetVal = 0;
             iRetVal = lnkComm.doUniCommnad(clDeviceInfo, UniCommandList.Cmd.CMD_SET_ELEVATOR_CTRL, bEvl, bEvl.Length, bResponse, ref iResponse, ref iErrCode);
+            lnkComm.doCloseChannel(ref clDeviceInfo);
 
+            if ((iRetVal == 0) & (iErrCode == 0))
+            {
+                bResult = true;
+            }
             return bResult;
         }
 
