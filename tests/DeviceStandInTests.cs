@@ -216,6 +216,35 @@ namespace Tests
         }
 
         [Fact]
+        public void NCU_SDK_receive_record_puts_each_record_in_its_slot_and_counts_them()
+        {
+            using (Device device = new Device())
+            {
+                CRAC2400N_SDK sdk = new CRAC2400N_SDK("127.0.0.1");
+                Assert.Equal(0, sdk.OpenChannel("127.0.0.1", device.Start(0)[0]));
+                byte[] time = BitConverter.GetBytes(45u | 30u << 6 | 15u << 12 | 13u << 17 | 12u << 22 | 26u << 26);
+                // three records, not BCD: device 1 card 12345678, device 2 event 01020304, device 3 card 1234
+                byte[] body = new byte[] { 3, 0, 0, 1, 0 }.Concat(time).Concat(new byte[] { 1 }).Concat(Encoding.ASCII.GetBytes("12345678")).Concat(new byte[] { 0xFF })
+                    .Concat(new byte[] { 2, 0 }).Concat(time).Concat(new byte[] { 0, 1, 2, 3, 4 })
+                    .Concat(new byte[] { 3, 0 }).Concat(time).Concat(new byte[] { 1 }).Concat(Encoding.ASCII.GetBytes("1234")).Concat(new byte[] { 0xFF }).ToArray();
+                byte[] reply = new byte[64];
+                int len = 0, code = 0, count = 0;
+                // the stand-in keeps the frame and answers it to the next 0504, the ACK
+                Assert.Equal(0, sdk.hsNCUSet(0x0504, body, body.Length, reply, ref len, ref code, 1000));
+                Assert.Equal(0, sdk.hsReceiveACK(1));
+                byte[] rec = new byte[3 * 70];
+                byte pack = 0;
+                Assert.Equal(0, sdk.hsReceiveRecord(1, rec, ref count, ref code, ref pack, 1000));
+                Assert.Equal(3, count);
+                Func<int, int, int, string> field = (slot, at, n) => Encoding.ASCII.GetString(rec, slot * 70 + at, n).TrimEnd('\0');
+                Assert.Equal(new[] { "", "2026/12/13 15:30:45", "12345678", "0001", "01" }, new[] { field(0, 0, 10), field(0, 10, 20), field(0, 30, 20), field(0, 50, 10), field(0, 60, 10) });
+                Assert.Equal(new[] { "01020304", "2026/12/13 15:30:45", "", "0002", "00" }, new[] { field(1, 0, 10), field(1, 10, 20), field(1, 30, 20), field(1, 50, 10), field(1, 60, 10) });
+                Assert.Equal(new[] { "", "2026/12/13 15:30:45", "1234", "0003", "01" }, new[] { field(2, 0, 10), field(2, 10, 20), field(2, 30, 20), field(2, 50, 10), field(2, 60, 10) });
+                sdk.CloseChannel();
+            }
+        }
+
+        [Fact]
         public void NCU_0505_returns_the_reply_data()
         {
             using (Device device = new Device(null, new[] { new byte[] { 0x11, 0x22, 0x33 } }))

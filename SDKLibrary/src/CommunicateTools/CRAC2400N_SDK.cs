@@ -242,6 +242,8 @@ namespace SDKLibrary.CommunicateTools
                 index = 0;
                 for (; index < recCount; ++index)
                 {
+                    tmpData = new stPollList();
+                    Array.Clear(outIdArry, 0, outIdArry.Length);
                     pid = 0;
                     pid = cReceiveData[offset + 1];
                     if (pid > 0xf0)
@@ -304,8 +306,16 @@ namespace SDKLibrary.CommunicateTools
                         tmpData.cCard = outIdArry;
                         offset++;//AuxCode存储 最大48
                     }
+                    // 依 stPollList 排列（70 bytes：事件 10、时间 20、卡号 20、设备 10、状态 10）放入 stRecord 第 index 笔，未用处补 0
+                    Array.Clear(stRecord, index * 70, 70);
+                    if (tmpData.cEventCode != null) Array.Copy(tmpData.cEventCode, 0, stRecord, index * 70, tmpData.cEventCode.Length);
+                    Array.Copy(tmpData.cDateTime, 0, stRecord, index * 70 + 10, tmpData.cDateTime.Length);
+                    if (tmpData.cCard != null) Array.Copy(tmpData.cCard, 0, stRecord, index * 70 + 30, tmpData.cCard.Length);
+                    Array.Copy(tmpData.cDeviceID, 0, stRecord, index * 70 + 50, tmpData.cDeviceID.Length);
+                    Array.Copy(tmpData.cStatusCode, 0, stRecord, index * 70 + 60, tmpData.cStatusCode.Length);
                 }
             }
+            iRecord = index;
 
             if (index == 0)
             {
