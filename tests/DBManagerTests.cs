@@ -207,6 +207,67 @@ namespace Tests
         }
 
         [Fact]
+        public void Select_code_generated_for_a_table_with_a_condition_compiles_and_reads_every_row()
+        {
+            string db = NewDb("create table Door (Door_Id TEXT(10), DoorName TEXT(50), DoorSerial INTEGER)");
+            using (frmSQLDBSetup s = new frmSQLDBSetup())
+            {
+                Field<TextBox>(s, "txtDB").Text = db;
+                Click(s, "btnOK_Click");
+            }
+            using (frmDBMain f = new frmDBMain())
+            {
+                Field<ToolStripTextBox>(f, "tsPreFix").Text = "txt";
+                Field<TabControl>(f, "tbMain").SelectedIndex = 3;
+                Click(f, "tbMain_SelectedIndexChanged");
+                Field<ListBox>(f, "lbTables").SelectedIndex = 0;
+                Pick(f, "lsbSelectDisplay", 1);
+                Pick(f, "lsbSelectCond", 0);
+                // The declaration box takes a SQL Manager insert script, whose type names the class generator maps.
+                Field<TextBox>(f, "txtSQLSelectFieldSrc").Text = "INSERT INTO [dbo].[Door] ([Door_Id],[DoorName],[DoorSerial]) VALUES (<Door_Id, nvarchar(10),>,<DoorName, nvarchar(50),>,<DoorSerial, bigint,>)";
+                foreach (string button in new[] { "button2_Click", "button10_Click" })
+                {
+                    Click(f, button);
+                    string cls = Field<TextBox>(f, "txtSQLSelectClass").Text;
+                    int end = cls.IndexOf("#endregion") + "#endregion".Length;
+                    string source = "using System; using System.Data; using System.Data.OleDb;\r\n"
+                        + "namespace System.Data.OleDb { public enum OleDbType { VarWChar } public class OleDbParameter { public object Value; public OleDbParameter(string n, OleDbType t, int s) { } } }\r\n"
+                        + "static class dbHelper { public static string Connstr; public static DataTable Rows;\r\n"
+                        + " public static DataTable GetDataTable(string c, string sql, OleDbParameter[] p) { return Rows; }\r\n"
+                        + " public static int ExecuteNonQuery(string c, string sql, OleDbParameter[] p) { return 0; } }\r\n"
+                        + cls.Substring(0, end) + "\r\n"
+                        + "static class Run { public static DataTable Go(string txtDoor_Id) {\r\n"
+                        + Field<TextBox>(f, "txtSQLSelectTarget").Text + "\r\n" + cls.Substring(end) + "\r\nreturn dtSelect; } }";
+                    System.CodeDom.Compiler.CompilerParameters options = new System.CodeDom.Compiler.CompilerParameters(new[] { "System.dll", "System.Data.dll", "System.Xml.dll" });
+                    options.GenerateInMemory = true;
+                    System.CodeDom.Compiler.CompilerResults built = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(options, source);
+                    Assert.Empty(built.Errors.Cast<System.CodeDom.Compiler.CompilerError>().Where(x => !x.IsWarning).Select(x => x.ErrorText));
+
+                    System.Data.DataTable rows = new System.Data.DataTable();
+                    rows.Columns.Add("Door_Id");
+                    rows.Columns.Add("DoorName");
+                    rows.Columns.Add("DoorSerial", typeof(int));
+                    rows.Rows.Add("D1", "Front", 1);
+                    rows.Rows.Add("D2", "Back", 2);
+                    Type helper = built.CompiledAssembly.GetType("dbHelper"), door = built.CompiledAssembly.GetType("DoorSelect");
+                    helper.GetField("Rows").SetValue(null, rows);
+                    object selected = built.CompiledAssembly.GetType("Run").GetMethod("Go").Invoke(null, new object[] { "D1" });
+                    Array read = (Array)door.GetMethod("doGetData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Activator.CreateInstance(door), new[] { selected });
+                    Assert.Equal(new[] { "D1 Front 1", "D2 Back 2" }, read.Cast<object>().Select(o => door.GetProperty("Door_Id").GetValue(o) + " " + door.GetProperty("DoorName").GetValue(o) + " " + door.GetProperty("DoorSerial").GetValue(o)).ToArray());
+                }
+
+                // The update and delete code run their own statement.
+                Pick(f, "lsbUpdateField", 1);
+                Pick(f, "lsbUpdateCond", 0);
+                Click(f, "button3_Click");
+                Assert.EndsWith("dbHelper.ExecuteNonQuery(dbHelper.Connstr, strUpdateSQL, sSQLcmd);", Field<TextBox>(f, "txtSQLUpdateTarget").Text);
+                Pick(f, "lsbDeleteCond", 0);
+                Click(f, "button6_Click");
+                Assert.EndsWith("dbHelper.ExecuteNonQuery(dbHelper.Connstr, strDeleteSQL, sSQLcmd);", Field<TextBox>(f, "txtSQLDeleteTarget").Text);
+            }
+        }
+
+        [Fact]
         public void Other_tab_decodes_a_RAC340_dump_file_to_an_out_csv()
         {
             string file = Path.Combine(Path.GetTempPath(), "rac340_" + Guid.NewGuid().ToString("N") + ".txt");

@@ -1266,7 +1266,7 @@ namespace HAMSDBManager
 
 
                 this.txtSQLSelectTarget.Text = strSqlWhere + "\";\r\n" + strParaOne + "\r\n";
-                this.txtSQLSelectTarget.Text += "DataTable dtSelect = dbHelper.GetDataTable(dbHelper.Connstr, strSQL, sSQLcmd);";
+                this.txtSQLSelectTarget.Text += "DataTable dtSelect = dbHelper.GetDataTable(dbHelper.Connstr, strSelectSQL, sSQLcmd);";
                 this.txtSQLSelectTarget.Text += "\r\n#endregion";
 
                  
@@ -1302,10 +1302,10 @@ namespace HAMSDBManager
             strTemp2 += "//將資料轉成類\r\n";
             strTemp2 += "private " + strTableNameIns + "Select[] doGetData(DataTable dtIn) {\r\n";
             strTemp2 += strTableNameIns + "Select[] cRetData = new " + strTableNameIns + "Select[dtIn.Rows.Count ];\r\n";
+            strTemp2 += " int irow = 0;\r\n";
             strTemp2 += "foreach (DataRow dr in dtIn.Rows)\r\n";
           
             strTemp2 += "{\r\n";
-            strTemp2 += " int irow = 0;\r\n";
             strTemp2 += strTableNameIns + "Select cData = new "+strTableNameIns+"Select();\r\n";
             
             foreach (KeyValuePair<string, string> kvp in dicFieldSrcIns)
@@ -1314,7 +1314,7 @@ namespace HAMSDBManager
                 {
 
                   
-                    strTemp2 += "_" + kvp.Key + "=Convert.ToInt32(dtSelect.Rows[0][\"" + kvp.Key + "\"]);\r\n";
+                    strTemp2 += "cData._" + kvp.Key + "=Convert.ToInt32(dtIn.Rows[irow][\"" + kvp.Key + "\"]);\r\n";
 
                     
                 }
@@ -1322,7 +1322,7 @@ namespace HAMSDBManager
                 {
 
                     
-                    strTemp2 += "_" + kvp.Key + "=dtSelect.Rows[0][\"" + kvp.Key + "\"].ToString();\r\n";
+                    strTemp2 += "cData._" + kvp.Key + "=dtIn.Rows[irow][\"" + kvp.Key + "\"].ToString();\r\n";
 
                   
                     
@@ -1330,13 +1330,14 @@ namespace HAMSDBManager
             }
 
             strTemp2 += "cRetData[irow]=cData;\r\n";
+            strTemp2 += "irow ++;\r\n";
             strTemp2 += "}\r\n";
             strTemp2 += "return cRetData;\r\n";
             strTemp2 += "}\r\n";
             strTemp2 += "}";
 
             this.txtSQLSelectClass.Text = strTemp2 + "\r\n#endregion";
-            this.txtSQLSelectClass.Text += "\r\n" + string.Format(Properties.Settings.Default.ExecuteString, "strInsertSQL", "sSQLcmd");
+            this.txtSQLSelectClass.Text += "\r\n" + string.Format(Properties.Settings.Default.ExecuteString, "strSelectSQL", "sSQLcmd");
             Clipboard.SetText(this.txtSQLSelectClass.Text);
         }
 
@@ -1397,13 +1398,13 @@ namespace HAMSDBManager
             else
             {
 
-                strSqlWhere = "#region " + this.txtRegionSelect.Text + "\r\nstring sqlCmd =@\"SELECT {0} \r\n FROM {1} \r\n";
+                strSqlWhere = "#region " + this.txtRegionSelect.Text + "\r\nstring strSelectSQL =@\"SELECT {0} \r\n FROM {1} \r\n";
                 strSqlWhere = string.Format(strSqlWhere, strField, strTableNameIns);
             }
 
 
             this.txtSQLSelectTarget.Text = strSqlWhere + "\";\r\n" + strParaOne + "\r\n";
-            this.txtSQLSelectTarget.Text += "DataTable dtSelect = dbHelper.GetDataTable(dbHelper.Connstr, sqlCmd, sSQLcmd);";
+            this.txtSQLSelectTarget.Text += "DataTable dtSelect = dbHelper.GetDataTable(dbHelper.Connstr, strSelectSQL, sSQLcmd);";
             this.txtSQLSelectTarget.Text += "\r\n#endregion";
 
 
@@ -1467,7 +1468,7 @@ namespace HAMSDBManager
                 {
 
 
-                    strTemp2 += "_" + kvp.Key + "=Convert.ToInt32(dtIn.Rows[irow][\"" + kvp.Key + "\"]);\r\n";
+                    strTemp2 += "cData._" + kvp.Key + "=Convert.ToInt32(dtIn.Rows[irow][\"" + kvp.Key + "\"]);\r\n";
 
 
                 }
@@ -1475,7 +1476,7 @@ namespace HAMSDBManager
                 {
 
 
-                    strTemp2 += "_" + kvp.Key + "=dtSelect.Rows[irow][\"" + kvp.Key + "\"].ToString();\r\n";
+                    strTemp2 += "cData._" + kvp.Key + "=dtIn.Rows[irow][\"" + kvp.Key + "\"].ToString();\r\n";
 
 
 
@@ -1492,7 +1493,7 @@ namespace HAMSDBManager
            
 
             this.txtSQLSelectClass.Text = strTemp2 + "\r\n#endregion";
-            this.txtSQLSelectClass.Text += "\r\n" + string.Format(Properties.Settings.Default.ExecuteString, "strInsertSQL", "sSQLcmd");
+            this.txtSQLSelectClass.Text += "\r\n" + string.Format(Properties.Settings.Default.ExecuteString, "strSelectSQL", "sSQLcmd");
             Clipboard.SetText(this.txtSQLSelectClass.Text);
         }
 
@@ -1571,7 +1572,7 @@ namespace HAMSDBManager
             strVarcharOne += clMDBFunction.doCreateOLEParameter(lsbTemp, dicFieldSrcIns);
 
             strVarcharOne += "\r\n#endregion";
-            strVarcharOne += "\r\n" + string.Format(Properties.Settings.Default.ExecuteString, "strInsertSQL", "sSQLcmd");
+            strVarcharOne += "\r\n" + string.Format(Properties.Settings.Default.ExecuteString, "strUpdateSQL", "sSQLcmd");
             this.txtSQLUpdateTarget.Text = strVarcharOne;
             Clipboard.SetText(strVarcharOne);  
         }
@@ -1786,7 +1787,7 @@ namespace HAMSDBManager
 
 
             strOutPut += "\r\n#endregion";
-            strOutPut += "\r\n" + string.Format(Properties.Settings.Default.ExecuteString, "strInsertSQL", "sSQLcmd");
+            strOutPut += "\r\n" + string.Format(Properties.Settings.Default.ExecuteString, "strDeleteSQL", "sSQLcmd");
             this.txtSQLDeleteTarget.Text = strOutPut;
             Clipboard.SetText(strOutPut);
           
