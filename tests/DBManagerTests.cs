@@ -162,8 +162,8 @@ namespace Tests
                 Assert.Equal("Door open", db.ExecuteScalar("select EventCode_Name from EventCode where EventCode_Id = '1'", System.Data.CommandType.Text, null));
         }
 
-        [Fact]
-        public void Generator_tabs_turn_a_table_of_the_selected_MDB_into_csharp()
+        /// <summary>The generator form on the SQL tab, with prefix txt, showing the Door table of a new selected MDB.</summary>
+        frmDBMain OpenDoorTableOnSqlTab()
         {
             string db = NewDb("create table Door (Door_Id TEXT(10), DoorName TEXT(50), DoorSerial INTEGER)");
             using (frmSQLDBSetup s = new frmSQLDBSetup())
@@ -171,12 +171,19 @@ namespace Tests
                 Field<TextBox>(s, "txtDB").Text = db;
                 Click(s, "btnOK_Click");
             }
-            using (frmDBMain f = new frmDBMain())
+            frmDBMain f = new frmDBMain();
+            Field<ToolStripTextBox>(f, "tsPreFix").Text = "txt";
+            // Entering the SQL tab loads the table list (the tab event needs a shown form).
+            Field<TabControl>(f, "tbMain").SelectedIndex = 3;
+            Click(f, "tbMain_SelectedIndexChanged");
+            return f;
+        }
+
+        [Fact]
+        public void Generator_tabs_turn_a_table_of_the_selected_MDB_into_csharp()
+        {
+            using (frmDBMain f = OpenDoorTableOnSqlTab())
             {
-                Field<ToolStripTextBox>(f, "tsPreFix").Text = "txt";
-                // Entering the SQL tab loads the table list (the tab event needs a shown form).
-                Field<TabControl>(f, "tbMain").SelectedIndex = 3;
-                Click(f, "tbMain_SelectedIndexChanged");
                 ListBox tables = Field<ListBox>(f, "lbTables");
                 Assert.Equal(new object[] { "Door" }, tables.Items.Cast<object>().ToArray());
                 tables.SelectedIndex = 0;
@@ -199,27 +206,20 @@ namespace Tests
                 Pick(f, "lsbUpdateCond", 0);
                 Click(f, "button3_Click");
                 Assert.Contains("UPDATE [Door] \r\n SET  [DoorName]=@DoorName\r\n WHERE \r\n [Door_Id]=@Door_Id \";", Field<TextBox>(f, "txtSQLUpdateTarget").Text);
+                Assert.EndsWith("dbHelper.ExecuteNonQuery(dbHelper.Connstr, strUpdateSQL, sSQLcmd);", Field<TextBox>(f, "txtSQLUpdateTarget").Text);
 
                 Pick(f, "lsbDeleteCond", 0);
                 Click(f, "button6_Click");
                 Assert.Contains("DELETE FROM [Door]\r\n\r\nWHERE\r\n[Door_Id]=@Door_Id\r\n\";", Field<TextBox>(f, "txtSQLDeleteTarget").Text);
+                Assert.EndsWith("dbHelper.ExecuteNonQuery(dbHelper.Connstr, strDeleteSQL, sSQLcmd);", Field<TextBox>(f, "txtSQLDeleteTarget").Text);
             }
         }
 
         [Fact]
         public void Select_code_generated_for_a_table_with_a_condition_compiles_and_reads_every_row()
         {
-            string db = NewDb("create table Door (Door_Id TEXT(10), DoorName TEXT(50), DoorSerial INTEGER)");
-            using (frmSQLDBSetup s = new frmSQLDBSetup())
+            using (frmDBMain f = OpenDoorTableOnSqlTab())
             {
-                Field<TextBox>(s, "txtDB").Text = db;
-                Click(s, "btnOK_Click");
-            }
-            using (frmDBMain f = new frmDBMain())
-            {
-                Field<ToolStripTextBox>(f, "tsPreFix").Text = "txt";
-                Field<TabControl>(f, "tbMain").SelectedIndex = 3;
-                Click(f, "tbMain_SelectedIndexChanged");
                 Field<ListBox>(f, "lbTables").SelectedIndex = 0;
                 Pick(f, "lsbSelectDisplay", 1);
                 Pick(f, "lsbSelectCond", 0);
@@ -255,15 +255,6 @@ namespace Tests
                     Array read = (Array)door.GetMethod("doGetData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Activator.CreateInstance(door), new[] { selected });
                     Assert.Equal(new[] { "D1 Front 1", "D2 Back 2" }, read.Cast<object>().Select(o => door.GetProperty("Door_Id").GetValue(o) + " " + door.GetProperty("DoorName").GetValue(o) + " " + door.GetProperty("DoorSerial").GetValue(o)).ToArray());
                 }
-
-                // The update and delete code run their own statement.
-                Pick(f, "lsbUpdateField", 1);
-                Pick(f, "lsbUpdateCond", 0);
-                Click(f, "button3_Click");
-                Assert.EndsWith("dbHelper.ExecuteNonQuery(dbHelper.Connstr, strUpdateSQL, sSQLcmd);", Field<TextBox>(f, "txtSQLUpdateTarget").Text);
-                Pick(f, "lsbDeleteCond", 0);
-                Click(f, "button6_Click");
-                Assert.EndsWith("dbHelper.ExecuteNonQuery(dbHelper.Connstr, strDeleteSQL, sSQLcmd);", Field<TextBox>(f, "txtSQLDeleteTarget").Text);
             }
         }
 
